@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ConcreteDesign
+{
+    public partial class Calibrator
+    {
+        public double[] CalculatePrices(OptionKind optionKind)
+        {
+            // Slot 0 holds the Call result and slot 1 the Put result; a kind that is neither
+            // leaves both at zero.
+            double[] array = new double[2];
+            // The setup order is fixed: apply the style, reset the curves, prepare the segments,
+            // then add a fresh curve that ComputeCapacity works on as ActiveCurve.
+            this.ApplyStyle(ExerciseStyle.European);
+            this.ResetCurves(false);
+            this.PrepareSegments();
+            this.ActiveCurve = new Curve(ExerciseStyle.European);
+            this.Curves.Add(this.ActiveCurve);
+            try
+            {
+                if (optionKind == Calibrator.OptionKind.Call)
+                {
+                    array[0] = this.ComputeCapacity(Calibrator.OptionKind.Call);
+                }
+                else
+                {
+                    if (optionKind == Calibrator.OptionKind.Put)
+                    {
+                        array[1] = this.ComputeCapacity(Calibrator.OptionKind.Put);
+                    }
+                    else
+                    {
+                        if (optionKind == Calibrator.OptionKind.Both)
+                        {
+                            array[0] = this.ComputeCapacity(Calibrator.OptionKind.Call);
+                            array[1] = this.ComputeCapacity(Calibrator.OptionKind.Put);
+                        }
+                    }
+                }
+            }
+            catch (ChartException)
+            {
+            }
+            return array;
+        }
+
+        /// <summary>
+        /// Side effect: ActiveCurve becomes the first curve of the given style, and stays unchanged
+        /// if there is none. Returns the first point with a matching unit whose sign fits the kind
+        /// (positive for Call, negative for Put), or -1. A zero value never matches.
+        /// </summary>
+        private int FindSensitivityIndex(ExerciseStyle style, AngleUnit unit, OptionKind optionKind)
+        {
+            bool flag = false;
+            for (int i = 0; i < this.Curves.Count; i++)
+            {
+                if (this.Curves[i].Style == style)
+                {
+                    this.ActiveCurve = this.Curves[i];
+                    flag = true;
+                    break;
+                }
+            }
+            if (flag)
+            {
+                for (int i = 0; i < this.ActiveCurve.Points.Count; i++)
+                {
+                    if (this.ActiveCurve.Points[i].Unit == unit)
+                    {
+                        if ((this.ActiveCurve.Points[i].Value > 0.0 && optionKind == Calibrator.OptionKind.Call) || (this.ActiveCurve.Points[i].Value < 0.0 && optionKind == Calibrator.OptionKind.Put))
+                        {
+                            return i;
+                        }
+                    }
+                }
+            }
+            return -1;
+        }
+
+        public double CalculateBlendedValue(double load, ExerciseStyle style)
+        {
+            if (style != ExerciseStyle.European && style != ExerciseStyle.American)
+            {
+                return 0.0;
+            }
+            double num = 0.0;
+            // A zero load counts as Put, so only negative bounded points can match it.
+            OptionKind kind = (load <= 0.0) ? Calibrator.OptionKind.Put : Calibrator.OptionKind.Call;
+            double num2 = 0.0;
+            double num3 = 0.0;
+            int num4 = this.FindSensitivityIndex(style, AngleUnit.Bounded, kind);
+            if (num4 != -1)
+            {
+                num2 = this.ActiveCurve.Points[num4].Value;
+                double scale = this.ActiveCurve.Points[num4].Scale;
+                num3 = num2 / scale;
+            }
+            // Loads below 1 in magnitude use only the bounded ratio.
+            if (Math.Abs(load) < 1.0)
+            {
+                return num3;
+            }
+            double num5 = 0.0;
+            num4 = this.FindSensitivityIndex(style, AngleUnit.Unbounded, kind);
+            if (num4 != -1)
+            {
+                double num6 = this.ActiveCurve.Points[num4].Value;
+                double scale2 = this.ActiveCurve.Points[num4].Scale;
+                num5 = num6 / scale2;
+            }
+            double num7 = 0.0;
+            if (style == ExerciseStyle.European)
+            {
+                num7 = 1.0;
+            }
+            else
+            {
+                if (style == ExerciseStyle.American)
+                {
+                    num7 = 0.5;
+                }
+            }
+            // Weight w = 1 - k*(num2/load)^2, where k is 1 for European and 0.5 for American. With
+            // num2 = 50 and load = 100, European gives w = 0.75, so the result is 0.75*unbounded +
+            // 0.25*bounded. American gives 0.875. If no bounded point was found, num2 is 0 and w
+            // is 1.
+            num = 1.0 - num7 * Math.Pow(num2 / load, 2.0);
+            // The clamp keeps the weight in [0, 1]. For European, once |load| <= |num2| the result
+            // is the bounded ratio alone.
+            num = Math.Max(num, 0.0);
+            return num * num5 + (1.0 - num) * num3;
+        }
+
+        public void BuildRiskGrid(ExerciseStyle style)
+        {
+            this.ApplyStyle(style);
+            this.ResetCurves(false);
+            this.PrepareSegments();
+            this.ActiveCurve = new Curve(style);
+            this.Curves.Add(this.ActiveCurve);
+            List<Evaluator> list = new List<Evaluator>();
+            list.Add(new Evaluator(AngleUnit.Start2, Greek.Delta));
+            list.Add(new Evaluator(AngleUnit.UpperLimit, Greek.Gamma));
+            list.Add(new Evaluator(AngleUnit.Start2, Greek.Vega));
+            list.Add(new Evaluator(AngleUnit.UpperLimit, Greek.Theta));
+            double num = 45.0;
+            double dignorewidth = 10.0;
+            double num2 = -5.0;
+            double num3 = 45.0;
+            // Start at 45 and -45 so that Min and Max narrow to the span of the angles actually
+            // accepted.
+            double num4 = -45.0;
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (!this.UsesIteration)
+                {
+                    dignorewidth = (num = 0.0);
+                }
+                // Tries symmetric ranges [-45,45], [-40,40] and so on down to [-10,10], and keeps
+                // the first result that has more than one point and |Value| > 1. Without
+                // iteration, only [0,0] is tried.
+                for (double num5 = num; num5 >= dignorewidth; num5 += num2)
+                {
+                    ChartData state = this.SolveEquilibrium(list[i], -num5, num5);
+                    if (state != null && state.PointCount > 1 && Math.Abs(state.Value) > 1.0)
+                    {
+                        num3 = Math.Min(num3, state.Angle);
+                        num4 = Math.Max(num4, state.Angle);
+                        this.ActiveCurve.Points.Add(state);
+                        break;
+                    }
+                }
+            }
+            // Marks where the extra evaluators begin, so the second pass solves only those.
+            int count = list.Count;
+            for (int i = 0; i < this.Segments.Count; i++)
+            {
+                Contract contract = this.Segments[i].Contract;
+                if (Geometry.AreEqual(this.EndX, this.Segments[i].UpperLevel))
+                {
+                    for (int j = 0; j < contract.Legs.Count; j++)
+                    {
+                        if (contract.Legs[j].Kind != LegKind.None)
+                        {
+                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Greek.Delta);
+                            if (!list.Contains(evaluator))
+                            {
+                                list.Add(evaluator);
+                            }
+                            if (contract.Legs[j].Unit == AngleUnit.Bounded)
+                            {
+                                list.Add(new Evaluator(AngleUnit.Unbounded, Greek.Delta));
+                            }
+                        }
+                    }
+                }
+                if (Geometry.AreEqual(this.LowerBound, this.Segments[i].LowerLevel))
+                {
+                    for (int j = 0; j < contract.Legs.Count; j++)
+                    {
+                        if (contract.Legs[j].Kind != LegKind.None)
+                        {
+                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Greek.Vega);
+                            if (!list.Contains(evaluator))
+                            {
+                                list.Add(evaluator);
+                            }
+                            if (contract.Legs[j].Unit == AngleUnit.Bounded)
+                            {
+                                list.Add(new Evaluator(AngleUnit.Unbounded, Greek.Vega));
+                            }
+                        }
+                    }
+                }
+            }
+            for (int i = 0; i < this.Samples.Count; i++)
+            {
+                Contract contract2 = this.Samples[i].Contract;
+                if (Geometry.AreEqual(this.MaxBoundB, this.Samples[i].Level))
+                {
+                    for (int j = 0; j < contract2.Legs.Count; j++)
+                    {
+                        if (contract2.Legs[j].Kind != LegKind.None)
+                        {
+                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Greek.Theta);
+                            if (!list.Contains(evaluator))
+                            {
+                                list.Add(evaluator);
+                            }
+                        }
+                    }
+                }
+                if (Geometry.AreEqual(this.MinBoundB, this.Samples[i].Level))
+                {
+                    for (int j = 0; j < contract2.Legs.Count; j++)
+                    {
+                        if (contract2.Legs[j].Kind != LegKind.None)
+                        {
+                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Greek.Gamma);
+                            if (!list.Contains(evaluator))
+                            {
+                                list.Add(evaluator);
+                            }
+                        }
+                    }
+                }
+            }
+            // Each extra evaluator gets one attempt over the angle span found in the first pass,
+            // or [0,0] without iteration.
+            for (int i = count; i < list.Count; i++)
+            {
+                if (!this.UsesIteration)
+                {
+                    num3 = (num4 = 0.0);
+                }
+                ChartData state2 = this.SolveEquilibrium(list[i], num3, num4);
+                if (state2 != null && state2.PointCount > 1 && Math.Abs(state2.Value) > 1.0)
+                {
+                    this.ActiveCurve.Points.Add(state2);
+                }
+            }
+            // A default point is added before sorting, so the curve always holds at least one
+            // point.
+            this.ActiveCurve.Points.Add(new ChartData());
+            // The comparison delegate is created once and cached for later sorts.
+            this.ActiveCurve.Points.Sort(Calibrator.Comparers.CachedComparison ?? (Calibrator.Comparers.CachedComparison = new Comparison<ChartData>(Calibrator.Comparers.Instance.ComparePoints)));
+        }
+
+        public double FindCriticalSpot(OptionKind optionKind, double value, ExerciseStyle style)
+        {
+            double num = 0.0;
+            this.ApplyStyle(style);
+            this.ResetCurves(false);
+            this.PrepareSegments();
+            this.ActiveCurve = new Curve(style);
+            this.Curves.Add(this.ActiveCurve);
+            List<Evaluator> list = new List<Evaluator>();
+            // Call uses Delta; every other kind uses Gamma.
+            Evaluator evaluator = new Evaluator((optionKind != Calibrator.OptionKind.Call) ? Greek.Gamma : Greek.Delta, value);
+            evaluator.Unit = AngleUnit.Single;
+            list.Add(evaluator);
+            double num2 = 45.0;
+            double dignorewidth = 10.0;
+            double num3 = -5.0;
+            // The list holds a single evaluator, so this loop runs once.
+            int i = 0;
+            while (i < list.Count)
+            {
+                if (!this.UsesIteration)
+                {
+                    dignorewidth = (num2 = 0.0);
+                }
+                double num4 = num2;
+                while (num4 >= dignorewidth)
+                {
+                    ChartData state = this.SolveEquilibrium(evaluator, -num4, num4);
+                    // Unlike BuildRiskGrid, any non-null result is accepted. If nothing is found,
+                    // 0 is returned.
+                    if (state != null)
+                    {
+                        num = state.Result;
+                        this.ActiveCurve.Points.Add(state);
+                        break;
+                    }
+                    num4 += num3;
+                }
+                i++;
+            }
+            return num;
+        }
+
+        public void SetPricingEngine(SectionCalculator calculator)
+        {
+            this.Context = calculator;
+        }
+
+        public void SetMarketData(CoefficientTable table)
+        {
+            this.Forces = table;
+        }
+
+        public double PriceWithEngine(OptionKind optionKind, double first, double second, SectionCalculator.Category2 category)
+        {
+            // Context must be set through SetPricingEngine first. The kind is passed as +1 for
+            // Call and -1 otherwise.
+            return this.Context.ComputeCrackWidth(this, 0.0, (optionKind != Calibrator.OptionKind.Call) ? -1 : 1, first, second, category);
+        }
+    }
+}

@@ -1,0 +1,138 @@
+namespace ConcreteDesign
+{
+    public partial class ConcreteReportControl : DevExpress.XtraEditors.XtraUserControl
+    {
+        private void OnCloseRequested(object sender, System.EventArgs e)
+        {
+            if (!isLoading)
+            {
+                AppConstants.MainForm.RecalculateAll();
+            }
+        }
+
+        private void OnInputTextChanged(object sender, System.EventArgs e)
+        {
+            AppConstants.MainForm.UpdateTitle(string.Empty, this.DescriptionEdit.Text);
+            AppConstants.MainForm.DescriptionLabel.Text = this.DescriptionEdit.Text;
+            if (!isLoading)
+            {
+                AppConstants.MainForm.IsModified = true;
+            }
+        }
+
+        public void RefreshLabels()
+        {
+            this.ApplyButton.Text = AppConstants.MainForm.Strings.GetString(447);
+            this.ParametersGroup.Text = AppConstants.MainForm.Strings.GetString(1440);
+            this.infoEdit.SuperTip.Items.Clear();
+            this.infoEdit.SuperTip.Items.AddTitle(ResourceText.GetFormat(223609));
+            this.infoEdit.SuperTip.Items.Add(AppConstants.MainForm.Strings.GetString(4806));
+            this.nkEdit.SuperTip.Items.Clear();
+            DevExpress.Utils.ToolTipTitleItem titleItem = this.nkEdit.SuperTip.Items.AddTitle(ResourceText.GetFormat(369443));
+            DevExpress.Utils.ToolTipItem tipItem = this.nkEdit.SuperTip.Items.Add(AppConstants.MainForm.Strings.GetString(4806));
+            this.KappaCheckEdit.Text = AppConstants.MainForm.Strings.GetString(1020017);
+        }
+
+        private void OnLoadFillDock(object sender, System.EventArgs e)
+        {
+            this.Dock = System.Windows.Forms.DockStyle.Fill;
+        }
+
+        private void CopyProfileToDialog()
+        {
+            ConcreteCoverForm dialog = AppConstants.MainForm.ValueParser;
+            GalveZo.IProfile profile = this.CurrentModule.m_prof;
+            dialog.ElasticModulus = profile.m_E;
+            dialog.SectionArea = profile.A;
+            dialog.BendingMoment = profile.m_I;
+            dialog.TopFiberRatio = profile.m_Wy_el1;
+            dialog.BottomFiberRatio = profile.m_Wy_el2;
+            dialog.Density = profile.m_gew;
+            dialog.ScaledLoad = profile.m_G;
+            dialog.ActiveTab = MaterialType.Concrete;
+            dialog.SelectedProduct = profile.m_materialname;
+            dialog.LoadMaterial();
+            dialog.baseAngle = profile.m_angle;
+            dialog.plotType = (SectionShape)profile.m_shape;
+            dialog.PrimaryValue = profile.m_h;
+            dialog.SecondaryValue = profile.m_b1;
+            dialog.SecondaryTarget = profile.m_b2;
+            dialog.TertiaryValue = profile.m_tf1;
+            dialog.TertiaryTarget = profile.m_tf2;
+            dialog.QuaternaryValue = profile.m_tw;
+            dialog.QuinaryValue = profile.m_r1;
+            dialog.SumValue = profile.m_r2;
+            dialog.offsetY = profile.m_slope1;
+            dialog.unit = profile.m_process;
+            dialog.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
+            dialog.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
+        }
+
+        private void OnPreviewMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+        }
+
+        private void OnPreviewPaint(object sender, System.Windows.Forms.PaintEventArgs e)
+        {
+            System.Drawing.Graphics graphics = e.Graphics;
+            float width = this.DiagramPictureBox.Size.Width;
+            float height = this.DiagramPictureBox.Size.Height;
+            ConcreteCoverForm dialog = AppConstants.MainForm.ValueParser;
+            if (dialog.ActiveTab != MaterialType.Concrete)
+            {
+                dialog.DrawMohrCircle(graphics, width, height, DrawMode.Refresh, true);
+            }
+            else
+            {
+                dialog.DrawSection(graphics, width, height, DrawMode.Refresh, true, true);
+            }
+        }
+
+        private void OnEditProfileClick(object sender, System.EventArgs e)
+        {
+            ConcreteCoverForm dialog = AppConstants.MainForm.ValueParser;
+            dialog.Text = AppConstants.MainForm.Strings.GetString(577);
+            this.CopyProfileToDialog();
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                GalveZo.IProfile profile = this.CurrentModule.m_prof;
+                profile.Description = dialog.displayText;
+                profile.A = System.Math.Round(dialog.SectionArea, 0);
+                profile.E = System.Math.Round(dialog.ElasticModulus, 0);
+                profile.m_I = System.Math.Round(dialog.BendingMoment, 0);
+                profile.m_Wy_el1 = System.Math.Round(dialog.TopFiberRatio, 0);
+                profile.m_Wy_el2 = System.Math.Round(dialog.BottomFiberRatio, 0);
+                profile.m_G = dialog.ScaledLoad;
+                profile.m_gew = dialog.Density;
+                profile.m_angle = System.Math.Round(dialog.baseAngle, 0);
+                profile.m_shape = (int)dialog.plotType;
+                profile.m_materialtype = (int)dialog.ActiveTab;
+                profile.m_materialname = dialog.SelectedProduct;
+                profile.m_h = dialog.PrimaryValue;
+                profile.m_b1 = dialog.SecondaryValue;
+                profile.m_b2 = dialog.SecondaryTarget;
+                profile.m_tf1 = dialog.TertiaryValue;
+                profile.m_tf2 = dialog.TertiaryTarget;
+                profile.m_tw = dialog.QuaternaryValue;
+                profile.m_r1 = dialog.QuinaryValue;
+                profile.m_r2 = dialog.SumValue;
+                profile.m_slope1 = dialog.offsetY;
+                profile.m_process = dialog.unit;
+                profile.m_concrete = (GalveZo.IProfileConcrete)dialog.ConcreteProfile.DeepCopy();
+                profile.m_timber = (GalveZo.IProfileTimber)dialog.TimberProfile.DeepCopy();
+                AppConstants.MainForm.RecalculateAll();
+            }
+            this.RedrawDiagram();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
