@@ -7,7 +7,6 @@ namespace ConcreteDesign
 {
     public partial class BeamMemberCalculator
     {
-        private int[] pageSlotByIndex;                      //  slot in labels for each page index, -1 if not assigned
         //
         public void AddPage(int index, string name)
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace ConcreteDesign
 {
-    public class BeamMemberCalculator
+    public partial class BeamMemberCalculator
     {
         /// <summary>
         /// All six ref outputs are overwritten and their incoming values are ignored. span is a

@@ -11,17 +11,12 @@ using System.Drawing.Drawing2D;
 namespace ConcreteDesign {
     public partial class Calibrator {
         private string fileNamePrefix;
-        private double angle;
-        public double LowerBound;
-        public double EndX;
-        private double ReferenceLevel;
         private double rightBias;
         public double CentroidX2;
         private double Scale;
         private System.Drawing.Graphics graphics;
         public Canvas Canvas;
         public string FilePath;
-        private double tolerance;
         private List<LabelSpan> Labels;
 
         private void PlaceLabels(ChartData data) {

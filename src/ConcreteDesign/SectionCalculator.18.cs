@@ -240,11 +240,15 @@ namespace ConcreteDesign
             Station13,
             Station14,
             Station15,
+            Circular = Station00, End = Station01, Double = Station02, BottomRightOpen = Station03, BottomOpen = Station04,
+            Edge = Station05, Corner = Station06, LeftTop = Station07, Inner = Station08, Outer = Station09, Auto = Station10,
+            Down = Station11, Bottom2 = Station12, EmptyA = Station13, EmptyB = Station14, EmptyC = Station15,
         }
         public enum CementClass2
         {
             Forward,
             Reverse,
+            good = Forward, poor = Reverse,
         }
         public enum Support
         {
@@ -264,6 +268,7 @@ namespace ConcreteDesign
             Service,
             Fatigue,
             Accidental,
+            Rectangular = Basic, Closed = Ultimate, Open2 = Fatigue,
         }
         /// <summary>
         /// Severity and Rating share their first five names and ordinals, so casting one to the
@@ -287,6 +292,7 @@ namespace ConcreteDesign
             Moderate,
             Major,
             Critical,
+            None = Nil,
         }
         public enum BondCondition
         {
@@ -306,6 +312,7 @@ namespace ConcreteDesign
             Linear,
             Elastoplastic,
             Cracked,
+            Top2 = Linear, Inside = Elastoplastic, Outside = Cracked,
         }
         public enum Quadrant
         {
@@ -324,17 +331,20 @@ namespace ConcreteDesign
         {
             Off,
             On,
+            Fixed = Off, Free = On,
         }
         public enum Position
         {
             Top,
             Middle,
             Bottom,
+            ribbed = Top, smooth = Middle,
         }
         public enum ElementKind
         {
             Left,
             Right,
+            Single,
         }
         public enum ActionCategory
         {
@@ -347,6 +357,7 @@ namespace ConcreteDesign
         {
             Pass,
             Fail,
+            Persistent = Pass,
         }
         public enum Category2
         {

@@ -335,7 +335,7 @@ namespace ConcreteDesign
                 }
                 else
                 {
-                    eccentricity = Math.Abs(section.CentroidY - section.EccentricityY);
+                    eccentricity = Math.Abs(section.CentroidZ - section.EccentricityY);
                     if (section.ExtraCoverMode == 0)
                     {
                         sideA = section.Depth;
@@ -373,7 +373,7 @@ namespace ConcreteDesign
                 // The two centroid offsets combine into one resultant, so offsets of 30 and 40
                 // give 50. With Width2 400 and d 200 the divisor is 1200, giving beta ≈ 1.079.
                 double offsetX = Math.Abs(section.CentroidX - section.EccentricityX);
-                double offsetY = Math.Abs(section.CentroidY - section.EccentricityY);
+                double offsetY = Math.Abs(section.CentroidZ - section.EccentricityY);
                 double offsetTotal = Math.Sqrt(offsetX * offsetX + offsetY * offsetY);
                 double columnWidth = section.Width2;
                 if (section.UseUserBeta)
@@ -393,7 +393,7 @@ namespace ConcreteDesign
                 // extentX grows from Depth and extentY from Width2, each by 4d. For example, ex
                 // 100, extentX 1000 and ey 0 give beta 1.18.
                 double offsetX = Math.Abs(section.CentroidX - section.EccentricityX);
-                double offsetY = Math.Abs(section.CentroidY - section.EccentricityY);
+                double offsetY = Math.Abs(section.CentroidZ - section.EccentricityY);
                 double extentY = section.Width2 + 4 * effectiveDepth;
                 double extentX = section.Depth + 4 * effectiveDepth;
                 if (section.UseUserBeta)
