@@ -5,7 +5,7 @@ namespace ConcreteDesign
     public class ModelConfig
     {
         public string Label;
-        public SectionShape Options;
+        public ProfileShape Options;
         public double Factor1;
         public double Factor2;
         public double Factor3;

@@ -6,7 +6,7 @@ namespace ConcreteDesign
 {
 	public partial class SectionCalculator
 	{
-		public partial class SectionData : UtlLibrary.Material
+		public partial class SectionData : Contract
 		{
 			#region private method
 			/// <summary>

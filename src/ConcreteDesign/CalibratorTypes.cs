@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+
+namespace ConcreteDesign
+{
+    /// <summary>
+    /// Kinds of strain of a material law that a section state can be fixed at: Start/Start2 the
+    /// ultimate compressive strain, Finish the strain where the compression plateau begins,
+    /// Lower/UpperLimit the ends of the law, Bounded the cracking strain, Linear the yield strain;
+    /// Unbounded, Mirrored, Uniform and Single take a given strain.
+    /// </summary>
+    public enum AngleUnit { Start, Start2, Finish, LowerLimit, UpperLimit, Bounded, Unbounded, Linear, Mirrored, Uniform, Single }
+
+    /// <summary>
+    /// Fibre of a section where a limit strain is placed: the top or bottom face, or the top or
+    /// bottom bar level. The Greek names are the spellings the solver parts use.
+    /// </summary>
+    public enum Greek
+    {
+        Top, Bottom, OuterTop, OuterBottom,
+        Alpha = Top, Beta = OuterBottom, Delta = Top, Vega = Bottom, Theta = OuterTop, Gamma = OuterBottom,
+    }
+
+    /// <summary>
+    /// Kind of section curve: European (ULS, short term, beta = 1 in 7.19), American (long term,
+    /// beta = 0.5), Standard (SLS), Alternate (shear/torsion). The other spellings are callers'.
+    /// Saved and indexed as int.
+    /// </summary>
+    public enum ExerciseStyle { European, American, Standard, Alternate, None, Ultimate = European, Serviceability = Standard, Unused = Alternate }
+
+    /// <summary>Whether a limit of a material law gives an extra point of the M-kappa line.</summary>
+    public enum LegKind { None, Limit }
+
+    /// <summary>Whether a limit of a material law is checked at the section boundary.</summary>
+    public enum ItemKind2 { None, Boundary }
+
+    /// <summary>Result values of the section solver (MetricValue kinds).</summary>
+    public enum MetricKind
+    {
+        StressX, StressY, DepthX, DepthY, LimitX, LimitY,
+        BottomMeanSize, BottomWidth, BottomMaxGap, BottomHeight, TopMeanSize, TopWidth, TopMaxGap, TopHeight,
+    }
+
+    /// <summary>One result value of the section solver.</summary>
+    public class MetricValue
+    {
+        public MetricKind Kind;
+        public double Value;
+        public double Total => Value;
+        public MetricValue(MetricKind kind, double value)
+        {
+            Kind = kind;
+            Value = value;
+        }
+    }
+
+    /// <summary>A limit of a material law that gives an extra point of the M-kappa line.</summary>
+    public class ContractLeg
+    {
+        public LegKind Kind;
+        public AngleUnit Unit;
+        public ContractLeg(LegKind kind, AngleUnit unit)
+        {
+            Kind = kind;
+            Unit = unit;
+        }
+    }
+
+    /// <summary>A limit of a material law checked at the section boundary.</summary>
+    public class ContractItem
+    {
+        public ItemKind2 Category;
+        public AngleUnit Kind;
+        public ContractItem(ItemKind2 category, AngleUnit kind)
+        {
+            Category = category;
+            Kind = kind;
+        }
+    }
+
+    /// <summary>A corner point of a stress-strain law.</summary>
+    public class CurvePoint
+    {
+        public double Strain, Stress;
+        public CurvePoint(double strain, double stress)
+        {
+            Strain = strain;
+            Stress = stress;
+        }
+    }
+
+    /// <summary>
+    /// A material with a stress-strain law (compression negative): the concrete and steel of
+    /// SectionCalculator derive from it. The law in use is the part of kind Active.
+    /// </summary>
+    public class Contract : UtlLibrary.Material
+    {
+        public PartKind Active = PartKind.Compression;
+        public List<ContractLeg> Legs = new List<ContractLeg>();
+        public List<ContractItem> Items = new List<ContractItem>();
+
+        /// <summary>The laws the material holds.</summary>
+        protected virtual List<SectionPart> Laws => null;
+
+        /// <summary>The law in use: the part of kind Active, else the first.</summary>
+        public SectionPart Law
+        {
+            get
+            {
+                List<SectionPart> laws = Laws;
+                if (laws == null || laws.Count == 0) return null;
+                foreach (SectionPart part in laws)
+                    if (part.Kind == Active) return part;
+                return laws[0];
+            }
+        }
+
+        /// <summary>Corner points of the law in ascending strain.</summary>
+        public List<CurvePoint> Curve
+        {
+            get
+            {
+                List<CurvePoint> points = new List<CurvePoint>();
+                SectionPart law = Law;
+                if (law == null) return points;
+                foreach (SectionLine line in law.Lines)
+                {
+                    if (points.Count == 0) points.Add(new CurvePoint(line.From, line.Stress(line.From)));
+                    points.Add(new CurvePoint(line.To, line.Stress(line.To)));
+                }
+                return points;
+            }
+        }
+
+        /// <summary>Strain of a kind of limit of this material.</summary>
+        public virtual double GetLimit(AngleUnit unit)
+        {
+            SectionPart law = Law;
+            if (law == null) return 0d;
+            switch (unit)
+            {
+                case AngleUnit.Start:
+                case AngleUnit.Start2:
+                case AngleUnit.LowerLimit:
+                    return law.MinStrain;
+                case AngleUnit.UpperLimit:
+                    return law.MaxStrain;
+                default:
+                    return 0d;
+            }
+        }
+    }
+
+    /// <summary>Evaluation of material laws: stress at a strain, limit strains, strain at a stress.</summary>
+    public static class DepthLookup
+    {
+        /// <summary>Stress at a strain; false (stress 0) outside the law.</summary>
+        public static bool TryGetStress(UtlLibrary.Material material, double strain, out double stress)
+        {
+            stress = 0d;
+            Contract contract = material as Contract;
+            if (contract == null || contract.Law == null) return false;
+            return contract.Law.TryGetStress(strain, out stress);
+        }
+
+        /// <summary>Strain of a kind of limit of the material.</summary>
+        public static bool TryGetLimit(UtlLibrary.Material material, AngleUnit unit, out double strain)
+        {
+            strain = 0d;
+            Contract contract = material as Contract;
+            if (contract == null || contract.Law == null) return false;
+            strain = contract.GetLimit(unit);
+            return true;
+        }
+        public static bool TryGetFactor(UtlLibrary.Material material, AngleUnit unit, out double strain) => TryGetLimit(material, unit, out strain);
+
+        /// <summary>Smallest positive (tensile) strain at which the law reaches a stress.</summary>
+        public static bool TryGetDepth(UtlLibrary.Material material, double stress, out double strain)
+        {
+            strain = 0d;
+            Contract contract = material as Contract;
+            if (contract == null || contract.Law == null) return false;
+            foreach (SectionLine line in contract.Law.Lines)
+            {
+                if (line.To <= 0d) continue;
+                double from = Math.Max(line.From, 0d);
+                double s0 = line.Stress(from), s1 = line.Stress(line.To);
+                if ((stress - s0) * (stress - s1) > 0d) continue;
+                if (Math.Abs(line.A) < 1e-12)
+                {
+                    strain = Math.Abs(line.B) < 1e-12 ? from : (stress - line.C) / line.B;
+                    return true;
+                }
+                double disc = line.B * line.B - 4d * line.A * (line.C - stress);
+                if (disc < 0d) continue;
+                double r1 = (-line.B + Math.Sqrt(disc)) / (2d * line.A), r2 = (-line.B - Math.Sqrt(disc)) / (2d * line.A);
+                strain = (r1 >= from - 1e-12 && r1 <= line.To + 1e-12) ? r1 : r2;
+                return true;
+            }
+            return false;
+        }
+    }
+
+    /// <summary>Choice of a limit strain at a fibre (the state a section solve is fixed by).</summary>
+    public class Evaluator : IEquatable<Evaluator>
+    {
+        public AngleUnit Kind;
+        public AngleUnit Unit;
+        public Greek Component;
+        public double Value = double.NaN;
+
+        public Evaluator(AngleUnit kind, Greek component)
+        {
+            Kind = Unit = kind;
+            Component = component;
+        }
+        /// <summary>A given strain at a fibre.</summary>
+        public Evaluator(Greek component, double value)
+        {
+            Kind = Unit = AngleUnit.Start;
+            Component = component;
+            Value = value;
+        }
+
+        public bool Equals(Evaluator other) => other != null && other.Kind == Kind && other.Component == Component;
+        public override bool Equals(object obj) => Equals(obj as Evaluator);
+        public override int GetHashCode() => ((int)Kind * 31) ^ (int)Component;
+    }
+
+    /// <summary>One force of a section state: a bar or the compression/tension part of a concrete segment.</summary>
+    public class TableCell
+    {
+        public string Name;
+        public UtlLibrary.Material Material;
+        public double Prestress;
+        public AngleUnit Kind;
+        public double ReferenceLevel, Strain, Stress, StressOffset, StrainFactor, StressFactor, Diameter, Factor, Area, Force, PositionX, PositionY;
+        /// <summary>Horizontal position (label placement).</summary>
+        public double Position => PositionY;
+    }
+
+    /// <summary>
+    /// A solved section state: strain plane, forces, moments, curvature and stiffness. As a point
+    /// of an M-kappa line X is the curvature and Y the moment.
+    /// </summary>
+    public class ChartData
+    {
+        public string Name;
+        public UtlLibrary.Material Material;
+        public AngleUnit Kind;
+        public double ReferenceLevel, ReferenceStrain, Stress, CompressionDepth, StartStrain, EndStrain;
+        public double MomentX, MomentY, Angle, Curvature, Area, EffectiveArea, Stiffness, LeverArm;
+        public int Iterations;
+        public double RightBias, LeftBias, CompressionForce, CompressionX, CompressionY, TensionForce, TensionX, TensionY;
+        public List<TableCell> Cells = new List<TableCell>();
+
+        public List<TableCell> Items => Cells;
+        public int PointCount => Cells.Count;
+        public AngleUnit Unit => Kind;
+        /// <summary>Moment about the axis of the load direction.</summary>
+        public double Value => MomentX * Math.Cos(Angle * Math.PI / 180.0) + MomentY * Math.Sin(Angle * Math.PI / 180.0);
+        public double Result => Value;
+        public double Moment => Value;
+        public double Scale => Stiffness;
+        public double InitialGuess => ReferenceStrain;
+        public double rightBias => RightBias;
+        public double StrainTop => EndStrain;
+        public double StrainBottom => StartStrain;
+        public double Depth => CompressionDepth;
+        public double Distance => LeverArm;
+        public double X => Curvature;
+        public double Y => Value;
+        public double X2 => CompressionDepth;
+        public double VectorStartX => 0d;
+        public double VectorStartY => 0d;
+        public double VectorEndX => MomentY;
+        public double VectorEndY => MomentX;
+    }
+
+    /// <summary>A line of section states of one kind (style).</summary>
+    public class Curve
+    {
+        public ExerciseStyle Style;
+        public List<ChartData> Points = new List<ChartData>();
+        public List<ChartData> Data => Points;
+        public List<ChartData> Sections => Points;
+
+        public Curve(ExerciseStyle style)
+        {
+            Style = style;
+        }
+    }
+
+    /// <summary>A label of a force in the section drawing.</summary>
+    public class PointLabel
+    {
+        public TableCell Item;
+        public int Count;
+        public float Offset;
+    }
+
+    /// <summary>A rectangle taken by a drawn label.</summary>
+    public class LabelSpan
+    {
+        public bool Active;
+        public float Left, Right, Top, Bottom;
+    }
+
+    /// <summary>Orders labels by position across the section.</summary>
+    public class LabelComparer : IComparer<PointLabel>
+    {
+        public int Compare(PointLabel a, PointLabel b) => a.Item.Position.CompareTo(b.Item.Position);
+    }
+}
