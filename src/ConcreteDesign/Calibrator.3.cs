@@ -172,8 +172,8 @@ namespace ConcreteDesign
       }
       if (option == OptionKind.Y) // Y
       {
-        evaluators.Add(new Evaluator(AngleUnit.Start2, Greek.Gamma));
-        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Greek.Delta));
+        evaluators.Add(new Evaluator(AngleUnit.Start2, Greek.Vega));
+        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Greek.Theta));
       }
       for (int i = 0; i < evaluators.Count; i++)
       {

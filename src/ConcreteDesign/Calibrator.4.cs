@@ -278,7 +278,7 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             List<Evaluator> list = new List<Evaluator>();
             // Call uses Delta; every other kind uses Gamma.
-            Evaluator evaluator = new Evaluator((optionKind != Calibrator.OptionKind.Call) ? Greek.Gamma : Greek.Delta, value);
+            Evaluator evaluator = new Evaluator((optionKind != Calibrator.OptionKind.Call) ? Greek.Theta : Greek.Gamma, value);
             evaluator.Unit = AngleUnit.Single;
             list.Add(evaluator);
             double num2 = 45.0;

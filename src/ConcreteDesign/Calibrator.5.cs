@@ -334,7 +334,7 @@ namespace ConcreteDesign
 			}
 			if (converged)
 			{
-				return 123;
+				return current;
 			}
 			return 0.0;
 		}

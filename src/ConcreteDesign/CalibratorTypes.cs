@@ -214,10 +214,10 @@ namespace ConcreteDesign
             Kind = Unit = kind;
             Component = component;
         }
-        /// <summary>A given strain at a fibre.</summary>
+        /// <summary>A given strain at a fibre: a face (Start) or a bar level (Uniform).</summary>
         public Evaluator(Greek component, double value)
         {
-            Kind = Unit = AngleUnit.Start;
+            Kind = Unit = (component == Greek.OuterTop || component == Greek.OuterBottom) ? AngleUnit.Uniform : AngleUnit.Start;
             Component = component;
             Value = value;
         }

@@ -66,6 +66,8 @@ namespace ConcreteDesign {
 						break;
 						} 
 					}
+				// Grade texts as the modules give them ("S500 (A)", "R_B_500") match no label: read them.
+				if (Depth==0) ReadGrade(text);
 				// Under Category3, Depth is capped at 500 before DesignStress is derived from it.
 				if (calculator.Duration==AnnexCode.Category3) {
 					Depth = Math.Min(Depth, 500.0);

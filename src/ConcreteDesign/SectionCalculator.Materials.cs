@@ -148,6 +148,26 @@ namespace ConcreteDesign
 
         public partial class Reinforcement
         {
+            /// <summary>
+            /// Reads a grade text: fyk is its first number of 200 or more ("B500" gives 500), the
+            /// ductility class a lone A, B or C ("(A)", "_B_", "500B"); no class keeps class A.
+            /// </summary>
+            private void ReadGrade(string text)
+            {
+                foreach (System.Text.RegularExpressions.Match number in System.Text.RegularExpressions.Regex.Matches(text, @"\d+(\.\d+)?"))
+                {
+                    double value = double.Parse(number.Value, System.Globalization.CultureInfo.InvariantCulture);
+                    if (value >= 200)
+                    {
+                        Depth = value;
+                        break;
+                    }
+                }
+                System.Text.RegularExpressions.Match grade = System.Text.RegularExpressions.Regex.Match(text, @"(?:^|[^A-Z])([ABC])(?:[^A-Z0-9]|$)");
+                if (grade.Success)
+                    Exposure = grade.Groups[1].Value == "C" ? Direction.Diagonal : (grade.Groups[1].Value == "B" ? Direction.Vertical : Direction.Horizontal);
+            }
+
             /// <summary>fyd under the name callers use.</summary>
             public double DesignYieldStrength => Strain;
             protected override List<SectionPart> Laws => Checks;
