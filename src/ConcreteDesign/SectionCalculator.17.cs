@@ -181,7 +181,7 @@ namespace ConcreteDesign
                     limitValue, this);
 
             // Tensile strength is capped at that of the reference material built from 2.7.
-            tensileStrength = Min(tensileStrength,
+            if (reference.StrengthMpa > 0) tensileStrength = Min(tensileStrength,
                 reference.ShearStress);
 
             // Recording is switched on here, whatever its state was before the call.
