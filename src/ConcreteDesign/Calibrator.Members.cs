@@ -102,8 +102,6 @@ namespace ConcreteDesign
         public ForceModel.Interval LowerLimit, UpperLimit;
         /// <summary>How the bars are laid: per layer (beams) or as a slab.</summary>
         public CoverMode Mode;
-        /// <summary>The kind of element the section belongs to (as the profile gives it).</summary>
-        public int Element;
         /// <summary>The bars as entered (for drawing); Samples are made from them.</summary>
         public List<ReinforcementBar> Bars = new List<ReinforcementBar>();
         #endregion
@@ -139,9 +137,10 @@ namespace ConcreteDesign
             Samples.Add(new Sample(steel, x, y, diameter, group));
         }
 
-        public void SetElement(int element)
+        /// <summary>The kind of element the section belongs to; it sets how the bars are laid.</summary>
+        public void SetElement(CoverMode element)
         {
-            Element = element;
+            Mode = element;
         }
 
         /// <summary>Design axial force N (N, tension positive) the section states are in equilibrium with.</summary>
