@@ -173,6 +173,9 @@ namespace ConcreteDesign
             return true;
         }
         public static bool TryGetFactor(UtlLibrary.Material material, AngleUnit unit, out double strain) => TryGetLimit(material, unit, out strain);
+        public static bool TryConvert(UtlLibrary.Material material, AngleUnit unit, out double strain) => TryGetLimit(material, unit, out strain);
+        /// <summary>Stress of the material at a strain (as TryGetStress).</summary>
+        public static bool TryGetValue(UtlLibrary.Material material, double strain, out double stress) => TryGetStress(material, strain, out stress);
 
         /// <summary>Smallest positive (tensile) strain at which the law reaches a stress.</summary>
         public static bool TryGetDepth(UtlLibrary.Material material, double stress, out double strain)
@@ -237,6 +240,16 @@ namespace ConcreteDesign
         public double ReferenceLevel, Strain, Stress, StressOffset, StrainFactor, StressFactor, Diameter, Factor, Area, Force, PositionX, PositionY;
         /// <summary>Horizontal position (label placement).</summary>
         public double Position => PositionY;
+        /// <summary>Bar number and layer number of a bar row.</summary>
+        public int BarNo, LayerNo;
+        // The same values under the names the report views use.
+        public UtlLibrary.Material SteelGrade => Material;
+        public double PosX => PositionY;
+        public double posx => PositionY;
+        public double PosY => PositionX;
+        public double BarDiameter => Diameter;
+        public int Count => 1;
+        public int BarCount => 1;
     }
 
     /// <summary>
@@ -268,6 +281,35 @@ namespace ConcreteDesign
         public double StrainBottom => StartStrain;
         public double Depth => CompressionDepth;
         public double Distance => LeverArm;
+        // The same values under the names the report views use.
+        public List<TableCell> PressedPanels => Cells;
+        public List<TableCell> SelPointStressVal => Cells;
+        public double PlatenAngle => Angle;
+        public double TopStrain => EndStrain;
+        public double BottomStrain => StartStrain;
+        public double ResistingMoment => Value;
+        /// <summary>Largest concrete compressive stress (most negative) of the state.</summary>
+        public double ConcreteStress
+        {
+            get
+            {
+                double stress = 0d;
+                foreach (TableCell cell in Cells)
+                    if (cell.Material != null && cell.Material.materialtype == UtlLibrary.Material.MaterialType.Rolled) stress = Math.Min(stress, cell.Stress);
+                return stress;
+            }
+        }
+        /// <summary>Largest bar stress (tension positive) of the state.</summary>
+        public double SteelStress
+        {
+            get
+            {
+                double stress = 0d;
+                foreach (TableCell cell in Cells)
+                    if (cell.Material != null && cell.Material.materialtype != UtlLibrary.Material.MaterialType.Rolled && Math.Abs(cell.Stress) > Math.Abs(stress)) stress = cell.Stress;
+                return stress;
+            }
+        }
         public double X => Curvature;
         public double Y => Value;
         public double X2 => CompressionDepth;
