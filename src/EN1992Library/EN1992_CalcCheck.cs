@@ -22,8 +22,8 @@ namespace EN1992Library
 
     /// <summary>
     /// One EN 1992 verification as a report block: headline (m_msg), unity check (m_uc), status
-    /// (m_info) and kind (m_art). Detailed lines go to m_stresult, and only while recording;
-    /// result and message lines go to both m_stresult and the short list m_sresult.
+    /// (m_info) and kind (m_art). Lines are kept only while recording: detailed lines in
+    /// m_stresult, result and message lines in both m_stresult and the short list m_sresult.
     /// </summary>
     [Serializable]
     public class EN1992_CalcCheck
@@ -71,10 +71,11 @@ namespace EN1992Library
         public void AddText(string text) => AddLine(text, ChartErrorKind.None);
         public void AppendNote(string text) => AddLine(text, ChartErrorKind.None);
 
-        /// <summary>A result line: in the detailed list while recording and always in the short list.</summary>
+        /// <summary>A result line: in the detailed and the short list, while recording.</summary>
         public void AddResultLine(string text, ChartErrorKind info)
         {
-            AddLine(text, info);
+            if (!recording) return;
+            m_stresult.Add(new CalcResult(text, info));
             m_sresult.Add(new CalcResult(text, info));
         }
         public void AddResultLine(string text) => AddResultLine(text, ChartErrorKind.None);
