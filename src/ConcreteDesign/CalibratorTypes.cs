@@ -96,8 +96,15 @@ namespace ConcreteDesign
     public class Contract : UtlLibrary.Material
     {
         public PartKind Active = PartKind.Compression;
-        public List<ContractLeg> Legs = new List<ContractLeg>();
-        public List<ContractItem> Items = new List<ContractItem>();
+        private List<ContractLeg> legs;
+        private List<ContractItem> items;
+
+        /// <summary>Limits of the law that give extra points of the M-kappa line.</summary>
+        public List<ContractLeg> Legs => legs ?? (legs = CreateLegs());
+        /// <summary>Limits of the law checked at the section boundary.</summary>
+        public List<ContractItem> Items => items ?? (items = CreateItems());
+        protected virtual List<ContractLeg> CreateLegs() => new List<ContractLeg>();
+        protected virtual List<ContractItem> CreateItems() => new List<ContractItem>();
 
         /// <summary>The laws the material holds.</summary>
         protected virtual List<SectionPart> Laws => null;

@@ -35,10 +35,13 @@ namespace ConcreteDesign
 
             public SectionData(string name, double ratio, SectionCalculator calculator)
             {
-                Items.Add(new ContractItem(ItemKind2.Boundary, AngleUnit.Start2));
-                Legs.Add(new ContractLeg(LegKind.Limit, AngleUnit.Finish));
                 RunSectionChecks(name, ratio, Sense.Linear, calculator);
             }
+
+            /// <summary>The start of the compression plateau gives a point of the M-kappa line.</summary>
+            protected override List<ContractLeg> CreateLegs() => new List<ContractLeg> { new ContractLeg(LegKind.Limit, AngleUnit.Finish) };
+            /// <summary>The ultimate compressive strain is checked at the section faces.</summary>
+            protected override List<ContractItem> CreateItems() => new List<ContractItem> { new ContractItem(ItemKind2.Boundary, AngleUnit.Start2) };
 
             /// <summary>alpha_cc and alpha_ct: 1.0 (3.1.6 recommended values).</summary>
             private void UpdateMaterial()
@@ -167,6 +170,9 @@ namespace ConcreteDesign
                 if (grade.Success)
                     Exposure = grade.Groups[1].Value == "C" ? Direction.Diagonal : (grade.Groups[1].Value == "B" ? Direction.Vertical : Direction.Horizontal);
             }
+
+            /// <summary>The yield strain gives a point of the M-kappa line.</summary>
+            protected override List<ContractLeg> CreateLegs() => new List<ContractLeg> { new ContractLeg(LegKind.Limit, AngleUnit.Linear) };
 
             /// <summary>fyd under the name callers use.</summary>
             public double DesignYieldStrength => Strain;
