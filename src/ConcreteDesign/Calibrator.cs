@@ -86,8 +86,8 @@ namespace ConcreteDesign
             Analyzer analyzer = new Analyzer();
             int status = analyzer.Compute(configs, Segments.Count, 1);
 
-            CentroidX2 = analyzer.CentroidX;
-            CentroidY = analyzer.CentroidY;
+            CentroidX2 = analyzer.CentroidY;
+            CentroidY = analyzer.CentroidX;
             BaseArea = analyzer.Area;
             BaseInertia = analyzer.Inertia;
             BaseOffset = analyzer.Offset;
