@@ -137,6 +137,12 @@ namespace ConcreteDesign
             Samples.Add(new Sample(steel, x, y, diameter, group));
         }
 
+        /// <summary>Adds a bar at its own position (X across, Y up, mm) and diameter.</summary>
+        public void AddBar(ReinforcementBar bar, UtlLibrary.Material steel, int group)
+        {
+            AddBar(bar, bar.X, bar.Y, bar.Diameter, steel, group);
+        }
+
         /// <summary>The kind of element the section belongs to; it sets how the bars are laid.</summary>
         public void SetElement(CoverMode element)
         {
