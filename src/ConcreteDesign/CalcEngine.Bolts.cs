@@ -211,7 +211,6 @@ namespace ConcreteDesign
 			double d0 = HoleDiameter(BoltDiameter());
 			double factor = BoltPlacement == BoltPlacementKind.minimale_waarden ? factorMin : factorFull;
 			double min = factor * d0;
-			check.m_art = e_checks_item_art.e_bolt_spacing;
 			check.AddLine(string.Format("{0},min = {1:0.###}·d0 = {1:0.###}·{2:0} = {3:F1} mm", name, factor, d0, min));
 			if (value > 0)
 			{
@@ -267,7 +266,6 @@ namespace ConcreteDesign
 			double area = threaded ? As : A;
 			double FvRd = alphaV * fub * area / GammaM2;
 			double FtRd = 0.9 * fub * As / GammaM2;
-			check.m_art = e_checks_item_art.e_bolt_shear;
 			check.AddLine(string.Format("{0} {1}: d = {2:F0} mm; A = {3:F0} mm²; As = {4:F0} mm²; fub = {5:F0} N/mm²", BoltSize, BoltGrade, d, A, As, fub));
 			check.AddResult(string.Format("Fv,Rd = αv·fub·{0}/γM2 = {1}·{2:F0}·{3:F0}/{4} = {5:F1} kN", threaded ? "As" : "A", alphaV, fub, area, GammaM2, FvRd / 1000));
 			check.AddLine(string.Format("Ft,Rd = k2·fub·As/γM2 = 0.9·{0:F0}·{1:F0}/{2} = {3:F1} kN", fub, As, GammaM2, FtRd / 1000));
@@ -293,7 +291,6 @@ namespace ConcreteDesign
 			if (P2 > 0) k1 = Math.Min(k1, 1.4 * P2 / d0 - 1.7);
 			k1 = Math.Max(k1, 0);
 			double FbRd = k1 * alphaB * fu * d * t / GammaM2;
-			check.m_art = e_checks_item_art.e_bolt_bearing;
 			if (inner)
 				check.AddLine(string.Format("αd = p1/(3·d0) - 1/4 = {0:F0}/(3·{1:F0}) - 0.25 = {2:F3}", P1, d0, alphaD));
 			else
@@ -314,7 +311,6 @@ namespace ConcreteDesign
 			double fu = Fu;
 			double t = PlateThickness;
 			double NuRd;
-			check.m_art = e_checks_item_art.e_net_section;
 			if (bolts <= 1)
 			{
 				NuRd = 2.0 * (E2 - 0.5 * d0) * t * fu / GammaM2;
@@ -353,7 +349,6 @@ namespace ConcreteDesign
 				}
 				alpha = (lo + hi) / 2;
 			}
-			check.m_art = e_checks_item_art.e_T_stub_alpha;
 			check.AddLine(string.Format("λ1 = m1/(m1 + e) = {0:F1}/({0:F1} + {1:F1}) = {2:F3}", m1, e, lambda1));
 			check.AddLine(string.Format("λ2 = m2/(m1 + e) = {0:F1}/({1:F1} + {2:F1}) = {3:F3}", m2, m1, e, lambda2));
 			check.AddResult(string.Format("α = {0:F2}", alpha));
@@ -382,7 +377,6 @@ namespace ConcreteDesign
 		public void CalcDesignEffectsOnPlate()
 		{
 			EN1993_CalcCheck check = new EN1993_CalcCheck();
-			check.m_art = K.CALC_PROGRESS.CALC_PROGRESS_WELD_DIRECTIONAL_METHOD;
 			DirectionalMethod(check, sigma_Ed, sigmaz_Ed, tauz_Ed);
 			Checks.Add(check);
 		}
@@ -391,7 +385,6 @@ namespace ConcreteDesign
 		public void CheckWelds()
 		{
 			EN1993_CalcCheck check = new EN1993_CalcCheck();
-			check.m_art = e_checks_item_art.e_weld;
 			DirectionalMethod(check, WeldStressX, WeldStressY, WeldStressSum);
 			Checks.Add(check);
 		}

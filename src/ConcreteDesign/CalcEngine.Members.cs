@@ -250,7 +250,6 @@ namespace ConcreteDesign
 
 			#region section and material
 			EN1993_CalcCheck info = new EN1993_CalcCheck();
-			info.m_art = e_checks_item_art.e_info;
 			info.AddResult(string.Format("{0}; {1}: fy = {2:F0} N/mm² (t = {3:F1} mm); ε = √(235/fy) = {4:F3}", s.Name, steelGrade, fy, s.MaxThickness, eps));
 			info.AddLine(string.Format("A = {0:F0} mm²; Iy = {1:E3} mm⁴; Iz = {2:E3} mm⁴", s.A, s.Iy, s.Iz));
 			info.AddLine(string.Format("Wel,y = {0:E3} mm³; Wpl,y = {1:E3} mm³; Wel,z = {2:E3} mm³; Wpl,z = {3:E3} mm³", s.Wely, s.Wply, s.Welz, s.Wplz));
@@ -261,7 +260,6 @@ namespace ConcreteDesign
 
 			#region classification
 			EN1993_CalcCheck cls = new EN1993_CalcCheck();
-			cls.m_art = e_checks_item_art.e_classification;
 			int sectionClass = 1;
 			double rhoF = 1, rhoW = 1, psiWeb = 1;
 			if (s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Rhs)
@@ -336,7 +334,6 @@ namespace ConcreteDesign
 
 			#region cross-section resistance (6.2)
 			EN1993_CalcCheck cs = new EN1993_CalcCheck();
-			cs.m_art = e_checks_item_art.e_cross_section;
 			double NRd = (Nc > 0 ? Aclass : s.A) * fy / GammaM0;
 			double MyRd = Wy * fy / GammaM0;
 			double MzRd = Wz * fy / GammaM0;
@@ -364,7 +361,6 @@ namespace ConcreteDesign
 			if (VzMax > 0 || VyMax > 0)
 			{
 				EN1993_CalcCheck sh = new EN1993_CalcCheck();
-				sh.m_art = e_checks_item_art.e_shear;
 				if (VzMax > 0)
 				{
 					sh.AddLine(string.Format("Vpl,z,Rd = Av,z·(fy/√3)/γM0 = {0:F0}·({1:F0}/√3)/{2} = {3:F1} kN", s.Avz, fy, GammaM0, VzRd / 1000));
@@ -442,7 +438,6 @@ namespace ConcreteDesign
 			if (Nc > 0)
 			{
 				EN1993_CalcCheck fb = new EN1993_CalcCheck();
-				fb.m_art = e_checks_item_art.e_flexural_buckling;
 				chiY = FlexuralBuckling(fb, "y", s.Iy, Lcr_y, Aclass, fy, alphaY, Nc, out lamY);
 				chiZ = FlexuralBuckling(fb, "z", s.Iz, Lcr_z, Aclass, fy, alphaZ, Nc, out lamZ);
 				double NbRd = Math.Min(chiY, chiZ) * Aclass * fy / GammaM1;
@@ -463,7 +458,6 @@ namespace ConcreteDesign
 			if (s.Kind == SectionKind2.ISection && MyMax > 0 && Ly > 0)
 			{
 				EN1993_CalcCheck lt = new EN1993_CalcCheck();
-				lt.m_art = e_checks_item_art.e_lateral_torsional_buckling;
 				double C1, C2 = loadedY ? 0.454 : 0.0;
 				if (!loadedY)
 					C1 = Math.Min(1.88 - 1.40 * psiY + 0.52 * psiY * psiY, 2.7);
@@ -507,7 +501,6 @@ namespace ConcreteDesign
 			if (Nc > 0 && (MyMax > 0 || MzMax > 0))
 			{
 				EN1993_CalcCheck ia = new EN1993_CalcCheck();
-				ia.m_art = e_checks_item_art.e_interaction;
 				double NRk = Aclass * fy;
 				double MyRk = Wy * fy, MzRk = Wz * fy;
 				double Cmy = mode == BucklingMode.Unbraced ? 0.9 : EquivalentMomentFactor(my);

@@ -7,8 +7,11 @@ namespace ConcreteDesign
 	/// </summary>
 	public static class K
 	{
-		/// <summary>TOPIC is a record of the module's own lines (no heading).</summary>
-		public enum CALC_PROGRESS { TOPIC, CALC_PROGRESS_WELD_DIRECTIONAL_METHOD }
+		public static class CALC_PROGRESS
+		{
+			/// <summary>A record of the module's own lines (no heading).</summary>
+			public const ElementKind TOPIC = ElementKind.None;
+		}
 	}
 
 	/// <summary>How the beam is joined to the column (beam-to-column connection, Module203).</summary>
