@@ -108,6 +108,36 @@ namespace ConcreteDesign
 		public bool GetNutDimensions(string size, out double s, out double k, out double m) => ReadNutData(size, out s, out k, out m);
 		public bool DefineerPlaatafmetingenBout(string size, out double s, out double k, out double m) => ReadNutData(size, out s, out k, out m);
 
+		/// <summary>Head of a bolt size: width across flats s, head height k, width across corners e.</summary>
+		public bool GetHeadDimensions(string size, out double s, out double k, out double e)
+		{
+			double m;
+			bool found = ReadNutData(size, out s, out k, out m);
+			e = s / Math.Cos(Math.PI / 6);
+			return found;
+		}
+
+		/// <summary>Head of a bolt size: head height k, width across flats s, width across corners e.</summary>
+		public bool GetHeadSize(string size, out double k, out double s, out double e) => GetHeadDimensions(size, out s, out k, out e);
+
+		/// <summary>Nut of a bolt size: nut height m, width across flats s, width across corners e.</summary>
+		public bool GetNutSize(string size, out double m, out double s, out double e)
+		{
+			double k;
+			bool found = ReadNutData(size, out s, out k, out m);
+			e = s / Math.Cos(Math.PI / 6);
+			return found;
+		}
+
+		/// <summary>Sizes of a bolt in mm: diameter d, head height k and nut height m.</summary>
+		public bool GetProfDim_mm(string size, out double d, out double k, out double m)
+		{
+			double s;
+			bool found = ReadNutData(size, out s, out k, out m);
+			d = GetNominalDiameter(size);
+			return found;
+		}
+
 		/// <summary>Diameter d, hole d0 and mean head diameter dm (across flats and corners).</summary>
 		public bool Get_Snijdende_min_max_waarde(string size, out double d, out double d0, out double dm)
 		{

@@ -12,7 +12,7 @@ namespace ConcreteDesign
 	/// </summary>
 	public partial class CalcEngine
 	{
-		enum SectionKind2 { ISection, Rhs, Chs, Solid, Given }
+		enum SectionKind2 { ISection, Rhs, Chs, Channel, Angle, Solid, Given }
 
 		/// <summary>Properties of the member's section in mm, mm², mm³, mm⁴, mm⁶.</summary>
 		class SteelSection
@@ -61,6 +61,16 @@ namespace ConcreteDesign
 				s.b = s.h;
 				s.tw = s.tf;
 			}
+			else if (StartsWithAny(name, "L") && (s.h > 0 || sizes.Count >= 2))
+			{
+				s.Kind = SectionKind2.Angle;
+				if (s.h <= 0) { s.h = sizes[0]; s.b = sizes.Count >= 3 ? sizes[1] : sizes[0]; s.tf = sizes[sizes.Count - 1]; }
+				if (s.tf <= 0) s.tf = s.tw;
+				if (s.b <= 0) s.b = s.h;
+				s.tw = s.tf;
+			}
+			else if ((StartsWithAny(name, "U", "PFC") && !StartsWithAny(name, "UB", "UC")) && s.h > 0 && s.b > 0 && s.tf > 0 && s.tw > 0)
+				s.Kind = SectionKind2.Channel;
 			else if (s.h > 0 && s.b > 0 && s.tf > 0 && s.tw > 0)
 			{
 				s.Kind = SectionKind2.ISection;
@@ -162,6 +172,61 @@ namespace ConcreteDesign
 					s.cFlange = s.cWeb = d;
 					break;
 				}
+				case SectionKind2.Channel:
+				{
+					double hw = h - 2 * tf;
+					s.A = 2 * b * tf + hw * tw;
+					s.Iy = (b * h * h * h - (b - tw) * hw * hw * hw) / 12;
+					// Centroid measured from the back of the web.
+					double yc = (b * b * tf + hw * tw * tw / 2) / s.A;
+					s.Iz = 2 * tf * b * b * b / 3 + hw * tw * tw * tw / 3 - s.A * yc * yc;
+					s.Wply = b * tf * (h - tf) + tw * hw * hw / 4;
+					// Plastic neutral axis parallel to the web, halving the area.
+					double yp = s.A / (2 * h);
+					if (yp <= tw)
+						s.Wplz = h * (yp * yp + (tw - yp) * (tw - yp)) / 2 + 2 * tf * (b - tw) * ((tw + b) / 2 - yp);
+					else
+					{
+						yp = tw + (s.A / 2 - h * tw) / (2 * tf);
+						s.Wplz = h * tw * (yp - tw / 2) + tf * ((yp - tw) * (yp - tw) + (b - yp) * (b - yp));
+					}
+					s.It = (2 * b * tf * tf * tf + hw * tw * tw * tw) / 3;
+					double hm = h - tf, bm = b - tw / 2;
+					s.Iw = tf * bm * bm * bm * hm * hm / 12 * (3 * bm * tf + 2 * hm * tw) / (6 * bm * tf + hm * tw);
+					s.Avz = Math.Max(s.A - 2 * b * tf + (tw + r) * tf, hw * tw);
+					s.Avy = 2 * b * tf;
+					s.cFlange = b - tw - r;
+					s.cWeb = hw - 2 * r;
+					s.Wely = 2 * s.Iy / h;
+					s.Welz = s.Iz / (b - yc);
+					return;
+				}
+				case SectionKind2.Angle:
+				{
+					// Legs h (along z) and b (along y) of thickness t; z-buckling about the minor
+					// principal axis v.
+					double t = tf;
+					s.A = t * (h + b - t);
+					double zc = (h * t * h / 2 + (b - t) * t * t / 2) / s.A;
+					double yc = (b * t * b / 2 + (h - t) * t * t / 2) / s.A;
+					double Iy = t * h * h * h / 3 + (b - t) * t * t * t / 3 - s.A * zc * zc;
+					double Iz = t * b * b * b / 3 + (h - t) * t * t * t / 3 - s.A * yc * yc;
+					double Iyz = t * h * (t / 2) * (h / 2) + (b - t) * t * ((b + t) / 2) * (t / 2) - s.A * yc * zc;
+					double Iv = (Iy + Iz) / 2 - Math.Sqrt(Math.Pow((Iy - Iz) / 2, 2) + Iyz * Iyz);
+					s.Iy = Iy;
+					s.Iz = Iv;
+					s.Wely = Iy / (h - zc);
+					s.Welz = Iz / (b - yc);
+					s.Wply = s.Wely;
+					s.Wplz = s.Welz;
+					s.It = t * t * t * (h + b - t) / 3;
+					s.Iw = 0;
+					s.Avz = h * t;
+					s.Avy = b * t;
+					s.cFlange = b;
+					s.cWeb = h;
+					return;
+				}
 				case SectionKind2.Solid:
 				{
 					s.A = b * h;
@@ -262,7 +327,7 @@ namespace ConcreteDesign
 			EN1993_CalcCheck cls = new EN1993_CalcCheck();
 			int sectionClass = 1;
 			double rhoF = 1, rhoW = 1, psiWeb = 1;
-			if (s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Rhs)
+			if (s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Rhs || s.Kind == SectionKind2.Channel)
 			{
 				double cw = s.cWeb, tw = s.tw;
 				// Plastic: part α of the web in compression; elastic: stress ratio ψ over the web.
@@ -283,13 +348,13 @@ namespace ConcreteDesign
 				psiWeb = psi;
 				int webClass = alpha <= 0 ? 1 : InternalClass(cw / tw, eps, Math.Max(alpha, 1e-6), Math.Max(psi, -3));
 				int flangeClass = (Nc > 0 || MyMax > 1e-6)
-					? (s.Kind == SectionKind2.ISection ? OutstandClass(s.cFlange / s.tf, eps) : InternalClass(s.cFlange / s.tf, eps, 1.0, 1.0))
+					? (s.Kind != SectionKind2.Rhs ? OutstandClass(s.cFlange / s.tf, eps) : InternalClass(s.cFlange / s.tf, eps, 1.0, 1.0))
 					: 1;
 				sectionClass = Math.Max(webClass, flangeClass);
-				cls.AddLine(string.Format("{0}: c/t = {1:F1}/{2:F1} = {3:F2}; ε = {4:F3}", s.Kind == SectionKind2.ISection ? "flange (outstand)" : "flange", s.cFlange, s.tf, s.cFlange / s.tf, eps));
+				cls.AddLine(string.Format("{0}: c/t = {1:F1}/{2:F1} = {3:F2}; ε = {4:F3}", s.Kind != SectionKind2.Rhs ? "flange (outstand)" : "flange", s.cFlange, s.tf, s.cFlange / s.tf, eps));
 				cls.AddLine(string.Format("web: c/t = {0:F1}/{1:F1} = {2:F2}; α = {3:F3}; ψ = {4:F3}", cw, tw, cw / tw, alpha, psi));
 				cls.AddLine(string.Format("flange class {0}; web class {1}", flangeClass, webClass));
-				if (flangeClass == 4) rhoF = Rho(s.cFlange / s.tf, eps, s.Kind == SectionKind2.ISection, 1.0);
+				if (flangeClass == 4) rhoF = Rho(s.cFlange / s.tf, eps, s.Kind != SectionKind2.Rhs, 1.0);
 				if (webClass == 4) rhoW = Rho(cw / tw, eps, false, Math.Max(psi, -3));
 			}
 			else if (s.Kind == SectionKind2.Chs)
@@ -298,6 +363,13 @@ namespace ConcreteDesign
 				sectionClass = dt <= 50 * eps * eps ? 1 : dt <= 70 * eps * eps ? 2 : dt <= 90 * eps * eps ? 3 : 4;
 				cls.AddLine(string.Format("d/t = {0:F1}/{1:F1} = {2:F1}; 50ε² = {3:F1}; 70ε² = {4:F1}; 90ε² = {5:F1}", s.h, s.tf, dt, 50 * eps * eps, 70 * eps * eps, 90 * eps * eps));
 			}
+			else if (s.Kind == SectionKind2.Angle)
+			{
+				// Angles (Table 5.2 sheet 3): class 3 when h/t ≤ 15ε and (b + h)/(2t) ≤ 11.5ε.
+				bool class3 = s.h / s.tf <= 15 * eps && (s.b + s.h) / (2 * s.tf) <= 11.5 * eps;
+				sectionClass = class3 ? 3 : 4;
+				cls.AddLine(string.Format("h/t = {0:F2} (15ε = {1:F2}); (b + h)/(2t) = {2:F2} (11.5ε = {3:F2})", s.h / s.tf, 15 * eps, (s.b + s.h) / (2 * s.tf), 11.5 * eps));
+			}
 			else if (s.Kind == SectionKind2.Given)
 				sectionClass = 3;
 			cls.AddResult(string.Format("{0} ⇒ class {1} (EN 1993-1-1 Table 5.2)", s.Name, sectionClass));
@@ -305,11 +377,18 @@ namespace ConcreteDesign
 
 			// Effective properties of class 4 parts (EN 1993-1-5 4.4).
 			double Aeff = s.A, Weffy = s.Wely;
-			if (sectionClass == 4 && (s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Rhs))
+			if (sectionClass == 4 && s.Kind == SectionKind2.Angle)
+			{
+				double rhoH = Rho(s.h / s.tf, eps, true, 1.0), rhoB = Rho(s.b / s.tf, eps, true, 1.0);
+				Aeff = s.A - (1 - rhoH) * s.h * s.tf - (1 - rhoB) * s.b * s.tf;
+				Weffy = s.Wely * Math.Min(rhoH, rhoB);
+				cls.AddLine(string.Format("Aeff = {0:F0} mm² (ρ = {1:F3}; {2:F3})", Aeff, rhoH, rhoB));
+			}
+			if (sectionClass == 4 && (s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Rhs || s.Kind == SectionKind2.Channel))
 			{
 				int flanges = s.Kind == SectionKind2.ISection ? 4 : 2;
-				int webs = s.Kind == SectionKind2.ISection ? 1 : 2;
-				double rhoFc = Rho(s.cFlange / s.tf, eps, s.Kind == SectionKind2.ISection, 1.0);
+				int webs = s.Kind == SectionKind2.Rhs ? 2 : 1;
+				double rhoFc = Rho(s.cFlange / s.tf, eps, s.Kind != SectionKind2.Rhs, 1.0);
 				double rhoWc = Rho(s.cWeb / s.tw, eps, false, 1.0);
 				Aeff = s.A - flanges * (1 - rhoFc) * s.cFlange * s.tf - webs * (1 - rhoWc) * s.cWeb * s.tw;
 				// Bending about y: the compression flange loses (1 - ρ)·c, the web loses a strip in
@@ -382,7 +461,7 @@ namespace ConcreteDesign
 				double n = Math.Abs(N) / (s.A * fy / GammaM0);
 				double MyRdV = MyRd * (1 - rhoVz * s.Avz / s.A);
 				double MzRdV = MzRd * (1 - rhoVy * s.Avy / s.A);
-				if (sectionClass <= 2 && s.Kind != SectionKind2.Given)
+				if (sectionClass <= 2 && s.Kind != SectionKind2.Given && s.Kind != SectionKind2.Channel)
 				{
 					double MNy, MNz, a, b;
 					if (s.Kind == SectionKind2.ISection)
@@ -455,7 +534,7 @@ namespace ConcreteDesign
 			double Mo = Math.Abs(my[0]) >= Math.Abs(my[2]) ? my[2] : my[0];
 			double psiY = Math.Abs(Mh) > 1e-9 ? Mo / Mh : 1.0;
 			bool loadedY = Math.Abs(my[1] - (my[0] + my[2]) / 2) > 1e-6 * Math.Max(MyMax, 1);
-			if (s.Kind == SectionKind2.ISection && MyMax > 0 && Ly > 0)
+			if ((s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Channel) && MyMax > 0 && Ly > 0)
 			{
 				EN1993_CalcCheck lt = new EN1993_CalcCheck();
 				double C1, C2 = loadedY ? 0.454 : 0.0;
@@ -471,7 +550,7 @@ namespace ConcreteDesign
 				double Mcr = C1 * pe * (Math.Sqrt(s.Iw / s.Iz + Ly * Ly * G * s.It / (Math.PI * Math.PI * E * s.Iz) + Math.Pow(C2 * zg, 2)) - C2 * zg);
 				double lamLT = Math.Sqrt(Wy * fy / Mcr);
 				bool weldedSection = s.Welded;
-				double alphaLT = s.h / s.b <= 2 ? (weldedSection ? 0.49 : 0.34) : (weldedSection ? 0.76 : 0.49);
+				double alphaLT = s.Kind == SectionKind2.Channel ? 0.76 : s.h / s.b <= 2 ? (weldedSection ? 0.49 : 0.34) : (weldedSection ? 0.76 : 0.49);
 				lt.AddLine(string.Format("C1 = {0:F3}; C2 = {1:F3}; zg = {2:F1} mm; L = {3:F0} mm", C1, C2, zg, Ly));
 				lt.AddLine(string.Format("Mcr = C1·π²·E·Iz/L²·[√(Iw/Iz + L²·G·It/(π²·E·Iz) + (C2·zg)²) - C2·zg] = {0:F1} kNm", Mcr / 1e6));
 				lt.AddLine(string.Format("λLT = √(Wy·fy/Mcr) = {0:F3}; αLT = {1}", lamLT, alphaLT));
@@ -509,7 +588,7 @@ namespace ConcreteDesign
 				double ny = Nc / (chiY * NRk / GammaM1);
 				double nz = Nc / (chiZ * NRk / GammaM1);
 				double kyy, kzz, kyz, kzy;
-				bool open = s.Kind == SectionKind2.ISection;
+				bool open = s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Channel || s.Kind == SectionKind2.Angle;
 				if (sectionClass <= 2)
 				{
 					kyy = Cmy * Math.Min(1 + (lamY - 0.2) * ny, 1 + 0.8 * ny);
@@ -582,6 +661,9 @@ namespace ConcreteDesign
 						alphaY = s.tf <= 100 ? (high ? a : b) : (high ? c : d);
 						alphaZ = s.tf <= 100 ? (high ? a : c) : (high ? c : d);
 					}
+					break;
+				case SectionKind2.Angle:
+					alphaY = alphaZ = b;
 					break;
 				case SectionKind2.Rhs:
 				case SectionKind2.Chs:
