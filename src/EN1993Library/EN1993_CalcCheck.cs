@@ -66,10 +66,13 @@ namespace EN1993Library
 		}
 
 		/// <summary>A derivation line: detailed report only.</summary>
-		public void AddLine(string s, ResultInfo info = ResultInfo.Default)
+		public void AddLine(string s)
 		{
-			m_stresult.Add(new CalcResult(s, info));
+			m_stresult.Add(new CalcResult(s, ResultInfo.Default));
 		}
+
+		/// <summary>A line with a verdict: detailed and short report.</summary>
+		public void AddLine(string s, ResultInfo info) => AddResult(s, info);
 
 		/// <summary>A result line: detailed and short report.</summary>
 		public void AddResult(string s, ResultInfo info = ResultInfo.Default)
