@@ -74,7 +74,8 @@ namespace ConcreteDesign
 			else if (s.h > 0 && s.b > 0 && s.tf > 0 && s.tw > 0)
 			{
 				s.Kind = SectionKind2.ISection;
-				s.Welded = StartsWithAny(name, "HD", "WELD", "GELAST", "LAS");
+				// Rolled sections have root fillets; a section without them is taken as welded.
+				s.Welded = s.r <= 0;
 			}
 			else if (s.h > 0 && s.b > 0)
 				s.Kind = SectionKind2.Solid;
@@ -416,6 +417,18 @@ namespace ConcreteDesign
 			double NRd = (Nc > 0 ? Aclass : s.A) * fy / GammaM0;
 			double MyRd = Wy * fy / GammaM0;
 			double MzRd = Wz * fy / GammaM0;
+
+			// Shear (6.2.6); above half the plastic shear resistance the yield strength of the shear
+			// area is reduced by ρ = (2·VEd/Vpl,Rd - 1)² (6.2.8).
+			double VzRd = s.Avz * fy / Math.Sqrt(3) / GammaM0;
+			double VyRd = s.Avy * fy / Math.Sqrt(3) / GammaM0;
+			double rhoVz = VzMax > 0.5 * VzRd ? Math.Pow(2 * VzMax / VzRd - 1, 2) : 0;
+			double rhoVy = VyMax > 0.5 * VyRd ? Math.Pow(2 * VyMax / VyRd - 1, 2) : 0;
+			double Aw = (s.h - 2 * s.tf) * s.tw;
+			double MyRdV = s.Kind == SectionKind2.ISection && sectionClass <= 2
+				? Math.Min((s.Wply - rhoVz * Aw * Aw / (4 * s.tw)) * fy / GammaM0, MyRd)
+				: MyRd * (1 - rhoVz * s.Avz / s.A);
+			double MzRdV = MzRd * (1 - rhoVy * s.Avy / s.A);
 			if (Math.Abs(N) > 0)
 			{
 				cs.AddLine(string.Format("{0} = {1}·fy/γM0 = {2:F0}·{3:F0}/{4} = {5:F1} kN", Nc > 0 ? "Nc,Rd" : "Nt,Rd", sectionClass == 4 && Nc > 0 ? "Aeff" : "A", Nc > 0 ? Aclass : s.A, fy, GammaM0, NRd / 1000));
@@ -424,19 +437,18 @@ namespace ConcreteDesign
 			if (MyMax > 0)
 			{
 				cs.AddLine(string.Format("My,Rd = W{0},y·fy/γM0 = {1:E3}·{2:F0}/{3} = {4:F1} kNm", sectionClass <= 2 ? "pl" : sectionClass == 3 ? "el" : "eff", Wy, fy, GammaM0, MyRd / 1e6));
-				Unity(cs, "My,Ed/My,Rd", MyMax / 1e6, MyRd / 1e6, "kNm");
+				if (rhoVz > 0)
+					cs.AddLine(string.Format("My,V,Rd = {0:F1} kNm (ρ = {1:F3})", MyRdV / 1e6, rhoVz));
+				Unity(cs, rhoVz > 0 ? "My,Ed/My,V,Rd" : "My,Ed/My,Rd", MyMax / 1e6, MyRdV / 1e6, "kNm");
 			}
 			if (MzMax > 0)
 			{
 				cs.AddLine(string.Format("Mz,Rd = W{0},z·fy/γM0 = {1:E3}·{2:F0}/{3} = {4:F1} kNm", sectionClass <= 2 ? "pl" : "el", Wz, fy, GammaM0, MzRd / 1e6));
-				Unity(cs, "Mz,Ed/Mz,Rd", MzMax / 1e6, MzRd / 1e6, "kNm");
+				if (rhoVy > 0)
+					cs.AddLine(string.Format("Mz,V,Rd = {0:F1} kNm (ρ = {1:F3})", MzRdV / 1e6, rhoVy));
+				Unity(cs, rhoVy > 0 ? "Mz,Ed/Mz,V,Rd" : "Mz,Ed/Mz,Rd", MzMax / 1e6, MzRdV / 1e6, "kNm");
 			}
 
-			// Shear (6.2.6) and its effect on the bending resistance (6.2.8).
-			double VzRd = s.Avz * fy / Math.Sqrt(3) / GammaM0;
-			double VyRd = s.Avy * fy / Math.Sqrt(3) / GammaM0;
-			double rhoVz = VzMax > 0.5 * VzRd ? Math.Pow(2 * VzMax / VzRd - 1, 2) : 0;
-			double rhoVy = VyMax > 0.5 * VyRd ? Math.Pow(2 * VyMax / VyRd - 1, 2) : 0;
 			if (VzMax > 0 || VyMax > 0)
 			{
 				EN1993_CalcCheck sh = new EN1993_CalcCheck();
@@ -459,8 +471,6 @@ namespace ConcreteDesign
 			if (Math.Abs(N) > 0 && (MyMax > 0 || MzMax > 0))
 			{
 				double n = Math.Abs(N) / (s.A * fy / GammaM0);
-				double MyRdV = MyRd * (1 - rhoVz * s.Avz / s.A);
-				double MzRdV = MzRd * (1 - rhoVy * s.Avy / s.A);
 				if (sectionClass <= 2 && s.Kind != SectionKind2.Given && s.Kind != SectionKind2.Channel)
 				{
 					double MNy, MNz, a, b;
@@ -563,7 +573,8 @@ namespace ConcreteDesign
 				{
 					double phi = 0.5 * (1 + alphaLT * (lamLT - 0.4) + 0.75 * lamLT * lamLT);
 					chiLT = Math.Min(Math.Min(1 / (phi + Math.Sqrt(phi * phi - 0.75 * lamLT * lamLT)), 1.0), 1 / (lamLT * lamLT));
-					double kc = 1 / Math.Sqrt(C1);
+					// Table 6.6 for a linear diagram, otherwise kc = 1/√C1.
+					double kc = loadedY ? 1 / Math.Sqrt(C1) : 1 / (1.33 - 0.33 * psiY);
 					double f = Math.Min(1 - 0.5 * (1 - kc) * (1 - 2 * Math.Pow(lamLT - 0.8, 2)), 1.0);
 					double chiMod = Math.Min(Math.Min(chiLT / f, 1.0), 1 / (lamLT * lamLT));
 					lt.AddLine(string.Format("ΦLT = 0.5·[1 + αLT·(λLT - 0.4) + 0.75·λLT²] = {0:F3}; χLT = {1:F3}; kc = {2:F3}; f = {3:F3}; χLT,mod = {4:F3}", phi, chiLT, kc, f, chiMod));
