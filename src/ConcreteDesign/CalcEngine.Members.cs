@@ -294,7 +294,8 @@ namespace ConcreteDesign
 		/// Init_Steel. N in N (negative is compression); moments in N·mm and shear in N at end 1,
 		/// end 2 and midspan; the moment at zero shear; buckling lengths in mm; the height of the
 		/// load above the shear centre zg (mm), the load q (N/mm), the member length and the
-		/// length between lateral restraints (mm), and the sway mode. Records the checks.
+		/// length between lateral restraints (mm), and the sway mode. The moment diagrams are
+		/// taken as the parabolas through the end and midspan moments. Records the checks.
 		/// </summary>
 		public void Check_Steel_Section(double N, double My1, double My2, double MyM, double MyZ,
 			double Vz1, double Vz2, double Lcr_y, double Mz1, double Mz2, double MzM, double Vy1, double Vy2, double Lcr_z,
@@ -327,7 +328,7 @@ namespace ConcreteDesign
 			#region classification
 			EN1993_CalcCheck cls = new EN1993_CalcCheck();
 			int sectionClass = 1;
-			double rhoF = 1, rhoW = 1, psiWeb = 1;
+			double rhoF = 1;
 			if (s.Kind == SectionKind2.ISection || s.Kind == SectionKind2.Rhs || s.Kind == SectionKind2.Channel)
 			{
 				double cw = s.cWeb, tw = s.tw;
@@ -346,7 +347,6 @@ namespace ConcreteDesign
 					psi = (sN - sM) / (sN + sM);
 					if (sN + sM <= 0) psi = 1.0;
 				}
-				psiWeb = psi;
 				int webClass = alpha <= 0 ? 1 : InternalClass(cw / tw, eps, Math.Max(alpha, 1e-6), Math.Max(psi, -3));
 				int flangeClass = (Nc > 0 || MyMax > 1e-6)
 					? (s.Kind != SectionKind2.Rhs ? OutstandClass(s.cFlange / s.tf, eps) : InternalClass(s.cFlange / s.tf, eps, 1.0, 1.0))
@@ -356,7 +356,6 @@ namespace ConcreteDesign
 				cls.AddLine(string.Format("web: c/t = {0:F1}/{1:F1} = {2:F2}; α = {3:F3}; ψ = {4:F3}", cw, tw, cw / tw, alpha, psi));
 				cls.AddLine(string.Format("flange class {0}; web class {1}", flangeClass, webClass));
 				if (flangeClass == 4) rhoF = Rho(s.cFlange / s.tf, eps, s.Kind != SectionKind2.Rhs, 1.0);
-				if (webClass == 4) rhoW = Rho(cw / tw, eps, false, Math.Max(psi, -3));
 			}
 			else if (s.Kind == SectionKind2.Chs)
 			{

@@ -82,7 +82,7 @@ namespace ConcreteDesign
 			this.startupPath = startupPath;
 			this.profiles = profiles;
 			DefaultNA = annex;
-			Language = language ?? new LanguageStrings();
+			Language = language;
 		}
 
 		#region partial factors (EN 1993-1-1 6.1, EN 1993-1-8 Table 2.1)
