@@ -42,8 +42,8 @@ namespace EN1993Library
 
 	/// <summary>
 	/// One EN 1993 check: its report lines, unity check (m_uc), verdict (m_info), headline
-	/// (m_msg) and kind (m_art, the heading MainForm.GetDisplayName gives it). m_stresult holds every line (detailed report), m_sresult the
-	/// result lines only (short report).
+	/// (m_msg) and kind (m_art, whose heading MainForm.GetDisplayName gives). m_stresult holds
+	/// every line (detailed report), m_sresult the result lines only (short report).
 	/// </summary>
 	[Serializable]
 	public class EN1993_CalcCheck
