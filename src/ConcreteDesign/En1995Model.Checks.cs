@@ -236,18 +236,19 @@ namespace ConcreteDesign
 
         /// <summary>Joint forces of the last Calc_LocalForces_Mzz_2Joints: force and shear per joint (N), moment on the pair (Nmm).</summary>
         public double m_jointForce, m_jointShear, m_jointMoment;
+        private EN1995_CalcCheck jointCheck;
 
         /// <summary>
         /// Shares a force F, a transverse force Qy and a moment between the two joints of a
         /// member end: each joint takes F/2 and Qy/2; the moment is Mzz plus the resultant of
-        /// its y and z parts. The lines are added as a JointForces block.
+        /// its y and z parts. The lines are added as a block without heading.
         /// </summary>
         public void Calc_LocalForces_Mzz_2Joints(double F, double Mzz_yv, double Mzz_zv, double Mzz, double Qy, double tau)
         {
             m_jointForce = F / 2.0;
             m_jointShear = Qy / 2.0;
             m_jointMoment = Mzz + Math.Sqrt(Mzz_yv * Mzz_yv + Mzz_zv * Mzz_zv);
-            EN1995_CalcCheck c = new EN1995_CalcCheck(EnumEN1995Art.JointForces, "EN 1995-1-1 8");
+            EN1995_CalcCheck c = jointCheck = new EN1995_CalcCheck(EnumEN1995Art.Niets, "EN 1995-1-1 8");
             c.AddLine(string.Format("F1 = F2 = F / 2 = {0:0} / 2 = {1:0} N", F, m_jointForce));
             c.AddLine(string.Format("Q1 = Q2 = Qy / 2 = {0:0} N; M = {1:0} Nmm", m_jointShear, m_jointMoment));
             Checks.Add(c);
@@ -256,7 +257,7 @@ namespace ConcreteDesign
         /// <summary>
         /// Fastener forces along a joint of length l with fasteners at spacing s: shear flow
         /// v = |F| / l, n = l / s + 1 fasteners, F_v = v s per fastener plus 6 M / (s n (n+1))
-        /// from the moment M (linear distribution over the row). Added to the JointForces block.
+        /// from the moment M (linear distribution over the row). Added to the block of Calc_LocalForces_Mzz_2Joints.
         /// </summary>
         public void Calc_Stresses_GVERY_2Joints(double F, double M, double Qy, double l, double s, double tau)
         {
@@ -267,8 +268,7 @@ namespace ConcreteDesign
             double fv = v * s;
             double fm = Math.Abs(M) > 0 ? 6.0 * Math.Abs(M) / (s * n * (n + 1.0)) : 0.0;
             double fq = Math.Abs(Qy) / n;
-            EN1995_CalcCheck c = Checks.Count > 0 && Checks[Checks.Count - 1].m_art == EnumEN1995Art.JointForces
-                ? Checks[Checks.Count - 1] : new EN1995_CalcCheck(EnumEN1995Art.JointForces, "EN 1995-1-1 8");
+            EN1995_CalcCheck c = jointCheck != null && Checks.Contains(jointCheck) ? jointCheck : new EN1995_CalcCheck(EnumEN1995Art.Niets, "EN 1995-1-1 8");
             c.AddLine(string.Format("v = |F| / l = {0:0} / {1:0} = {2:0.00} N/mm; n = {1:0} / {3:0} + 1 = {4:0}", Math.Abs(F), l, v, s, n));
             c.Add_Result(string.Format("F_v,fastener = v s + 6 M / (s n (n+1)) + Qy / n = {0:0} + {1:0} + {2:0} = {3:0} N", fv, fm, fq, fv + fm + fq));
             if (!Checks.Contains(c))

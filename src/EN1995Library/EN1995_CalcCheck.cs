@@ -5,23 +5,42 @@ using ConcreteDesign;
 namespace EN1995Library
 {
     /// <summary>
-    /// Kind of an EN 1995-1-1 verification (EN1995_CalcCheck.m_art); reports sort and head their
-    /// blocks by it. Niets (EC_NONE_CALC) is a block without a heading.
+    /// Kind of an EN 1995-1-1 verification (EN1995_CalcCheck.m_art), in the order of the clauses
+    /// of section 6; reports sort and head their blocks by it (MainForm.GetDisplayName, where the
+    /// kinds are called Section01..Section12). Niets (None, EC_NONE_CALC) is a block without a
+    /// heading. The order is the report order.
     /// </summary>
     public enum EnumEN1995Art
     {
         Niets,
+        /// <summary>6.1.2 tension parallel to the grain.</summary>
         Tension,
+        /// <summary>6.1.3 tension perpendicular to the grain.</summary>
+        Tension90,
+        /// <summary>6.1.4 compression parallel to the grain.</summary>
         Compression,
+        /// <summary>6.1.5 compression perpendicular to the grain.</summary>
+        Compression90,
+        /// <summary>6.1.6 bending.</summary>
         Bending,
-        BendingTension,
-        BendingCompression,
+        /// <summary>6.1.7 shear.</summary>
         Shear,
+        /// <summary>6.1.8 torsion.</summary>
         Torsion,
+        /// <summary>6.2.2 compression at an angle to the grain.</summary>
+        CompressionAngle,
+        /// <summary>6.2.3 combined bending and axial tension.</summary>
+        BendingTension,
+        /// <summary>6.2.4 combined bending and axial compression.</summary>
+        BendingCompression,
+        /// <summary>6.3.2 columns.</summary>
         ColumnBuckling,
+        /// <summary>6.3.3 lateral torsional buckling of beams.</summary>
         LateralTorsionalBuckling,
-        JointForces,
-        EC_NONE_CALC = Niets,
+        None = Niets, EC_NONE_CALC = Niets,
+        Section01 = Tension, Section02 = Tension90, Section03 = Compression, Section04 = Compression90,
+        Section05 = Bending, Section06 = Shear, Section07 = Torsion, Section08 = CompressionAngle,
+        Section09 = BendingTension, Section10 = BendingCompression, Section11 = ColumnBuckling, Section12 = LateralTorsionalBuckling,
     }
 
     /// <summary>One line of an EN 1995 check report: the text and its status.</summary>
