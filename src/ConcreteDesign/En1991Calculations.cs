@@ -98,10 +98,18 @@ namespace ConcreteDesign
             return (1.0 - Math.Sqrt(6.0) / Math.PI * v * (Math.Log(-Math.Log(1.0 - pn)) + 0.57722)) / (1.0 + 2.5923 * v);
         }
 
-        /// <summary>Snow load shape coefficients mu1 and mu2 of Table 5.2 for a roof pitch (degrees).</summary>
-        public void GetShapeCoefficients(double pitch, out double mu1, out double mu2)
+        /// <summary>Exposure coefficient Ce (Table 5.1; 1.0 for normal topography) and thermal coefficient Ct (5.2(8)).</summary>
+        public double ExposureCoefficient = 1.0;
+        public double ThermalCoefficient = 1.0;
+
+        /// <summary>
+        /// For a roof pitch (degrees): the factor mu1 Ce Ct that turns sk into the roof snow load
+        /// s of 5.2(3)a (5.7), with mu1 of Table 5.2, and mu2 of Table 5.2.
+        /// </summary>
+        public void GetShapeCoefficients(double pitch, out double mu1CeCt, out double mu2)
         {
             double a = Math.Abs(pitch);
+            double mu1;
             if (a <= 30.0)
             {
                 mu1 = 0.8;
@@ -117,37 +125,32 @@ namespace ConcreteDesign
                 mu1 = 0.0;
                 mu2 = 1.6;
             }
+            mu1CeCt = mu1 * ExposureCoefficient * ThermalCoefficient;
         }
 
         #endregion
 
         #region Wind (EN 1991-1-4)
 
-        /// <summary>Fundamental basic wind velocity vb,0 (m/s) of the Dutch wind areas.</summary>
-        public double GetBasicWindVelocity(WindArea area)
-        {
-            switch (area)
-            {
-                case WindArea.AreaI: return 29.5;
-                case WindArea.AreaII: return 27.0;
-                default: return 24.5;
-            }
-        }
+        /// <summary>Fundamental basic wind velocity vb,0 (m/s) of the Dutch wind areas I, II, III (by the picker position).</summary>
+        public double GetBasicWindVelocity(WindArea area) => new[] { 29.5, 27.0, 24.5 }[GetIndexNederlandAsWindGebied(area)];
 
-        /// <summary>Roughness length z0 and minimum height zmin (m) of the terrain (Table 4.1; Dutch terrains as categories 0, II at z0 = 0.2, III at z0 = 0.5).</summary>
+        /// <summary>
+        /// Roughness length z0 and minimum height zmin (m): Table 4.1 for the categories 0-IV;
+        /// the Dutch terrains (by the picker position) as category 0, II with z0 = 0.2 and III with z0 = 0.5.
+        /// </summary>
         public void GetTerrainParameters(Terrain terrain, out double z0, out double zmin)
         {
-            switch (terrain)
+            if (terrain >= Terrain.Kust)
             {
-                case Terrain.Category0: z0 = 0.003; zmin = 1; break;
-                case Terrain.CategoryI: z0 = 0.01; zmin = 1; break;
-                case Terrain.CategoryII: z0 = 0.05; zmin = 2; break;
-                case Terrain.CategoryIII: z0 = 0.3; zmin = 5; break;
-                case Terrain.CategoryIV: z0 = 1.0; zmin = 10; break;
-                case Terrain.Kust: z0 = 0.005; zmin = 1; break;
-                case Terrain.Bebouwd: z0 = 0.5; zmin = 7; break;
-                default: z0 = 0.2; zmin = 4; break;
+                int i = GetIndexNederlandAsTerrein(terrain);
+                z0 = new[] { 0.005, 0.2, 0.5 }[i];
+                zmin = new[] { 1.0, 4.0, 7.0 }[i];
+                return;
             }
+            int c = Math.Max(0, Math.Min(4, (int)terrain));
+            z0 = new[] { 0.003, 0.01, 0.05, 0.3, 1.0 }[c];
+            zmin = new[] { 1.0, 1.0, 2.0, 5.0, 10.0 }[c];
         }
 
         /// <summary>
