@@ -172,6 +172,23 @@ namespace GalveZo
 			}
 		}
 
+        // Names the connection editor uses for the members below.
+        public Double m_Lb { get { return BeamLength; } set { BeamLength = value; } }
+        public Double m_u1 { get { return EdgeDistanceTop; } set { EdgeDistanceTop = value; } }
+        public List<Double> m_c { get { return BoltPitches; } set { BoltPitches = value; } }
+        public Double m_hoek { get { return Angle; } set { Angle = value; } }
+        public Double m_ae_w { get { return WeldWeb; } set { WeldWeb = value; } }
+        public Double m_ae_f { get { return WeldFlange; } set { WeldFlange = value; } }
+        public void AttachTo(Module203 _module) { SetModule(_module); }
+        public void SetModel(Module203 _module) { SetModule(_module); }
+        public void UpdateGeometry() { Calculate(); }
+        public void RecalculateLayout() { Calculate(); }
+        public void ResetDefaults() { Calculate(); }
+        public void ResetConsoles() { ComputeBrackets(); }
+        public void ApplyReinforcement() { ComputePlateHeight(); }
+        public void UpdateBoltRows() { ReadBoltData(); }
+        public void Validate() { ComputeBoltPitches(); }
+
         public void SetModule(Module203 _module)
         {
             module = _module;

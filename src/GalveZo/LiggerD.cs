@@ -92,6 +92,13 @@ namespace GalveZo
             }
         }
 
+        // Names the beam diagram panel uses for the members below.
+        public void Exe(Module210 _module) { SetModule(_module); }
+        public LiggerD Duplicate() { return DeepCopy(); }
+        public void RefreshText() { UpdateConnectionGeometry(); }
+        public void ResetValue() { ComputeBoltSpacings(); }
+        public void IsChanged() { ComputeBoltGeometry(); }
+
         public void SetModule(Module210 _module)
         {
             this.module = _module;

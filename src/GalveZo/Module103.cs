@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using DevExpress.XtraBars.Navigation;
 using SolveTiaConstants;
+using Constants = Microsoft.VisualBasic.Constants;
 
 using UtlLibrary;
 using EN1992Library;

@@ -292,7 +292,7 @@ namespace GalveZo
             calcLog("");
 
             int n = 1;
-            if (ConfigType == ConfigurationType.Level3 || ConfigType == ConfigurationType.Level3)
+            if (ConfigType == ConfigurationType.Level3 || ConfigType == ConfigurationType.Level4)
             {
                 n = 2;
             }

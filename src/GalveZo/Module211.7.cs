@@ -33,7 +33,11 @@ namespace GalveZo
       Hooked,
       Looped,
       Headed,
-      Mechanical
+      Mechanical,
+      // Index 0 of the panel's anchor combo is the standard (bent) anchor.
+      Standard = None,
+      Bent = None,
+      none = None
     }
 
     public enum EdgeSide
