@@ -32,6 +32,14 @@ namespace GalveZo
         // en-1992-1-1
         // 
         public SectionCalculator PrimaryEc2Check = null;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public double m_NEd { get { return AxialForceEd; } set { AxialForceEd = value; } }
+        public double m_MEd { get { return MomentEd; } set { MomentEd = value; } }
+        public double m_VEd { get { return ShearEd; } set { ShearEd = value; } }
+        public double m_TEd { get { return TorsionEd; } set { TorsionEd = value; } }
+        public double m_Nk { get { return AxialForceK; } set { AxialForceK = value; } }
+        public double m_Mk { get { return MomentK; } set { MomentK = value; } }
+        public SectionCalculator m_en1992_1_1 { get { return PrimaryEc2Check; } set { PrimaryEc2Check = value; } }
 
         //
         // en-1992-1-2

@@ -44,6 +44,22 @@ namespace GalveZo
 		public double ShearForce;
 		public double DistributedLoad;
 		public double EccentricityY, EccentricityZ;
+		// Names the panel uses for the members above (saved keys are unchanged).
+		public int m_cy { get { return ColumnWidthY; } set { ColumnWidthY = value; } }
+		public int m_r1y { get { return ControlRadius1Y; } set { ControlRadius1Y = value; } }
+		public int m_r2y { get { return ControlRadius2Y; } set { ControlRadius2Y = value; } }
+		public int m_lhy { get { return ColumnLoadLengthY; } set { ColumnLoadLengthY = value; } }
+		public int m_cz { get { return ColumnWidthZ; } set { ColumnWidthZ = value; } }
+		public int m_r1z { get { return ControlRadius1Z; } set { ControlRadius1Z = value; } }
+		public int m_r2z { get { return ControlRadius2Z; } set { ControlRadius2Z = value; } }
+		public int m_lhz { get { return ColumnLoadLengthZ; } set { ColumnLoadLengthZ = value; } }
+		public int m_h { get { return SlabHeight; } set { SlabHeight = value; } }
+		public int m_hh { get { return SecondaryHeight; } set { SecondaryHeight = value; } }
+		public int m_c { get { return CoverDepth; } set { CoverDepth = value; } }
+		public string m_wapz { get { return ReinforcementLayoutZ; } set { ReinforcementLayoutZ = value; } }
+		public double m_VEd { get { return ShearForce; } set { ShearForce = value; } }
+		public double m_ey { get { return EccentricityY; } set { EccentricityY = value; } }
+		public double m_ez { get { return EccentricityZ; } set { EccentricityZ = value; } }
 
 		public bool m_bbeta;
 		public double m_beta;

@@ -115,7 +115,7 @@ namespace GalveZo
 			ResetDefaults();
 		}
 
-		public Module103 DeepCopy()
+		public Module105 DeepCopy()
 		{
 			var info = new SerializationInfo(typeof(Module105), new FormatterConverter());
 			var context = new StreamingContext(StreamingContextStates.Clone);
@@ -123,7 +123,7 @@ namespace GalveZo
 			// diamlbd and the results are not carried over.
 			GetObjectData(info, context);
 			object copy = new Module105(info, context);
-			return (Module103)copy;
+			return (Module105)copy;
 		}
 
 		public void Calculate()

@@ -183,9 +183,9 @@ namespace GalveZo
         }
 
 
-        public Module102 CloneCase()
+        public Module204 CloneCase()
         {
-            Module102 m102_clone = null;
+            Module204 m102_clone = null;
 
             BinaryFormatter bf = new BinaryFormatter();
             System.IO.Stream stream = new System.IO.MemoryStream();
@@ -194,7 +194,7 @@ namespace GalveZo
             {
                 bf.Serialize(stream, this);
                 stream.Seek(0, System.IO.SeekOrigin.Begin);
-                m102_clone = (Module102)bf.Deserialize(stream);
+                m102_clone = (Module204)bf.Deserialize(stream);
             }
 
             return m102_clone;

@@ -38,6 +38,9 @@ namespace GalveZo
         public double MaterialModulus, Area, ShearModulus, InertiaX, InertiaY, InertiaZ, SectionModulusTop, SectionModulusBottom;
         public double YieldStrength = 235;
         public double SteelModulus = 210000;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public double fy { get { return YieldStrength; } set { YieldStrength = value; } }
+        public double G { get { return TotalWeight; } set { TotalWeight = value; } }
         char diam_symbol = '\u00D8';
         char half_symbol = '\u00BD';
         char third_symbol = '\u2153';

@@ -547,6 +547,7 @@ namespace GalveZo
             bOutput_Detailed_Results = AppConstants.MainForm.OptionCheckItem.Checked;
 
 
+            EnsureCalculator();
             m_en1993.SetSteelGrade(g, m_staalkwaliteit);
             ComputeBoltLayout();  // leest boutmaatgegevens in uit EN1993 ingebouwde boutenversietabel
             m_en1993.BoltSize = m_bout;

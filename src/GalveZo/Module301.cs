@@ -22,6 +22,12 @@ namespace GalveZo
         public double DesignShearForce;
         public double DesignMomentY;
         public double DesignMomentZ;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public int m_Lcrz { get { return LateralBucklingLengthZ; } set { LateralBucklingLengthZ = value; } }
+        public double m_NEd { get { return DesignAxialForce; } set { DesignAxialForce = value; } }
+        public double m_VEd { get { return DesignShearForce; } set { DesignShearForce = value; } }
+        public double m_MyEd { get { return DesignMomentY; } set { DesignMomentY = value; } }
+        public double m_MzEd { get { return DesignMomentZ; } set { DesignMomentZ = value; } }
         public int current_case;
         public int current_combination;
         private ConcreteDesign.MainForm parent;
@@ -49,6 +55,7 @@ namespace GalveZo
         public Module301()
         {
             this.Res = new ConcreteDesign.ResultSet();
+            m_prof = new IProfile();
             InitDefaults();
         }
 

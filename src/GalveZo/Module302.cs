@@ -40,6 +40,13 @@ namespace GalveZo
         public double PermanentLoad;
         public double ImposedLoad;
         public double ConcentratedLoad;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public int m_hoh { get { return JoistSpacing; } set { JoistSpacing = value; } }
+        public double m_eg { get { return SelfWeight; } set { SelfWeight = value; } }
+        public double m_gk { get { return PermanentLoad; } set { PermanentLoad = value; } }
+        public double m_qk { get { return ImposedLoad; } set { ImposedLoad = value; } }
+        public double m_Qk { get { return ConcentratedLoad; } set { ConcentratedLoad = value; } }
+        public void Evaluate(bool detailed) { bOutput_Detailed_Results = detailed; RunCheck(); }
         public string m_doorbuiging_eis;
         public double PsiZero;
         public double PsiTwo;

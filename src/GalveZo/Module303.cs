@@ -129,6 +129,12 @@ namespace GalveZo
 
         public double ImposedLoad;
         public double ConcentratedLoad;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public int hoh { get { return Spacing; } set { Spacing = value; } }
+        public int m_n { get { return RafterCount; } set { RafterCount = value; } }
+        public double m_qk { get { return ImposedLoad; } set { ImposedLoad = value; } }
+        public double m_Qk { get { return ConcentratedLoad; } set { ConcentratedLoad = value; } }
+        public void Evaluate(bool detailed) { Calculate(); }
         public string m_doorbuiging_eis;
         public double Psi0Factor;
         public double Psi2Factor;

@@ -20,6 +20,23 @@ namespace GalveZo
         public string m_grade_wood;
         public int m_grade_climate;
         public En1995Model Eurocode5Check;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public double m_F1Ed { get { return DesignForce1; } set { DesignForce1 = value; } }
+        public double m_F2Ed { get { return DesignForce2; } set { DesignForce2 = value; } }
+        public double m_F_iv_Ed { get { return DesignShearLoad; } set { DesignShearLoad = value; } }
+        public double m_Ff_Rd { get { return ShearResistance; } set { ShearResistance = value; } }
+        public double m_s { get { return Spacing; } set { Spacing = value; } }
+        public double m_n { get { return FastenerCount; } set { FastenerCount = value; } }
+        public double m_t { get { return PlateThickness; } set { PlateThickness = value; } }
+        public double m_bi { get { return BeamWidth; } set { BeamWidth = value; } }
+        public double m_hi { get { return BeamHeight; } set { BeamHeight = value; } }
+        public double m_hoh { get { return CentreSpacing; } set { CentreSpacing = value; } }
+        public double m_bs1 { get { return Support1Width; } set { Support1Width = value; } }
+        public double m_hs1 { get { return Support1Height; } set { Support1Height = value; } }
+        public double m_bs2 { get { return Support2Width; } set { Support2Width = value; } }
+        public double m_hs2 { get { return Support2Height; } set { Support2Height = value; } }
+        public int m_det { get { return DetailLevel; } set { DetailLevel = value; } }
+        public En1995Model m_en1995 { get { return Eurocode5Check; } set { Eurocode5Check = value; } }
 
         private MainForm parent;
         public ResultSet Res;

@@ -137,15 +137,15 @@ namespace GalveZo
         /// The copy goes through the same key set as saving, with a Clone context, so only the
         /// saved inputs carry over. The copy gets a fresh Res and no Calculator.
         /// </summary>
-        public Module901 DeepCopy()
+        public Module401 DeepCopy()
         {
-            Module901 cm = null;
+            Module401 cm = null;
             SerializationInfo info = new SerializationInfo(typeof(Module401), new FormatterConverter());
             StreamingContext context = new StreamingContext(StreamingContextStates.Clone);
 
             GetObjectData(info, context);
             object copy = new Module401(info, context);
-            cm = (Module901)copy;
+            cm = (Module401)copy;
 
             return cm;
         }
