@@ -715,6 +715,187 @@ namespace GalveZo
             Eurocode2Part1Calc.init(false);
         }
 
+        /// <summary>
+        /// The column check (EN 1992-1-1 5.8, nominal curvature method) for every combination and
+        /// both directions: N_Ed from the cases' axial forces, l0 from Figure 5.7 (or the manual
+        /// value), imperfection e_i = l0/400 with at least e0 = max(h/30, 20 mm), second-order
+        /// effects when λ exceeds λ_lim = 20 A B C / √n, the design moment by the engine, and the
+        /// resistance M_Rd at N_Ed of the reinforced section (rectangular stress block). A biaxial
+        /// column is also checked with (M_Edx/M_Rdx)^a + (M_Edy/M_Rdy)^a ≤ 1 (5.8.9).
+        /// </summary>
+        public void Calculate(bool detailed)
+        {
+            InitializeCalculation(AppConstants.MainForm, false);
+            if (Res == null)
+                return;
+            bOutput_Detailed_Results = detailed;
+            UpdateReinforcementLists();
+            ComputeSection(0, 0);
+            m_ucmax = 0;
+
+            SectionCalculator.SectionData concrete = (SectionCalculator.SectionData)mat_conc;
+            SectionCalculator.Reinforcement steel = (SectionCalculator.Reinforcement)mat_reinf;
+            double fck = concrete.StrengthMpa;
+            double fcd = concrete.ConcreteStress;
+            double fyd = steel.Strain;
+            double Es = steel.Pitch;
+            double Ecm = mat_conc.ElasticModulus;
+
+            bool round = m_doorsnedevorm == ColumnShape.Circular;
+            bool wall = m_doorsnedevorm == ColumnShape.wand;
+            // Section sizes per direction: x bends over the height, y over the width. A round
+            // section is taken as the square of equal area.
+            double hx = round ? m_diameter * Math.Sqrt(Math.PI) / 2 : (wall ? m_wanddikte : Height);
+            double hy = round ? hx : (wall ? m_wandlengte : Width);
+            double Ac = hx * hy;
+
+            double barDiameter = MaxBarDiameter(round ? m_basiswap_rond : m_basiswap);
+            double asBase = BarArea(round ? m_basiswap_rond : m_basiswap);
+            double asTopBottom = BarArea(AdditionalBarsTopBottom);
+            double asLeftRight = BarArea(AdditionalBarsLeftRight);
+            double As = asBase + asTopBottom + asLeftRight;
+            double d2 = CoverThickness + m_bgldiam + barDiameter / 2;
+            // Reinforcement in each face for bending in x and in y.
+            double asFaceX = asBase / 2 + asTopBottom / 2;
+            double asFaceY = asBase / 2 + asLeftRight / 2;
+
+            double omega = As * fyd / (Ac * fcd);
+            double NRd = Ac * fcd + As * fyd;
+
+            for (int ic = 0; ic < m_combination.Count; ic++)
+            {
+                ICombination combination = m_combination[ic];
+                double NEd = 0;
+                foreach (ICombinationCases cc in combination.m_cases)
+                {
+                    ICase lc = m_case.Find(c => c.m_nr == cc.m_nr);
+                    if (lc != null) NEd += cc.m_loadfactor * cc.m_psi * lc.m_N;
+                }
+                if (NEd <= 0)
+                    continue;
+
+                double MEdx = DesignMoment(NEd, hx, hy, Ac, omega, fck, fcd, fyd, Es, Ecm, d2, Figure57X, L0X, m_bmanual_l0_x, m_theta_M1_x, m_theta_M2_x);
+                double MEdy = DesignMoment(NEd, hy, hx, Ac, omega, fck, fcd, fyd, Es, Ecm, d2, Figure57Y, L0Y, m_bmanual_l0_y, m_theta_M1_y, m_theta_M2_y);
+                double MRdx = MomentResistance(NEd * 1000, hy, hx, d2, asFaceX, fcd, fyd, Es) / 1e6;
+                double MRdy = MomentResistance(NEd * 1000, hx, hy, d2, asFaceY, fcd, fyd, Es) / 1e6;
+
+                double ucx = (MRdx > 0) ? MEdx / MRdx : NEd * 1000 / NRd + 99;
+                double ucy = (MRdy > 0) ? MEdy / MRdy : NEd * 1000 / NRd + 99;
+                double uc = Math.Max(ucx, ucy);
+                if (m_excentriciteit == EccentricityClass.Biaxial && MRdx > 0 && MRdy > 0)
+                {
+                    // Exponent a: 2 for round sections, else 1.0 / 1.5 / 2.0 at N_Ed/N_Rd = 0.1 /
+                    // 0.7 / 1.0, linear between.
+                    double nr = NEd * 1000 / NRd;
+                    double a = round ? 2.0 : (nr <= 0.1 ? 1.0 : (nr <= 0.7 ? 1.0 + (nr - 0.1) / 0.6 * 0.5 : Math.Min(1.5 + (nr - 0.7) / 0.3 * 0.5, 2.0)));
+                    uc = Math.Max(uc, Math.Pow(ucx, a) + Math.Pow(ucy, a));
+                }
+                m_ucmax = Math.Max(m_ucmax, uc);
+                Res.Warnings.Add(new NamedValue(combination.m_desc, uc, uc <= 1.0 ? ResultInfo.Pass : ResultInfo.Fail));
+            }
+            USRFromCalculationResults(detailed);
+        }
+
+        /// <summary>
+        /// Design moment (kNm) in one direction of section depth h (width b): l0 from Figure 5.7,
+        /// slenderness, imperfection and, above λ_lim, the nominal curvature
+        /// 1/r = Kr Kφ (fyd/Es)/(0.45 d); the engine adds the second-order moment.
+        /// </summary>
+        private double DesignMoment(double NEd, double h, double b, double Ac, double omega, double fck, double fcd, double fyd, double Es, double Ecm, double d2,
+            SectionCalculator.Severity figure, double manualL0, bool bManual, double theta1, double theta2)
+        {
+            double l = m_lengte;
+            double Ic = b * h * h * h / 12;
+            double i = Math.Sqrt(Ic / Ac);
+            double l0;
+            if (bManual)
+            {
+                l0 = manualL0;
+            }
+            else
+            {
+                double k1 = theta1 * Ecm * Ic / l, k2 = theta2 * Ecm * Ic / l;
+                switch (figure)
+                {
+                    case SectionCalculator.Severity.Minor: l0 = 2 * l; break;
+                    case SectionCalculator.Severity.Moderate: l0 = 0.7 * l; break;
+                    case SectionCalculator.Severity.Major: l0 = 0.5 * l; break;
+                    case SectionCalculator.Severity.Severe:
+                        l0 = 0.5 * l * Math.Sqrt((1 + k1 / (0.45 + k1)) * (1 + k2 / (0.45 + k2)));
+                        break;
+                    case SectionCalculator.Severity.Extreme:
+                        l0 = l * Math.Max(Math.Sqrt(1 + 10 * k1 * k2 / Math.Max(k1 + k2, 1e-12)), (1 + k1 / (1 + k1)) * (1 + k2 / (1 + k2)));
+                        break;
+                    default: l0 = l; break;
+                }
+            }
+            double lambda = l0 / i;
+            double n = NEd * 1000 / (Ac * fcd);
+            double lambdaLim = 20 * 0.7 * Math.Sqrt(1 + 2 * omega) * 0.7 / Math.Sqrt(Math.Max(n, 1e-6));
+            double ei = Math.Max(l0 / 400, Math.Max(h / 30, 20));
+            bool secondOrder = lambda > lambdaLim;
+
+            double d = h - d2;
+            double nu = 1 + omega;
+            double Kr = Math.Min((nu - n) / (nu - 0.4), 1.0);
+            double beta = 0.35 + fck / 200 - lambda / 150;
+            double Kphi = Math.Max(1 + beta * CreepCoefficient, 1.0);
+            double curvature = Math.Max(Kr, 0) * Kphi * (fyd / Es) / (0.45 * d);
+            return Eurocode2Part1Calc.CheckShearResistance(NEd, 0, 0, 0, l0, ei, curvature, secondOrder);
+        }
+
+        /// <summary>
+        /// Moment resistance (Nmm) at axial force N (N, compression positive) of a b x h section
+        /// with As in each face at d2 from its edge: rectangular stress block 0.8x at fcd, steel
+        /// strain from εcu3 = 3.5 ‰ limited to ±fyd, x found by bisection. 0 when N exceeds the
+        /// squash load.
+        /// </summary>
+        private static double MomentResistance(double N, double b, double h, double d2, double As, double fcd, double fyd, double Es)
+        {
+            double d = h - d2;
+            if (N >= b * h * fcd + 2 * As * fyd) return 0;
+            Func<double, double, double> sigma = (x, y) => Math.Max(-fyd, Math.Min(fyd, Es * 0.0035 * (x - y) / x));
+            Func<double, double> force = x => Math.Min(0.8 * x, h) * b * fcd + As * sigma(x, d2) + As * sigma(x, d);
+            double lo = 1e-6, hi = 1000 * h;
+            if (force(lo) > N) return 0;
+            for (int it = 0; it < 200; it++)
+            {
+                double mid = (lo + hi) / 2;
+                if (force(mid) > N) hi = mid; else lo = mid;
+            }
+            double xn = (lo + hi) / 2;
+            double a = Math.Min(0.8 * xn, h);
+            return a * b * fcd * (h / 2 - a / 2) + As * sigma(xn, d2) * (h / 2 - d2) - As * sigma(xn, d) * (d - h / 2);
+        }
+
+        /// <summary>Total area (mm²) of a bar text such as "4Ø16+2Ø12" (the format ParseBarDiameters reads).</summary>
+        private static double BarArea(string txt)
+        {
+            double area = 0;
+            foreach (int[] bar in BarGroups(txt)) area += bar[0] * Math.PI * bar[1] * bar[1] / 4;
+            return area;
+        }
+
+        /// <summary>Largest bar diameter (mm) of a bar text.</summary>
+        private static double MaxBarDiameter(string txt)
+        {
+            double diameter = 0;
+            foreach (int[] bar in BarGroups(txt)) diameter = Math.Max(diameter, bar[1]);
+            return diameter;
+        }
+
+        private static IEnumerable<int[]> BarGroups(string txt)
+        {
+            if (string.IsNullOrEmpty(txt)) yield break;
+            foreach (string part in txt.Replace("+++", "").Replace("Ø", "x").Replace("D", "x").Split('+'))
+            {
+                string[] t = part.Split('x');
+                int cnt, diam;
+                if (t.Length == 2 && int.TryParse(t[0], out cnt) && int.TryParse(t[1], out diam) && diam >= 6 && diam <= 40)
+                    yield return new int[] { cnt, diam };
+            }
+        }
+
         public void ComputeSection(Double MarginWidth, Double MarginHeight)
         {
             double h = 0, b = 0,
