@@ -186,8 +186,8 @@ namespace GalveZo
 					prof.m_b1 = prof.m_b2 = cprof.prof.b;
 					prof.m_tf1 = prof.m_tf2 = cprof.prof.tf;
 					prof.m_tw = cprof.prof.tw;
-					prof.m_r1 = cprof.prof.r1;
-					prof.m_r2 = cprof.prof.r;
+					prof.m_r1 = cprof.prof.r;
+					prof.m_r2 = cprof.prof.r1;
 					prof.m_slope1 = cprof.prof.slope;
 					prof.m_shape = (int)cprof.prof.group.shape;
                     prof.m_materialtype = 0;

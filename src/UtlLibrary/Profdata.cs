@@ -24,6 +24,13 @@ namespace UtlLibrary
         public double Radius;
         public double FilletRadius;
         public double slope;
+        // Older names of the dimensions above (root radius r, second radius r1).
+        public double h { get { return Height; } set { Height = value; } }
+        public double b { get { return Width; } set { Width = value; } }
+        public double tf { get { return FlangeThickness; } set { FlangeThickness = value; } }
+        public double tw { get { return WebThickness; } set { WebThickness = value; } }
+        public double r { get { return Radius; } set { Radius = value; } }
+        public double r1 { get { return FilletRadius; } set { FilletRadius = value; } }
 
         public double ShearModulus;
         public Group group;
