@@ -30,6 +30,9 @@ namespace GalveZo
         public double m_x;
         public double m_z;
         public double m_angle;
+        /// <summary>Direction of the node (x and z components), used to orient its loads.</summary>
+        public double m_dx;
+        public double m_dz;
         public string m_xres;
         public string m_zres;
         public string m_rres;
@@ -131,7 +134,7 @@ namespace GalveZo
         public double M { get { return m_M; } set { m_M = value; } }
     }
 
-    /// <summary>Load case: number, description, load type, its loads and ψ0.</summary>
+    /// <summary>Load case: number, description, load type, axial force and moments, its loads and ψ0.</summary>
     [Serializable]
     public class ICase
     {
@@ -139,6 +142,9 @@ namespace GalveZo
         public string m_desc = "";
         public LoadType2 m_loadtype;
         public double m_N;
+        /// <summary>First-order moments (kNm) at the top, centre and bottom of a column, about x and y.</summary>
+        public double m_Mx_top, m_Mx_centre, m_Mx_bottom;
+        public double m_My_top, m_My_centre, m_My_bottom;
         public double m_psi0;
         public List<IBeamLoad> IBeamLoad = new List<IBeamLoad>();
         public List<INodeLoad> INodeLoad = new List<INodeLoad>();

@@ -181,6 +181,8 @@ namespace GalveZo
         public Double m_ae_f { get { return WeldFlange; } set { WeldFlange = value; } }
         public void AttachTo(Module203 _module) { SetModule(_module); }
         public void SetModel(Module203 _module) { SetModule(_module); }
+        public void ApplyModule(Module203 _module) { SetModule(_module); }
+        public Double m_exc { get { return Eccentricity; } set { Eccentricity = value; } }
         public void UpdateGeometry() { Calculate(); }
         public void RecalculateLayout() { Calculate(); }
         public void ResetDefaults() { Calculate(); }

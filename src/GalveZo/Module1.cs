@@ -765,17 +765,23 @@ namespace GalveZo
             for (int ic = 0; ic < m_combination.Count; ic++)
             {
                 ICombination combination = m_combination[ic];
+                // Design forces: the cases' values times load factor and ψ.
                 double NEd = 0;
+                double[] Mx = new double[3], My = new double[3];
                 foreach (ICombinationCases cc in combination.m_cases)
                 {
                     ICase lc = m_case.Find(c => c.m_nr == cc.m_nr);
-                    if (lc != null) NEd += cc.m_loadfactor * cc.m_psi * lc.m_N;
+                    if (lc == null) continue;
+                    double f = cc.m_loadfactor * cc.m_psi;
+                    NEd += f * lc.m_N;
+                    Mx[0] += f * lc.m_Mx_top; Mx[1] += f * lc.m_Mx_centre; Mx[2] += f * lc.m_Mx_bottom;
+                    My[0] += f * lc.m_My_top; My[1] += f * lc.m_My_centre; My[2] += f * lc.m_My_bottom;
                 }
                 if (NEd <= 0)
                     continue;
 
-                double MEdx = DesignMoment(NEd, hx, hy, Ac, omega, fck, fcd, fyd, Es, Ecm, d2, Figure57X, L0X, m_bmanual_l0_x, m_theta_M1_x, m_theta_M2_x);
-                double MEdy = DesignMoment(NEd, hy, hx, Ac, omega, fck, fcd, fyd, Es, Ecm, d2, Figure57Y, L0Y, m_bmanual_l0_y, m_theta_M1_y, m_theta_M2_y);
+                double MEdx = DesignMoment(NEd, Mx, hx, hy, Ac, omega, fck, fcd, fyd, Es, Ecm, d2, Figure57X, L0X, m_bmanual_l0_x, m_theta_M1_x, m_theta_M2_x);
+                double MEdy = DesignMoment(NEd, My, hy, hx, Ac, omega, fck, fcd, fyd, Es, Ecm, d2, Figure57Y, L0Y, m_bmanual_l0_y, m_theta_M1_y, m_theta_M2_y);
                 double MRdx = MomentResistance(NEd * 1000, hy, hx, d2, asFaceX, fcd, fyd, Es) / 1e6;
                 double MRdy = MomentResistance(NEd * 1000, hx, hy, d2, asFaceY, fcd, fyd, Es) / 1e6;
 
@@ -797,11 +803,12 @@ namespace GalveZo
         }
 
         /// <summary>
-        /// Design moment (kNm) in one direction of section depth h (width b): l0 from Figure 5.7,
-        /// slenderness, imperfection and, above λ_lim, the nominal curvature
-        /// 1/r = Kr Kφ (fyd/Es)/(0.45 d); the engine adds the second-order moment.
+        /// Design moment (kNm) in one direction of section depth h (width b) from the first-order
+        /// moments M (top, centre, bottom): l0 from Figure 5.7, slenderness, imperfection and,
+        /// above λ_lim, the nominal curvature 1/r = Kr Kφ (fyd/Es)/(0.45 d); the engine forms the
+        /// equivalent first-order moment and adds the second-order moment.
         /// </summary>
-        private double DesignMoment(double NEd, double h, double b, double Ac, double omega, double fck, double fcd, double fyd, double Es, double Ecm, double d2,
+        private double DesignMoment(double NEd, double[] M, double h, double b, double Ac, double omega, double fck, double fcd, double fyd, double Es, double Ecm, double d2,
             SectionCalculator.Severity figure, double manualL0, bool bManual, double theta1, double theta2)
         {
             double l = m_lengte;
@@ -831,7 +838,12 @@ namespace GalveZo
             }
             double lambda = l0 / i;
             double n = NEd * 1000 / (Ac * fcd);
-            double lambdaLim = 20 * 0.7 * Math.Sqrt(1 + 2 * omega) * 0.7 / Math.Sqrt(Math.Max(n, 1e-6));
+            // C = 1.7 - rm with rm = M01/M02 of the end moments (|M02| ≥ |M01|); 0.7 without
+            // end moments or when the centre moment governs.
+            double m01 = Math.Abs(M[0]) < Math.Abs(M[2]) ? M[0] : M[2];
+            double m02 = Math.Abs(M[0]) < Math.Abs(M[2]) ? M[2] : M[0];
+            double C = (Math.Abs(m02) > 1e-9 && Math.Abs(M[1]) <= Math.Abs(m02)) ? 1.7 - m01 / m02 : 0.7;
+            double lambdaLim = 20 * 0.7 * Math.Sqrt(1 + 2 * omega) * C / Math.Sqrt(Math.Max(n, 1e-6));
             double ei = Math.Max(l0 / 400, Math.Max(h / 30, 20));
             bool secondOrder = lambda > lambdaLim;
 
@@ -841,7 +853,7 @@ namespace GalveZo
             double beta = 0.35 + fck / 200 - lambda / 150;
             double Kphi = Math.Max(1 + beta * CreepCoefficient, 1.0);
             double curvature = Math.Max(Kr, 0) * Kphi * (fyd / Es) / (0.45 * d);
-            return Eurocode2Part1Calc.CheckShearResistance(NEd, 0, 0, 0, l0, ei, curvature, secondOrder);
+            return Eurocode2Part1Calc.CheckShearResistance(NEd, M[0], M[1], M[2], l0, ei, curvature, secondOrder);
         }
 
         /// <summary>

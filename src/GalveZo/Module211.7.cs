@@ -78,6 +78,12 @@ namespace GalveZo
       public double Distance3;
       public double Distance4;
       public bool IsGoverning;
+      // Corner coordinates of the rectangle under these names: x from Distance1 to Distance3,
+      // y from Distance2 to Distance4.
+      public double X1 { get { return Distance1; } }
+      public double Y1 { get { return Distance2; } }
+      public double X2 { get { return Distance3; } }
+      public double Y2 { get { return Distance4; } }
     }
 
     /// <summary>
