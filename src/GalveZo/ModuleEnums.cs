@@ -57,8 +57,8 @@ namespace ConcreteDesign
     /// <summary>Long-joint kind of Module201 (EN 1993-1-8 4.11).</summary>
     public enum ConnectionLength { GELAST, IS_PLATE }
 
-    /// <summary>Bolt layout of a bracing member end (Module206/207).</summary>
-    public enum ConnectionType { SingleRow, DoubleRow, CornerNut, StartPlate }
+    /// <summary>Bolt layout of a bracing member end (Module206/207; Module206's combo: corner nut, bolt nut, start plate).</summary>
+    public enum ConnectionType { SingleRow, DoubleRow, StartPlate, CornerNut = SingleRow }
 
     /// <summary>Girders on one or on both sides of the column (Module203, the panel's combo order).</summary>
     public enum ConstructionType { SingleSided, DoubleSided }
