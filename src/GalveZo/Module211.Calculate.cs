@@ -112,8 +112,9 @@ namespace GalveZo
         /// Area the bearing load spreads to (EN 1992-1-1 6.7, EN 1993-1-8 6.2.5): the loaded
         /// area b1 x d1 (StartWidth x Depth1) grows to b2 x d2 with b2 at most 3 b1, at most
         /// b1 + h of the foundation, and within the concrete edges on each side that has one.
-        /// DepthFactor = sqrt(Ac1 / Ac0) (at most 3) and the joint strength
-        /// fjd = βj DepthFactor fcd with βj = 2/3 follow from it.
+        /// DepthFactor = sqrt(Ac1 / Ac0) (at most 3), the joint strength
+        /// fjd = βj DepthFactor fcd with βj = 2/3 and the bearing width
+        /// c = t sqrt(fy / (3 fjd)) follow from it.
         /// </summary>
         private void CalculatePlateGeometry()
         {
@@ -135,6 +136,9 @@ namespace GalveZo
             ConcreteArea = EndWidth * Depth2;
             DepthFactor = (RefArea0 > 0) ? Math.Min(Math.Sqrt(ConcreteArea / RefArea0), 3.0) : 1.0;
             BondStrength = 2.0 / 3.0 * ConcreteDesignStrength * DepthFactor;
+            // Additional bearing width around the profile (EN 1993-1-8 6.2.5(4)).
+            if (BondStrength > 0)
+                CompressionZone = PlateThickness * Math.Sqrt(YieldStrength / (3.0 * BondStrength));
         }
 
         /// <summary>Adds a report line (only while bOutput is set).</summary>

@@ -111,8 +111,8 @@ namespace GalveZo
             this.m_prof.m_tf1 = 150.0;
             this.m_prof.m_b1 = 70.0;
             this.m_prof.m_desc = $"VL {this.m_prof.m_b1} x {this.m_prof.m_tf1}";
-            this.m_prof.m_shape = MaterialType.Wood;
-            this.m_prof.m_materialtype = MaterialType.TimberWood;
+            this.m_prof.m_shape = (int)MaterialType.Wood;
+            this.m_prof.m_materialtype = (int)MaterialType.TimberWood;
             this.m_dagmaat = 0x0dac;
             this.m_opleglengte = 0x4b;
             this.JoistSpacing = 610;
