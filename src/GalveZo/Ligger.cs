@@ -188,8 +188,8 @@ namespace GalveZo
         public void ResetDefaults() { Calculate(); }
         public void ResetConsoles() { ComputeBrackets(); }
         public void ApplyReinforcement() { ComputePlateHeight(); }
-        public void UpdateBoltRows() { ReadBoltData(); }
-        public void Validate() { ComputeBoltPitches(); }
+        public void UpdateBoltRows() { ComputeBoltPitches(); }
+        public void Validate() { ReadBoltData(); }
 
         public void SetModule(Module203 _module)
         {

@@ -149,7 +149,6 @@ namespace GalveZo
             ligger.m_prof.Description = "IPE 330";
             ligger.m_prof.m_materialname = m_materialname;
             AppConstants.MainForm.SaveProfile(ligger.m_prof);
-            ligger.ReadBoltData();
             ligger.Calculate();
             return ligger;
         }
