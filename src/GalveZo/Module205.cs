@@ -38,6 +38,9 @@ namespace GalveZo
         public double MaterialModulus, Area, ShearModulus, InertiaX, InertiaY, InertiaZ, SectionModulusTop, SectionModulusBottom;
         public double YieldStrength = 235;
         public double SteelModulus = 210000;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public double fy { get { return YieldStrength; } set { YieldStrength = value; } }
+        public double G { get { return TotalWeight; } set { TotalWeight = value; } }
         char diam_symbol = '\u00D8';
         char half_symbol = '\u00BD';
         char third_symbol = '\u2153';
@@ -183,8 +186,8 @@ namespace GalveZo
 					prof.m_b1 = prof.m_b2 = cprof.prof.b;
 					prof.m_tf1 = prof.m_tf2 = cprof.prof.tf;
 					prof.m_tw = cprof.prof.tw;
-					prof.m_r1 = cprof.prof.r1;
-					prof.m_r2 = cprof.prof.r;
+					prof.m_r1 = cprof.prof.r;
+					prof.m_r2 = cprof.prof.r1;
 					prof.m_slope1 = cprof.prof.slope;
 					prof.m_shape = (int)cprof.prof.group.shape;
                     prof.m_materialtype = 0;

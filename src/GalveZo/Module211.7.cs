@@ -33,7 +33,11 @@ namespace GalveZo
       Hooked,
       Looped,
       Headed,
-      Mechanical
+      Mechanical,
+      // Index 0 of the panel's anchor combo is the standard (bent) anchor.
+      Standard = None,
+      Bent = None,
+      none = None
     }
 
     public enum EdgeSide
@@ -74,6 +78,12 @@ namespace GalveZo
       public double Distance3;
       public double Distance4;
       public bool IsGoverning;
+      // Corner coordinates of the rectangle under these names: x from Distance1 to Distance3,
+      // y from Distance2 to Distance4.
+      public double X1 { get { return Distance1; } }
+      public double Y1 { get { return Distance2; } }
+      public double X2 { get { return Distance3; } }
+      public double Y2 { get { return Distance4; } }
     }
 
     /// <summary>

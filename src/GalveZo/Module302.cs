@@ -40,6 +40,13 @@ namespace GalveZo
         public double PermanentLoad;
         public double ImposedLoad;
         public double ConcentratedLoad;
+        // Names the panel uses for the members above (saved keys are unchanged).
+        public int m_hoh { get { return JoistSpacing; } set { JoistSpacing = value; } }
+        public double m_eg { get { return SelfWeight; } set { SelfWeight = value; } }
+        public double m_gk { get { return PermanentLoad; } set { PermanentLoad = value; } }
+        public double m_qk { get { return ImposedLoad; } set { ImposedLoad = value; } }
+        public double m_Qk { get { return ConcentratedLoad; } set { ConcentratedLoad = value; } }
+        public void Evaluate(bool detailed) { bOutput_Detailed_Results = detailed; RunCheck(); }
         public string m_doorbuiging_eis;
         public double PsiZero;
         public double PsiTwo;
@@ -104,8 +111,8 @@ namespace GalveZo
             this.m_prof.m_tf1 = 150.0;
             this.m_prof.m_b1 = 70.0;
             this.m_prof.m_desc = $"VL {this.m_prof.m_b1} x {this.m_prof.m_tf1}";
-            this.m_prof.m_shape = MaterialType.Wood;
-            this.m_prof.m_materialtype = MaterialType.TimberWood;
+            this.m_prof.m_shape = (int)MaterialType.Wood;
+            this.m_prof.m_materialtype = (int)MaterialType.TimberWood;
             this.m_dagmaat = 0x0dac;
             this.m_opleglengte = 0x4b;
             this.JoistSpacing = 610;
