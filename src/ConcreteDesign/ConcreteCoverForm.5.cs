@@ -29,7 +29,7 @@ namespace ConcreteDesign
                 {
                     // Combo indices start at 0 and these enum values start at 1, so index 0 maps
                     // to value 1. The write-back branch subtracts the same 1.
-                    ConcreteProfile.m_shape = (ProfileShape)(typeCombo.SelectedIndex + 1);
+                    ConcreteProfile.m_shape = (ProfileShape)(typeCombo.SelectedIndex + (int)ProfileShape.Rectangle);
                     ConcreteProfile.m_element = (CoverMode)((int)sizeCombo.SelectedIndex + 1);
                     // The four layer and diameter combos can be edited only for CoverMode.TT. For
                     // any other mode they stay disabled but are still read further down.
@@ -253,7 +253,7 @@ namespace ConcreteDesign
 
                 // This is the inverse of the +1 applied when reading, so a stored value of 0 would
                 // give index -1.
-                typeCombo.SelectedIndex = (int)ConcreteProfile.m_shape - 1;
+                typeCombo.SelectedIndex = (int)ConcreteProfile.m_shape - (int)ProfileShape.Rectangle;
                 sizeCombo.SelectedIndex = (int)ConcreteProfile.m_element - 1;
                 ultimateCombo.Text = ConcreteProfile.m_betonkwaliteit;
                 yieldCombo.Text = ConcreteProfile.m_betonstaalsoort;

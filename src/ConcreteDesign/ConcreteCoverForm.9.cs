@@ -9,40 +9,7 @@ namespace ConcreteDesign
 
 	public partial class ConcreteCoverForm : DevExpress.XtraEditors.XtraForm
 	{
-		public double Density;
-		public double ElasticModulus;
-		public double SectionArea;
-		public double ScaledLoad;
-		public double InertiaMoment;
-		public double BendingMoment;
-		public double AxialForce;
-		public double TopFiberRatio;
-		public double BottomFiberRatio;
-
-		private System.Drawing.Graphics graphics;
-		public bool IsDirty;
 		private bool isCheckingInput = false;
-
-		private DevExpress.XtraEditors.TextEdit modulusEdit;
-
-		private UtlLibrary.CProfdata profileData;
-
-		private ContourPoint[] contourPartsA;
-		private int contourPartsACount;
-
-		private ContourPoint[] contourPartsB;
-		private int contourPartsBCount;
-
-		private ContourPoint[] contourPartsC;
-		private int contourPartsCCount;
-
-		private ContourPoint[] bottomPoints;
-		private int bottomCount;
-
-		public GalveZo.IProfileConcrete ConcreteProfile;
-
-		public Calibrator TopLoads;
-		public Calibrator BottomLoads;
 
 		/// <summary>
 		/// With a positive strip, this fills BottomLoads from the reduced section, then calls

@@ -71,7 +71,6 @@ namespace ConcreteDesign
 		public string annexCode;
         public string designCode;
 
-        private bool isCheckingInput;
 		private bool isUpdating;
         private bool bottomEdited;
         private bool isInitialized;

@@ -206,7 +206,7 @@ namespace ConcreteDesign {
 				// All records share this length, so the largest layout, a profile record, must fit
 				// in it.
 				int recordLength = 200;
-				binaryFile = new BinaryCursor(binaryPath, FileMode.Open, FileAccess.Read, recordLength);
+				binaryFile = new BinaryCursor(binaryPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, recordLength);
 			}
 		}
 
@@ -1250,6 +1250,11 @@ namespace ConcreteDesign {
 			contourCount = index;
 			return true;
 		}		// BuildSectionOutline
+
+		public bool GetContour(SectionShape shape, double height, double width, double width2, double tf, double tf2, double tw, double r1, double r2, double wedge1, double wedge2, ref ContourPoint[] contour, ref int contourCount, ref Arc[] segments, ref int segmentCount) { return BuildSectionOutline(shape, height, width, width2, tf, tf2, tw, r1, r2, wedge1, wedge2, ref contour, ref contourCount, ref segments, ref segmentCount); }
+		public bool CreateEllipse(SectionShape shape, double height, double width, double width2, double tf, double tf2, double tw, double r1, double r2, double wedge1, double wedge2, ref ContourPoint[] contour, ref int contourCount, ref Arc[] segments, ref int segmentCount) { return BuildSectionOutline(shape, height, width, width2, tf, tf2, tw, r1, r2, wedge1, wedge2, ref contour, ref contourCount, ref segments, ref segmentCount); }
+		public bool CreateContour(SectionShape shape, double height, double width, double width2, double tf, double tf2, double tw, double r1, double r2, double wedge1, double wedge2, ref ContourPoint[] contour, ref int contourCount, ref Arc[] segments, ref int segmentCount) { return BuildSectionOutline(shape, height, width, width2, tf, tf2, tw, r1, r2, wedge1, wedge2, ref contour, ref contourCount, ref segments, ref segmentCount); }
+		public bool GenerateProfile(SectionShape shape, double height, double width, double width2, double tf, double tf2, double tw, double r1, double r2, double wedge1, double wedge2, ref ContourPoint[] contour, ref int contourCount, ref Arc[] segments, ref int segmentCount) { return BuildSectionOutline(shape, height, width, width2, tf, tf2, tw, r1, r2, wedge1, wedge2, ref contour, ref contourCount, ref segments, ref segmentCount); }
 		public enum SearchMode {
 			Exact,
 			Prefix,
