@@ -46,6 +46,8 @@ namespace GalveZo
 		public double E { get { return m_E; } set { m_E = value; } }
 		public double G { get { return m_G; } set { m_G = value; } }
 		public double h { get { return m_h; } set { m_h = value; } }
+		public bool IsSteel { get { return (MaterialType)m_materialtype == MaterialType.GeneralTab; } }
+		public bool IsTimber { get { return (MaterialType)m_materialtype == MaterialType.Timber || (MaterialType)m_materialtype == MaterialType.Wood || (MaterialType)m_materialtype == MaterialType.Glulam; } }
 
 		/// <summary>A copy with its own timber and concrete data.</summary>
 		public object DeepCopy()
@@ -150,5 +152,7 @@ namespace GalveZo
 		public CoefficientTable.brandwerendheidFigureEnum m_figure2;
 
 		public object DeepCopy() { return MemberwiseClone(); }
+		public object Clone() { return DeepCopy(); }
+		public object Duplicate() { return DeepCopy(); }
 	}
 }
