@@ -130,7 +130,19 @@ namespace ConcreteDesign
 			public BrickGraphics Graph
 			{
 				get { return current; }
-				set { current = value; current.Font = font; }
+				set { current = value; current.Font = font; ShareWatermark(); }
+			}
+
+			/// <summary>
+			/// The watermark set on LayoutSystem (the Draft edition's) is shown on the embedded
+			/// preview too.
+			/// </summary>
+			void ShareWatermark()
+			{
+				printing.Watermark.Text = layout.Watermark.Text;
+				printing.Watermark.ShowBehind = layout.Watermark.ShowBehind;
+				printing.Watermark.TextTransparency = layout.Watermark.TextTransparency;
+				printing.Watermark.ForeColor = layout.Watermark.ForeColor;
 			}
 
 			/// <summary>Back to the top of the first page with the default style.</summary>
