@@ -6,7 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Control;
+using DevExpress.XtraPrinting.Preview;
 
 namespace ConcreteDesign
 {
@@ -61,35 +61,15 @@ namespace ConcreteDesign
 				public string Group;
 			}
 
-			/// <summary>The preview window of the full report.</summary>
-			public class PreviewWindow : Form
-			{
-				public readonly PrintControl Control = new PrintControl();
-
-				public PreviewWindow()
-				{
-					Control.Dock = DockStyle.Fill;
-					Controls.Add(Control);
-					WindowState = FormWindowState.Maximized;
-				}
-
-				public int SelectedPageIndex
-				{
-					get { return Control.SelectedPageIndex; }
-					set { Control.SelectedPageIndex = value; }
-				}
-			}
-
 			readonly MainForm owner;
 			readonly PrintingSystem printing;
 			readonly PrintingSystem layout;
 			BrickGraphics current;
 			DrawMode mode;
-			PreviewWindow preview;
 
 			readonly List<float> tabs = new List<float>();
 			public List<ContentsEntry> Contents = new List<ContentsEntry>();
-			public ImageBrick LastImageBrick;
+			public PageImageBrick LastImageBrick;
 			public bool IsComplete;
 
 			int page;
@@ -226,21 +206,13 @@ namespace ConcreteDesign
 				if (!IsComplete) EndPages();
 			}
 
-			/// <summary>The preview window of the full report, made when first asked for.</summary>
-			public PreviewWindow PreviewForm
-			{
-				get
-				{
-					if (preview == null || preview.IsDisposed) preview = new PreviewWindow();
-					return preview;
-				}
-			}
+			/// <summary>The preview window of the full report.</summary>
+			public PrintPreviewFormEx PreviewForm { get { return layout.PreviewFormEx; } }
 
 			public void ShowPreview()
 			{
 				PreviewForm.Text = owner.Text;
-				PreviewForm.Control.PrintingSystem = layout;
-				PreviewForm.ShowDialog(owner);
+				layout.ShowPreviewDialog();
 			}
 
 			public void Print() { layout.Print(); }
@@ -318,6 +290,7 @@ namespace ConcreteDesign
 				page++;
 				y = 0f;
 				x = lineStart;
+				current.InsertPageBreak(PageTop);
 			}
 
 			/// <summary>Sets where every line starts (and the current x).</summary>
@@ -442,7 +415,8 @@ namespace ConcreteDesign
 					text = line;
 					width = current.MeasureString(text, font).Width;
 				}
-				DrawText(text, x, width, StringAlignment.Near, BorderSide.None, Color.Transparent);
+				// The box runs to the right edge, so the text is never cut short by its own measure.
+				DrawText(text, x, Math.Max(width, ClientWidth - left), StringAlignment.Near, BorderSide.None, Color.Transparent);
 				x += width;
 			}
 
