@@ -501,8 +501,8 @@ namespace ConcreteDesign
 				if (string.IsNullOrEmpty(path) || !File.Exists(path) || new FileInfo(path).Length == 0) return null;
 				try
 				{
-					using (Stream stream = new MemoryStream(File.ReadAllBytes(path)))
-						return new Bitmap(Image.FromStream(stream));
+					// The stream stays open with the image, and the file is not held.
+					return Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
 				}
 				catch (Exception e) when (e is ArgumentException || e is OutOfMemoryException || e is ExternalException)
 				{
