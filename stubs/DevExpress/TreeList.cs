@@ -1,0 +1,306 @@
+// Stand-in for the DevExpress WinForms suite (not served by any registry).
+// DevExpress.XtraTreeList: a tree list built on a WinForms TreeView; each node carries its column values and a Tag.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+	public class FocusedNodeChangedEventArgs : EventArgs
+	{
+		public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
+		public TreeListNode OldNode { get; }
+		public TreeListNode Node { get; }
+	}
+
+	public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
+
+	public class CellValueChangedEventArgs : EventArgs
+	{
+		public CellValueChangedEventArgs(TreeListColumn column, TreeListNode node, object value) { Column = column; Node = node; Value = value; }
+		public TreeListColumn Column { get; }
+		public TreeListNode Node { get; }
+		public object Value { get; }
+	}
+
+	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+	public class NodeEventArgs : EventArgs
+	{
+		public NodeEventArgs(TreeListNode node) { Node = node; }
+		public TreeListNode Node { get; }
+	}
+
+	public delegate void NodeEventHandler(object sender, NodeEventArgs e);
+
+	/// <summary>A tree of nodes with column values; the first column is the text shown.</summary>
+	public class TreeList : Control, ISupportInitialize
+	{
+		readonly TreeView view;
+		readonly TreeListNodes nodes;
+		TreeListNode lastFocused;
+		int nextId;
+		object selectImageList, stateImageList;
+
+		public TreeList()
+		{
+			view = new TreeView { Dock = DockStyle.Fill, HideSelection = false, BorderStyle = BorderStyle.None, FullRowSelect = true };
+			nodes = new TreeListNodes(this, null);
+			Columns = new TreeListColumnCollection(this);
+			view.AfterSelect += (s, e) => RaiseFocusChanged();
+			view.AfterLabelEdit += OnAfterLabelEdit;
+			view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right) view.SelectedNode = e.Node; };
+			view.NodeMouseDoubleClick += (s, e) => OnDoubleClick(EventArgs.Empty);
+			view.MouseDown += (s, e) => OnMouseDown(e);
+			view.MouseUp += (s, e) => OnMouseUp(e);
+			view.KeyDown += (s, e) => OnKeyDown(e);
+			view.AfterExpand += (s, e) => NodeFor(e.Node)?.Let(n => AfterExpand?.Invoke(this, new NodeEventArgs(n)));
+			view.AfterCollapse += (s, e) => NodeFor(e.Node)?.Let(n => AfterCollapse?.Invoke(this, new NodeEventArgs(n)));
+			Controls.Add(view);
+			Size = new Size(200, 300);
+		}
+
+		public event FocusedNodeChangedEventHandler FocusedNodeChanged;
+		public event CellValueChangedEventHandler CellValueChanged;
+		public event NodeEventHandler AfterExpand, AfterCollapse;
+
+		/// <summary>The top-level nodes.</summary>
+		public TreeListNodes Nodes => nodes;
+		public TreeListColumnCollection Columns { get; }
+		public TreeView View => view;
+
+		/// <summary>Images of the nodes (ImageIndex and SelectImageIndex).</summary>
+		public object SelectImageList { get => selectImageList; set { selectImageList = value; view.ImageList = value as ImageList ?? (value as Utils.ImageCollection)?.List; } }
+		/// <summary>Images of the node states (StateImageIndex).</summary>
+		public object StateImageList { get => stateImageList; set { stateImageList = value; view.StateImageList = value as ImageList ?? (value as Utils.ImageCollection)?.List; } }
+
+		/// <summary>The node that has the focus.</summary>
+		public TreeListNode FocusedNode
+		{
+			get => NodeFor(view.SelectedNode);
+			set => view.SelectedNode = value?.TreeNode;
+		}
+
+		/// <summary>Focuses a node and returns its Id (-1 for none).</summary>
+		public int SetFocusedNode(TreeListNode node)
+		{
+			FocusedNode = node;
+			RaiseFocusChanged();
+			return node?.Id ?? -1;
+		}
+
+		/// <summary>Adds a node with its column values under a parent (null: at the top).</summary>
+		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);
+
+		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+		{
+			object[] values = nodeData as object[] ?? new[] { nodeData };
+			var node = new TreeListNode(this, nextId++, values) { Tag = tag };
+			(parentNode?.Nodes ?? nodes).Append(node);
+			return node;
+		}
+
+		public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId));
+
+		/// <summary>Removes all nodes.</summary>
+		public void ClearNodes()
+		{
+			nodes.Clear();
+			nextId = 0;
+			RaiseFocusChanged();
+		}
+
+		public void DeleteNode(TreeListNode node) => (node?.ParentNode?.Nodes ?? nodes).Remove(node);
+		public void ExpandAll() => view.ExpandAll();
+		public void CollapseAll() => view.CollapseAll();
+		public void BeginUpdate() => view.BeginUpdate();
+		public void EndUpdate() => view.EndUpdate();
+		public void BeginUnboundLoad() => view.BeginUpdate();
+		public void EndUnboundLoad() => view.EndUpdate();
+
+		/// <summary>Finds a node by its Id anywhere in the tree.</summary>
+		public TreeListNode FindNodeByID(int id) => AllNodes(nodes).FirstOrDefault(n => n.Id == id);
+
+		static IEnumerable<TreeListNode> AllNodes(TreeListNodes list)
+		{
+			foreach (TreeListNode node in list)
+			{
+				yield return node;
+				foreach (TreeListNode child in AllNodes(node.Nodes)) yield return child;
+			}
+		}
+
+		/// <summary>Starts renaming the focused node (when the first column may be edited).</summary>
+		public void ShowEditor()
+		{
+			if (view.SelectedNode != null && view.LabelEdit) view.SelectedNode.BeginEdit();
+		}
+
+		internal void ColumnsChanged()
+		{
+			TreeListColumn first = Columns.Count > 0 ? Columns[0] : null;
+			view.LabelEdit = first != null && first.OptionsColumn.AllowEdit && !first.OptionsColumn.ReadOnly;
+		}
+
+		void OnAfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+		{
+			TreeListNode node = NodeFor(e.Node);
+			if (node == null || e.Label == null) return;
+			node.SetValue(0, e.Label);
+			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(Columns[0], node, e.Label));
+		}
+
+		void RaiseFocusChanged()
+		{
+			TreeListNode node = FocusedNode;
+			if (node == lastFocused) return;
+			TreeListNode old = lastFocused;
+			lastFocused = node;
+			FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
+		}
+
+		internal static TreeListNode NodeFor(TreeNode treeNode) => treeNode?.Tag as TreeListNode;
+
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+
+	static class NodeExtensions
+	{
+		public static void Let(this TreeListNode node, Action<TreeListNode> action) => action(node);
+	}
+}
+
+namespace DevExpress.XtraTreeList.Nodes
+{
+	/// <summary>A node of a tree list: column values, a Tag and child nodes.</summary>
+	public class TreeListNode
+	{
+		readonly object[] values;
+		internal readonly TreeNode TreeNode;
+		int stateImageIndex = -1;
+
+		internal TreeListNode(DevExpress.XtraTreeList.TreeList treeList, int id, object[] values)
+		{
+			TreeList = treeList;
+			Id = id;
+			this.values = (object[])values.Clone();
+			TreeNode = new TreeNode(values.Length > 0 ? values[0]?.ToString() ?? "" : "") { Tag = this };
+			Nodes = new TreeListNodes(treeList, this);
+		}
+
+		public DevExpress.XtraTreeList.TreeList TreeList { get; }
+		public int Id { get; }
+		public object Tag { get; set; }
+		public TreeListNodes Nodes { get; }
+		public TreeListNode ParentNode => DevExpress.XtraTreeList.TreeList.NodeFor(TreeNode.Parent);
+		public TreeListNode FirstNode => Nodes.FirstNode;
+		public TreeListNode LastNode => Nodes.LastNode;
+		public TreeListNode NextNode => DevExpress.XtraTreeList.TreeList.NodeFor(TreeNode.NextNode);
+		public TreeListNode PrevNode => DevExpress.XtraTreeList.TreeList.NodeFor(TreeNode.PrevNode);
+		public bool HasChildren => Nodes.Count > 0;
+		public int Level => TreeNode.Level;
+		public bool Expanded { get => TreeNode.IsExpanded; set { if (value) TreeNode.Expand(); else TreeNode.Collapse(); } }
+		public bool Selected => TreeNode.IsSelected;
+		public bool Checked { get => TreeNode.Checked; set => TreeNode.Checked = value; }
+		public int ImageIndex { get => TreeNode.ImageIndex; set => TreeNode.ImageIndex = value; }
+		public int SelectImageIndex { get => TreeNode.SelectedImageIndex; set => TreeNode.SelectedImageIndex = value; }
+		public int StateImageIndex { get => stateImageIndex; set { stateImageIndex = value; if (TreeNode.TreeView?.StateImageList != null) TreeNode.StateImageIndex = value; } }
+
+		/// <summary>The value of a column (0: the text shown).</summary>
+		public object GetValue(int columnIndex) => columnIndex >= 0 && columnIndex < values.Length ? values[columnIndex] : null;
+		public object GetValue(TreeListColumn column) => GetValue(column?.AbsoluteIndex ?? -1);
+		public string GetDisplayText(int columnIndex) => GetValue(columnIndex)?.ToString() ?? "";
+
+		public void SetValue(int columnIndex, object value)
+		{
+			if (columnIndex < 0 || columnIndex >= values.Length) return;
+			values[columnIndex] = value;
+			if (columnIndex == 0) TreeNode.Text = value?.ToString() ?? "";
+		}
+
+		public void ExpandAll() => TreeNode.ExpandAll();
+		public override string ToString() => TreeNode.Text;
+	}
+
+	/// <summary>The child nodes of a node (or the top nodes of a tree list).</summary>
+	public class TreeListNodes : IEnumerable<TreeListNode>
+	{
+		readonly DevExpress.XtraTreeList.TreeList treeList;
+		readonly TreeListNode owner;
+		internal TreeListNodes(DevExpress.XtraTreeList.TreeList treeList, TreeListNode owner) { this.treeList = treeList; this.owner = owner; }
+		TreeNodeCollection Target => owner != null ? owner.TreeNode.Nodes : treeList.View.Nodes;
+		public int Count => Target.Count;
+		public TreeListNode this[int index] => DevExpress.XtraTreeList.TreeList.NodeFor(Target[index]);
+		public TreeListNode FirstNode => Count > 0 ? this[0] : null;
+		public TreeListNode LastNode => Count > 0 ? this[Count - 1] : null;
+		public TreeListNode ParentNode => owner;
+		internal void Append(TreeListNode node) => Target.Add(node.TreeNode);
+		public void Remove(TreeListNode node) { if (node != null) Target.Remove(node.TreeNode); }
+		public void Clear() => Target.Clear();
+		public int IndexOf(TreeListNode node) => node == null ? -1 : Target.IndexOf(node.TreeNode);
+		public IEnumerator<TreeListNode> GetEnumerator() => Target.Cast<TreeNode>().Select(DevExpress.XtraTreeList.TreeList.NodeFor).ToList().GetEnumerator();
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+	}
+}
+
+namespace DevExpress.XtraTreeList.Columns
+{
+	public class OptionsColumn
+	{
+		readonly TreeListColumn owner;
+		bool allowEdit = true, readOnly;
+		internal OptionsColumn(TreeListColumn owner) { this.owner = owner; }
+		public bool AllowEdit { get => allowEdit; set { allowEdit = value; owner.Changed(); } }
+		public bool ReadOnly { get => readOnly; set { readOnly = value; owner.Changed(); } }
+		public bool AllowSort { get; set; } = true;
+	}
+
+	/// <summary>A column of a tree list.</summary>
+	public class TreeListColumn
+	{
+		public TreeListColumn() { OptionsColumn = new OptionsColumn(this); }
+		internal DevExpress.XtraTreeList.TreeList TreeList;
+		public string Caption { get; set; }
+		public string FieldName { get; set; }
+		public string Name { get; set; }
+		public bool Visible { get; set; } = true;
+		public int VisibleIndex { get; set; }
+		public int Width { get; set; } = 100;
+		public int MinWidth { get; set; }
+		public int AbsoluteIndex => TreeList?.Columns.IndexOf(this) ?? -1;
+		public OptionsColumn OptionsColumn { get; }
+		internal void Changed() => TreeList?.ColumnsChanged();
+	}
+
+	public class TreeListColumnCollection : IEnumerable<TreeListColumn>
+	{
+		readonly DevExpress.XtraTreeList.TreeList treeList;
+		readonly List<TreeListColumn> columns = new List<TreeListColumn>();
+		internal TreeListColumnCollection(DevExpress.XtraTreeList.TreeList treeList) { this.treeList = treeList; }
+		public int Count => columns.Count;
+		/// <summary>A column by index; the first columns exist as soon as they are asked for.</summary>
+		public TreeListColumn this[int index]
+		{
+			get
+			{
+				while (columns.Count <= index) Add(new TreeListColumn { VisibleIndex = columns.Count });
+				return columns[index];
+			}
+		}
+		public TreeListColumn this[string fieldName] => columns.FirstOrDefault(c => c.FieldName == fieldName || c.Name == fieldName);
+		public void Add(TreeListColumn column) { column.TreeList = treeList; columns.Add(column); treeList.ColumnsChanged(); }
+		public TreeListColumn Add() { var column = new TreeListColumn(); Add(column); return column; }
+		public void AddRange(TreeListColumn[] newColumns) { foreach (TreeListColumn c in newColumns) Add(c); }
+		public int IndexOf(TreeListColumn column) => columns.IndexOf(column);
+		public void Clear() => columns.Clear();
+		public IEnumerator<TreeListColumn> GetEnumerator() => columns.GetEnumerator();
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+	}
+}
