@@ -265,7 +265,7 @@ namespace ConcreteDesign
 
 			Module = calculation.module;
 
-			DXErrorProvider.ErrorType errorType = DXErrorProvider.ErrorType.Critical;
+			DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
 
 			Translator iKC = AppConstants.MainForm.Strings;
 

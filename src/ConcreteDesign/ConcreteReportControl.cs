@@ -40,8 +40,8 @@ namespace ConcreteDesign
         private SplitContainer DetailSplitContainer;
         private CheckEdit KappaCheckEdit;
         private InputValidator validator = new InputValidator();
-        public DXErrorProvider.ErrorType InformationErrorType = DXErrorProvider.ErrorType.Critical;
-        public DXErrorProvider.ErrorType CriticalErrorType = DXErrorProvider.ErrorType.Warning;
+        public DevExpress.XtraEditors.DXErrorProvider.ErrorType InformationErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
+        public DevExpress.XtraEditors.DXErrorProvider.ErrorType CriticalErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Warning;
 
         public ConcreteReportControl()
         {
@@ -108,7 +108,7 @@ namespace ConcreteDesign
                 if (module != null)
                 {
                     this.CurrentModule = module.module;
-                    DXErrorProvider.ErrorType critical = DXErrorProvider.ErrorType.Critical;
+                    DevExpress.XtraEditors.DXErrorProvider.ErrorType critical = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
                     // Each box is checked against the same MinimumValue to MaximumValue range. The
                     // value ValidateDouble returns is what gets written to the module.
                     this.CurrentModule.AxialForceEd = AppConstants.MainForm.ValidateDouble(this.infoEdit, StringTable.GetString(0x364a9), AppConstants.MainForm.MinimumValue, AppConstants.MainForm.MaximumValue, false, critical);
