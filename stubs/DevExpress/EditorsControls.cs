@@ -96,7 +96,7 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		public void AddRange(ImageComboBoxItem[] items) => base.AddRange(items);
 		/// <summary>Adds an item; a plain value becomes an item showing its text.</summary>
-		public void Add(object item) => Add(item as ImageComboBoxItem ?? new ImageComboBoxItem(item));
+		public void Add(object item) => base.Add(item as ImageComboBoxItem ?? new ImageComboBoxItem(item));
 		protected override void InsertItem(int index, ImageComboBoxItem item) { item.Changed += OnItemChanged; base.InsertItem(index, item); }
 		void OnItemChanged(object sender, EventArgs e) => OnChanged();
 	}
@@ -141,7 +141,7 @@ namespace DevExpress.XtraEditors.Controls
 	public class CheckedListBoxItemCollection : NotifyingCollection<CheckedListBoxItem>
 	{
 		public void AddRange(CheckedListBoxItem[] items) => base.AddRange(items);
-		public void Add(object value) => Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+		public void Add(object value) => base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
 		public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
 		public void Add(object value, bool isChecked) => Add(new CheckedListBoxItem(value, isChecked));
 		public void Add(object value, string description, CheckState checkState, bool enabled) => Add(new CheckedListBoxItem(value, description, checkState) { Enabled = enabled });
