@@ -579,6 +579,8 @@ namespace DevExpress.XtraBars
 				if (host == form) strip.SendToBack();
 				if (host is BarDockControl dock) dock.Fit(strip);
 			}
+			// the last child docks first: the main menu goes above the other bars
+			if (mainMenu?.Strip != null && mainMenu.Strip.Parent == host) host.Controls.SetChildIndex(mainMenu.Strip, host.Controls.Count - 1);
 			if (menu && form is Form f && strip is MenuStrip m) f.MainMenuStrip = m;
 		}
 

@@ -261,7 +261,7 @@ namespace DevExpress.XtraEditors
 			foreach (EditorButton button in wanted)
 			{
 				EditorButton b = button;
-				var face = new Button { Text = b.Face, Tag = b, Width = 20, Dock = DockStyle.Right, Margin = Padding.Empty, FlatStyle = FlatStyle.Flat, Enabled = b.Enabled, TabStop = false };
+				var face = new Button { Text = b.Face, Tag = b, Width = 20, Dock = DockStyle.Right, Margin = Padding.Empty, Padding = Padding.Empty, FlatStyle = FlatStyle.Flat, Enabled = b.Enabled, TabStop = false, Font = new Font(FontFamily.GenericSansSerif, 7f) };
 				face.Height = Math.Max(16, Height);
 				face.FlatAppearance.BorderSize = 1;
 				face.Click += (s, e) => { if (!ReadOnly) PerformClick(b); };
@@ -930,12 +930,30 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 		{
 			if (!shown.TryGetValue(errorType, out ErrorProvider provider))
 			{
-				Icon icon = errorType == ErrorType.Warning ? SystemIcons.Warning : errorType == ErrorType.Information ? SystemIcons.Information : SystemIcons.Error;
-				provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink, Icon = new Icon(icon, 16, 16) };
+				provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink, Icon = MakeIcon(errorType) };
 				if (ContainerControl != null) provider.ContainerControl = ContainerControl;
 				shown[errorType] = provider;
 			}
 			return provider;
+		}
+
+		/// <summary>A 16-pixel mark: red for errors, amber for warnings, blue for information.</summary>
+		static Icon MakeIcon(ErrorType errorType)
+		{
+			Color color = errorType == ErrorType.Warning ? Color.Orange : errorType == ErrorType.Information ? Color.RoyalBlue : Color.Red;
+			using (var bitmap = new Bitmap(16, 16))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+				using (var brush = new SolidBrush(color))
+				using (var font = new Font(FontFamily.GenericSansSerif, 9f, FontStyle.Bold, GraphicsUnit.Pixel))
+				using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+				{
+					g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+					g.FillEllipse(brush, 1, 1, 14, 14);
+					g.DrawString(errorType == ErrorType.Information ? "i" : "!", font, Brushes.White, new RectangleF(0, 0, 16, 16), format);
+				}
+				return Icon.FromHandle(bitmap.GetHicon());
+			}
 		}
 
 		protected override void Dispose(bool disposing)

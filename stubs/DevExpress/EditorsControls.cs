@@ -35,7 +35,7 @@ namespace DevExpress.XtraEditors.Controls
 			: Kind == ButtonPredefines.Combo || Kind == ButtonPredefines.DropDown ? "\u25BC"
 			: Kind == ButtonPredefines.Close || Kind == ButtonPredefines.Delete || Kind == ButtonPredefines.Clear ? "\u00D7"
 			: Kind == ButtonPredefines.Plus ? "+" : Kind == ButtonPredefines.Minus ? "\u2212"
-			: Kind == ButtonPredefines.OK ? "\u2713" : "\u2026";
+			: Kind == ButtonPredefines.OK ? "\u2713" : "...";
 	}
 
 	public class ButtonPressedEventArgs : EventArgs
