@@ -378,7 +378,8 @@ namespace DevExpress.XtraEditors
 				finally { Syncing = old; }
 			}
 			base.OnPropertiesChanged();
-			CheckIndexChanged();
+			// a new item list does not change the value, so no SelectedIndexChanged is raised for it
+			lastIndex = SelectedIndex;
 		}
 
 		/// <summary>Whether free text may be typed.</summary>
@@ -652,11 +653,12 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>A group of radio buttons; EditValue is the chosen item's Value.</summary>
+	/// <summary>A group of radio buttons; EditValue is the chosen item's Value (the index is kept too, as items may share a value).</summary>
 	public class RadioGroup : BaseEdit
 	{
 		readonly TableLayoutPanel panel;
-		int lastIndex = -1;
+		int selectedIndex = -1, lastIndex = -1;
+		bool byIndex;
 
 		public RadioGroup()
 		{
@@ -672,24 +674,40 @@ namespace DevExpress.XtraEditors
 
 		public int SelectedIndex
 		{
-			get
-			{
-				for (int i = 0; i < Properties.Items.Count; i++) if (ValuesEqual(Properties.Items[i].Value, EditValue)) return i;
-				return -1;
-			}
-			set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+			get => selectedIndex;
+			set => Choose(value >= 0 && value < Properties.Items.Count ? value : -1, true);
+		}
+
+		/// <summary>Chooses an item by index and stores its value.</summary>
+		void Choose(int index, bool updateDisplay)
+		{
+			selectedIndex = index;
+			byIndex = true;
+			try { SetEditValue(index >= 0 ? Properties.Items[index].Value : null, updateDisplay); }
+			finally { byIndex = false; }
+			CheckIndexChanged();
 		}
 
 		protected override void OnEditValueChanged()
 		{
+			if (!byIndex)
+			{
+				selectedIndex = -1;
+				for (int i = 0; i < Properties.Items.Count; i++) if (ValuesEqual(Properties.Items[i].Value, EditValue)) { selectedIndex = i; break; }
+			}
 			base.OnEditValueChanged();
-			int index = SelectedIndex;
-			if (index == lastIndex) return;
-			lastIndex = index;
+			CheckIndexChanged();
+		}
+
+		void CheckIndexChanged()
+		{
+			if (selectedIndex == lastIndex) return;
+			lastIndex = selectedIndex;
+			ShowValue();
 			SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
 		}
 
-		protected override string DisplayText { get { int i = SelectedIndex; return i >= 0 ? Properties.Items[i].ToString() : ""; } }
+		protected override string DisplayText => selectedIndex >= 0 && selectedIndex < Properties.Items.Count ? Properties.Items[selectedIndex].ToString() : "";
 
 		protected override void OnPropertiesChanged()
 		{
@@ -709,9 +727,10 @@ namespace DevExpress.XtraEditors
 			{
 				int index = i;
 				var button = new RadioButton { Text = Properties.Items[i].Description, Dock = DockStyle.Fill, AutoSize = false, Enabled = Properties.Items[i].Enabled, Margin = Padding.Empty };
-				button.CheckedChanged += (s, e) => { if (!Syncing && button.Checked) SetEditValue(Properties.Items[index].Value, false); };
+				button.CheckedChanged += (s, e) => { if (!Syncing && button.Checked) Choose(index, false); };
 				panel.Controls.Add(button, i % columns, i / columns);
 			}
+			if (selectedIndex >= count) selectedIndex = lastIndex = -1;
 			if (Properties.Appearance.Options.UseBackColor) panel.BackColor = Properties.Appearance.BackColor;
 			panel.ResumeLayout();
 			base.OnPropertiesChanged();
@@ -720,8 +739,7 @@ namespace DevExpress.XtraEditors
 		protected override void UpdateDisplay()
 		{
 			if (panel == null) return;
-			int index = SelectedIndex;
-			for (int i = 0; i < panel.Controls.Count; i++) ((RadioButton)panel.Controls[i]).Checked = i == index;
+			for (int i = 0; i < panel.Controls.Count; i++) ((RadioButton)panel.Controls[i]).Checked = i == selectedIndex;
 			panel.Enabled = Enabled && !Properties.ReadOnly;
 		}
 	}
