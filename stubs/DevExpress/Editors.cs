@@ -167,6 +167,7 @@ namespace DevExpress.XtraEditors
 			inner.MouseClick += (s, e) => OnMouseClick(e);
 			inner.MouseDown += (s, e) => OnMouseDown(e);
 			inner.MouseUp += (s, e) => OnMouseUp(e);
+			inner.MouseEnter += (s, e) => UpdateToolTip();
 		}
 
 		protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); ShowValue(); }
