@@ -69,13 +69,10 @@ namespace DevExpress.XtraBars
 	{
 		readonly BarItem owner;
 		int imageIndex = -1, largeImageIndex = -1, disabledImageIndex = -1;
-		Image image, largeImage;
 		internal BarItemImageOptions(BarItem owner) { this.owner = owner; }
 		public int ImageIndex { get => imageIndex; set { imageIndex = value; owner.Refresh(); } }
 		public int LargeImageIndex { get => largeImageIndex; set { largeImageIndex = value; owner.Refresh(); } }
-		public int DisabledImageIndex { get => disabledImageIndex; set { disabledImageIndex = value; owner.Refresh(); } }
-		public Image Image { get => image; set { image = value; owner.Refresh(); } }
-		public Image LargeImage { get => largeImage; set { largeImage = value; owner.Refresh(); } }
+		internal int DisabledImageIndex { get => disabledImageIndex; set { disabledImageIndex = value; owner.Refresh(); } }
 	}
 
 	/// <summary>A command shown on bars and menus; ItemClick fires when the user picks it.</summary>
@@ -97,17 +94,13 @@ namespace DevExpress.XtraBars
 		public bool Enabled { get => enabled; set { enabled = value; Refresh(); } }
 		public BarItemVisibility Visibility { get => visibility; set { visibility = value; Refresh(); } }
 		public int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
-		public int LargeImageIndex { get => ImageOptions.LargeImageIndex; set => ImageOptions.LargeImageIndex = value; }
 		public int ImageIndexDisabled { get => ImageOptions.DisabledImageIndex; set => ImageOptions.DisabledImageIndex = value; }
-		public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
 		public BarItemImageOptions ImageOptions { get; }
 		public BarManagerCategory Category { get; set; }
 		public int Id { get; set; }
 		public string Name { get; set; }
-		public object Tag { get; set; }
 		public SuperToolTip SuperTip { get; set; }
 		public bool CausesValidation { get; set; }
-		public Shortcut ItemShortcut { get; set; }
 		public BarItemPaintStyle PaintStyle { get; set; }
 		public BarManager Manager
 		{
@@ -156,8 +149,7 @@ namespace DevExpress.XtraBars
 			ImageList images = BarManager.AsImageList(large ? manager?.LargeImages ?? manager?.Images : manager?.Images);
 			int index = large && ImageOptions.LargeImageIndex >= 0 ? ImageOptions.LargeImageIndex : ImageOptions.ImageIndex;
 			if (!enabled && ImageOptions.DisabledImageIndex >= 0) index = ImageOptions.DisabledImageIndex;
-			Image image = large ? ImageOptions.LargeImage ?? ImageOptions.Image : ImageOptions.Image;
-			if (image == null && images != null && index >= 0 && index < images.Images.Count) image = images.Images[index];
+			Image image = images != null && index >= 0 && index < images.Images.Count ? images.Images[index] : null;
 			strip.Image = image;
 			if (!(strip is ToolStripMenuItem) && !(strip is ToolStripControlHost))
 				strip.DisplayStyle = image == null || PaintStyle == BarItemPaintStyle.CaptionGlyph || large ? (image == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText) : ToolStripItemDisplayStyle.Image;
@@ -171,7 +163,6 @@ namespace DevExpress.XtraBars
 		public BarButtonItem() { }
 		/// <summary>Makes an item at run time and adds it to the manager's items.</summary>
 		public BarButtonItem(BarManager manager, string caption) { Caption = caption; Manager = manager; }
-		public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
 	}
 
 	/// <summary>A button with a large image.</summary>
@@ -181,13 +172,10 @@ namespace DevExpress.XtraBars
 	public class BarCheckItem : BarItem
 	{
 		bool isChecked;
-		public BarCheckItem() { }
-		public BarCheckItem(BarManager manager, bool isChecked) { Manager = manager; this.isChecked = isChecked; }
-		public event ItemClickEventHandler CheckedChanged;
 		public bool Checked
 		{
 			get => isChecked;
-			set { if (isChecked == value) return; isChecked = value; Refresh(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); }
+			set { if (isChecked == value) return; isChecked = value; Refresh(); }
 		}
 		protected internal override void OnClick(BarItemLink link)
 		{
@@ -230,8 +218,6 @@ namespace DevExpress.XtraBars
 	{
 		public BarListItem() { Strings.Changed += (s, e) => Manager?.RebuildMenus(); }
 		public BarListItemStrings Strings { get; } = new BarListItemStrings();
-		public int DataIndex { get; set; } = -1;
-		public bool ShowNumbers { get; set; }
 		public event ListItemClickEventHandler ListItemClick;
 
 		internal override IEnumerable<ToolStripItem> CreateStripItems(BarItemLink link, bool inMenu)
@@ -239,7 +225,7 @@ namespace DevExpress.XtraBars
 			for (int i = 0; i < Strings.Count; i++)
 			{
 				int index = i;
-				var entry = new ToolStripMenuItem((ShowNumbers ? (i + 1) + " " : "") + Strings[i]);
+				var entry = new ToolStripMenuItem(Strings[i]);
 				entry.Click += (s, e) => OnListItemClick(index, link);
 				entry.Tag = link;
 				entry.Enabled = Enabled;
@@ -249,7 +235,6 @@ namespace DevExpress.XtraBars
 
 		void OnListItemClick(int index, BarItemLink link)
 		{
-			DataIndex = index;
 			ListItemClick?.Invoke(this, new ListItemClickEventArgs(this, index));
 			OnClick(link);
 		}
@@ -261,18 +246,15 @@ namespace DevExpress.XtraBars
 		public BarSubItem() { LinksPersistInfo.Changed += (s, e) => ItemLinks.Load(LinksPersistInfo); ItemLinks.Changed += (s, e) => RebuildDropDowns(); }
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
-		public event EventHandler Popup;
 
 		/// <summary>Adds an item to the drop-down and returns its link.</summary>
 		public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
-		public BarItemLink AddItem(BarItem item, bool beginGroup) { BarItemLink link = ItemLinks.Add(item); link.BeginGroup = beginGroup; return link; }
-		public void ClearLinks() => ItemLinks.Clear();
 
 		internal override IEnumerable<ToolStripItem> CreateStripItems(BarItemLink link, bool inMenu)
 		{
 			ToolStripDropDownItem strip = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
 			strip.DropDownItems.Add(new ToolStripMenuItem("-"));
-			strip.DropDownOpening += (s, e) => { Popup?.Invoke(this, EventArgs.Empty); Fill(strip); };
+			strip.DropDownOpening += (s, e) => Fill(strip);
 			Fill(strip);
 			yield return Track(strip, link);
 		}
@@ -361,7 +343,6 @@ namespace DevExpress.XtraBars
 		internal BarItemLink(BarItem item) { Item = item; }
 		public BarItem Item { get; }
 		public bool BeginGroup { get; set; }
-		public string Caption { get => Item.Caption; set => Item.Caption = value; }
 		internal Bar Bar { get; set; }
 		internal PopupMenu Menu { get; set; }
 	}
@@ -415,9 +396,7 @@ namespace DevExpress.XtraBars
 	public class Bar
 	{
 		StandaloneBarDockControl standalone;
-		bool visible = true;
 		public Bar() { LinksPersistInfo.Changed += (s, e) => ItemLinks.Load(LinksPersistInfo); ItemLinks.Changed += (s, e) => Manager?.Rebuild(this); }
-		public Bar(BarManager manager) : this() { manager?.Bars.Add(this); }
 		public string BarName { get; set; }
 		public string Text { get; set; }
 		public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
@@ -431,11 +410,8 @@ namespace DevExpress.XtraBars
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 		public BarManager Manager { get; internal set; }
-		public bool Visible { get { return visible; } set { visible = value; if (Strip != null) Strip.Visible = value; } }
-		public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
 		/// <summary>The ToolStrip that shows the bar.</summary>
 		internal ToolStrip Strip;
-		public override string ToString() => BarName ?? Text ?? "";
 	}
 
 	public class Bars : Collection<Bar>
@@ -443,7 +419,6 @@ namespace DevExpress.XtraBars
 		readonly BarManager manager;
 		internal Bars(BarManager manager) { this.manager = manager; }
 		public void AddRange(Bar[] bars) { foreach (Bar bar in bars) Add(bar); }
-		public Bar this[string name] => this.FirstOrDefault(b => b.BarName == name);
 		protected override void InsertItem(int index, Bar item) { item.Manager = manager; base.InsertItem(index, item); manager.Rebuild(item); }
 	}
 
@@ -452,7 +427,6 @@ namespace DevExpress.XtraBars
 		readonly BarManager manager;
 		internal BarItems(BarManager manager) { this.manager = manager; }
 		public void AddRange(BarItem[] items) { foreach (BarItem item in items) Add(item); }
-		public BarItem this[string name] => this.FirstOrDefault(i => i.Name == name);
 		protected override void InsertItem(int index, BarItem item) { base.InsertItem(index, item); item.Manager = manager; if (item.Id == 0 && manager.MaxItemId > 0) item.Id = manager.MaxItemId++; }
 	}
 
@@ -471,13 +445,11 @@ namespace DevExpress.XtraBars
 	/// <summary>Appearance settings shared by bars (the paint style and skin names are kept, not drawn).</summary>
 	public class BarAndDockingController : Component, ISupportInitialize
 	{
-		string paintStyleName = "Default";
 		public BarAndDockingController() { }
 		public BarAndDockingController(IContainer container) { container?.Add(this); }
-		public event EventHandler Changed;
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public BarManagerProperties PropertiesBar { get; } = new BarManagerProperties();
-		public string PaintStyleName { get => paintStyleName; set { if (paintStyleName == value) return; paintStyleName = value; Changed?.Invoke(this, EventArgs.Empty); } }
+		public string PaintStyleName { get; set; } = "Default";
 		public void ResetStyleDefaults() { PaintStyleName = "Default"; LookAndFeel.SkinName = null; LookAndFeel.UseDefaultLookAndFeel = true; }
 		public void BeginInit() { }
 		public void EndInit() { }
@@ -508,9 +480,6 @@ namespace DevExpress.XtraBars
 		public Bar StatusBar { get => statusBar; set { statusBar = value; RebuildAll(); } }
 		public int MaxItemId { get; set; }
 		public BarAndDockingController Controller { get; set; }
-		public bool AllowCustomization { get; set; }
-		public bool AllowQuickCustomization { get; set; }
-		public bool ShowFullMenus { get; set; }
 
 		/// <summary>The controller in use (the shared one when none is set).</summary>
 		public BarAndDockingController GetController() => Controller ?? defaultController;
@@ -561,7 +530,6 @@ namespace DevExpress.XtraBars
 				strip.GripStyle = ToolStripGripStyle.Hidden;
 				strip.Dock = host is BarDockControl ? DockStyle.Top : DockFor(bar.DockStyle) == DockStyle.None ? DockStyle.Top : DockFor(bar.DockStyle);
 				strip.Text = bar.Text;
-				strip.Visible = bar.Visible;
 				bar.Strip = strip;
 			}
 			var appearance = bar.BarAppearance.Normal;
@@ -623,15 +591,11 @@ namespace DevExpress.XtraBars
 		ContextMenuStrip strip;
 		public PopupMenu() { LinksPersistInfo.Changed += (s, e) => ItemLinks.Load(LinksPersistInfo); ItemLinks.Changed += (s, e) => Fill(); }
 		public PopupMenu(IContainer container) : this() { container?.Add(this); }
-		public PopupMenu(BarManager manager) : this() { Manager = manager; }
-		public event CancelEventHandler BeforePopup;
-		public event EventHandler CloseUp;
 		public string Name { get; set; }
 		public int MenuBarWidth { get; set; }
 		public BarManager Manager { get => manager; set { manager = value; Fill(); } }
 		public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
 		public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
-		public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
 
 		/// <summary>The menu as a WinForms context menu.</summary>
 		internal ContextMenuStrip Strip
@@ -641,8 +605,7 @@ namespace DevExpress.XtraBars
 				if (strip == null)
 				{
 					strip = new ContextMenuStrip();
-					strip.Opening += (s, e) => { BeforePopup?.Invoke(this, e); if (!e.Cancel) Fill(); };
-					strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+					strip.Opening += (s, e) => Fill();
 					Fill();
 				}
 				return strip;
@@ -658,9 +621,6 @@ namespace DevExpress.XtraBars
 			BarManager.AddLinks(strip.Items, ItemLinks, true);
 		}
 
-		/// <summary>Shows the menu at a screen point.</summary>
-		public void ShowPopup(Point screenPoint) => Strip.Show(screenPoint);
-		public void HidePopup() => strip?.Close();
 		public void BeginInit() { }
 		public void EndInit() => Fill();
 	}
@@ -668,17 +628,7 @@ namespace DevExpress.XtraBars
 	/// <summary>A panel shown as a drop-down.</summary>
 	public class PopupControlContainer : Panel
 	{
-		ToolStripDropDown dropDown;
-		public BarManager Manager { get; set; }
-		public bool ShowCloseButton { get; set; }
-		/// <summary>Shows the panel under a screen point.</summary>
-		public void ShowPopup(Point screenPoint)
-		{
-			dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-			dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty });
-			dropDown.Show(screenPoint);
-		}
-		public void HidePopup() { dropDown?.Close(); Hide(); }
+		public void HidePopup() => Hide();
 	}
 }
 
@@ -708,17 +658,12 @@ namespace DevExpress.XtraBars.Docking
 	{
 		DockVisibility visibility = DockVisibility.Visible;
 		public DockPanel() { Dock = System.Windows.Forms.DockStyle.Right; }
-		public event EventHandler VisibilityChanged;
 		public DockVisibility Visibility
 		{
 			get => visibility;
-			set { if (visibility == value) return; visibility = value; Visible = value != DockVisibility.Hidden; VisibilityChanged?.Invoke(this, EventArgs.Empty); }
+			set { visibility = value; Visible = value != DockVisibility.Hidden; }
 		}
-		public DockingStyle DockStyle { get; set; }
-		public string Caption { get => Text; set => Text = value; }
 	}
-
-	public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
 }
 
 namespace DevExpress.XtraBars.Alerter
@@ -738,20 +683,16 @@ namespace DevExpress.XtraBars.Alerter
 		public AlertControl() { }
 		public AlertControl(IContainer container) { container?.Add(this); }
 		public event AlertButtonClickEventHandler ButtonClick;
-		public event EventHandler AlertClick;
 		public int AutoFormDelay { get; set; } = 7000;
-
-		public void Show(Form owner, string caption, string text) => Show(owner, caption, text, "", null);
 
 		/// <summary>Shows the notice.</summary>
 		public void Show(Form owner, string caption, string text, string hotTrackedText, Image image)
 		{
 			var form = new Form { FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.Manual, Text = caption, Size = new Size(320, 120) };
 			var picture = new PictureBox { Image = image, SizeMode = PictureBoxSizeMode.Zoom, Dock = DockStyle.Left, Width = image == null ? 0 : 48 };
-			var label = new Label { Text = text, Dock = DockStyle.Fill, Padding = new Padding(6), Cursor = string.IsNullOrEmpty(hotTrackedText) ? Cursors.Default : Cursors.Hand };
+			var label = new Label { Text = text, Dock = DockStyle.Fill, Padding = new Padding(6) };
 			var button = new Button { Text = "OK", Dock = DockStyle.Bottom, Name = "OK" };
 			button.Click += (s, e) => { ButtonClick?.Invoke(this, new AlertButtonClickEventArgs(button.Name, form)); form.Close(); };
-			label.Click += (s, e) => AlertClick?.Invoke(this, EventArgs.Empty);
 			form.Controls.Add(label);
 			form.Controls.Add(picture);
 			form.Controls.Add(button);

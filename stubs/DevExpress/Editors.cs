@@ -262,7 +262,7 @@ namespace DevExpress.XtraEditors
 			foreach (EditorButton button in wanted)
 			{
 				EditorButton b = button;
-				var face = new Button { Text = b.Face, Tag = b, Width = 20, Dock = DockStyle.Right, Margin = Padding.Empty, Padding = Padding.Empty, FlatStyle = FlatStyle.Flat, Enabled = b.Enabled, TabStop = false, Font = new Font(FontFamily.GenericSansSerif, 7f) };
+				var face = new Button { Text = b.Face, Tag = b, Width = 20, Dock = DockStyle.Right, Margin = Padding.Empty, Padding = Padding.Empty, FlatStyle = FlatStyle.Flat, TabStop = false, Font = new Font(FontFamily.GenericSansSerif, 7f) };
 				face.Height = Math.Max(16, Height);
 				face.FlatAppearance.BorderSize = 1;
 				face.Click += (s, e) => { if (!ReadOnly) PerformClick(b); };
@@ -336,13 +336,6 @@ namespace DevExpress.XtraEditors
 			}
 		}
 
-		/// <summary>The chosen item.</summary>
-		public object SelectedItem
-		{
-			get { int i = SelectedIndex; return i >= 0 ? ItemList[i] : null; }
-			set { int i = ItemList.IndexOf(value); SelectedIndex = i; }
-		}
-
 		protected override string DisplayText
 		{
 			get { int i = SelectedIndex; return i >= 0 ? ItemList[i]?.ToString() ?? "" : base.DisplayText; }
@@ -414,9 +407,6 @@ namespace DevExpress.XtraEditors
 			comboBox.DrawItem += DrawItem;
 			return inner;
 		}
-
-		/// <summary>The chosen item, or null.</summary>
-		public new ImageComboBoxItem SelectedItem => (ImageComboBoxItem)base.SelectedItem;
 
 		void DrawItem(object sender, DrawItemEventArgs e)
 		{
@@ -593,8 +583,6 @@ namespace DevExpress.XtraEditors
 			return value is DBNull ? null : value;
 		}
 
-		public DateTime DateTime { get => EditValue is DateTime d ? d : DateTime.MinValue; set => EditValue = value; }
-
 		protected override void UpdateDisplay()
 		{
 			if (picker == null) return;
@@ -624,12 +612,10 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
 
 		public event EventHandler CheckedChanged;
-		public event EventHandler CheckStateChanged;
 
 		protected override object NormalizeValue(object value) => value == null || value is DBNull ? false : value is bool b ? b : value is string s ? s == bool.TrueString || s == "1" : (object)Convert.ToBoolean(value, CultureInfo.InvariantCulture);
 
 		public bool Checked { get => EditValue is bool b && b; set => EditValue = value; }
-		public CheckState CheckState { get => Checked ? CheckState.Checked : CheckState.Unchecked; set => Checked = value != CheckState.Unchecked; }
 
 		protected override void OnEditValueChanged()
 		{
@@ -637,7 +623,6 @@ namespace DevExpress.XtraEditors
 			if (Checked == lastChecked) return;
 			lastChecked = Checked;
 			CheckedChanged?.Invoke(this, EventArgs.Empty);
-			CheckStateChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		/// <summary>The caption beside the box.</summary>
@@ -727,7 +712,7 @@ namespace DevExpress.XtraEditors
 			for (int i = 0; i < count; i++)
 			{
 				int index = i;
-				var button = new RadioButton { Text = Properties.Items[i].Description, Dock = DockStyle.Fill, AutoSize = false, Enabled = Properties.Items[i].Enabled, Margin = Padding.Empty };
+				var button = new RadioButton { Text = Properties.Items[i].Description, Dock = DockStyle.Fill, AutoSize = false, Margin = Padding.Empty };
 				button.CheckedChanged += (s, e) => { if (!Syncing && button.Checked) Choose(index, false); };
 				panel.Controls.Add(button, i % columns, i / columns);
 			}
@@ -753,8 +738,6 @@ namespace DevExpress.XtraEditors
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
 		public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
 		protected override object NormalizeValue(object value) => value == null ? 0 : Convert.ToInt32(value, CultureInfo.InvariantCulture);
-		public int Position { get => (int)EditValue; set => EditValue = value; }
-		public void PerformStep() => Position += Properties.Step;
 		protected override void UpdateDisplay()
 		{
 			if (bar == null || Properties == null) return;
@@ -768,15 +751,9 @@ namespace DevExpress.XtraEditors
 	/// <summary>A text label.</summary>
 	public class LabelControl : Label
 	{
-		bool showToolTips = true;
-		SuperToolTip superTip;
-		string toolTip;
 		public LabelControl() { AutoSize = true; }
-		public bool ShowToolTips { get => showToolTips; set { showToolTips = value; ToolTips.Apply(this, null, superTip, null, toolTip, showToolTips); } }
+		public bool ShowToolTips { get; set; } = true;
 		public ImageAlignToText ImageAlignToText { get; set; }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public SuperToolTip SuperTip { get => superTip; set { superTip = value; ToolTips.Apply(this, null, superTip, null, toolTip, showToolTips); } }
-		public string ToolTip { get => toolTip; set { toolTip = value; ToolTips.Apply(this, null, superTip, null, toolTip, showToolTips); } }
 	}
 
 	/// <summary>Image settings of a button.</summary>
@@ -786,7 +763,6 @@ namespace DevExpress.XtraEditors
 		internal ButtonImageOptions(Button owner) { this.owner = owner; }
 		public int ImageIndex { get => owner.ImageIndex; set { owner.ImageIndex = value; } }
 		public object ImageList { get => owner.ImageList; set => owner.ImageList = ImageComboBoxEdit.AsImageList(value); }
-		public Image Image { get => owner.Image; set => owner.Image = value; }
 		ImageLocation location;
 		public ImageLocation Location
 		{
@@ -806,26 +782,20 @@ namespace DevExpress.XtraEditors
 	public class SimpleButton : Button
 	{
 		SuperToolTip superTip;
-		string toolTip;
 		public SimpleButton() { ImageOptions = new ButtonImageOptions(this); UseVisualStyleBackColor = true; }
 		public ButtonImageOptions ImageOptions { get; }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public SuperToolTip SuperTip { get => superTip; set { superTip = value; ToolTips.Apply(this, null, superTip, null, toolTip, true); } }
-		public string ToolTip { get => toolTip; set { toolTip = value; ToolTips.Apply(this, null, superTip, null, toolTip, true); } }
+		public SuperToolTip SuperTip { get => superTip; set { superTip = value; ToolTips.Apply(this, null, superTip, null, null, true); } }
 	}
 
 	/// <summary>A panel with a border style.</summary>
 	public class PanelControl : Panel, ISupportInitialize
 	{
 		BorderStyles borderStyle;
-		public PanelControl() { Appearance.Changed += (s, e) => ApplyAppearance(); }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public new BorderStyles BorderStyle
 		{
 			get => borderStyle;
 			set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
 		}
-		void ApplyAppearance() { if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor; if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor; }
 		public void BeginInit() { }
 		public void EndInit() { }
 	}
@@ -837,7 +807,6 @@ namespace DevExpress.XtraEditors
 		string caption = "";
 		public GroupControl() { Appearance.Changed += (s, e) => { if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor; if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor; }; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 		public BorderStyles BorderStyle { get; set; }
 		public bool ShowCaption { get => showCaption; set { showCaption = value; base.Text = value ? caption : ""; } }
 		public override string Text { get => caption; set { caption = value ?? ""; base.Text = showCaption ? caption : ""; } }
@@ -888,21 +857,13 @@ namespace DevExpress.XtraEditors
 	/// <summary>Message boxes; Show returns the button the user chose.</summary>
 	public static class XtraMessageBox
 	{
-		public static DialogResult Show(string text) => MessageBox.Show(text);
-		public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
-		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
-		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
-		public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
-		public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
-		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
-		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
 	}
 }
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-	public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
+	public enum ErrorType { None, Default, Information, Warning, Critical }
 
 	/// <summary>Keeps an error text and kind per control and shows it beside the control.</summary>
 	public class DXErrorProvider : Component
@@ -930,10 +891,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 			ProviderFor(errorType).SetError(control, errorText);
 		}
 
-		public void SetError(Control control, string errorText) => SetError(control, errorText, ErrorType.Default);
-		public string GetError(Control control) => control != null && errors.TryGetValue(control, out var e) ? e.Key : "";
-		public ErrorType GetErrorType(Control control) => control != null && errors.TryGetValue(control, out var e) ? e.Value : ErrorType.None;
-		public bool HasErrors => errors.Count > 0;
 		public bool HasErrorsOfType(ErrorType errorType) => errors.Values.Any(e => e.Value == errorType);
 
 		/// <summary>Removes every error.</summary>
@@ -942,8 +899,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 			errors.Clear();
 			foreach (ErrorProvider provider in shown.Values) provider.Clear();
 		}
-
-		public Control[] GetControlsWithError(ErrorType errorType) => errors.Where(e => e.Value.Value == errorType).Select(e => e.Key).ToArray();
 
 		ErrorProvider ProviderFor(ErrorType errorType)
 		{

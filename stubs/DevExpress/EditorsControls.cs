@@ -25,14 +25,10 @@ namespace DevExpress.XtraEditors.Controls
 		public EditorButton() : this(ButtonPredefines.Ellipsis) { }
 		public EditorButton(ButtonPredefines kind) { Kind = kind; }
 		public ButtonPredefines Kind { get; set; }
-		public string Caption { get; set; }
 		public bool Visible { get; set; } = true;
-		public bool Enabled { get; set; } = true;
-		public object Tag { get; set; }
 
 		/// <summary>The text drawn on the button.</summary>
-		internal string Face => !string.IsNullOrEmpty(Caption) ? Caption
-			: Kind == ButtonPredefines.Combo || Kind == ButtonPredefines.DropDown ? "\u25BC"
+		internal string Face => Kind == ButtonPredefines.Combo || Kind == ButtonPredefines.DropDown ? "\u25BC"
 			: Kind == ButtonPredefines.Close || Kind == ButtonPredefines.Delete || Kind == ButtonPredefines.Clear ? "\u00D7"
 			: Kind == ButtonPredefines.Plus ? "+" : Kind == ButtonPredefines.Minus ? "\u2212"
 			: Kind == ButtonPredefines.OK ? "\u2713" : "...";
@@ -80,9 +76,7 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>An item of an image combo box: the text shown, the value it stands for and its image.</summary>
 	public class ImageComboBoxItem
 	{
-		public ImageComboBoxItem() { }
 		public ImageComboBoxItem(object value) : this(value?.ToString(), value, -1) { }
-		public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
 		public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
 		internal event EventHandler Changed;
 		string description;
@@ -104,13 +98,11 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>An item of a radio group.</summary>
 	public class RadioGroupItem
 	{
-		public RadioGroupItem() { }
 		public RadioGroupItem(object value, string description) { Value = value; Description = description; }
 		internal event EventHandler Changed;
 		string description;
 		public string Description { get => description; set { description = value; Changed?.Invoke(this, EventArgs.Empty); } }
 		public object Value { get; set; }
-		public bool Enabled { get; set; } = true;
 		public override string ToString() => Description ?? Value?.ToString() ?? "";
 	}
 
@@ -125,16 +117,13 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		CheckState checkState;
 		string description;
-		public CheckedListBoxItem() { }
 		public CheckedListBoxItem(object value) : this(value, null, CheckState.Unchecked) { }
 		public CheckedListBoxItem(object value, string description) : this(value, description, CheckState.Unchecked) { }
-		public CheckedListBoxItem(object value, bool isChecked) : this(value, null, isChecked ? CheckState.Checked : CheckState.Unchecked) { }
 		public CheckedListBoxItem(object value, string description, CheckState checkState) { Value = value; this.description = description; this.checkState = checkState; }
 		internal event EventHandler Changed;
 		public object Value { get; set; }
 		public string Description { get => description; set { description = value; Changed?.Invoke(this, EventArgs.Empty); } }
 		public CheckState CheckState { get => checkState; set { if (checkState == value) return; checkState = value; Changed?.Invoke(this, EventArgs.Empty); } }
-		public bool Enabled { get; set; } = true;
 		public override string ToString() => Description ?? Value?.ToString() ?? "";
 	}
 
@@ -142,9 +131,6 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		public void AddRange(CheckedListBoxItem[] items) => base.AddRange(items);
 		public void Add(object value) => base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
-		public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
-		public void Add(object value, bool isChecked) => Add(new CheckedListBoxItem(value, isChecked));
-		public void Add(object value, string description, CheckState checkState, bool enabled) => Add(new CheckedListBoxItem(value, description, checkState) { Enabled = enabled });
 		protected override void InsertItem(int index, CheckedListBoxItem item) { item.Changed += (s, e) => OnChanged(); base.InsertItem(index, item); }
 	}
 }
@@ -155,14 +141,12 @@ namespace DevExpress.XtraEditors.Repository
 	public class FormatInfo
 	{
 		public FormatType FormatType { get; set; }
-		public string FormatString { get; set; }
 	}
 
 	/// <summary>Input mask of an editor (kept; the program's masks are hidden strings).</summary>
 	public class MaskProperties
 	{
 		public string EditMask { get; set; }
-		public bool UseMaskAsDisplayFormat { get; set; }
 	}
 
 	/// <summary>The settings of an editor; an editor repaints when they change.</summary>
@@ -182,7 +166,6 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ReadOnly { get => readOnly; set { readOnly = value; OnPropertiesChanged(); } }
 		public bool AutoHeight { get => autoHeight; set { autoHeight = value; } }
 		public FormatInfo EditFormat { get; } = new FormatInfo();
-		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public MaskProperties Mask { get; } = new MaskProperties();
 		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 		public void BeginInit() => initializing++;
@@ -209,7 +192,6 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		public RepositoryItemComboBox() { Items.CollectionChanged += (s, e) => OnPropertiesChanged(); }
 		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
-		public int DropDownRows { get; set; } = 7;
 	}
 
 	/// <summary>Settings of an image combo box: items with values and images.</summary>
@@ -238,7 +220,6 @@ namespace DevExpress.XtraEditors.Repository
 		public decimal MaxValue { get => maxValue; set { maxValue = value; OnPropertiesChanged(); } }
 		public decimal Increment { get => increment; set { increment = value; OnPropertiesChanged(); } }
 		public SpinStyles SpinStyle { get; set; }
-		public bool IsFloatValue { get; set; } = true;
 		/// <summary>True when the limits are in force (DevExpress ignores equal limits).</summary>
 		internal bool HasLimits => maxValue > minValue;
 		internal decimal Clamp(decimal value) => !HasLimits ? value : value < minValue ? minValue : value > maxValue ? maxValue : value;
@@ -274,7 +255,6 @@ namespace DevExpress.XtraEditors.Repository
 		int minimum, maximum = 100;
 		public int Minimum { get => minimum; set { minimum = value; OnPropertiesChanged(); } }
 		public int Maximum { get => maximum; set { maximum = value; OnPropertiesChanged(); } }
-		public int Step { get; set; } = 10;
 	}
 
 	public class RepositoryItemCollection : NotifyingCollection<RepositoryItem>

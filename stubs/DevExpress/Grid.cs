@@ -140,8 +140,6 @@ namespace DevExpress.XtraGrid
 		/// <summary>The type of the rows.</summary>
 		internal PropertyDescriptorCollection RowProperties => dataSource == null ? null : ListBindingHelper.GetListItemProperties(dataSource);
 
-		public void RefreshDataSource() { (List as IBindingList)?.GetType(); Grid.Refresh(); }
-
 		void BuildNavigator()
 		{
 			navigator.Items.Clear();
@@ -182,17 +180,6 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
-	public class OptionsColumn
-	{
-		readonly GridColumn owner;
-		bool allowEdit = true, readOnly;
-		internal OptionsColumn(GridColumn owner) { this.owner = owner; }
-		public bool AllowEdit { get => allowEdit; set { allowEdit = value; owner.Apply(); } }
-		public bool ReadOnly { get => readOnly; set { readOnly = value; owner.Apply(); } }
-		public bool AllowSort { get; set; } = true;
-		public bool AllowMove { get; set; } = true;
-	}
-
 	/// <summary>A column of a grid view, bound to the row property FieldName.</summary>
 	public class GridColumn
 	{
@@ -203,11 +190,7 @@ namespace DevExpress.XtraGrid.Columns
 		internal GridView View;
 		internal DataGridViewColumn Shown;
 
-		public GridColumn()
-		{
-			OptionsColumn = new OptionsColumn(this);
-			AppearanceCell.Changed += (s, e) => Apply();
-		}
+		public GridColumn() { AppearanceCell.Changed += (s, e) => Apply(); }
 
 		public string Name { get; set; }
 		public string Caption { get => caption; set { caption = value; Apply(); } }
@@ -219,12 +202,8 @@ namespace DevExpress.XtraGrid.Columns
 		public int MaxWidth { get => maxWidth; set { maxWidth = value; Apply(); } }
 		public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; View?.BuildColumns(); } }
 		public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
-		public OptionsColumn OptionsColumn { get; }
 		/// <summary>The column's index in the view's Columns.</summary>
 		public int ColumnHandle => View?.Columns.IndexOf(this) ?? -1;
-		public int AbsoluteIndex => ColumnHandle;
-		public object Tag { get; set; }
 
 		/// <summary>Shows the column's settings on its DataGridView column.</summary>
 		internal void Apply()
@@ -235,7 +214,6 @@ namespace DevExpress.XtraGrid.Columns
 			c.Visible = visible;
 			c.MinimumWidth = Math.Max(2, minWidth);
 			c.Width = Math.Max(c.MinimumWidth, maxWidth > 0 ? Math.Min(width, maxWidth) : width);
-			c.ReadOnly = !OptionsColumn.AllowEdit || OptionsColumn.ReadOnly;
 			HorzAlignment align = AppearanceCell.TextOptions.HAlignment;
 			c.DefaultCellStyle.Alignment = align == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : align == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
 			if (AppearanceCell.Options.UseBackColor) c.DefaultCellStyle.BackColor = AppearanceCell.BackColor;
@@ -254,13 +232,7 @@ namespace DevExpress.XtraGrid.Columns
 		public GridColumn this[int index] => index >= 0 && index < columns.Count ? columns[index] : null;
 		/// <summary>The column bound to a field (or so named).</summary>
 		public GridColumn this[string fieldName] => columns.FirstOrDefault(c => c.FieldName == fieldName) ?? columns.FirstOrDefault(c => c.Name == fieldName);
-		public GridColumn ColumnByFieldName(string fieldName) => this[fieldName];
-		public void Add(GridColumn column) { column.View = view; columns.Add(column); view.BuildColumns(); }
-		public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Caption = fieldName, Visible = true }; Add(c); return c; }
-		public GridColumn AddVisible(string fieldName) => AddField(fieldName);
 		public void AddRange(GridColumn[] newColumns) { foreach (GridColumn c in newColumns) { c.View = view; columns.Add(c); } view.BuildColumns(); }
-		public void Remove(GridColumn column) { columns.Remove(column); view.BuildColumns(); }
-		public void Clear() { columns.Clear(); view.BuildColumns(); }
 		public int IndexOf(GridColumn column) => columns.IndexOf(column);
 		public IEnumerator<GridColumn> GetEnumerator() => columns.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -316,11 +288,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 	{
 		readonly GridView view;
 		DefaultBoolean allowAddRows = DefaultBoolean.Default, allowDeleteRows = DefaultBoolean.Default;
-		bool editable = true;
 		internal GridOptionsBehavior(GridView view) { this.view = view; }
 		public DefaultBoolean AllowAddRows { get => allowAddRows; set { allowAddRows = value; view.ApplyOptions(); } }
 		public DefaultBoolean AllowDeleteRows { get => allowDeleteRows; set { allowDeleteRows = value; view.ApplyOptions(); } }
-		public bool Editable { get => editable; set { editable = value; view.ApplyOptions(); } }
 	}
 
 	public class GridOptionsCustomization
@@ -341,7 +311,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		internal GridOptionsView(GridView view) { this.view = view; }
 		public NewItemRowPosition NewItemRowPosition { get => newItemRowPosition; set { newItemRowPosition = value; view.ApplyOptions(); } }
 		public bool ShowGroupPanel { get; set; } = true;
-		public bool ShowIndicator { get; set; } = true;
 	}
 
 	/// <summary>A table view of the grid's rows.</summary>
@@ -357,8 +326,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			OptionsCustomization = new GridOptionsCustomization(this);
 			OptionsView = new GridOptionsView(this);
 		}
-
-		public GridView(GridControl grid) : this() { GridControl = grid; }
 
 		public GridColumnCollection Columns { get; }
 		public GridOptionsBehavior OptionsBehavior { get; }
@@ -455,10 +422,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			DataGridView grid = Grid;
 			if (grid == null) return;
-			grid.AllowUserToAddRows = OptionsBehavior.AllowAddRows != DefaultBoolean.False && OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.Editable;
+			grid.AllowUserToAddRows = OptionsBehavior.AllowAddRows != DefaultBoolean.False && OptionsView.NewItemRowPosition != NewItemRowPosition.None;
 			grid.AllowUserToDeleteRows = OptionsBehavior.AllowDeleteRows == DefaultBoolean.True;
 			grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
-			grid.ReadOnly = !OptionsBehavior.Editable;
 			foreach (DataGridViewColumn c in grid.Columns) c.SortMode = OptionsCustomization.AllowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
 		}
 
@@ -491,10 +457,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			set { if (value?.Shown != null && Grid?.CurrentCell != null && value.Shown.Visible) Grid.CurrentCell = Grid.Rows[Grid.CurrentCell.RowIndex].Cells[value.Shown.Index]; }
 		}
 
-		/// <summary>The number of data rows.</summary>
-		public int RowCount => GridControl?.List?.Count ?? 0;
-		public int DataRowCount => RowCount;
-
 		/// <summary>The list object of a row.</summary>
 		public object GetRow(int rowHandle)
 		{
@@ -513,9 +475,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return grid != null && column.Shown != null && rowHandle >= 0 && rowHandle < grid.Rows.Count ? grid.Rows[rowHandle].Cells[column.Shown.Index].Value : null;
 		}
 
-		public object GetRowCellValue(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, Columns[fieldName]);
-		public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(FocusedRowHandle, column);
-
 		/// <summary>Sets the value of a cell and raises CellValueChanged.</summary>
 		public void SetRowCellValue(int rowHandle, GridColumn column, object value)
 		{
@@ -532,18 +491,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 			CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
 		}
 
-		public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns[fieldName], value);
-
 		/// <summary>Ends the cell edit in progress, keeping its value.</summary>
 		public void CloseEditor() => Grid?.EndEdit();
-		public bool PostEditor() => Grid?.EndEdit() ?? true;
-		public void HideEditor() => Grid?.CancelEdit();
-		public void ShowEditor() => Grid?.BeginEdit(true);
-		public void UpdateCurrentRow() => Grid?.EndEdit();
-		public void RefreshData() => Grid?.Refresh();
-		public void DeleteRow(int rowHandle) { IList list = GridControl?.List; if (list != null && rowHandle >= 0 && rowHandle < list.Count) list.RemoveAt(rowHandle); }
-		public void AddNewRow() => FocusedRowHandle = GridControl.NewItemRowHandle;
-		public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
 
 		void RaiseFocusedRowChanged()
 		{

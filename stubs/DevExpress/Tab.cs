@@ -19,14 +19,11 @@ namespace DevExpress.XtraTab
 		bool pageVisible = true;
 		internal XtraTabControl Owner;
 		public XtraTabPage() { UseVisualStyleBackColor = true; }
-		public XtraTabPage(string text) : this() { Text = text; }
 		public bool PageVisible
 		{
 			get => pageVisible;
 			set { if (pageVisible == value) return; pageVisible = value; Owner?.ShowPages(); }
 		}
-		public bool PageEnabled { get => Enabled; set => Enabled = value; }
-		public object Tooltip { get; set; }
 	}
 
 	/// <summary>All pages of a tab control, shown or hidden.</summary>
@@ -35,7 +32,6 @@ namespace DevExpress.XtraTab
 		readonly XtraTabControl owner;
 		internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
 		public void AddRange(XtraTabPage[] pages) { foreach (XtraTabPage page in pages) Items.Add(Own(page)); owner.ShowPages(); }
-		public XtraTabPage Add(string text) { var page = new XtraTabPage(text); Add(page); return page; }
 		XtraTabPage Own(XtraTabPage page) { page.Owner = owner; return page; }
 		protected override void InsertItem(int index, XtraTabPage item) { base.InsertItem(index, Own(item)); owner.ShowPages(); }
 		protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); owner.ShowPages(); }
@@ -43,28 +39,17 @@ namespace DevExpress.XtraTab
 		protected override void SetItem(int index, XtraTabPage item) { base.SetItem(index, Own(item)); owner.ShowPages(); }
 	}
 
-	public class TabPageChangedEventArgs : EventArgs
-	{
-		public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-		public XtraTabPage PrevPage { get; }
-		public XtraTabPage Page { get; }
-	}
-
-	public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
-
 	/// <summary>A tab control; TabPages holds every page, only those with PageVisible have a tab.</summary>
 	public class XtraTabControl : TabControl, ISupportInitialize
 	{
 		bool showing;
 		DefaultBoolean showTabHeader = DefaultBoolean.Default;
-		XtraTabPage lastPage;
 		Size headerSize;
 
 		public XtraTabControl() { TabPages = new XtraTabPageCollection(this); }
 
 		public new XtraTabPageCollection TabPages { get; }
 		public TabButtonShowMode HeaderButtonsShowMode { get; set; }
-		public event TabPageChangedEventHandler SelectedPageChanged;
 
 		/// <summary>Hides the tab row (the pages are then switched by code).</summary>
 		public DefaultBoolean ShowTabHeader
@@ -128,29 +113,12 @@ namespace DevExpress.XtraTab
 				}
 			}
 			finally { showing = false; }
-			OnPageChanged();
 		}
 
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
 			base.OnControlAdded(e);
 			if (!showing && e.Control is XtraTabPage page && !TabPages.Contains(page)) { page.Owner = this; TabPages.Add(page); }
-		}
-
-		protected override void OnSelectedIndexChanged(EventArgs e)
-		{
-			base.OnSelectedIndexChanged(e);
-			OnPageChanged();
-		}
-
-		void OnPageChanged()
-		{
-			if (showing) return;
-			XtraTabPage page = SelectedTabPage;
-			if (page == lastPage) return;
-			XtraTabPage prev = lastPage;
-			lastPage = page;
-			SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
 		}
 
 		public void BeginInit() { }
@@ -163,11 +131,7 @@ namespace DevExpress.XtraNavBar
 	/// <summary>A link of a navigation bar.</summary>
 	public class NavBarItem : Component
 	{
-		public NavBarItem() { }
-		public NavBarItem(string caption) { Caption = caption; }
 		public string Caption { get; set; }
 		public string Name { get; set; }
-		public event EventHandler LinkClicked;
-		public void PerformClick() => LinkClicked?.Invoke(this, EventArgs.Empty);
 	}
 }

@@ -31,14 +31,6 @@ namespace DevExpress.XtraTreeList
 
 	public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
-	public class NodeEventArgs : EventArgs
-	{
-		public NodeEventArgs(TreeListNode node) { Node = node; }
-		public TreeListNode Node { get; }
-	}
-
-	public delegate void NodeEventHandler(object sender, NodeEventArgs e);
-
 	/// <summary>A tree of nodes with column values; the first column is the text shown.</summary>
 	public class TreeList : Control, ISupportInitialize
 	{
@@ -60,20 +52,17 @@ namespace DevExpress.XtraTreeList
 			view.MouseDown += (s, e) => OnMouseDown(e);
 			view.MouseUp += (s, e) => OnMouseUp(e);
 			view.KeyDown += (s, e) => OnKeyDown(e);
-			view.AfterExpand += (s, e) => NodeFor(e.Node)?.Let(n => AfterExpand?.Invoke(this, new NodeEventArgs(n)));
-			view.AfterCollapse += (s, e) => NodeFor(e.Node)?.Let(n => AfterCollapse?.Invoke(this, new NodeEventArgs(n)));
 			Controls.Add(view);
 			Size = new Size(200, 300);
 		}
 
 		public event FocusedNodeChangedEventHandler FocusedNodeChanged;
 		public event CellValueChangedEventHandler CellValueChanged;
-		public event NodeEventHandler AfterExpand, AfterCollapse;
 
 		/// <summary>The top-level nodes.</summary>
 		public TreeListNodes Nodes => nodes;
 		public TreeListColumnCollection Columns { get; }
-		public TreeView View => view;
+		internal TreeView View => view;
 
 		/// <summary>Images of the nodes (ImageIndex and SelectImageIndex).</summary>
 		public object SelectImageList { get => selectImageList; set { selectImageList = value; view.ImageList = value as ImageList ?? (value as Utils.ImageCollection)?.List; } }
@@ -96,17 +85,13 @@ namespace DevExpress.XtraTreeList
 		}
 
 		/// <summary>Adds a node with its column values under a parent (null: at the top).</summary>
-		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);
-
-		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
 		{
 			object[] values = nodeData as object[] ?? new[] { nodeData };
-			var node = new TreeListNode(this, nextId++, values) { Tag = tag };
+			var node = new TreeListNode(this, nextId++, values);
 			(parentNode?.Nodes ?? nodes).Append(node);
 			return node;
 		}
-
-		public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, FindNodeByID(parentNodeId));
 
 		/// <summary>Removes all nodes.</summary>
 		public void ClearNodes()
@@ -116,31 +101,7 @@ namespace DevExpress.XtraTreeList
 			RaiseFocusChanged();
 		}
 
-		public void DeleteNode(TreeListNode node) => (node?.ParentNode?.Nodes ?? nodes).Remove(node);
 		public void ExpandAll() => view.ExpandAll();
-		public void CollapseAll() => view.CollapseAll();
-		public void BeginUpdate() => view.BeginUpdate();
-		public void EndUpdate() => view.EndUpdate();
-		public void BeginUnboundLoad() => view.BeginUpdate();
-		public void EndUnboundLoad() => view.EndUpdate();
-
-		/// <summary>Finds a node by its Id anywhere in the tree.</summary>
-		public TreeListNode FindNodeByID(int id) => AllNodes(nodes).FirstOrDefault(n => n.Id == id);
-
-		static IEnumerable<TreeListNode> AllNodes(TreeListNodes list)
-		{
-			foreach (TreeListNode node in list)
-			{
-				yield return node;
-				foreach (TreeListNode child in AllNodes(node.Nodes)) yield return child;
-			}
-		}
-
-		/// <summary>Starts renaming the focused node (when the first column may be edited).</summary>
-		public void ShowEditor()
-		{
-			if (view.SelectedNode != null && view.LabelEdit) view.SelectedNode.BeginEdit();
-		}
 
 		internal void ColumnsChanged()
 		{
@@ -171,10 +132,6 @@ namespace DevExpress.XtraTreeList
 		public void EndInit() { }
 	}
 
-	static class NodeExtensions
-	{
-		public static void Let(this TreeListNode node, Action<TreeListNode> action) => action(node);
-	}
 }
 
 namespace DevExpress.XtraTreeList.Nodes
@@ -201,22 +158,15 @@ namespace DevExpress.XtraTreeList.Nodes
 		public TreeListNodes Nodes { get; }
 		public TreeListNode ParentNode => DevExpress.XtraTreeList.TreeList.NodeFor(TreeNode.Parent);
 		public TreeListNode FirstNode => Nodes.FirstNode;
-		public TreeListNode LastNode => Nodes.LastNode;
 		public TreeListNode NextNode => DevExpress.XtraTreeList.TreeList.NodeFor(TreeNode.NextNode);
-		public TreeListNode PrevNode => DevExpress.XtraTreeList.TreeList.NodeFor(TreeNode.PrevNode);
 		public bool HasChildren => Nodes.Count > 0;
 		public int Level => TreeNode.Level;
-		public bool Expanded { get => TreeNode.IsExpanded; set { if (value) TreeNode.Expand(); else TreeNode.Collapse(); } }
-		public bool Selected => TreeNode.IsSelected;
-		public bool Checked { get => TreeNode.Checked; set => TreeNode.Checked = value; }
 		public int ImageIndex { get => TreeNode.ImageIndex; set => TreeNode.ImageIndex = value; }
 		public int SelectImageIndex { get => TreeNode.SelectedImageIndex; set => TreeNode.SelectedImageIndex = value; }
 		public int StateImageIndex { get => stateImageIndex; set { stateImageIndex = value; if (TreeNode.TreeView?.StateImageList != null) TreeNode.StateImageIndex = value; } }
 
 		/// <summary>The value of a column (0: the text shown).</summary>
 		public object GetValue(int columnIndex) => columnIndex >= 0 && columnIndex < values.Length ? values[columnIndex] : null;
-		public object GetValue(TreeListColumn column) => GetValue(column?.AbsoluteIndex ?? -1);
-		public string GetDisplayText(int columnIndex) => GetValue(columnIndex)?.ToString() ?? "";
 
 		public void SetValue(int columnIndex, object value)
 		{
@@ -225,7 +175,6 @@ namespace DevExpress.XtraTreeList.Nodes
 			if (columnIndex == 0) TreeNode.Text = value?.ToString() ?? "";
 		}
 
-		public void ExpandAll() => TreeNode.ExpandAll();
 		public override string ToString() => TreeNode.Text;
 	}
 
@@ -239,12 +188,8 @@ namespace DevExpress.XtraTreeList.Nodes
 		public int Count => Target.Count;
 		public TreeListNode this[int index] => DevExpress.XtraTreeList.TreeList.NodeFor(Target[index]);
 		public TreeListNode FirstNode => Count > 0 ? this[0] : null;
-		public TreeListNode LastNode => Count > 0 ? this[Count - 1] : null;
-		public TreeListNode ParentNode => owner;
 		internal void Append(TreeListNode node) => Target.Add(node.TreeNode);
-		public void Remove(TreeListNode node) { if (node != null) Target.Remove(node.TreeNode); }
-		public void Clear() => Target.Clear();
-		public int IndexOf(TreeListNode node) => node == null ? -1 : Target.IndexOf(node.TreeNode);
+		internal void Clear() => Target.Clear();
 		public IEnumerator<TreeListNode> GetEnumerator() => Target.Cast<TreeNode>().Select(DevExpress.XtraTreeList.TreeList.NodeFor).ToList().GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
@@ -259,7 +204,6 @@ namespace DevExpress.XtraTreeList.Columns
 		internal OptionsColumn(TreeListColumn owner) { this.owner = owner; }
 		public bool AllowEdit { get => allowEdit; set { allowEdit = value; owner.Changed(); } }
 		public bool ReadOnly { get => readOnly; set { readOnly = value; owner.Changed(); } }
-		public bool AllowSort { get; set; } = true;
 	}
 
 	/// <summary>A column of a tree list.</summary>
@@ -273,8 +217,6 @@ namespace DevExpress.XtraTreeList.Columns
 		public bool Visible { get; set; } = true;
 		public int VisibleIndex { get; set; }
 		public int Width { get; set; } = 100;
-		public int MinWidth { get; set; }
-		public int AbsoluteIndex => TreeList?.Columns.IndexOf(this) ?? -1;
 		public OptionsColumn OptionsColumn { get; }
 		internal void Changed() => TreeList?.ColumnsChanged();
 	}
@@ -294,12 +236,8 @@ namespace DevExpress.XtraTreeList.Columns
 				return columns[index];
 			}
 		}
-		public TreeListColumn this[string fieldName] => columns.FirstOrDefault(c => c.FieldName == fieldName || c.Name == fieldName);
 		public void Add(TreeListColumn column) { column.TreeList = treeList; columns.Add(column); treeList.ColumnsChanged(); }
-		public TreeListColumn Add() { var column = new TreeListColumn(); Add(column); return column; }
 		public void AddRange(TreeListColumn[] newColumns) { foreach (TreeListColumn c in newColumns) Add(c); }
-		public int IndexOf(TreeListColumn column) => columns.IndexOf(column);
-		public void Clear() => columns.Clear();
 		public IEnumerator<TreeListColumn> GetEnumerator() => columns.GetEnumerator();
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}

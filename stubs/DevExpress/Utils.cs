@@ -30,7 +30,6 @@ namespace DevExpress.Utils
 		public bool UseBorderColor { get; set; }
 		public bool UseForeColor { get; set; }
 		public bool UseTextOptions { get; set; }
-		public bool UseFont { get; set; }
 	}
 
 	/// <summary>Colours and text options of a control part; Changed tells the owner to repaint.</summary>
@@ -42,7 +41,6 @@ namespace DevExpress.Utils
 		public Color BackColor2 { get => backColor2; set { backColor2 = value; OnChanged(); } }
 		public Color BorderColor { get => borderColor; set { borderColor = value; Options.UseBorderColor = true; OnChanged(); } }
 		public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; OnChanged(); } }
-		public Font Font { get; set; }
 		public LinearGradientMode GradientMode { get; set; }
 		public TextOptions TextOptions { get; } = new TextOptions();
 		public AppearanceOptions Options { get; } = new AppearanceOptions();
@@ -195,7 +193,6 @@ namespace DevExpress.LookAndFeel
 		public string SkinName { get; set; }
 		public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
 		public bool UseDefaultLookAndFeel { get; set; } = true;
-		public bool UseWindowsXPTheme { get; set; }
 
 		/// <summary>The skin in use.</summary>
 		public string ActiveSkinName => UseDefaultLookAndFeel && this != defaultLookAndFeel ? defaultLookAndFeel.ActiveSkinName : SkinName;
