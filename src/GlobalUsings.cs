@@ -17,3 +17,7 @@ global using ContourLayer = ConcreteDesign.Segment;
 global using SortableRecord = ConcreteDesign.TableCell;
 global using E_BRANDWERENDHEID = ConcreteDesign.CoefficientTable.brandwerendheidEnum;
 global using eNEN8700 = ConcreteDesign.AnnexCodeProvider.Nen8700Class;
+global using LoadKind2 = ConcreteDesign.MainForm.Grade;
+global using EccentricityType = GalveZo.EccentricityClass;
+global using ReinforcementLayout = GalveZo.ReinforcementLayoutType;
+global using FireResistance = GalveZo.FireResistanceClass;

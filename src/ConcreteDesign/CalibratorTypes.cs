@@ -249,6 +249,8 @@ namespace ConcreteDesign
         public double Position => PositionY;
         /// <summary>Bar number and layer number of a bar row.</summary>
         public int BarNo, LayerNo;
+        public int stresscomponentno => BarNo;
+        public double posy => PositionX;
         // The same values under the names the report views use.
         public UtlLibrary.Material SteelGrade => Material;
         public double PosX => PositionY;
@@ -273,6 +275,10 @@ namespace ConcreteDesign
         public int Iterations;
         public double RightBias, LeftBias, CompressionForce, CompressionX, CompressionY, TensionForce, TensionX, TensionY;
         public List<TableCell> Cells = new List<TableCell>();
+        /// <summary>The bar the section's governing stress belongs to, and the step that found it.</summary>
+        public int BarNo, LayerNo;
+        public int stepno => Iterations;
+        public int elementno => BarNo;
 
         public List<TableCell> Items => Cells;
         public int PointCount => Cells.Count;

@@ -24,6 +24,9 @@ namespace ConcreteDesign
         module401 = Module401, module402 = Module402, module403 = Module403, module404 = Module404,
         module501 = Module501, module502 = Module502, module503 = Module503, module504 = Module504, module505 = Module505,
         module901 = Module901,
+        // The precast column sheet (AnnexEditorView) is the Module104 kind; the nodes that are no
+        // structure of the report (MainForm.21) are the project root and the program group.
+        m_Precast_Wall = Module104, STR_GEEFT_WEER = Project, STR_VERWIJDER = Program,
     }
 
     /// <summary>
@@ -35,6 +38,8 @@ namespace ConcreteDesign
         Default, Pass, Fail, Warning, Note, SubWarning,
         Neutral = Default, Info = Note, Ok = Pass, NotOk = Fail, Failed = Fail, Exceeded = Fail,
         INFO = Note, INFO_OK = Note, INFO_WARNING = Warning,
+        // Kinds of the buttons of a case line (MainForm.GetCaseInfo), not verdicts.
+        Add = 100, Find,
     }
 
     /// <summary>

@@ -45,10 +45,10 @@ namespace ConcreteDesign {
         /// <summary>
         /// Same as DrawDimensionLine with its last argument fixed at 0.
         /// </summary>
-        public void DrawLabel(double x1, double y1, double x2, double y2, LineStyle style, ArrowStyles arrows, string text) { DrawDimensionLine(x1, y1, x2, y2, style, arrows, text, 0d); }
+        public void DrawLabel(double x1, double y1, double x2, double y2, DragHandle style, ArrowStyles arrows, string text) { DrawDimensionLine(x1, y1, x2, y2, style, arrows, text, 0d); }
         /// <summary>
         /// Like the overload above, with arrows defaulting to ArrowStyles.Text2.
         /// </summary>
-        public void DrawLabel(double x1, double y1, double x2, double y2, LineStyle style, string text) { DrawDimensionLine(x1, y1, x2, y2, style, ArrowStyles.Text2, text, 0d); }
+        public void DrawLabel(double x1, double y1, double x2, double y2, DragHandle style, string text) { DrawDimensionLine(x1, y1, x2, y2, style, ArrowStyles.Text2, text, 0d); }
     }
 }

@@ -4,20 +4,13 @@ using System.Drawing;
 using DevExpress.XtraBars.Ribbon;
 namespace ConcreteDesign {
 	public partial class MainForm : RibbonForm {
-		public ChartPainter Canvas;
-		public double Scale;
-		public double OriginX;
-		public double OriginY;
-		public GalveZo.IFrame2d Frame;
 		public double Distance; // used for load
 		//buat load edit
 		public BeamLoadDialog editor; // load window add
-		public bool Modified { get; set; }
 		public bool AddRequested; // draw add load
 		public Grade CurrentLoadCategory; //mode di cad
 		public double Depth;
 		private int scanStart; // terkait rectangle couple
-		private Graphics graphics;
 		public int SelectedLoad;
 		public int SelectedCase; // what icase for draw multi
 		private System.Collections.Generic.List<PathSegment> filledShapes;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using UtlLibrary;
-using UtlLibrary.Material;
+using static UtlLibrary.Material;
 using DevExpress.XtraPrinting;
 using System.Drawing;
 
@@ -394,7 +394,7 @@ namespace ConcreteDesign
 										Builder.OutputCell(posywidth, string.Format(StringTable.GetFormat(192397), sv.BarNo), StringAlignment.Far);
 										if (bselected)
 											Builder.SetFont(BodyFont);
-										if (sv.Material.materialtype == MaterialType.Rolled)
+										if (sv.Material.materialtype == Material.MaterialType.Rolled)
 										{
 											Builder.OutputCell(stresscompwidth, "", StringAlignment.Far);
 											if (nodescounter)
@@ -432,7 +432,7 @@ namespace ConcreteDesign
 										// Rolled material puts its force in the first force
 										// column, and everything else uses the second, so each row
 										// fills exactly one of them.
-										if (sv.Material.materialtype == MaterialType.Rolled)
+										if (sv.Material.materialtype == Material.MaterialType.Rolled)
 										{
 											Builder.OutputCell(stresscomp1width, string.Format(StringTable.GetFormat(192397), sv.Force), StringAlignment.Far);
 											Builder.OutputCell(stresscomp2width, "", StringAlignment.Far);
@@ -490,7 +490,7 @@ namespace ConcreteDesign
 										SortableRecord rv = ao.SelPointStressVal[res_i];
 										Builder.OutputCell(posxwidth, string.Format(StringTable.GetFormat(192397), rv.posx), StringAlignment.Far, bsresults);
 										Builder.OutputCell(posywidth, string.Format(StringTable.GetFormat(192397), rv.posy), StringAlignment.Far);
-										if (rv.Material.materialtype == MaterialType.Rolled)
+										if (rv.Material.materialtype == Material.MaterialType.Rolled)
 										{
 											Builder.OutputCell(stresscompwidth, string.Format(StringTable.GetFormat(221819), rv.Area / 1000d), StringAlignment.Far);
 											Builder.OutputCell(noderes1width, "", StringAlignment.Far);

@@ -11,7 +11,6 @@ namespace ConcreteDesign
 {
     public partial class MainForm : RibbonForm
     {
-        public DrawMode Mode;
         private void DrawSection(System.Drawing.Graphics graphics, double x, double y, double width, double height, GalveZo.Berekening_Module1 calculation, DrawMode mode)
         {
             GalveZo.Module1 model = calculation.module1;
@@ -117,7 +116,7 @@ namespace ConcreteDesign
             double profileWidth = 0;
             // Only rectangular sections get dimension lines. For other shapes profileHeight stays
             // 0, so the axis arrows below are drawn at the origin.
-            if (model.m_doorsnedevorm == GalveZo.CrossSectionForm.Rectangle) // Rectangle
+            if (model.m_doorsnedevorm == ColumnShape.Rectangular) // Rectangle
             {
                 profileHeight = model.Height; // hoogte
                 profileWidth = model.Width; // breedte
@@ -353,7 +352,6 @@ namespace ConcreteDesign
             }
             return -1;
         }
-        private Graphics graphics;
         public Graphics Canvas2;
         public LanguageStrings translator;
         double MaxX;
@@ -363,12 +361,8 @@ namespace ConcreteDesign
         /// <summary>
         /// Pixels per model unit, set by DrawSection.
         /// </summary>
-        public double Scale;  // scaling factor projection plane
-        public double OriginX;
-        public double OriginY;
         public SectionCatalog Profiles;
         AnnexEditorView itemListView;
-        public ChartPainter Canvas;
         public ConcreteCoverForm CurrentProfile;  // koppeling naar berekening module data
     }
 }

@@ -595,6 +595,7 @@ namespace ConcreteDesign
 			public void Set_SheetRowNumber(int count) { EnsureLines(count); }
 			public void PrintNewPageBand(int count) { EnsureLines(count); }
 			public void AddSpacing(int count) { EnsureLines(count); }
+			public void AddSpacing(bool space) { if (space) NewLine(1); }
 			public void PrintHeader(int count) { EnsureLines(count); }
 			public void setTabs(int count) { EnsureLines(count); }
 

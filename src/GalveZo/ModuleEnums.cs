@@ -43,7 +43,7 @@ namespace ConcreteDesign
     public enum EccentricityClass { Zero, GreaterThan10, Biaxial, ExcentrischVerdeeld, L_2OfAfschorting_Max2OfAfschorting, inXenYrichting = Biaxial }
 
     /// <summary>Layout of column bars (Module1); Standard is 0.</summary>
-    public enum ReinforcementLayoutType { Standard, Surrounding, OverDeLengte, VerspreidOverDeDikte, InElkeKant = Surrounding }
+    public enum ReinforcementLayoutType { Standard, Surrounding, OverDeLengte, VerspreidOverDeDikte, InElkeKant = Surrounding, AllSides = Surrounding }
 
     /// <summary>Load over the bearing of a lintel (Module402).</summary>
     public enum OverspanType { SingleSpan, Compression }

@@ -103,6 +103,26 @@ namespace DevExpress.XtraTreeList
 
 		public void ExpandAll() => view.ExpandAll();
 
+		/// <summary>The place of a node among its siblings.</summary>
+		public int GetNodeIndex(TreeListNode node) => node.TreeNode.Index;
+
+		/// <summary>Moves a node to a place among its siblings.</summary>
+		public void SetNodeIndex(TreeListNode node, int index)
+		{
+			TreeNodeCollection siblings = node.TreeNode.Parent?.Nodes ?? view.Nodes;
+			bool focused = view.SelectedNode == node.TreeNode;
+			siblings.Remove(node.TreeNode);
+			siblings.Insert(index, node.TreeNode);
+			if (focused) view.SelectedNode = node.TreeNode;
+		}
+
+		/// <summary>Removes a node with its children.</summary>
+		public void DeleteNode(TreeListNode node)
+		{
+			node.TreeNode.Remove();
+			RaiseFocusChanged();
+		}
+
 		internal void ColumnsChanged()
 		{
 			TreeListColumn first = Columns.Count > 0 ? Columns[0] : null;

@@ -18,6 +18,6 @@ namespace ConcreteDesign
 
 		public string SelectedText { get { return ResultText; } }
 
-		public string Value { get { return ResultText; } }
+		public string Value { get { return ResultText; } set { box.Text = value; } }
 	}
 }
