@@ -185,7 +185,7 @@ namespace ConcreteDesign
 			optionCheck.CheckedChanged += (s, e) => { if (!isCheckingInput) OnOverrideChanged(s, e); };
 			foreach (ComboBoxEdit combo in new ComboBoxEdit[] { materialCombo, languageCombo, notesCombo, finalCombo })
 				combo.SelectedIndexChanged += (s, e) => { if (!isCheckingInput) OnSteelTabClick(s, e); };
-			tabControl.SelectedPageChanged += (s, e) =>
+			tabControl.SelectedIndexChanged += (s, e) =>
 			{
 				leftSplit.Panel1Collapsed = tabControl.SelectedTabPage == concretePage;
 				leftSplit.Panel2Collapsed = tabControl.SelectedTabPage != concretePage;

@@ -13,6 +13,11 @@ namespace UtlTools.Serialization { internal static class NamespaceMarker { } }
 namespace XUtils { internal static class NamespaceMarker { } }
 namespace XEngTools.Base { internal static class NamespaceMarker { } }
 namespace X { internal static class NamespaceMarker { } }
+namespace XEngTools
+{
+    /// <summary>Texts looked up by key; like StringTable it returns the key's marker, "#key|*".</summary>
+    public static class Utl { public static string getTxt(string key) => "#" + key + "|*"; }
+}
 namespace XC { internal static class NamespaceMarker { } }
 namespace IOLibrary { internal static class NamespaceMarker { } }
 namespace ExtendedData { internal static class NamespaceMarker { } }

@@ -878,6 +878,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 		public ContainerControl ContainerControl { get; set; }
 
 		/// <summary>Sets (or, with an empty text, clears) the error of a control.</summary>
+		public void SetError(Control control, string errorText) => SetError(control, errorText, ErrorType.Default);
+
 		public void SetError(Control control, string errorText, ErrorType errorType)
 		{
 			if (control == null) return;

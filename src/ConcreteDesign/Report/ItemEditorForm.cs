@@ -28,6 +28,9 @@ namespace ConcreteDesign
 			list.DoubleClick += (s, e) => { if (list.SelectedItem != null) DialogResult = DialogResult.OK; };
 		}
 
+		public List<int> SelectedItems { get { return GroupIds; } set { GroupIds = value ?? new List<int>(); } }
+		public void RefreshSelection() { FillList(); }
+
 		public string SelectedName
 		{
 			get { return name.Text; }
