@@ -45,8 +45,8 @@ namespace ConcreteDesign
 			// Completes the dock manager's setup before the saved dock panel size is applied
 			// below.
 			this.dockManager.ForceInitialize();
-			int num = this.Config.ReadInt("MainForm", "Width", "0");
-			int num2 = this.Config.ReadInt("MainForm", "Height", "0");
+			int num = this.Config.ReadInt("MainForm", "Width", "-1");
+			int num2 = this.Config.ReadInt("MainForm", "Height", "-1");
 			int width = SystemInformation.VirtualScreen.Width;
 			int height = SystemInformation.VirtualScreen.Height;
 			// A saved size larger than the current virtual screen is cut to fit. For example, a
@@ -58,14 +58,14 @@ namespace ConcreteDesign
 				base.Height = num2;
 				base.Width = num;
 			}
-			int num3 = this.Config.ReadInt("MainForm", "Top", "0");
-			int num4 = this.Config.ReadInt("MainForm", "Left", "0");
+			int num3 = this.Config.ReadInt("MainForm", "Top", "-1");
+			int num4 = this.Config.ReadInt("MainForm", "Left", "-1");
 			if (num3 != -1 && num4 != -1)
 			{
 				base.Location = new Point(num3, num4);
 			}
-			int num5 = this.Config.ReadInt("MainForm", "CodeEditor.Width", "0");
-			int num6 = this.Config.ReadInt("MainForm", "CodeEditor.Height", "0");
+			int num5 = this.Config.ReadInt("MainForm", "CodeEditor.Width", "-1");
+			int num6 = this.Config.ReadInt("MainForm", "CodeEditor.Height", "-1");
 			if (num5 != -1 && num6 != -1)
 			{
 				this.dockPanel.Width = num5;

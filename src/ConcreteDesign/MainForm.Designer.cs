@@ -91,6 +91,7 @@ namespace ConcreteDesign
 			AppConstants.MainForm = this;
 			AppConstants.Services = this;
 			translator = new LanguageStrings();
+			Project = new GalveZo.Project();
 			Config = new ConfigStore(GetSettingsFilePath() + "settings.ini");
 			InitializeCulture();
 			DetectDecimalSeparator();

@@ -19,7 +19,7 @@ namespace ConcreteDesign
 	{
 		// The document and the calculation services.
 		public SData CalculationData = new SData();
-		public Project Project = new Project();
+		public Project Project;
 		public MainForm.ReportWriter Builder;
 		public ConfigStore Config;
 		public CheckMode Mode2;
