@@ -247,12 +247,14 @@ namespace ConcreteDesign
 		private string selection;
 		private bool saving;
 
-		public ProfileManager()
+		/// <param name="root">The program's settings folder; each profile is a folder in it.</param>
+		public ProfileManager(string root)
 		{
+			Root = root;
 			Size = new Size(320, 120);
 			StartPosition = FormStartPosition.CenterParent;
 			var ok = new SimpleButton { Text = "\u2713", Dock = DockStyle.Bottom };
-			ok.Click += (s, e) => { if (names.Text.Trim().Length > 0) { selection = names.Text.Trim(); Write(); DialogResult = DialogResult.OK; } };
+			ok.Click += (s, e) => { if (names.Text.Trim().Length > 0) { Select(names.Text.Trim()); DialogResult = DialogResult.OK; } };
 			Controls.Add(names);
 			Controls.Add(ok);
 			AcceptButton = ok;
@@ -260,8 +262,15 @@ namespace ConcreteDesign
 			ReloadProfiles();
 		}
 
-		private static string Root => Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\TorvoDex\\";
-		private static string SelectionFile => Root + "profile";
+		private readonly string Root;
+		private string SelectionFile => Root + "profile";
+
+		/// <summary>Chooses a profile (a new name makes a new profile) and remembers the choice.</summary>
+		public void Select(string name)
+		{
+			selection = name;
+			Write();
+		}
 
 		private void Write()
 		{
