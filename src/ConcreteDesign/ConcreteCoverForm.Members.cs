@@ -82,6 +82,12 @@ namespace ConcreteDesign
 			return true;
 		}
 
+		public bool ValidateBarText(Control edit, bool check) => CheckBarPositions(edit, check);
+		public List<ReinforcementBar> ParseBarSpacings(string text) => ParseBarGroups(text);
+
+		/// <summary>Clears the marks the bar-text checks left on the edits.</summary>
+		public void ResetState() => validator.ClearErrors();
+
 		/// <summary>Checks the bar text of a main or second layer (top or bottom face).</summary>
 		private void f_convertBijleggingNaarEquivalenteWap(ButtonEdit edit, bool top)
 		{

@@ -287,7 +287,7 @@ namespace ConcreteDesign
             UpdatePreview();
         }
 
-        private void ResetState()
+        public void ResetState()
         {
         }
 

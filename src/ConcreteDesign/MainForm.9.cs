@@ -27,7 +27,7 @@ namespace ConcreteDesign
 {
     public partial class MainForm : RibbonForm
     {
-        void RefreshView()
+        public void RefreshView()
         {
             // The split container is repainted first, and then only the panel of the current mode
             // is refreshed.

@@ -43,7 +43,7 @@ namespace ConcreteDesign
 		public List<NamedValue> Warnings = new List<NamedValue>();
 		public bool m_DefaultLoadingProvides;
 		public int PageOffset;
-		private ModulePicker moduleLoader;
+		public ModulePicker moduleLoader;
 		private ProfileManager profileManager;
 		private InputDialog valueDialog;
 		private TextEntryDialog textDialog;
@@ -181,7 +181,7 @@ namespace ConcreteDesign
 		public InputDialog PromptLocation { get => PromptDialog; set => PromptDialog = value; }
 		public InputDialog m_mlp { get => PromptDialog; set => PromptDialog = value; }
 		public InputDialog GeselectedePuntOmschrijving { get => PromptDialog; set => PromptDialog = value; }
-		public ConcreteCoverForm ProfileDialog { get => CurrentProfile; set => CurrentProfile = value; }
+		public NewProfileDialog ProfileDialog;
 		private HistoryList recentFiles => recentHistory;
 
 		/// <summary>True while a document is being read, so the panels do not react to the values they are given.</summary>
@@ -484,6 +484,9 @@ namespace ConcreteDesign
 		}
 		private Control drawingTarget;
 		private MainForm.ItemKind drawingKind;
+
+		/// <summary>The profile editor, as panels call it: EditProfile.</summary>
+		public DialogResult ShowProfileDialog(IProfile profile, bool isNew) => EditProfile(profile, isNew);
 
 		public void Lock() => isReadOnly = true;
 		public void FocusMainForm() => Activate();

@@ -38,5 +38,6 @@ namespace ConcreteDesign
         public string Text(int id) => GetText(id);
         public string err(int id) => GetText(id);
         public string GetRtParam(int id) => GetText(id);
+        public string GetLabel(int id) => GetText(id);
     }
 }

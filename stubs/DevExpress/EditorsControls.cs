@@ -70,6 +70,8 @@ namespace DevExpress.XtraEditors.Controls
 	/// <summary>The items of a combo box: any objects, shown by their text.</summary>
 	public class ComboBoxItemCollection : NotifyingCollection<object>
 	{
+		/// <summary>Adds an item and gives its place in the list.</summary>
+		public new int Add(object item) { base.Add(item); return Count - 1; }
 		public void AddRange(object[] items) => base.AddRange(items);
 	}
 

@@ -29,7 +29,17 @@ namespace ConcreteDesign
 				list.Items.Add(c, given.Contains(c));
 		}
 
-		/// <summary>The ticked classes, separated by ", ".</summary>
+		/// <summary>The ticked classes, separated by ", "; setting it ticks the classes a text names.</summary>
+		public string Value
+		{
+			get { return SelectedText; }
+			set
+			{
+				List<string> given = new List<string>((value ?? "").ToUpperInvariant().Split(new[] { ',', ';', ' ', '/', '+' }, StringSplitOptions.RemoveEmptyEntries));
+				for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, given.Contains((string)list.Items[i]));
+			}
+		}
+
 		public string SelectedText
 		{
 			get
