@@ -110,7 +110,7 @@ namespace ConcreteDesign
 			Profiles = new SectionCatalog(GetSettingsFilePath());
 			CurrentProfile = new ConcreteCoverForm(this);
 			OptionsForm = new PrintPagesDialog(this);
-			moduleLoader = new ModulePicker();
+			moduleLoader = new PageSelectForm();
 			valueDialog = new InputDialog(0, 0);
 			textDialog = new TextEntryDialog("");
 			RestoreWindowBounds();
@@ -235,7 +235,7 @@ namespace ConcreteDesign
 			ProjectTree.FocusedNodeChanged += OnFocusedNodeChanged;
 			dockPanel.Controls.Add(ProjectTree);
 
-			splitContainer = new SplitContainerControl { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, SplitterDistance = 520 };
+			splitContainer = new SplitContainerControl { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, FixedPanel = FixedPanel.Panel1, SplitterDistance = 520 };
 			detailsGroup = new GroupControl { Dock = DockStyle.Top, Height = 44 };
 			infoLabel = new LabelControl { Location = new Point(40, 20), AutoSize = true };
 			placeholderImage = new PictureBox { SizeMode = PictureBoxSizeMode.Zoom, Location = new Point(8, 18), Size = new Size(24, 24) };

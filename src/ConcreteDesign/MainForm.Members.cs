@@ -43,7 +43,7 @@ namespace ConcreteDesign
 		public List<NamedValue> Warnings = new List<NamedValue>();
 		public bool m_DefaultLoadingProvides;
 		public int PageOffset;
-		public ModulePicker moduleLoader;
+		public PageSelectForm moduleLoader;
 		private ProfileManager profileManager;
 		private InputDialog valueDialog;
 		private TextEntryDialog textDialog;
@@ -232,13 +232,24 @@ namespace ConcreteDesign
 		/// <summary>The input of the current calculation changed: mark the document and rebuild the preview.</summary>
 		public void Recalculate()
 		{
-			if (isUpdatingTree)
+			// The preview reads the panel's input back, and a panel's read step may ask for a
+			// recalculation again: that inner call has nothing more to do.
+			if (isUpdatingTree || recalculating)
 			{
 				return;
 			}
-			canEdit = false;
-			UpdatePreview();
+			recalculating = true;
+			try
+			{
+				canEdit = false;
+				UpdatePreview();
+			}
+			finally
+			{
+				recalculating = false;
+			}
 		}
+		private bool recalculating;
 		public void RecalculateAll() => Recalculate();
 		public void RequestCalculation() => Recalculate();
 		public void InputChanged() => Recalculate();

@@ -188,52 +188,6 @@ namespace ConcreteDesign
 	}
 
 	/// <summary>
-	/// The module picker: the calculation kinds a user can add, each with its caption. Captions
-	/// are the module numbers; ShowDialog leaves the choice in currentMode.
-	/// </summary>
-	public class ModulePicker : Form
-	{
-		public ModuleKind currentMode;
-		private readonly ListBox list = new ListBox { Dock = DockStyle.Fill };
-
-		public ModulePicker()
-		{
-			Size = new Size(320, 480);
-			StartPosition = FormStartPosition.CenterParent;
-			foreach (CalcKind kind in Enum.GetValues(typeof(CalcKind)).Cast<CalcKind>().Distinct())
-			{
-				if (kind >= CalcKind.Module101 && kind != CalcKind.Module208)
-				{
-					list.Items.Add(kind);
-				}
-			}
-			list.Format += (s, e) => e.Value = GetModuleName(Number((CalcKind)e.ListItem));
-			list.DoubleClick += (s, e) => Accept();
-			var ok = new SimpleButton { Text = "\u2713", Dock = DockStyle.Bottom };
-			ok.Click += (s, e) => Accept();
-			Controls.Add(list);
-			Controls.Add(ok);
-			AcceptButton = ok;
-		}
-
-		private void Accept()
-		{
-			if (list.SelectedItem != null)
-			{
-				currentMode = (CalcKind)list.SelectedItem;
-				DialogResult = DialogResult.OK;
-			}
-		}
-
-		private static int Number(CalcKind kind) => int.Parse(kind.ToString().Substring(6));
-
-		/// <summary>The caption a new calculation of module number gets.</summary>
-		public string GetCaption(int number) => GetModuleName(number);
-
-		public string GetModuleName(int number) => number.ToString();
-	}
-
-	/// <summary>
 	/// The user's profile: the folder under the program's settings where the settings, the profile
 	/// catalogue and the recent files of that user are kept. The chosen profile is remembered.
 	/// </summary>

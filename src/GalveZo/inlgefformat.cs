@@ -210,7 +210,7 @@ namespace GalveZo
                 record.TipResistance(toe, d);
                 row.klfpos = shaft;
                 row.klfneg = negative;
-                row.druklast = row.voetspan[5] * 1000.0 * tipArea + shaft;
+                row.druklast = row.voetspan[5] + shaft;
                 row.treklast = tension;
                 record.m_drukmax = Math.Max(record.m_drukmax, row.druklast);
             }
@@ -258,7 +258,9 @@ namespace GalveZo
             tip.voetspan[2] = bestII;
             tip.voetspan[3] = qcIII;
             tip.voetspan[4] = sond[bestLast].diepte - toeDepth;
-            tip.voetspan[5] = Math.Min(0.5 * m_alfa_p * (0.5 * (bestI + bestII) + qcIII), MaxConeResistance);
+            // The tip force (kN) that the load-settlement analysis and the chart read: the tip
+            // pressure (MPa, capped) over the toe area.
+            tip.voetspan[5] = Math.Min(0.5 * m_alfa_p * (0.5 * (bestI + bestII) + qcIII), MaxConeResistance) * 1000.0 * Math.PI * d * d / 4.0;
         }
 
         /// <summary>Sets Fdkar of every row to its compression resistance less the negative skin friction.</summary>

@@ -160,7 +160,13 @@ namespace DevExpress.Utils
 	}
 
 	/// <summary>Serialized image data of an image collection (no resources exist, so it is always null at run time).</summary>
-	public class ImageCollectionStreamer { }
+	/// <summary>The saved images of an image collection (a designer resource).</summary>
+	[Serializable]
+	public class ImageCollectionStreamer
+	{
+		public ImageCollectionStreamer(ImageListStreamer images) { Images = images; }
+		public ImageListStreamer Images { get; }
+	}
 
 	/// <summary>A list of images of one size.</summary>
 	public class ImageCollection : Component, ISupportInitialize
@@ -168,7 +174,8 @@ namespace DevExpress.Utils
 		public ImageCollection() { }
 		public ImageCollection(IContainer container) { container?.Add(this); }
 		public Size ImageSize { get => List.ImageSize; set => List.ImageSize = value; }
-		public ImageCollectionStreamer ImageStream { get; set; }
+		public ImageCollectionStreamer ImageStream { get => imageStream; set { imageStream = value; if (value?.Images != null) List.ImageStream = value.Images; } }
+		ImageCollectionStreamer imageStream;
 		public ImageList.ImageCollection Images => List.Images;
 		/// <summary>The images as a WinForms image list.</summary>
 		public ImageList List { get; } = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
