@@ -18,8 +18,13 @@ namespace ConcreteDesign
 		/// <summary>The contour profile of the dialog under the name the drawings use.</summary>
 		public CProf Outline { get { return profile; } }
 
-		/// <summary>Torsion constant of the section (mm⁴), as the section report computed it.</summary>
-		public double TorsionConstant { get { return InertiaMoment; } }
+		/// <summary>Torsion constant (mm⁴) of one part of a built-up section, from its outline.</summary>
+		public double TorsionConstant(ModelConfig part)
+		{
+			ContourOffsetter section = new ContourOffsetter();
+			section.CalcCrossSection(new[] { part }, 1, 3);
+			return section.TorsionConstant;
+		}
 
 		public List<ReinforcementBar> ParseBars(string text) { return ParseBarGroups(text); }
 		public List<ReinforcementBar> ParseReinforcementBars(string text) { return ParseBarGroups(text); }

@@ -61,6 +61,8 @@ namespace DevExpress.Utils
 	public class ToolTipItemCollection : List<ToolTipItem>
 	{
 		public ToolTipItem Add(string text) { var item = new ToolTipItem { Text = text }; Add(item); return item; }
+		/// <summary>Adds an item and gives its place in the list.</summary>
+		public new int Add(ToolTipItem item) { base.Add(item); return Count - 1; }
 		public ToolTipTitleItem AddTitle(string text) { var item = new ToolTipTitleItem { Text = text }; Add(item); return item; }
 	}
 
