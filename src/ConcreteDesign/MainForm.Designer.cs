@@ -170,11 +170,12 @@ namespace ConcreteDesign
 			actionButton6 = newItem;
 			actionButton7 = openItem;
 			actionButton8 = replaceButton;
-			for (int i = 0; i < barManager.Items.Count; i++)
-			{
-				barManager.Items[i].Category = barManager.Categories[0];
-			}
-			newItem.Category = openItem.Category = exitItem.Category = optionsItem.Category = profileItem.Category = barManager.Categories[1];
+			// The commands on the open document and on its calculations; UpdateItemStates
+			// enables them only while a document is open.
+			foreach (BarItem item in new BarItem[] { saveItem, closeItem, printItem, pdfItem, printPreviewItem })
+				item.Category = barManager.Categories[0];
+			foreach (BarItem item in new BarItem[] { addItemButton, moveUpButton, deleteItemButton, replaceButton, refreshButton })
+				item.Category = barManager.Categories[1];
 
 			OptionCheckItem = new BarCheckItem { Caption = translator.GetText(285) };
 			barManager.Items.Add(OptionCheckItem);
@@ -235,7 +236,7 @@ namespace ConcreteDesign
 			ProjectTree.FocusedNodeChanged += OnFocusedNodeChanged;
 			dockPanel.Controls.Add(ProjectTree);
 
-			splitContainer = new SplitContainerControl { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, FixedPanel = FixedPanel.Panel1, SplitterDistance = 520 };
+			splitContainer = new SplitContainerControl { Dock = DockStyle.Fill, Orientation = Orientation.Vertical, Size = new Size(1000, 800), FixedPanel = FixedPanel.Panel1, SplitterDistance = 560 };
 			detailsGroup = new GroupControl { Dock = DockStyle.Top, Height = 44 };
 			infoLabel = new LabelControl { Location = new Point(40, 20), AutoSize = true };
 			placeholderImage = new PictureBox { SizeMode = PictureBoxSizeMode.Zoom, Location = new Point(8, 18), Size = new Size(24, 24) };
