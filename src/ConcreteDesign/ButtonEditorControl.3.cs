@@ -527,7 +527,7 @@ namespace ConcreteDesign
             }
             // The column is filled after the head is outlined, so its gradient covers the part of
             // the head outline inside the column.
-            if (CurrentModule.m_Doorsnedevorm == CrossSectionForm.Rectangular)
+            if (CurrentModule.m_Doorsnedevorm == ColumnShape.Rectangular)
             {
                 shapeIndex = 0;
 
@@ -706,7 +706,7 @@ namespace ConcreteDesign
             form.DrawLabel(-columnWidth / 2, dimZ, columnWidth / 2, dimZ,
                         DragHandle.ColumnWidth, string.Format(StringTable.GetFormat(368753), columnWidth));
             //hoogte kolom
-            if (CurrentModule.m_Doorsnedevorm == CrossSectionForm.Rectangular)
+            if (CurrentModule.m_Doorsnedevorm == ColumnShape.Rectangular)
             {
                 form.DrawLabel(dimX, -columnDepth / 2d, dimX, columnDepth / 2d,
                         DragHandle.ColumnDepth, string.Format(StringTable.GetFormat(368766), columnDepth));
@@ -718,7 +718,7 @@ namespace ConcreteDesign
                         DragHandle.HeadWidth, ArrowKind.Right2);
                 form.DrawDimension(columnWidth / 2, dimZ, columnWidth / 2 + headY, dimZ, 
                         DragHandle.HeadWidth);
-                if (CurrentModule.m_Doorsnedevorm == CrossSectionForm.Rectangular)
+                if (CurrentModule.m_Doorsnedevorm == ColumnShape.Rectangular)
                 {
                     form.DrawDimension(dimX,
                             -columnDepth / 2d - headZ, dimX, -columnDepth / 2d, DragHandle.HeadDepth);

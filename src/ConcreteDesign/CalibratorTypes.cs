@@ -161,6 +161,11 @@ namespace ConcreteDesign
     /// <summary>Evaluation of material laws: stress at a strain, limit strains, strain at a stress.</summary>
     public static class DepthLookup
     {
+        /// <summary>Label of a section state: its kind of limit strain and its number.</summary>
+        public static string GetLabel(AngleUnit kind, int index) => index > 0 ? kind.ToString() + " " + index : kind.ToString();
+        /// <summary>Heading of a traverse table: the moments about x and y of the state.</summary>
+        public static string FormatHeading(double momentX, double momentY) => string.Format("{0:0.###} / {1:0.###}", momentX / 1e6, momentY / 1e6);
+
         /// <summary>Stress at a strain; false (stress 0) outside the law.</summary>
         public static bool TryGetStress(UtlLibrary.Material material, double strain, out double stress)
         {
@@ -257,6 +262,14 @@ namespace ConcreteDesign
         public double BarDiameter => Diameter;
         public int Count => 1;
         public int BarCount => 1;
+        /// <summary>Sort key of the force tables: the force.</summary>
+        public double Key => Force;
+        /// <summary>Bar diameter (0 for a concrete part, which the traverse table lists first).</summary>
+        public double Max_X => Diameter;
+        public double Max_Y => PositionX;
+        public double PlatenSizeX => PositionY;
+        /// <summary>Prestress of a bar; any prestressed bar adds the prestress columns to the traverse table.</summary>
+        public double Inclination => Prestress;
     }
 
     /// <summary>
@@ -324,6 +337,20 @@ namespace ConcreteDesign
         public double VectorStartY => 0d;
         public double VectorEndX => MomentY;
         public double VectorEndY => MomentX;
+        /// <summary>Kind and fibre of the limit strain that fixes this state (label of an M-kappa row).</summary>
+        public AngleUnit DepthKind => Kind;
+        public int DepthIndex;
+        public double StrainStep => ReferenceStrain;
+        public double StressStep => Stress;
+        public double Alpha => Angle;
+        /// <summary>Share of the section that stays uncracked: effective over gross area.</summary>
+        public double CrackRatio => Area == 0d ? 0d : EffectiveArea / Area;
+        public double Max_X => MomentX;
+        public double Max_Y => MomentY;
+        public double PlatenSizeX => CompressionX;
+        /// <summary>Position of the compression resultant.</summary>
+        public double LayoutCols => CompressionX;
+        public double LayoutRows => CompressionY;
     }
 
     /// <summary>A line of section states of one kind (style).</summary>

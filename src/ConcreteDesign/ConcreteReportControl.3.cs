@@ -171,8 +171,8 @@ namespace ConcreteDesign
 					C1.WriteCell( W2, string.Format( StringTable.GetFormat(2693), Mat), System.Drawing.StringAlignment.Far );
 					if ( bWider == true  ){
 						C1.WriteCell( W3, string.Format( StringTable.GetFormat(242734), P.Inclination ), System.Drawing.StringAlignment.Far );
-						double converted; bool bConverted = DepthLookup.TryConvert(P.Max_X, AngleUnit.UpperLimit, out converted);
-						double depth; bool bFound = DepthLookup.TryGetDepth(P.Max_X, converted, out depth);
+						double converted; bool bConverted = DepthLookup.TryConvert(P.Material, AngleUnit.UpperLimit, out converted);
+						double depth; bool bFound = DepthLookup.TryGetDepth(P.Material, converted, out depth);
 						C1.WriteCell( W4, string.Format( StringTable.GetFormat(242734), depth ), System.Drawing.StringAlignment.Far );
 					}
 					C1.WriteCell( W5, string.Format( StringTable.GetFormat(242734), P.Area ), System.Drawing.StringAlignment.Far );

@@ -80,7 +80,7 @@ namespace ConcreteDesign
                 // CurrentModule must be taken from the focused calculation before any box is
                 // filled, because every box reads from it.
                 this.CurrentModule = tag.module;
-                string str = this.CurrentModule.m_prof.m_concrete;
+                string str = this.CurrentModule.m_prof.m_concrete?.m_betonkwaliteit;
                 // isLoading stays true only while the boxes below are filled from the module, and
                 // it is cleared again once the kappa box is set.
                 this.isLoading = true;
