@@ -59,6 +59,12 @@ namespace ConcreteDesign
 			this.pbGraph.Invalidate();
 		}
 
+		// The calls MainForm makes on every module panel.
+		public void RefreshView() => RefreshCanvas();
+		public void Render( Berekening_Module106 calc) => PrintModule( calc);
+		public void Print( Berekening_Module106 calc) => PrintModule( calc);
+		public void PrintForm() => PrintModule( AppConstants.MainForm.ProjectTree.FocusedNode?.Tag as Berekening_Module106);
+
 		private void SetMemberValues()
 		{
 			Berekening_Module106 calc = (Berekening_Module106)AppConstants.MainForm.ProjectTree.FocusedNode.Tag;

@@ -139,5 +139,11 @@ namespace ConcreteDesign
                 this.PrintSectionReport(calculation);
             }
         }
+
+        // The calls MainForm makes on every module panel.
+        public void RefreshView() => this.RedrawDiagram();
+        public void Render(Berekening_Module101 calculation) => this.ShowModule(calculation);
+        public void Print(Berekening_Module101 calculation) => this.ShowModule(calculation);
+        public void PrintForm() => this.ShowModule(AppConstants.MainForm.ProjectTree.FocusedNode?.Tag as Berekening_Module101);
     }
 }

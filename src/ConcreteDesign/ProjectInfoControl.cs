@@ -204,6 +204,11 @@ namespace ConcreteDesign
             }
         }
 
+        /// <summary>Enables or disables editing of the project data (off while the tree is empty).</summary>
+        public void SetEditable(bool editable) => this.Enabled = editable;
+        /// <summary>Before the project page is printed the form is written into the project, so the header shows it.</summary>
+        public void PrintForm() => SyncFormWithProject(true);
+
         /// <summary>
         /// Shared TextChanged handler for the free-text fields, status, date and structural class.
         /// It only flags the project as modified and never recomputes factors.
