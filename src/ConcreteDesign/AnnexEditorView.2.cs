@@ -18,7 +18,7 @@ namespace ConcreteDesign
             GalveZo.Berekening calculation = (GalveZo.Berekening)tln.Tag;
             if (calculation != null)
             {
-                if (calculation.mod == CalcKind.m_Precast_Wall)
+                if (calculation.mod == CalcKind.Module104)
                 {
                     // This cast runs only when mod is m_Precast_Wall and throws if the tag is of
                     // any other type.
@@ -54,7 +54,7 @@ namespace ConcreteDesign
                         // The check box maps to only two eccentricity classes.
                         if (EccentricityCheck.Checked)
                         {
-                            CurrentModule.m_excentriciteit = EccentricityClass.L_2OfAfschorting_Max2OfAfschorting;
+                            CurrentModule.m_excentriciteit = EccentricityClass.Biaxial;
                         }
                         else
                         {
@@ -100,7 +100,7 @@ namespace ConcreteDesign
                         {
                             if (this.CurrentModule.wapdiam_basis.Count == 1)
                             {
-                                if (this.CurrentModule.wapdiam_basis[0].DiameterMM != 4)
+                                if (this.CurrentModule.wapdiam_basis[0].Count != 4)
                                 {
                                     AppConstants.MainForm.ErrorDialog(this.BaseBarButton, string.Format(ResourceText.GetFormat(190700), new object[0]));
                                 }
@@ -131,11 +131,11 @@ namespace ConcreteDesign
                                     // with these two layouts, each with its own message. The
                                     // dialog fires once per offending entry, so several odd
                                     // entries give several dialogs.
-                                    if ((CurrentModule.wapdiam_bijlegBO[wap].DiameterMM % 2 != 0) && (this.CurrentModule.m_doorsnedevorm != ColumnShape.Rond) && this.CurrentModule.m_wapening == ReinforcementLayoutType.VerspreidOverDeDikte)
+                                    if ((CurrentModule.wapdiam_bijlegBO[wap].Count % 2 != 0) && (this.CurrentModule.m_doorsnedevorm != ColumnShape.Rond) && this.CurrentModule.m_wapening == ReinforcementLayoutType.VerspreidOverDeDikte)
                                     {
                                         AppConstants.MainForm.ErrorDialog(this.StirrupBoButton, string.Format(ResourceText.GetFormat(190828), new object[0]));
                                     }
-                                    else if ((CurrentModule.wapdiam_bijlegBO[wap].DiameterMM % 2 != 0) && (this.CurrentModule.m_doorsnedevorm != ColumnShape.Rond) && this.CurrentModule.m_wapening == ReinforcementLayoutType.InElkeKant)
+                                    else if ((CurrentModule.wapdiam_bijlegBO[wap].Count % 2 != 0) && (this.CurrentModule.m_doorsnedevorm != ColumnShape.Rond) && this.CurrentModule.m_wapening == ReinforcementLayoutType.InElkeKant)
                                     {
                                         AppConstants.MainForm.ErrorDialog(this.StirrupBoButton, string.Format(ResourceText.GetFormat(190927), new object[0]));
                                     }
@@ -159,7 +159,7 @@ namespace ConcreteDesign
                                     {
                                         for (int wap = 0; wap < CurrentModule.wapdiam_bijlegLR.Count; wap++)
                                         {
-                                            if ((CurrentModule.wapdiam_bijlegLR[wap].DiameterMM % 2 != 0))
+                                            if ((CurrentModule.wapdiam_bijlegLR[wap].Count % 2 != 0))
                                             {
                                                 AppConstants.MainForm.ErrorDialog(this.StirrupLrButton, string.Format(ResourceText.GetFormat(190828), new object[0]));
                                             }
@@ -319,9 +319,9 @@ namespace ConcreteDesign
                                     // be 2 or 4.
                                     if (CurrentModule.wapdiam_stekwap.Count == 1)
                                     {
-                                        if (CurrentModule.wapdiam_stekwap[0].DiameterMM != 2)
+                                        if (CurrentModule.wapdiam_stekwap[0].Count != 2)
                                         {
-                                            if (CurrentModule.wapdiam_stekwap[0].DiameterMM != 4)
+                                            if (CurrentModule.wapdiam_stekwap[0].Count != 4)
                                             {
                                                 AppConstants.MainForm.ErrorDialog(this.ShearReinforcementEdit, string.Format(ResourceText.GetFormat(191280), new object[0]));
                                             }

@@ -121,7 +121,7 @@ namespace ConcreteDesign
 
 		private void UpdateEccentricityColumns()
 		{
-			bool flag = this.CurrentModule.m_excentriciteit == EccentricityClass.ExcentrischVerdeeld;
+			bool flag = this.CurrentModule.m_excentriciteit == EccentricityClass.Biaxial;
 			GridColumn column = this.CaseView.Columns[7];
 			bool visible;
 			this.CaseView.Columns[8].Visible = (visible = this.CaseView.Columns[9].Visible = flag);

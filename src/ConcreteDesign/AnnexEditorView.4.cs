@@ -152,7 +152,7 @@ namespace ConcreteDesign
                 {
                     // One layer prints top/bottom and left/right bars, both with text 5385. Any
                     // other layout prints only top/bottom, with text 5386.
-                    if (module_104.m_wapening == wapeningTypeEnum.Een_laag)
+                    if (module_104.m_wapening == ReinforcementLayoutType.Standard)
                     {
                         if (module_104.ExtraBarsTopBottom.Length > 0)
                         {
@@ -216,7 +216,7 @@ namespace ConcreteDesign
                 }
 
                 /* Brand X richting*/
-                if (!(module_104.m_brandwerendheid == brandwerendheidenum.geen))
+                if (!(module_104.m_brandwerendheid == FireResistanceClass.None))
                 {
                     if (module_104.m_bmanual_l0_x_brand == true)
                     {
@@ -320,7 +320,7 @@ namespace ConcreteDesign
                 // label.
                 AppConstants.MainForm.infoLabel.Text = string.Format(ResourceText.GetFormat(192315), sResult, module_104.Res.Results[0].Name.Replace(ResourceText.GetFormat(102423), "").Replace(ResourceText.GetFormat(192328), ""));
                 // Picture
-                AppConstants.MainForm.placeholderImage.Image = (module_104.Res.Results[0].Kind == ResultaatTypeEnum.Ok ? StatusIcons.bOk : StatusIcons.bCritical);
+                AppConstants.MainForm.placeholderImage.Image = (module_104.Res.Results[0].Kind == ResultInfo.Ok ? StatusIcons.bOk : StatusIcons.bCritical);
 
                 rStramien.setFont(AppConstants.MainForm.HeadingFont);
                 // At Value 1 or below, the verdict line keeps the heading font set just above.

@@ -53,7 +53,7 @@ namespace ConcreteDesign
             g.AddCell(f_width4 / 7f, tr.Translate(5228).Substring(0, 4));
             g.AddCell(f_width4 / 7f, tr.Translate(5229).Substring(0, 4));
             g.AddCell(f_width4 / 7f, tr.Translate(5230).Substring(0, 4));
-            if (module.m_excentriciteit == EccentricityType.True)
+            if (module.m_excentriciteit == EccentricityClass.Biaxial)
             {
                 g.AddCell(f_width4 / 7f, tr.Translate(5231).Substring(0, 4));
                 g.AddCell(f_width4 / 7f, tr.Translate(5232).Substring(0, 4));
@@ -71,7 +71,7 @@ namespace ConcreteDesign
             g.AddCell(f_width4 / 7f, ResourceText.GetFormat(192386));
             g.AddCell(f_width4 / 7f, ResourceText.GetFormat(192386));
             g.AddCell(f_width4 / 7f, ResourceText.GetFormat(192386));
-            if (module.m_excentriciteit == EccentricityType.True)
+            if (module.m_excentriciteit == EccentricityClass.Biaxial)
             {
                 g.AddCell(f_width4 / 7f, ResourceText.GetFormat(192386));
                 g.AddCell(f_width4 / 7f, ResourceText.GetFormat(192386));
@@ -102,7 +102,7 @@ namespace ConcreteDesign
                 g.AddCell(f_width4 / 7f, String.Format("{0}", c.m_Mx_top), StringAlignment.Far);
                 g.AddCell(f_width4 / 7f, String.Format("{0}", c.m_Mx_centre), StringAlignment.Far);
                 g.AddCell(f_width4 / 7f, String.Format("{0}", c.m_Mx_bottom), StringAlignment.Far);
-                if (module.m_excentriciteit == EccentricityType.True)
+                if (module.m_excentriciteit == EccentricityClass.Biaxial)
                 {
                     g.AddCell(f_width4 / 7f, String.Format("{0}", c.m_My_top), StringAlignment.Far);
                     g.AddCell(f_width4 / 7f, String.Format("{0}", c.m_My_centre), StringAlignment.Far);

@@ -111,7 +111,7 @@ namespace ConcreteDesign
 
 		private void ShowValuePicker(ButtonEdit edit)
 		{
-			ValuePickerForm pickerForm = new ValuePickerForm(edit.Text);
+			TextEntryDialog pickerForm = new TextEntryDialog(edit.Text);
 			Point mousePosition = Control.MousePosition;
 			mousePosition.X -= pickerForm.Width / 2;
 			mousePosition.X = Math.Max(mousePosition.X, SystemInformation.VirtualScreen.X + 5);

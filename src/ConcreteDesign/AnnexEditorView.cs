@@ -48,7 +48,7 @@ namespace ConcreteDesign
             }
             LengthEdit.Text = string.Format(ResourceText.GetFormat(2693), CurrentModule.m_lengte);
             // Only TWEEZIJDIG checks the box. Every other eccentricity value clears it.
-            if (CurrentModule.m_excentriciteit == EccentricityType.TWEEZIJDIG)
+            if (CurrentModule.m_excentriciteit == EccentricityClass.Biaxial)
             {
                 EccentricityCheck.Checked = true;
             }

@@ -123,6 +123,8 @@ namespace ConcreteDesign
         #region input
         /// <summary>The concrete outlines (the same list as Segments).</summary>
         public List<Segment> Contours => Segments;
+        /// <summary>The bars (the same list as Samples).</summary>
+        public List<Sample> SectSegment => Samples;
 
         /// <summary>Adds a concrete outline with its material.</summary>
         public void AddLayer(Segment layer)

@@ -195,6 +195,10 @@ namespace ConcreteDesign
 
         // The same values under the names the solver parts use.
         public double Area => Weight;
+        // The bar centre and diameter under the names the column drawing uses.
+        public double xvert => X;
+        public double yvert => Y;
+        public double d => Diameter;
         public double Size => Diameter;
         public int GroupId => Group;
         public double ReferenceLevel => Y;

@@ -83,5 +83,74 @@ namespace GalveZo
             UpdateReinforcementLists();
             ComputeSection(0, 0);
         }
+
+        /// <summary>
+        /// Builds the whole section for drawing: the outline (Contour1) from the dimensions and, in
+        /// Sect, the concrete outline with the bars at their places (corner/base bars, then the
+        /// extra bars spread over top/bottom and left/right faces; round: base bars on a circle).
+        /// Bar centres lie cover + stirrup + half a bar diameter inside the faces.
+        /// </summary>
+        public void Totaalprofiel(double marginWidth, double marginHeight)
+        {
+            UpdateReinforcementLists();
+            ComputeSection(marginWidth, marginHeight);
+            Sect = new Calibrator();
+            Sect.AddLayer(new Segment(mat_conc, n_Contour1, Contour1));
+            bool round = m_doorsnedevorm == ColumnShape.Circular;
+            bool wall = m_doorsnedevorm == ColumnShape.wand;
+            double h = round ? m_diameter : (wall ? m_wanddikte : Height);
+            double b = round ? m_diameter : (wall ? m_wandlengte : Width);
+            if (round)
+            {
+                foreach (ReinforcementBar bar in wapdiam_basis)
+                {
+                    double r = h / 2 - CoverThickness - m_bgldiam - bar.Diameter / 2.0;
+                    for (int i = 0; i < bar.Count; i++)
+                    {
+                        double phi = 2 * Math.PI * i / bar.Count + Math.PI / 2;
+                        Sect.AddBar(bar, r * Math.Cos(phi), -h / 2 + r * Math.Sin(phi), bar.Diameter, mat_reinf, 0);
+                    }
+                }
+                return;
+            }
+            double a = CoverThickness + m_bgldiam;
+            foreach (ReinforcementBar bar in wapdiam_basis)
+            {
+                double x = b / 2 - a - bar.Diameter / 2.0, y = a + bar.Diameter / 2.0;
+                Sect.AddBar(bar, -x, -y, bar.Diameter, mat_reinf, 0);
+                Sect.AddBar(bar, x, -y, bar.Diameter, mat_reinf, 0);
+                Sect.AddBar(bar, -x, -(h - y), bar.Diameter, mat_reinf, 0);
+                Sect.AddBar(bar, x, -(h - y), bar.Diameter, mat_reinf, 0);
+            }
+            // Extra bars: half of them in each of the two faces, evenly between the corner bars.
+            foreach (ReinforcementBar bar in wapdiam_bijlegBO)
+            {
+                int n = bar.Count / 2;
+                double x = b / 2 - a - bar.Diameter / 2.0, y = a + bar.Diameter / 2.0;
+                for (int i = 1; i <= n; i++)
+                {
+                    double xi = -x + 2 * x * i / (n + 1);
+                    Sect.AddBar(bar, xi, -y, bar.Diameter, mat_reinf, 1);
+                    Sect.AddBar(bar, xi, -(h - y), bar.Diameter, mat_reinf, 1);
+                }
+            }
+            foreach (ReinforcementBar bar in wapdiam_bijlegLR)
+            {
+                int n = bar.Count / 2;
+                double x = b / 2 - a - bar.Diameter / 2.0, y = a + bar.Diameter / 2.0;
+                for (int i = 1; i <= n; i++)
+                {
+                    double yi = -y - (h - 2 * y) * i / (n + 1);
+                    Sect.AddBar(bar, -x, yi, bar.Diameter, mat_reinf, 2);
+                    Sect.AddBar(bar, x, yi, bar.Diameter, mat_reinf, 2);
+                }
+            }
+        }
+
+        /// <summary>Bounds of a section: its outlines and bars are put in place (Calibrator.Transform).</summary>
+        public void Bepaalgrenzen(Calibrator section)
+        {
+            section.Transform();
+        }
     }
 }
