@@ -527,22 +527,7 @@ namespace ConcreteDesign
             this.concreteQualityCombo.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.concreteQualityCombo.Properties.Items.AddRange(new object[] {
-            "<b>Transparent</b>",
-            "CornflowerBlue",
-            "White",
-            "Transparent",
-            "<b>LightBlue</b>",
-            "LightCyan",
-            "LightGray",
-            "LightGreen",
-            "LightPink",
-            "<b>LightSeaGreen</b>",
-            "LightSkyBlue",
-            "LightSteelBlue",
-            "LightYellow",
-            "LimeGreen",
-            "LightBlue",
-            "<b>LightSeaGreen</b"});
+            "C12/15", "C16/20", "C20/25", "C25/30", "C30/37", "C35/45", "C40/50", "C45/55", "C50/60", "C55/67", "C60/75", "C70/85", "C80/95", "C90/105"});
             this.concreteQualityCombo.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.concreteQualityCombo.ShowToolTips = false;
             this.concreteQualityCombo.Size = new System.Drawing.Size(90, 20);
@@ -569,18 +554,7 @@ namespace ConcreteDesign
             this.steelGradeCombo.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.steelGradeCombo.Properties.Items.AddRange(new object[] {
-            "<b>Transparent</b>",
-            "LightBlue",
-            "CornflowerBlue",
-            "DodgerBlue ",
-            "<b>LightSeaGreen</b>",
-            "LightCyan",
-            "LightSkyBlue",
-            "LightSteelBlue",
-            "LightYellow",
-            "LimeGreen",
-            "<b>LightBlue</b>",
-            "<b>LightSeaGreen</b"});
+            "B500A", "B500B", "B500C"});
             this.steelGradeCombo.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.steelGradeCombo.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.steelGradeCombo.Size = new System.Drawing.Size(90, 20);
