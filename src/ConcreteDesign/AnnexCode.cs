@@ -47,6 +47,8 @@ namespace ConcreteDesign
             gammaGfav = 0.9;
             gammaQ = new[] { 1.35, 1.50, 1.65 }[row];
         }
+        public void GetSafetyRationFactors(ConsequenceClass cc, Nen8700Class edition, out double gammaG610a, out double gammaG610b, out double gammaGfav, out double gammaQ)
+            => GetLoadFactors(cc, edition, out gammaG610a, out gammaG610b, out gammaGfav, out gammaQ);
         public void CalculateGammas(ConsequenceClass cc, Nen8700Class edition, out double gammaG610a, out double gammaG610b, out double gammaGfav, out double gammaQ)
             => GetLoadFactors(cc, edition, out gammaG610a, out gammaG610b, out gammaGfav, out gammaQ);
         public void GetCombinationFactors(ConsequenceClass cc, Nen8700Class edition, out double gammaG610a, out double gammaG610b, out double gammaGfav, out double gammaQ)

@@ -23,5 +23,17 @@ namespace ConcreteDesign
 
         /// <summary>Kind of the joint of a precast column.</summary>
         public string GetJointKindText(ActionCategory kind) => kind.ToString();
+
+        /// <summary>Separator between the list of exposure classes and the governing class.</summary>
+        public string ExposureSeparator => LineBreak;
+
+        /// <summary>Structural class S1 ... S6 (EN 1992-1-1 4.4.1.2).</summary>
+        public string GetConstructionClassText(CrackMode structuralClass) => "S" + ((int)structuralClass + 1);
+
+        /// <summary>Kind of surface finish of a face.</summary>
+        public string GetFinishText(Support finish) => finish.ToString();
+
+        /// <summary>Clears the report and sets recording (as Init).</summary>
+        public void Refresh(bool record) => Init(record);
     }
 }
