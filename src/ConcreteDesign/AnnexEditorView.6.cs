@@ -191,7 +191,7 @@ namespace ConcreteDesign
                 double lf;
                 // Permanent cases get psis1 and all other load types get psiq0. psis0 and psis2
                 // are read but not used here.
-                if (sec.m_loadtype == LoadType2.Permanent) //permanent
+                if (sec.m_loadtype == LoadType2.Default2) //permanent
                 {
                     lf = psis1;
                 }
