@@ -96,28 +96,38 @@ namespace ConcreteDesign
 			prn.SetFont(form.HeadingFont);
 			prn.SetScale(1);
 			prn.WriteText(string.Format("{0}: {1}", lang.Get(1555).ToUpper(), calc.omschrijving), true, "");
+			prn.LineFeed(1f);
 			prn.SetFont(form.BodyFont);
-			prn.AddLines(5);
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("{0} \t\t\t{1}", lang.Get(382), CurrentModule.m_betonkwaliteit), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("{0} \t\t\t{1}", lang.Get(373), CurrentModule.m_betonstaalsoort), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("\u00D8 = {0:0} mm", CurrentModule.m_diam), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("{0} = {1:0} mm", lang.Get(296), CurrentModule.ConcreteCover), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("{0} / {1}", bondCombo.Properties.Items[CurrentModule.m_aanhechting == 0 ? 0 : 1], barTypeCombo.Properties.Items[CurrentModule.m_staaftype == 0 ? 0 : 1]), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("As,req = {0:0} mm\u00B2, As,prov = {1:0} mm\u00B2, \u03C3sd = {2:0.0} N/mm\u00B2", CurrentModule.RequiredArea, CurrentModule.ProvidedArea, CurrentModule.m_sigma_sd), false, "");
+			prn.LineFeed(1f);
 
-			prn.AddLines(15);
+			prn.LineFeed(1f);
 			prn.SetFont(form.HeadingFont);
 			prn.WriteText(lang.Get(180).ToUpper() + ":", false, "");
-			prn.AddLines(12);
+			prn.LineFeed(1f);
+			prn.LineFeed(1f);
 			prn.SetFont(form.BodyFont);
 			form.BuildReportPages(CurrentModule.Res.ReportLines);
 			prn.SetFont(form.HeadingFont);
 			prn.WriteText(string.Format("lbd = {0:0} mm", CurrentModule.AnchorageLength), false, "");
+			prn.LineFeed(1f);
 			prn.SetFont(form.BodyFont);
 			if (CurrentModule.m_bVerankeringPerDiameter && CurrentModule.diamlbd != null)
 			{
 				foreach (Module105.BarAnchorage bar in CurrentModule.diamlbd)
 					prn.WriteText(string.Format("\u00D8{0:0}: lbd = {1:0} mm", bar.Diameter, bar.AnchorageLength), false, "");
+					prn.LineFeed(1f);
 			}
 			RefreshView();
 		}

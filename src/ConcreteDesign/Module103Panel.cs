@@ -84,22 +84,30 @@ namespace ConcreteDesign
 			prn.SetFont(form.HeadingFont);
 			prn.SetScale(1);
 			prn.WriteText(string.Format("{0}: {1}", lang.Get(1555).ToUpper(), calc.omschrijving), true, "");
+			prn.LineFeed(1f);
 			prn.SetFont(form.BodyFont);
-			prn.AddLines(5);
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("{0} \t\t\t{1}", lang.Get(382), CurrentModule.m_betonkwaliteit), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("RH = {0} %", CurrentModule.m_rel_vochtigheid), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("h0 = {0:0} mm", CurrentModule.NotionalSize), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("t0 = {0:0} d", CurrentModule.LoadingAge), false, "");
+			prn.LineFeed(1f);
 			prn.WriteText(string.Format("{0} {1}", cementLabel.Text, cementCombo.Properties.Items[(int)CurrentModule.m_cement]), false, "");
+			prn.LineFeed(1f);
 
-			prn.AddLines(15);
+			prn.LineFeed(1f);
 			prn.SetFont(form.HeadingFont);
 			prn.WriteText(lang.Get(180).ToUpper() + ":", false, "");
-			prn.AddLines(12);
+			prn.LineFeed(1f);
+			prn.LineFeed(1f);
 			prn.SetFont(form.BodyFont);
 			form.BuildReportPages(CurrentModule.Res.ReportLines);
 			prn.SetFont(form.HeadingFont);
 			prn.WriteText(string.Format("\u03C6(\u221E,t0) = {0:0.00}", CurrentModule.CreepCoefficient), false, "");
+			prn.LineFeed(1f);
 			prn.SetFont(form.BodyFont);
 			RefreshView();
 		}
