@@ -108,7 +108,7 @@ namespace ConcreteDesign
 			this.inputGroup.Controls.Add(this.barTypeLabel);
 			this.barTypeCombo.Location = new System.Drawing.Point(120, 160);
 			this.barTypeCombo.Size = new System.Drawing.Size(110, 20);
-			this.barTypeCombo.Properties.Items.AddRange(new object[] { "\u00D8 ribbed", "\u00D8 smooth" });
+			this.barTypeCombo.Properties.Items.AddRange(new object[] { "\u00D8", "O" });
 			this.barTypeCombo.EditValueChanged += new System.EventHandler(this.OnInputChanged);
 			this.inputGroup.Controls.Add(this.barTypeCombo);
 			this.requiredAreaLabel.Location = new System.Drawing.Point(10, 189);
