@@ -223,7 +223,7 @@ namespace ConcreteDesign
                     }
                     // Unless clipAboveLimit is set, a segment strained past the last point of its
                     // curve contributes no tension.
-                    if (!clipAboveLimit)
+                    if (!clipAboveLimit && material.Curve.Count > 0)
                     {
                         double upperLimit = material.Curve[material.Curve.Count - 1].Strain;
                         if (startStrain > upperLimit + 1e-05 || endStrain > upperLimit + 1e-05)
