@@ -671,7 +671,7 @@ namespace ConcreteDesign
 				CaseColumn(StringTable.GetFormat(192562), null, null),
 				CaseColumn(StringTable.GetFormat(192581), null, null),
 				CaseColumn("psi0", null, null) });
-			this.CaseView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Bottom;
+			this.CaseView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
 			this.CaseView.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.True;
 			this.CaseView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.HandleCellValueChanged);
 			this.CaseView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.HandleFocusedCaseChanged);
@@ -686,7 +686,7 @@ namespace ConcreteDesign
 				CaseColumn("type", null, this.CombinationTypeEditor) });
 			for (int i = 1; i <= 15; i++)
 				this.caseGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { CaseColumn(i.ToString(), null, this.CaseFactorEditor) });
-			this.caseGridView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Bottom;
+			this.caseGridView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
 			this.caseGridView.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.True;
 			this.caseGridView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.HandleCellValueChanged);
 			this.CaseGrid.Dock = System.Windows.Forms.DockStyle.Fill;
