@@ -261,6 +261,7 @@ namespace ConcreteDesign
 			this.CrossSectionCombo.Location = new System.Drawing.Point(150, 25);
 			this.CrossSectionCombo.Size = new System.Drawing.Size(150, 20);
 			this.CrossSectionCombo.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] { new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, -1), new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, -1), new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 2, -1) });
+			this.CrossSectionCombo.SelectedIndex = 0;
 			this.CrossSectionCombo.SelectedIndexChanged += new System.EventHandler(this.OnShapeSelected);
 			this.generalGroup.Controls.Add(this.CrossSectionCombo);
 			this.heightLabel2.Name = "heightLabel2";
