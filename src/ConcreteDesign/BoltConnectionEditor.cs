@@ -47,6 +47,12 @@ namespace ConcreteDesign
             drawingPanel.Invalidate();
         }
 
+        // MainForm's panel contract (MainForm.9/.10) onto this panel's own methods.
+        public void RefreshView() { RefreshDrawing(); }
+        public void Render(GalveZo.Berekening_Module206 calculation) { ShowModule(calculation); }
+        public void Print(GalveZo.Berekening_Module206 calculation) { ShowModule(calculation); }
+        public void PrintForm() { ShowModule(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module206); }
+
         void LoadFromModule()
         {
             var node = AppConstants.MainForm.ProjectTree.FocusedNode;

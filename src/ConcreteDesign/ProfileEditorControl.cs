@@ -102,6 +102,12 @@ namespace ConcreteDesign {
 			previewBox.Invalidate();
 		}
 
+		// MainForm's panel contract (MainForm.9/.10) onto this panel's own methods.
+		public void RefreshView() { RefreshPreview(); }
+		public void Render(GalveZo.Berekening_Module204 calculation) { ShowModule(calculation); }
+		public void Print(GalveZo.Berekening_Module204 calculation) { ShowModule(calculation); }
+		public void PrintForm() { ShowModule(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module204); }
+
 		private void LoadInputs() {
 			// A null Tag returns early. A Tag of any other type makes this cast throw.
 			GalveZo.Berekening_Module204 calculation = (GalveZo.Berekening_Module204)AppConstants.MainForm.ProjectTree.FocusedNode.Tag;

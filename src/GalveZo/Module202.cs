@@ -314,7 +314,7 @@ namespace GalveZo
 
             // Added after the Get_ calls have filled hi_2X, so FillReport sees it.
             Calculator.m_Table_2X.Add(hi_2X);
-            FillReport(this.bOutput_Detailed_Results);
+            FillReport(bOutput_Detailed_Results);
         }
     }
 }
