@@ -31,7 +31,7 @@ namespace ConcreteDesign
             }
             else
             {
-                if (Options.CurrentFolderKind == Translator.FolderKind.Standard)
+                if (Options.DataFolder == Translator.FolderKind.Standard)
                 {
                     // A unit exactly equal to digit, digit/10 or digit/100 matches none of the
                     // earlier tests and gets four decimals, as does any negative unit. Example:
