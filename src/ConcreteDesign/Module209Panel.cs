@@ -13,6 +13,9 @@ namespace ConcreteDesign
 		/// <summary>True while LoadFromModule fills the editors, so that is not taken as a user edit.</summary>
 		bool loading;
 
+		/// <summary>Set by MainForm when it shows this panel (MainForm.7).</summary>
+		public bool KeepTooltipItems;
+
 		public Module209Panel()
 		{
 			InitializeComponent();

@@ -329,7 +329,7 @@ namespace GalveZo
             // 3200, qz_Ed 2 and no end moments it is 3200, and the midspan moment below is
             // 2*3200*3200/8 = 2560000.
             double Vz_Ed_1 = (-My_Ed_1 - My_Ed_2) / Length + qz_Ed * Length / 2.0;
-            double Vz_Ed_2 = LoadZ * Length - Vz_Ed_1;
+            double Vz_Ed_2 = qz_Ed * Length - Vz_Ed_1;
             double My_Ed_M = My_Ed_1 + Vz_Ed_1 * Length / 2.0 - qz_Ed * Length / 2.0 * Length / 4.0;
 
             double My_Ed_Z = 0.0;
@@ -339,12 +339,12 @@ namespace GalveZo
             // above, dx is 1600 and My_Ed_Z equals the midspan value.
             if (Math.Abs(qz_Ed) > 0.001)
             {
-                double dx = Vz_Ed_1 / LoadZ;
+                double dx = Vz_Ed_1 / qz_Ed;
                 My_Ed_Z = My_Ed_1 + Vz_Ed_1 * dx - qz_Ed * dx * dx / 2.0;
             }
 
             double Vy_Ed_1 = (-Mz_Ed_1 - Mz_Ed_2) / Length + qy_Ed * Length / 2.0;
-            double Vy_Ed_2 = qzd * Length - Vy_Ed_1;
+            double Vy_Ed_2 = qy_Ed * Length - Vy_Ed_1;
             double Mz_Ed_M = Mz_Ed_1 + Vy_Ed_1 * Length / 2.0 - qy_Ed * Length / 2.0 * Length / 4.0;
 
             // lcr
