@@ -149,7 +149,6 @@ namespace ConcreteDesign
             }
             Document.Calculate();
             canvas.Invalidate();
-            if (!AppConstants.MainForm.IsLoading) AppConstants.MainForm.RefreshResults();
         }
         #endregion
 

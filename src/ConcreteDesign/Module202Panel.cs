@@ -82,7 +82,6 @@ namespace ConcreteDesign
 			Module.Edge2Distance = (int)Math.Round(SteelPanelReport.ReadValue(edge2Edit, Module.Edge2Distance));
 			Module.Pitch2Distance = (int)Math.Round(SteelPanelReport.ReadValue(pitch2Edit, Module.Pitch2Distance));
 			Calculate();
-			if (!AppConstants.MainForm.IsLoading) AppConstants.MainForm.RefreshResults();
 		}
 
 		/// <summary>The module's own calculation.</summary>
@@ -103,10 +102,10 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("n", Module.ShearPlane, "");
 			SteelPanelReport.WriteInput("e, p", Module.m_plaatsbout, "");
 			SteelPanelReport.WriteInput("t", Module.Thickness, "mm");
-			SteelPanelReport.WriteInput("e<sub>1</sub>", Module.Edge1Distance, "mm");
-			SteelPanelReport.WriteInput("p<sub>1</sub>", Module.Pitch1Distance, "mm");
-			SteelPanelReport.WriteInput("e<sub>2</sub>", Module.Edge2Distance, "mm");
-			SteelPanelReport.WriteInput("p<sub>2</sub>", Module.Pitch2Distance, "mm");
+			SteelPanelReport.WriteInput("e1", Module.Edge1Distance, "mm");
+			SteelPanelReport.WriteInput("p1", Module.Pitch1Distance, "mm");
+			SteelPanelReport.WriteInput("e2", Module.Edge2Distance, "mm");
+			SteelPanelReport.WriteInput("p2", Module.Pitch2Distance, "mm");
 			SteelPanelReport.WriteResults(Module.Res);
 		}
 

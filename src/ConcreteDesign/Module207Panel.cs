@@ -110,7 +110,6 @@ namespace ConcreteDesign
 			Module.m_eschuin = SteelPanelReport.ReadValue(obliqueEdit, Module.m_eschuin);
 			Module.m_alpha = SteelPanelReport.ReadValue(angleEdit, Module.m_alpha);
 			Calculate();
-			if (!AppConstants.MainForm.IsLoading) AppConstants.MainForm.RefreshResults();
 		}
 
 		/// <summary>The module's own calculation.</summary>
@@ -132,13 +131,13 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("n", Module.m_nbout, "");
 			SteelPanelReport.WriteInput("d", Module.m_bout, "");
 			SteelPanelReport.WriteInput("fub", Module.m_boutkwaliteit, "");
-			SteelPanelReport.WriteInput("e<sub>1</sub>", Module.m_e1, "mm");
-			SteelPanelReport.WriteInput("p<sub>1</sub>", Module.m_p, "mm");
+			SteelPanelReport.WriteInput("e1", Module.m_e1, "mm");
+			SteelPanelReport.WriteInput("p1", Module.m_p, "mm");
 			SteelPanelReport.WriteInput("w", Module.m_w, "mm");
-			SteelPanelReport.WriteInput("w<sub>1</sub>", Module.m_w1, "mm");
-			SteelPanelReport.WriteInput("e<sub>2</sub>", Module.m_e2, "mm");
-			SteelPanelReport.WriteInput("p<sub>2</sub>", Module.m_p2, "mm");
-			SteelPanelReport.WriteInput("F<sub>Ed</sub>", Module.m_FEd, "kN");
+			SteelPanelReport.WriteInput("w1", Module.m_w1, "mm");
+			SteelPanelReport.WriteInput("e2", Module.m_e2, "mm");
+			SteelPanelReport.WriteInput("p2", Module.m_p2, "mm");
+			SteelPanelReport.WriteInput("FEd", Module.m_FEd, "kN");
 			SteelPanelReport.WriteInput("l", Module.m_lschetspl, "mm");
 			SteelPanelReport.WriteInput("h", Module.m_hschetspl, "mm");
 			SteelPanelReport.WriteInput("t", Module.m_tschetspl, "mm");

@@ -89,7 +89,6 @@ namespace ConcreteDesign
 			Module.ServiceShearForce = SteelPanelReport.ReadValue(serviceForceEdit, Module.ServiceShearForce);
 			Module.m_bvervangbaar = replaceableCheck.Checked;
 			Calculate();
-			if (!AppConstants.MainForm.IsLoading) AppConstants.MainForm.RefreshResults();
 		}
 
 		/// <summary>The module's own calculation.</summary>
@@ -107,14 +106,14 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("fy", Module.m_staalkwaliteit, "");
 			SteelPanelReport.WriteInput("fup", Module.m_boutkwaliteit, "");
 			SteelPanelReport.WriteInput("d", Module.m_dbout, "mm");
-			SteelPanelReport.WriteInput("d<sub>0</sub>", Module.m_dgat, "mm");
+			SteelPanelReport.WriteInput("d0", Module.m_dgat, "mm");
 			SteelPanelReport.WriteInput("a", Module.Pitch, "mm");
 			SteelPanelReport.WriteInput("c", Module.EdgeDistance, "mm");
 			SteelPanelReport.WriteInput("t", Module.PlateThickness, "mm");
-			SteelPanelReport.WriteInput("a<sub>1</sub>", Module.BearingWidth, "mm");
-			SteelPanelReport.WriteInput("c<sub>1</sub>", Module.WasherThickness, "mm");
-			SteelPanelReport.WriteInput("F<sub>Ed</sub>", Module.DesignShearForce, "kN");
-			SteelPanelReport.WriteInput("F<sub>Ed,ser</sub>", Module.ServiceShearForce, "kN");
+			SteelPanelReport.WriteInput("a1", Module.BearingWidth, "mm");
+			SteelPanelReport.WriteInput("c1", Module.WasherThickness, "mm");
+			SteelPanelReport.WriteInput("FEd", Module.DesignShearForce, "kN");
+			SteelPanelReport.WriteInput("FEd,ser", Module.ServiceShearForce, "kN");
 			SteelPanelReport.WriteInput("m_bvervangbaar", Module.m_bvervangbaar, "");
 			SteelPanelReport.WriteResults(Module.Res);
 		}

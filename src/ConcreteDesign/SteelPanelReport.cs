@@ -28,6 +28,7 @@ namespace ConcreteDesign
 		public static void WriteInput(string symbol, object value, string unit)
 		{
 			AppConstants.MainForm.Builder.WriteText(string.Format(CultureInfo.CurrentCulture, "{0} = {1} {2}", symbol, value, unit), false, "");
+			AppConstants.MainForm.Builder.NewLine();
 		}
 
 		/// <summary>

@@ -84,7 +84,6 @@ namespace ConcreteDesign
 			Module.DesignMomentY = SteelPanelReport.ReadValue(momentYEdit, Module.DesignMomentY);
 			Module.DesignMomentZ = SteelPanelReport.ReadValue(momentZEdit, Module.DesignMomentZ);
 			Calculate();
-			if (!AppConstants.MainForm.IsLoading) AppConstants.MainForm.RefreshResults();
 		}
 
 		/// <summary>The module's own calculation. The quick run searches the throat thickness that passes (m_a_designed); the full run writes the results of the entered one.</summary>
@@ -105,13 +104,13 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("b", Module.Width, "mm");
 			SteelPanelReport.WriteInput("a", Module.MinDivisions, "mm");
 			SteelPanelReport.WriteInput("k", Module.m_lange_verbinding, "");
-			SteelPanelReport.WriteInput("F<sub>x,Ed</sub>", Module.DesignForceX, "kN");
-			SteelPanelReport.WriteInput("F<sub>y,Ed</sub>", Module.DesignForceY, "kN");
-			SteelPanelReport.WriteInput("F<sub>z,Ed</sub>", Module.DesignForceZ, "kN");
-			SteelPanelReport.WriteInput("M<sub>x,Ed</sub>", Module.DesignMomentX, "kNm");
-			SteelPanelReport.WriteInput("M<sub>y,Ed</sub>", Module.DesignMomentY, "kNm");
-			SteelPanelReport.WriteInput("M<sub>z,Ed</sub>", Module.DesignMomentZ, "kNm");
-			SteelPanelReport.WriteInput("a<sub>designed</sub>", Module.m_a_designed, "mm");
+			SteelPanelReport.WriteInput("Fx,Ed", Module.DesignForceX, "kN");
+			SteelPanelReport.WriteInput("Fy,Ed", Module.DesignForceY, "kN");
+			SteelPanelReport.WriteInput("Fz,Ed", Module.DesignForceZ, "kN");
+			SteelPanelReport.WriteInput("Mx,Ed", Module.DesignMomentX, "kNm");
+			SteelPanelReport.WriteInput("My,Ed", Module.DesignMomentY, "kNm");
+			SteelPanelReport.WriteInput("Mz,Ed", Module.DesignMomentZ, "kNm");
+			SteelPanelReport.WriteInput("a,designed", Module.m_a_designed, "mm");
 			SteelPanelReport.WriteResults(Module.Res);
 		}
 
