@@ -109,7 +109,7 @@ namespace ConcreteDesign
 			// connectionTypeComboLabel
 			this.connectionTypeComboLabel.Location = new System.Drawing.Point(10, 45);
 			this.connectionTypeComboLabel.Name = "connectionTypeComboLabel";
-			this.connectionTypeComboLabel.Text = "m_type_verbinding";
+			this.connectionTypeComboLabel.Text = "";
 			this.Controls.Add(this.connectionTypeComboLabel);
 			// connectionTypeCombo
 			this.connectionTypeCombo.Location = new System.Drawing.Point(130, 42);
@@ -122,7 +122,7 @@ namespace ConcreteDesign
 			// profileEditLabel
 			this.profileEditLabel.Location = new System.Drawing.Point(10, 71);
 			this.profileEditLabel.Name = "profileEditLabel";
-			this.profileEditLabel.Text = "Description";
+			this.profileEditLabel.Text = "";
 			this.Controls.Add(this.profileEditLabel);
 			// profileEdit
 			this.profileEdit.Location = new System.Drawing.Point(130, 68);
@@ -316,7 +316,7 @@ namespace ConcreteDesign
 			this.deformationCheck.Location = new System.Drawing.Point(10, 536);
 			this.deformationCheck.Name = "deformationCheck";
 			this.deformationCheck.Size = new System.Drawing.Size(250, 20);
-			this.deformationCheck.Text = "m_bvervormingscapaciteit";
+			this.deformationCheck.Text = "";
 			this.deformationCheck.CheckedChanged += new System.EventHandler(this.Input_Changed);
 			this.Controls.Add(this.deformationCheck);
 			// obliqueEditLabel

@@ -19,6 +19,7 @@ namespace ConcreteDesign
 		public Module207Panel()
 		{
 			InitializeComponent();
+			profileEditLabel.Text = AppConstants.MainForm.translator.GetText(58);
 		}
 
 		/// <summary>True stores the editors into the module and recalculates; false fills the editors from the module.</summary>
@@ -124,8 +125,8 @@ namespace ConcreteDesign
 			Module = calculation.module;
 			Calculate();
 			SteelPanelReport.WriteHeading(calculation);
-			SteelPanelReport.WriteInput("m_type_verbinding", Module.m_type_verbinding, "");
-			SteelPanelReport.WriteInput("Description", Module.m_prof.Description, "");
+			SteelPanelReport.WriteInput("", Module.m_type_verbinding, "");
+			SteelPanelReport.WriteInput(AppConstants.MainForm.translator.GetText(58), Module.m_prof.Description, "");
 			SteelPanelReport.WriteInput("fy", Module.m_staalkwaliteit, "");
 			SteelPanelReport.WriteInput("2x", Module.m_bDubbel, "");
 			SteelPanelReport.WriteInput("n", Module.m_nbout, "");
@@ -143,7 +144,7 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("t", Module.m_tschetspl, "mm");
 			SteelPanelReport.WriteInput("a", Module.m_a, "mm");
 			SteelPanelReport.WriteInput("a", Module.m_blasberekening, "");
-			SteelPanelReport.WriteInput("m_bvervormingscapaciteit", Module.m_bvervormingscapaciteit, "");
+			SteelPanelReport.WriteInput("", Module.m_bvervormingscapaciteit, "");
 			SteelPanelReport.WriteInput("e", Module.m_eschuin, "mm");
 			SteelPanelReport.WriteInput("α", Module.m_alpha, "°");
 			SteelPanelReport.WriteResults(Module.Res);

@@ -197,7 +197,7 @@ namespace ConcreteDesign
 			this.replaceableCheck.Location = new System.Drawing.Point(10, 328);
 			this.replaceableCheck.Name = "replaceableCheck";
 			this.replaceableCheck.Size = new System.Drawing.Size(250, 20);
-			this.replaceableCheck.Text = "m_bvervangbaar";
+			this.replaceableCheck.Text = "";
 			this.replaceableCheck.CheckedChanged += new System.EventHandler(this.Input_Changed);
 			this.Controls.Add(this.replaceableCheck);
 			// Module209Panel

@@ -114,7 +114,7 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("c1", Module.WasherThickness, "mm");
 			SteelPanelReport.WriteInput("FEd", Module.DesignShearForce, "kN");
 			SteelPanelReport.WriteInput("FEd,ser", Module.ServiceShearForce, "kN");
-			SteelPanelReport.WriteInput("m_bvervangbaar", Module.m_bvervangbaar, "");
+			SteelPanelReport.WriteInput("", Module.m_bvervangbaar, "");
 			SteelPanelReport.WriteResults(Module.Res);
 		}
 

@@ -24,10 +24,11 @@ namespace ConcreteDesign
 			writer.NewLine();
 		}
 
-		/// <summary>One input line: symbol = value unit.</summary>
+		/// <summary>One input line: symbol = value unit (the value alone where there is no symbol).</summary>
 		public static void WriteInput(string symbol, object value, string unit)
 		{
-			AppConstants.MainForm.Builder.WriteText(string.Format(CultureInfo.CurrentCulture, "{0} = {1} {2}", symbol, value, unit), false, "");
+			string format = symbol.Length > 0 ? "{0} = {1} {2}" : "{1} {2}";
+			AppConstants.MainForm.Builder.WriteText(string.Format(CultureInfo.CurrentCulture, format, symbol, value, unit), false, "");
 			AppConstants.MainForm.Builder.NewLine();
 		}
 
