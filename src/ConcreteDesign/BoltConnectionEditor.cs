@@ -202,6 +202,7 @@ namespace ConcreteDesign
             writer.NewLine(2f);
 
             AppConstants.MainForm.LogFirstDetail();
+            AppConstants.MainForm.BuildReportPages(Module.Res.ReportLines);
 
             writer.NewLine();
 
