@@ -112,7 +112,7 @@ namespace ConcreteDesign
                         // The calculator is created for the first timber group and stored on
                         // MainForm, so later groups and later renders reuse it.
                         if (AppConstants.MainForm.CalcEngine == null)
-                            AppConstants.MainForm.CalcEngine = new TimberCalculator(Application.StartupPath, AnnexInfo.Permanent, translator, AppConstants.MainForm.Profiles);
+                            AppConstants.MainForm.CalcEngine = new TimberCalculator(Application.StartupPath, AppConstants.MainForm.Project.m_AnnexCode, translator, AppConstants.MainForm.Profiles);
                         text = string.Format(ResourceText.GetFormat(317744), AppConstants.MainForm.CalcEngine.GetStrengthClassName(Document.Centerprof[i].iprof.m_timber.m_sterkteklasse));
                         // The value is right-aligned after SetTab. The tab width is set again
                         // before every value because rows switch between value_width and
