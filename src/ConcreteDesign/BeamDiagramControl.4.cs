@@ -1,4 +1,5 @@
 using System;
+using BeamConnection = GalveZo.Module210;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
