@@ -14,7 +14,7 @@ namespace ConcreteDesign
     {
         private void DrawDimensions(float x,
             float length,
-            bool showDimensions)//Tekent de ankers
+            bool verschiebeText)//Tekent de ankers
         {
             double diameter, headWidth, headValue2, headValue3,
                 boltValue3, boltValue2;
@@ -112,7 +112,7 @@ namespace ConcreteDesign
                     headHeight,
                     ChartPainter.DrawMode.Normal);
 
-                if (showDimensions)//Bij een dragende plaat: lengte-as uitzetten
+                if (verschiebeText)//Bij een dragende plaat: lengte-as uitzetten
                 {
                     
                     mainForm.DrawDimension(margin,//Xbegin
@@ -225,7 +225,7 @@ namespace ConcreteDesign
                 }
             }
             
-            if (showDimensions)
+            if (verschiebeText)
             {
                 mainForm.DrawLabel(margin,//Xbegin
                         0,//Ybegin
