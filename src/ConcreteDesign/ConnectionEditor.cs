@@ -127,6 +127,30 @@ namespace ConcreteDesign {
 
    ConnectionTypeCombo.SelectedIndex = (int) Model.m_type_verbinding;
    UpdateSelection();
+   // The other inputs SaveModule reads back, so a save after loading keeps the module's values.
+   OrientationCombo.SelectedIndex = (int) Model.m_type_kopplaat;
+   ConstructionCombo.SelectedIndex = (int) Model.m_type_constructie;
+   ConnectionCombo.SelectedIndex = (int) Model.m_verbinding;
+   ChamferedColumnCheck.Checked = Model.m_bkolom_afschuinen;
+   AxisCombo.SelectedIndex = (int) Model.m_kolomschot_boven;
+   BottomColumnStiffenerCombo.SelectedIndex = (int) Model.m_kolomschot_onder;
+   ColumnPlateCombo.SelectedIndex = (int) Model.m_kolomlijfplaat;
+   BoltQualityCombo.Text = Model.m_boutkwaliteit;
+   MaterialNameEdit.Text = Model.m_materialname;
+   HelpTextEdit.Text = Model.m_sigma_com_Ed.ToString();
+   ApplyCheck.Checked = Model.m_bLiggersSymmetrisch;
+   LeftBeamBottomStiffenerCombo.SelectedIndex = (int) Model.m_ligger_links.m_liggerversterking_onder;
+   RangeCombo.SelectedIndex = (int) Model.m_ligger_links.m_liggerversterking_boven;
+   LeftBoltRowsSpin.Value = Model.m_ligger_links.m_nboutrijen;
+   LeftBoltCombo.Text = Model.m_ligger_links.m_bout;
+   LeftBackingPlatesCheck.Checked = Model.m_ligger_links.m_bachterlegplaten;
+   LeftBeamStiffenedCheck.Checked = Model.m_ligger_links.m_bligger_versterking;
+   RightBeamBottomStiffenerCombo.SelectedIndex = (int) Model.m_ligger_rechts.m_liggerversterking_onder;
+   RightBeamTopStiffenerCombo2.SelectedIndex = (int) Model.m_ligger_rechts.m_liggerversterking_boven;
+   RightBoltRowsSpin.Value = Model.m_ligger_rechts.m_nboutrijen;
+   RightBoltCombo.Text = Model.m_ligger_rechts.m_bout;
+   OptionCheckB.Checked = Model.m_ligger_rechts.m_bachterlegplaten;
+   NotesCheck.Checked = Model.m_ligger_rechts.m_bligger_versterking;
 
    ConstructionCombo.SelectedIndex = (int) Model.m_type_constructie;
    ConnectionCombo.SelectedIndex = (int) Model.m_verbinding;
