@@ -238,6 +238,7 @@ namespace ConcreteDesign
         //--------------------------------------------------------------------
         private void OnBeamsReset(object sender, EventArgs e)
         {
+            if (isInitializing) return;
             BeforeChange();
             Model.m_ligger_links.Exe(Model);
             Model.m_ligger_rechts.Exe(Model);
