@@ -303,6 +303,7 @@ namespace ConcreteDesign
         }
         private void HandleLeftGirderChanged(object sender, System.EventArgs e)
         {
+            if (isLoading) return;
             ShowModule(true);
             ClampShear(Model.m_ligger_links);
             Model.m_ligger_links.Validate();
@@ -326,6 +327,7 @@ namespace ConcreteDesign
 
         private void HandleRightGirderChanged(object sender, System.EventArgs e)
         {
+            if (isLoading) return;
             ShowModule(true);
             ClampShear(Model.m_ligger_rechts);
             Model.m_ligger_rechts.Validate();
