@@ -183,11 +183,11 @@ namespace GalveZo
         public void SetModel(Module203 _module) { SetModule(_module); }
         public void ApplyModule(Module203 _module) { SetModule(_module); }
         public Double m_exc { get { return Eccentricity; } set { Eccentricity = value; } }
-        public void UpdateGeometry() { Calculate(); }
+        public void UpdateGeometry() { ComputePlateHeight(); }
         public void RecalculateLayout() { Calculate(); }
         public void ResetDefaults() { Calculate(); }
         public void ResetConsoles() { ComputeBrackets(); }
-        public void ApplyReinforcement() { ComputePlateHeight(); }
+        public void ApplyReinforcement() { Calculate(); }
         public void UpdateBoltRows() { ComputeBoltPitches(); }
         public void Validate() { ReadBoltData(); }
 

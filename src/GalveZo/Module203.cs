@@ -227,7 +227,7 @@ namespace GalveZo
         }
 
         /// <summary>
-        /// Lays out the girders, then rates the joint on each loaded side (right = 0, left = 1)
+        /// Reads the girders' bolt data, then rates the joint on each loaded side (right = 0, left = 1)
         /// with the engine and moves its checks into Res.
         /// </summary>
         public void Calculate()
@@ -239,13 +239,14 @@ namespace GalveZo
             ReadProfiles();
             bOutput_Detailed_Results = AppConstants.MainForm.OptionCheckItem.Checked;
 
+            // The layout stays as laid out or edited on the drawing; only the bolt data is read.
             m_ligger_rechts.SetModule(this);
-            m_ligger_rechts.Calculate();
+            m_ligger_rechts.ReadBoltData();
             m_en1993.CalculateJoint(this, 0);
             if (IsTwoSided)
             {
                 m_ligger_links.SetModule(this);
-                m_ligger_links.Calculate();
+                m_ligger_links.ReadBoltData();
                 m_en1993.CalculateJoint(this, 1);
             }
             AppendResults(bOutput_Detailed_Results);

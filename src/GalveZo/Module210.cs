@@ -141,7 +141,7 @@ namespace GalveZo
         }
 
         /// <summary>
-        /// Lays out both beams, then rates each side (right = 0, left = 1) with the engine and
+        /// Reads both beams' bolt data, then rates each side (right = 0, left = 1) with the engine and
         /// moves its checks into Res.
         /// </summary>
         public void Evaluate(bool detailed)
@@ -153,11 +153,12 @@ namespace GalveZo
             Refreshen1993();
             bOutput_Detailed_Results = detailed;
 
+            // The layout stays as laid out or edited on the drawing; only the bolt data is read.
             m_ligger_rechts.SetModule(this);
-            m_ligger_rechts.UpdateConnectionGeometry();
+            m_ligger_rechts.ComputeBoltGeometry();
             m_en1993.CalculateShearConnection(this, 0);
             m_ligger_links.SetModule(this);
-            m_ligger_links.UpdateConnectionGeometry();
+            m_ligger_links.ComputeBoltGeometry();
             m_en1993.CalculateShearConnection(this, 1);
             AppendResults(detailed);
         }
