@@ -98,11 +98,11 @@ namespace ConcreteDesign
 
             // Column profile label above the column, with its length above the joint.
             Calculator.SetColor(Color.Black);
-            mainForm.DrawLabel(0, top - 15 / scale, DragHandle.ColumnProfile, column.m_desc);
+            Label(0, top - 15 / scale, DragHandle.ColumnProfile, column.m_desc);
             if (model.m_type_verbinding != JointType.ColumnTop && above > 0)
-                mainForm.DrawDimension(-hc / 2 - 30 / scale, top, -hc / 2 - 30 / scale, 0, DragHandle.ColumnLengthAbove);
+                Dim(-hc / 2 - 30 / scale, top, -hc / 2 - 30 / scale, 0, DragHandle.ColumnLengthAbove);
             if (model.m_kolomschot_boven != ColumnStiffenerType.None || model.m_kolomschot_onder != ColumnStiffenerType.None)
-                mainForm.DrawDimension(-hc / 2 + tfc, right.m_prof.m_h + 20 / scale, hc / 2 - tfc, right.m_prof.m_h + 20 / scale, DragHandle.StiffenerThickness);
+                Dim(-hc / 2 + tfc, right.m_prof.m_h + 20 / scale, hc / 2 - tfc, right.m_prof.m_h + 20 / scale, DragHandle.StiffenerThickness);
         }
 
         /// <summary>Part of the end plate above the beam top (an extended plate), mm.</summary>
@@ -110,6 +110,21 @@ namespace ConcreteDesign
         {
             double first = girder.BoltPitches != null && girder.BoltPitches.Count > 0 ? girder.BoltPitches[0] : 0;
             return Math.Max(0, first - girder.EdgeDistanceTop);
+        }
+
+        /// <summary>A click-to-edit dimension; MainForm measures y upward, this drawing downward.</summary>
+        private void Dim(double x1, double y1, double x2, double y2, DragHandle handle)
+        {
+            AppConstants.MainForm.DrawDimension(x1, -y1, x2, -y2, handle);
+        }
+
+        /// <summary>A click-to-edit label (y downward, as Dim).</summary>
+        private void Label(double x, double y, DragHandle handle, string text, StringFormat format = null)
+        {
+            if (format == null)
+                AppConstants.MainForm.DrawLabel(x, -y, handle, text);
+            else
+                AppConstants.MainForm.DrawLabel(x, -y, handle, text, format);
         }
 
         private void DrawRect(double x, double y, double width, double height)
@@ -158,8 +173,8 @@ namespace ConcreteDesign
             {
                 Calculator.SetPen(outlinePen);
                 Calculator.DrawLine(plateOut, hb + girder.c_onder.m_hcons, plateOut + s * girder.c_onder.m_lcons, hb, ChartPainter.DrawMode.Millimeter);
-                mainForm.DrawDimension(plateOut, hb + girder.c_onder.m_hcons + 15 / defaultScale, plateOut + s * girder.c_onder.m_lcons, hb + girder.c_onder.m_hcons + 15 / defaultScale, right ? DragHandle.RightBottomConsoleLength : DragHandle.LeftBottomConsoleLength);
-                mainForm.DrawDimension(plateOut + s * (girder.c_onder.m_lcons + 15 / defaultScale), hb, plateOut + s * (girder.c_onder.m_lcons + 15 / defaultScale), hb + girder.c_onder.m_hcons, right ? DragHandle.RightBottomConsoleHeight : DragHandle.LeftBottomConsoleHeight);
+                Dim(plateOut, hb + girder.c_onder.m_hcons + 15 / defaultScale, plateOut + s * girder.c_onder.m_lcons, hb + girder.c_onder.m_hcons + 15 / defaultScale, right ? DragHandle.RightBottomConsoleLength : DragHandle.LeftBottomConsoleLength);
+                Dim(plateOut + s * (girder.c_onder.m_lcons + 15 / defaultScale), hb, plateOut + s * (girder.c_onder.m_lcons + 15 / defaultScale), hb + girder.c_onder.m_hcons, right ? DragHandle.RightBottomConsoleHeight : DragHandle.LeftBottomConsoleHeight);
             }
 
             // Bolt rows: a bolt through column flange and plate at each row.
@@ -179,17 +194,17 @@ namespace ConcreteDesign
                 double x2 = plateOut + s * 0.7 * d;
                 DrawRect(Math.Min(x1, x2), y - d / 2, Math.Abs(x2 - x1), d);
                 if (i < spacings.Length)
-                    mainForm.DrawDimension(dimX, previous, dimX, y, spacings[i]);
+                    Dim(dimX, previous, dimX, y, spacings[i]);
                 previous = y;
             }
-            mainForm.DrawDimension(dimX, previous, dimX, plateTop + plateHeight, right ? DragHandle.RightBottomEdge : DragHandle.LeftBottomEdge);
+            Dim(dimX, previous, dimX, plateTop + plateHeight, right ? DragHandle.RightBottomEdge : DragHandle.LeftBottomEdge);
 
             // Plate sizes and the girder's profile.
             double plateDimX = plateOut + s * 55 / defaultScale;
-            mainForm.DrawDimension(plateDimX, plateTop, plateDimX, plateTop + plateHeight, right ? DragHandle.RightPlateHeight : DragHandle.LeftPlateHeight);
-            mainForm.DrawDimension(face, plateTop - 15 / defaultScale, plateOut, plateTop - 15 / defaultScale, right ? DragHandle.RightPlateThickness : DragHandle.LeftPlateThickness);
+            Dim(plateDimX, plateTop, plateDimX, plateTop + plateHeight, right ? DragHandle.RightPlateHeight : DragHandle.LeftPlateHeight);
+            Dim(face, plateTop - 15 / defaultScale, plateOut, plateTop - 15 / defaultScale, right ? DragHandle.RightPlateThickness : DragHandle.LeftPlateThickness);
             Calculator.SetColor(Color.Black);
-            mainForm.DrawLabel((plateOut + beamEnd) / 2, hb / 2, right ? DragHandle.RightProfile : DragHandle.LeftProfile, beam.m_desc);
+            Label((plateOut + beamEnd) / 2, hb / 2, right ? DragHandle.RightProfile : DragHandle.LeftProfile, beam.m_desc);
 
             // Loads at the beam end: shear force and moment.
             double VEd = right ? model.m_VEdr : model.m_VEdl;
@@ -197,9 +212,9 @@ namespace ConcreteDesign
             StringFormat format = new StringFormat();
             format.Alignment = right ? StringAlignment.Far : StringAlignment.Near;
             if (Math.Abs(VEd) > 0 || mode == DrawMode.Active)
-                mainForm.DrawLabel(beamEnd, hb + 20 / defaultScale, right ? DragHandle.RightShearForce : DragHandle.LeftShearForce, string.Format(StringTable.GetString(322913), Math.Abs(VEd)), format);
+                Label(beamEnd, hb + 20 / defaultScale, right ? DragHandle.RightShearForce : DragHandle.LeftShearForce, string.Format(StringTable.GetString(322913), Math.Abs(VEd)), format);
             if (Math.Abs(MEd) > 0 || mode == DrawMode.Active)
-                mainForm.DrawLabel(beamEnd, -20 / defaultScale, right ? DragHandle.RightMoment : DragHandle.LeftMoment, string.Format(StringTable.GetFormat(279620), Math.Abs(MEd)), format);
+                Label(beamEnd, -20 / defaultScale, right ? DragHandle.RightMoment : DragHandle.LeftMoment, string.Format(StringTable.GetFormat(279620), Math.Abs(MEd)), format);
         }
     }
 }
