@@ -149,6 +149,8 @@ namespace GalveZo
             ligger.m_prof.Description = "IPE 330";
             ligger.m_prof.m_materialname = m_materialname;
             AppConstants.MainForm.SaveProfile(ligger.m_prof);
+            // The layout reads the right girder's bolt data, so the first girder is the right one.
+            if (m_ligger_rechts == null) m_ligger_rechts = ligger;
             ligger.Calculate();
             return ligger;
         }
