@@ -192,7 +192,7 @@ namespace ConcreteDesign
                 if (Math.Abs(Model.m_VEdr) > 0)
                 {
                     //Sorteer de lijst op waarde
-                    Model.Res.Checks.Sort((first, second) => first.Value.CompareTo(second.Value));
+                    Model.Res.Checks.Sort((first, second) => second.Value.CompareTo(first.Value));
 
                     string j = "";
                     // A value of 99999 counts as no value, so the label gets an empty number.
