@@ -164,7 +164,9 @@ namespace ConcreteDesign
 					double mx = Math.Max(-row.y - 0.8 * af * Math.Sqrt(2), 1);
 					double ex = Math.Max(girder.BoltPitches.Count > 0 ? girder.BoltPitches[0] : 1.5 * d, 1);
 					row.mEp = mx;
-					row.leffEp = Math.Min(Math.Min(2 * Math.PI * mx, 4 * mx + 1.25 * ex), Math.Min(Math.Min(ex + 2 * mx + 0.625 * ex, 0.5 * bp), 0.5 * w + 2 * mx + 0.625 * ex));
+					double leffCp = Math.Min(2 * Math.PI * mx, Math.Min(Math.PI * mx + w, Math.PI * mx + 2 * ep));
+					double leffNc = Math.Min(Math.Min(4 * mx + 1.25 * ex, ep + 2 * mx + 0.625 * ex), Math.Min(0.5 * bp, 0.5 * w + 2 * mx + 0.625 * ex));
+					row.leffEp = Math.Min(leffCp, leffNc);
 					FtepRd = TStub(row.leffEp, tp, fyp, GammaM0, mx, ex, FtRd);
 					FtwbRd = double.MaxValue;
 				}
