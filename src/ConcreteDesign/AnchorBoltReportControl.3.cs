@@ -84,8 +84,8 @@ namespace ConcreteDesign
         private void PreviewMouseMove(object sender, MouseEventArgs e)
         {
             MainForm mainForm = AppConstants.MainForm;
-            mainForm.MouseX = (double)e.X;
-            mainForm.MouseY = (double)e.Y;
+            mainForm.MouseX = e.X;
+            mainForm.MouseY = e.Y;
             // The preview repaints on each move, so the drawing follows the stored cursor
             // position.
             this.previewBox.Invalidate();
