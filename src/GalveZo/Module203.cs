@@ -149,6 +149,8 @@ namespace GalveZo
             ligger.m_prof.Description = "IPE 330";
             ligger.m_prof.m_materialname = m_materialname;
             AppConstants.MainForm.SaveProfile(ligger.m_prof);
+            // The layout reads the right girder's bolt data, so the first girder is the right one.
+            if (m_ligger_rechts == null) m_ligger_rechts = ligger;
             ligger.Calculate();
             return ligger;
         }
@@ -227,7 +229,7 @@ namespace GalveZo
         }
 
         /// <summary>
-        /// Lays out the girders, then rates the joint on each loaded side (right = 0, left = 1)
+        /// Reads the girders' bolt data, then rates the joint on each loaded side (right = 0, left = 1)
         /// with the engine and moves its checks into Res.
         /// </summary>
         public void Calculate()
@@ -239,13 +241,14 @@ namespace GalveZo
             ReadProfiles();
             bOutput_Detailed_Results = AppConstants.MainForm.OptionCheckItem.Checked;
 
+            // The layout stays as laid out or edited on the drawing; only the bolt data is read.
             m_ligger_rechts.SetModule(this);
-            m_ligger_rechts.Calculate();
+            m_ligger_rechts.ReadBoltData();
             m_en1993.CalculateJoint(this, 0);
             if (IsTwoSided)
             {
                 m_ligger_links.SetModule(this);
-                m_ligger_links.Calculate();
+                m_ligger_links.ReadBoltData();
                 m_en1993.CalculateJoint(this, 1);
             }
             AppendResults(bOutput_Detailed_Results);
