@@ -142,6 +142,11 @@ namespace ConcreteDesign
 			DiagramBox.Invalidate ();
 		}
 
+		public void RefreshView() { RefreshPicture(); }
+		public void Render(Berekening_Module301 calculation) { LoadModule(calculation); }
+		public void Print(Berekening_Module301 calculation) { LoadModule(calculation); }
+		public void PrintForm() { Print(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module301); }
+
 		/// <summary>
 		/// Loads the focused project node's module into the fields. When the module has no profile
 		/// yet, a default one is created and the profile dialog is shown before the fields are

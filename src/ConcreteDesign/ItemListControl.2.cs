@@ -717,7 +717,7 @@ namespace ConcreteDesign
                 AppConstants.MainForm.infoLabel.Text = string.Format(StringTable.GetFormat(192315), ss, Module.Res.Checks[0].Name.Replace(StringTable.GetFormat(102423), "").Replace(StringTable.GetFormat(192328), ""));
                 // The icon follows Kind, while the report line below follows Value. Each is
                 // decided on its own.
-                AppConstants.MainForm.placeholderImage.Image = Module.Res.Checks[0].Kind == CheckResult.Status.Ok ? StatusIcons.bOk : StatusIcons.bCritical;
+                AppConstants.MainForm.placeholderImage.Image = Module.Res.Checks[0].Kind == ResultInfo.Ok ? StatusIcons.bOk : StatusIcons.bCritical;
                 c1.SetFont(AppConstants.MainForm.HeadingFont);
 
                 // A value of exactly 1 still takes the passing branch.

@@ -124,6 +124,11 @@ namespace ConcreteDesign
 		{
 			
 		}
+
+		public void RefreshView() { drawingBox.Invalidate(); }
+		public void Render(Berekening_Module304 calculation) { ShowModule(calculation); }
+		public void Print(Berekening_Module304 calculation) { ShowModule(calculation); }
+		public void PrintForm() { Print(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module304); }
 		
 		#endregion
 		

@@ -80,11 +80,15 @@ namespace ConcreteDesign {
 		}
 		
 		/// <summary>
-		/// Hides Control.Refresh with an empty body. Calls through this type do nothing; calls
-		/// through a base-class reference still reach the base method.
+		/// Redraws the wall picture (MainForm's RefreshView calls this on the active panel).
 		/// </summary>
-		public new void Refresh() {
+		public void RefreshView() {
+			pictureBoxSecInnerLiner.Invalidate();
         }
+
+		public void Render(GalveZo.Berekening_Module402 calculation) { ShowModule(calculation); }
+		public void Print(GalveZo.Berekening_Module402 calculation) { ShowModule(calculation); }
+		public void PrintForm() { Print(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module402); }
 		
 		/// <summary>
 		/// Fills the editors from the calculation on the focused project-tree node. The Tag must be

@@ -35,5 +35,25 @@ namespace ConcreteDesign
 			return rotated;
 			}
 		}
+
+		/// <summary>
+		/// Bilingual text helper: a call carries its own texts (Russian first, English second) and
+		/// gets the English one; a single text is returned as it is; a number is a string id.
+		/// </summary>
+		internal static class Lng
+		{
+			public static string S(string ru, string en) { return en; }
+			public static string S(string text) { return text; }
+			public static string S(int id) { return StringTable.GetFormat(id); }
+		}
+
+		[Serializable]
+		private sealed class PointComparer
+		{
+			public static readonly PointComparer Instance = new PointComparer();
+
+			/// <summary>Arguments swapped: the largest ratio (the governing check) comes first.</summary>
+			internal int Compare(NamedValue first, NamedValue second) { return second.Value.CompareTo(first.Value); }
+		}
     }
 }
