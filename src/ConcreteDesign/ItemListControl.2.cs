@@ -694,7 +694,7 @@ namespace ConcreteDesign
             c1.NewLine(2);
 
             AppConstants.MainForm.LogFourthDetail();
-            AppConstants.MainForm.BuildReportPages(Module.Res.Items);
+            AppConstants.MainForm.BuildReportPages(Module.Res.ReportLines);
             bool warn = (AppConstants.MainForm.OptionCheckItem.Checked == true);
             // Evaluate runs after the report pages are built and before Checks is read below. Its
             // flag comes from the option check item.

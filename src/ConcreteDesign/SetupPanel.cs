@@ -719,7 +719,7 @@ namespace ConcreteDesign
                 // After sorting with NamedValue.CompareTo, element 0 drives the info label, the
                 // status icon and the printed verdict. Changing the sort order changes which check
                 // is reported.
-                Calculation.Res.Checks.Sort(delegate(NamedValue wsv1, NamedValue wsv2) { return wsv1.CompareTo(wsv2); });
+                Calculation.Res.Checks.Sort(delegate(NamedValue wsv1, NamedValue wsv2) { return wsv2.Value.CompareTo(wsv1.Value); });
                 string sL = "";
                 // A value of exactly 99999 leaves the figure text empty, so only the check name
                 // appears in the label.
