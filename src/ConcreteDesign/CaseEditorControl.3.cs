@@ -137,7 +137,7 @@ namespace ConcreteDesign {
                 if (rowHandle > -1) {
                     BindingList<GalveZo.ICombination> combinations = (BindingList<GalveZo.ICombination>)CasesGrid.DataSource;
                     int caseIndex = columnHandle - 3;
-                    ItemHandle loadType = ItemHandle.Default2;
+                    LoadType2 loadType = LoadType2.Default2;
                     // The load type is found by matching the case number m_nr, not by position in
                     // ICase. If several cases match, the last one wins; if none matches, Default2
                     // is kept.
@@ -192,7 +192,7 @@ namespace ConcreteDesign {
                 string selectedText = EditItemShape.EditValue.ToString();
                 for (int i = 0; i < comboBox.Items.Count; i++) {
                     if (comboBox.Items[i].ToString() == selectedText) {
-                        AppConstants.MainForm.Frame.ICase[AppConstants.MainForm.SelectedCase].m_loadtype = (ItemHandle)i;
+                        AppConstants.MainForm.Frame.ICase[AppConstants.MainForm.SelectedCase].m_loadtype = (LoadType2)i;
                         break;
                     }
                 }

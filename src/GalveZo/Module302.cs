@@ -365,7 +365,7 @@ namespace GalveZo
             double factor_q;
             // The partial factors depend on the project's consequence class and standard setting.
             // Only factor_g and factor_q are used below.
-            AppConstants.MainForm.SafetyFactors.GetSafetyRationFactors(AppConstants.MainForm.Project.m_gevolgklasse, AppConstants.MainForm.Project.m_NEN8700, out factor_a, out factor_g, out factor_b, out factor_q);
+            AppConstants.MainForm.SafetyFactors.GetLoadFactors(AppConstants.MainForm.Project.m_gevolgklasse, AppConstants.MainForm.Project.m_NEN8700, out factor_a, out factor_g, out factor_b, out factor_q);
             List<StressRecord> l_results = new List<StressRecord>();
             // The imposed-only combination is added only when there is imposed load. The
             // point-load combination below is always checked.
