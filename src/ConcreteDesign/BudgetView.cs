@@ -156,8 +156,6 @@ namespace ConcreteDesign
             CurrentModule.m_width = (int)main.ValidateRange(widthBox, captions[3].Text, 1, main.UpperBound, false, errorType);
             CurrentModule.m_height = (int)main.ValidateRange(heightBox, captions[4].Text, 1, main.UpperBound, false, errorType);
             CurrentModule.Clearance = (int)main.ValidateRange(clearanceBox, captions[5].Text, 0, main.UpperBound, false, errorType);
-            if (!main.IsLoading)
-                main.Recalculate();
         }
 
         void OnInputChanged(object sender, EventArgs e)

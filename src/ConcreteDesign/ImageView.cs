@@ -140,9 +140,6 @@ namespace ConcreteDesign
             CurrentModule.m_bGevuldeStootvoeg = filledJointCheck.Checked;
             CurrentModule.m_theta_on = main.ValidateRange(thetaBox, captions[18].Text, main.LowerBound, main.UpperBound, false, errorType);
             wallBox.Invalidate();
-
-            if (!main.IsLoading)
-                main.Recalculate();
         }
 
         void OnInputChanged(object sender, EventArgs e)

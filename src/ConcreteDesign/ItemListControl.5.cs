@@ -42,8 +42,8 @@ namespace ConcreteDesign
         }
 
         /// <summary>
-        /// Writes the fields into the focused node's module, then recalculates unless the main form
-        /// is loading.
+        /// Writes the fields into the focused node's module. MainForm's preview build calls this
+        /// (through SetCalculationEnabled) before it renders, so it starts no calculation itself.
         /// </summary>
         private void SaveModuleToNode()
         {
@@ -98,8 +98,6 @@ namespace ConcreteDesign
             CoveringInertiaBox.ReadOnly = !CoveringCheck.Checked;
             isLoading = false;
 
-            if (!main.IsLoading)
-                main.Recalculate();
         }
 
         private void OnDescriptionChanged(object sender, EventArgs e)
@@ -115,6 +113,7 @@ namespace ConcreteDesign
         private void OnLoadButtonClick(object sender, EventArgs e)
         {
             SaveModuleToNode();
+            AppConstants.MainForm.InputChanged();
         }
 
         private void OnProfileEditMouseClick(object sender, MouseEventArgs e)
@@ -122,11 +121,13 @@ namespace ConcreteDesign
             AppConstants.MainForm.EditProfile(Module.m_prof, false);
             ProfileEdit.Text = Module.m_prof.Description;
             SaveModuleToNode();
+            AppConstants.MainForm.InputChanged();
         }
 
         private void OnFieldLabelClick(object sender, EventArgs e)
         {
             SaveModuleToNode();
+            AppConstants.MainForm.InputChanged();
         }
 
         /// <summary>Wind page: stores the inputs and shows the peak velocity pressure.</summary>
@@ -134,6 +135,7 @@ namespace ConcreteDesign
         {
             SaveModuleToNode();
             UpdateWindPressure();
+            AppConstants.MainForm.InputChanged();
         }
 
         /// <summary>Snow page: stores the inputs and shows the characteristic snow load.</summary>
@@ -141,6 +143,7 @@ namespace ConcreteDesign
         {
             SaveModuleToNode();
             UpdateSnowLoad();
+            AppConstants.MainForm.InputChanged();
         }
 
         private void OnProfilePicturePaint(object sender, PaintEventArgs e)

@@ -229,9 +229,6 @@ namespace ConcreteDesign
             permanentLoadBox.Text = string.Format(StringTable.GetFormat(2693), Calculation.PermanentLoad);
             isLoading = false;
             sketchBox.Invalidate();
-
-            if (!main.IsLoading)
-                main.Recalculate();
         }
 
         private void OnInputChanged(object sender, EventArgs e)
