@@ -209,6 +209,12 @@ namespace ConcreteDesign
 			int id13 = RepositoryShape.Items.Add (iKC.GetString (283));
 			int id14 = RepositoryShape.Items.Add (iKC.GetString (247));
 
+			// The cases grid edits the frame's own combination list (the binding list wraps it).
+			System.ComponentModel.BindingList<GalveZo.ICombination> combinations = new System.ComponentModel.BindingList<GalveZo.ICombination>(Module.m_frame.ICombination);
+			combinations.ListChanged += OnItemListChanged;
+			CasesGrid.DataSource = combinations;
+			UpdateColumnCaptions ();
+
 			isLoading = false;
 		}
 
