@@ -110,6 +110,7 @@ namespace GalveZo
             this.m_prof = new IProfile();
             this.m_prof.m_tf1 = 150.0;
             this.m_prof.m_b1 = 70.0;
+            this.m_prof.m_h = this.m_prof.m_tf1;
             this.m_prof.m_desc = $"VL {this.m_prof.m_b1} x {this.m_prof.m_tf1}";
             this.m_prof.m_shape = (int)MaterialType.Wood;
             this.m_prof.m_materialtype = (int)MaterialType.TimberWood;

@@ -256,6 +256,7 @@ namespace GalveZo
            m_prof = new IProfile();
            m_prof.m_tf1 = 250.0;
            m_prof.m_b1 = 85.0;
+           m_prof.m_h = m_prof.m_tf1;
            m_prof.m_desc = string.Format("{0:0}x{1:0}", m_prof.m_b1, m_prof.m_tf1);
            m_prof.m_shape = 6;
            m_prof.m_materialtype = 2;
