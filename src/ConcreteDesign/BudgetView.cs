@@ -19,7 +19,7 @@ namespace ConcreteDesign
         bool updating;
 
         private System.ComponentModel.IContainer components;
-        private TableLayoutPanel inputTable;
+        private Panel inputTable;
         private TextEdit descriptionBox;
         private TextEdit loadBox;
         private SpinEdit sectionCountSpin;
@@ -36,7 +36,7 @@ namespace ConcreteDesign
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.inputTable = new TableLayoutPanel();
+            this.inputTable = new Panel();
             this.descriptionBox = new TextEdit();
             this.loadBox = new TextEdit();
             this.sectionCountSpin = new SpinEdit();
@@ -50,20 +50,17 @@ namespace ConcreteDesign
 
             this.sectionCountSpin.Properties.MinValue = 1;
             this.sectionCountSpin.Properties.MaxValue = 100;
-            this.inputTable.ColumnCount = 2;
-            this.inputTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150F));
-            this.inputTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 200F));
-            this.inputTable.RowCount = editors.Length;
             this.inputTable.Dock = DockStyle.Fill;
+            this.inputTable.AutoScroll = true;
             for (int i = 0; i < editors.Length; i++)
             {
                 captions[i] = new LabelControl();
                 captions[i].AutoSize = true;
-                captions[i].Anchor = AnchorStyles.Left;
-                editors[i].Dock = DockStyle.Fill;
-                this.inputTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 26F));
-                this.inputTable.Controls.Add(captions[i], 0, i);
-                this.inputTable.Controls.Add(editors[i], 1, i);
+                captions[i].Location = new Point(8, 14 + 26 * i);
+                this.inputTable.Controls.Add(captions[i]);
+                editors[i].Location = new Point(162, 10 + 26 * i);
+                editors[i].Size = new Size(200, 21);
+                this.inputTable.Controls.Add(editors[i]);
                 if (i > 0)
                     editors[i].Leave += new EventHandler(this.OnInputChanged);
             }

@@ -9,7 +9,7 @@ namespace ConcreteDesign
     {
         private System.ComponentModel.IContainer components;
         private SplitContainer splitPanel;
-        private TableLayoutPanel inputTable;
+        private Panel inputTable;
         private PictureBox wallBox;
         private TextEdit descriptionBox;
         private TextEdit heightBox;
@@ -44,7 +44,7 @@ namespace ConcreteDesign
         {
             this.components = new System.ComponentModel.Container();
             this.splitPanel = new SplitContainer();
-            this.inputTable = new TableLayoutPanel();
+            this.inputTable = new Panel();
             this.wallBox = new PictureBox();
             this.descriptionBox = new TextEdit();
             this.heightBox = new TextEdit();
@@ -84,22 +84,18 @@ namespace ConcreteDesign
             this.topSupportSpin.Properties.MinValue = 0;
             this.topSupportSpin.Properties.MaxValue = 3;
 
-            this.inputTable.ColumnCount = 2;
-            this.inputTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130F));
-            this.inputTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.inputTable.RowCount = editors.Length;
             this.inputTable.Dock = DockStyle.Fill;
             this.inputTable.AutoScroll = true;
             for (int i = 0; i < editors.Length; i++)
             {
                 captions[i] = new LabelControl();
                 captions[i].AutoSize = true;
-                captions[i].Anchor = AnchorStyles.Left;
                 captions[i].Text = symbols[i];
-                editors[i].Dock = DockStyle.Fill;
-                this.inputTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 26F));
-                this.inputTable.Controls.Add(captions[i], 0, i);
-                this.inputTable.Controls.Add(editors[i], 1, i);
+                captions[i].Location = new Point(8, 14 + 26 * i);
+                this.inputTable.Controls.Add(captions[i]);
+                editors[i].Location = new Point(142, 10 + 26 * i);
+                editors[i].Size = new Size(200, 21);
+                this.inputTable.Controls.Add(editors[i]);
                 if (i > 0 && editors[i] is TextEdit && !(editors[i] is ComboBoxEdit) && !(editors[i] is SpinEdit))
                     editors[i].Leave += new EventHandler(this.OnInputChanged);
             }

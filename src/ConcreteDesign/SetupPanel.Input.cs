@@ -20,7 +20,7 @@ namespace ConcreteDesign
 
         private System.ComponentModel.IContainer components;
         private SplitContainer splitPanel;
-        private TableLayoutPanel inputTable;
+        private Panel inputTable;
         private PictureBox sketchBox;
         private TextEdit descriptionBox;
         private ButtonEdit profileEdit;
@@ -48,7 +48,7 @@ namespace ConcreteDesign
         {
             this.components = new System.ComponentModel.Container();
             this.splitPanel = new SplitContainer();
-            this.inputTable = new TableLayoutPanel();
+            this.inputTable = new Panel();
             this.sketchBox = new PictureBox();
             this.descriptionBox = new TextEdit();
             this.profileEdit = new ButtonEdit();
@@ -74,22 +74,17 @@ namespace ConcreteDesign
             this.inputTable.SuspendLayout();
             this.SuspendLayout();
 
-            this.inputTable.ColumnCount = 2;
-            this.inputTable.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150F));
-            this.inputTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.inputTable.RowCount = editors.Length;
             this.inputTable.Dock = DockStyle.Fill;
             this.inputTable.AutoScroll = true;
             for (int i = 0; i < editors.Length; i++)
             {
                 captions[i] = new LabelControl();
                 captions[i].AutoSize = true;
-                captions[i].Anchor = AnchorStyles.Left;
-                editors[i].Dock = DockStyle.Fill;
-                editors[i].Height = 21;
-                this.inputTable.RowStyles.Add(new RowStyle(SizeType.Absolute, 26F));
-                this.inputTable.Controls.Add(captions[i], 0, i);
-                this.inputTable.Controls.Add(editors[i], 1, i);
+                captions[i].Location = new Point(8, 14 + 26 * i);
+                this.inputTable.Controls.Add(captions[i]);
+                editors[i].Location = new Point(162, 10 + 26 * i);
+                editors[i].Size = new Size(200, 21);
+                this.inputTable.Controls.Add(editors[i]);
             }
 
             this.permanentLoadBox.ReadOnly = true;
