@@ -142,6 +142,11 @@ namespace ConcreteDesign
 			DiagramBox.Invalidate ();
 		}
 
+		public void RefreshView() { RefreshPicture(); }
+		public void Render(Berekening_Module301 calculation) { LoadModule(calculation); }
+		public void Print(Berekening_Module301 calculation) { LoadModule(calculation); }
+		public void PrintForm() { Print(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module301); }
+
 		/// <summary>
 		/// Loads the focused project node's module into the fields. When the module has no profile
 		/// yet, a default one is created and the profile dialog is shown before the fields are
@@ -203,6 +208,12 @@ namespace ConcreteDesign
 			int id12 = RepositoryShape.Items.Add (iKC.GetString (282));
 			int id13 = RepositoryShape.Items.Add (iKC.GetString (283));
 			int id14 = RepositoryShape.Items.Add (iKC.GetString (247));
+
+			// The cases grid edits the frame's own combination list (the binding list wraps it).
+			System.ComponentModel.BindingList<GalveZo.ICombination> combinations = new System.ComponentModel.BindingList<GalveZo.ICombination>(Module.m_frame.ICombination);
+			combinations.ListChanged += OnItemListChanged;
+			CasesGrid.DataSource = combinations;
+			UpdateColumnCaptions ();
 
 			isLoading = false;
 		}

@@ -110,6 +110,7 @@ namespace GalveZo
             this.m_prof = new IProfile();
             this.m_prof.m_tf1 = 150.0;
             this.m_prof.m_b1 = 70.0;
+            this.m_prof.m_h = this.m_prof.m_tf1;
             this.m_prof.m_desc = $"VL {this.m_prof.m_b1} x {this.m_prof.m_tf1}";
             this.m_prof.m_shape = (int)MaterialType.Wood;
             this.m_prof.m_materialtype = (int)MaterialType.TimberWood;
@@ -365,7 +366,7 @@ namespace GalveZo
             double factor_q;
             // The partial factors depend on the project's consequence class and standard setting.
             // Only factor_g and factor_q are used below.
-            AppConstants.MainForm.SafetyFactors.GetSafetyRationFactors(AppConstants.MainForm.Project.m_gevolgklasse, AppConstants.MainForm.Project.m_NEN8700, out factor_a, out factor_g, out factor_b, out factor_q);
+            AppConstants.MainForm.SafetyFactors.GetLoadFactors(AppConstants.MainForm.Project.m_gevolgklasse, AppConstants.MainForm.Project.m_NEN8700, out factor_a, out factor_g, out factor_b, out factor_q);
             List<StressRecord> l_results = new List<StressRecord>();
             // The imposed-only combination is added only when there is imposed load. The
             // point-load combination below is always checked.
