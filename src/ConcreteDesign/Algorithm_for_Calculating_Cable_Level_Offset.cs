@@ -283,6 +283,8 @@ namespace ConcreteDesign
         /// first cut-off marker onward. TryParse yields 0 on failure, so unparseable text is
         /// indistinguishable from a typed zero.
         /// </summary>
+        public double Parse(string text) { return ParseValue(text); }
+
         public double ParseValue(string text)
         {
             text = UsesCommaDecimal ? text.Replace(ResourceText.GetFormat(45254), ResourceText.GetFormat(35518)) : text.Replace(ResourceText.GetFormat(35518), ResourceText.GetFormat(45254));

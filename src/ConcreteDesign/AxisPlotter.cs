@@ -13,6 +13,7 @@ namespace ConcreteDesign
     class AxisPlotter
     {
         public CoordinateMapper pointTransform = new CoordinateMapper();
+        public CoordinateMapper CoordinateMapper { get { return pointTransform; } }
        
         float xf, yf;
         ChartDrawer chartDrawer = new ChartDrawer();

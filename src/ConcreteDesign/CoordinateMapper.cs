@@ -19,6 +19,18 @@ namespace ConcreteDesign {
 
         public CoordinateMapper() { }
 
+        /// <summary>Other names callers use: Origin/PanOffset for Offset, Spacing for Scale.</summary>
+        public ref PointF Origin => ref Offset;
+        public ref PointF PanOffset => ref Offset;
+        public ref PointF Spacing => ref Scale;
+        public PointF ToScreen(PointF point) { return Apply(point); }
+        public Point ToScreen(Point point) { return Apply(point); }
+        public PointF ToWorld(PointF point) { return Invert(point); }
+        public PointF Transform(PointF point) { return Apply(point); }
+        public PointF ScreenToGrid(PointF point) { return Invert(point); }
+        public PointF Compute(PointF point, float shift) { return MapWithYFlip(point, shift); }
+        public PointF ScreenToWorld(PointF point, float shift) { return UnmapWithYFlip(point, shift); }
+
         /// <summary>
         /// 初始化缩放系数
         /// </summary>

@@ -207,8 +207,8 @@ namespace ConcreteDesign
         private void OnResetPlotClicked(object sender, EventArgs e)
         {
             // Restore the default scale of 64 and offset of 11, 22, then repaint the preview.
-            chart.Projector.ScaleFactor = new PointF(64f, 64f);
-            chart.Projector.Offset = new PointF(11f, 22f);
+            chart.Projector.Origin = new PointF(64f, 64f);
+            chart.Projector.Spacing = new PointF(11f, 22f);
             PreviewPicture.Refresh();
         }
 

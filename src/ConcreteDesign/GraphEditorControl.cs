@@ -159,6 +159,7 @@ namespace ConcreteDesign
 				}
 				// Results are recalculated only while excavationChanged is set. The reference box
 				// is parsed with the current culture.
+				if (this.calculationSettings.Diameter > 0) this.pileRecords[checkedIndex].m_diameter = this.calculationSettings.Diameter;
 				this.pileRecords[checkedIndex].Calculate(this.pileRecords[checkedIndex], this.projectName, this.measureSettings, double.Parse(this.referenceBox.Text));
 				this.pileRecords[checkedIndex].PostProcess(this.pileRecords[checkedIndex]);
 				this.FillResultRow(this.pileRecords[checkedIndex], checkedIndex);

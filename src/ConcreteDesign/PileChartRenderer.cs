@@ -33,6 +33,19 @@ namespace ConcreteDesign
 		public ChartDrawer TextWriter = new ChartDrawer();
 		public List<Color> ColorPalette = new List<Color>();
 		public StringFormat LabelFormat;
+		/// <summary>The mapper under the name the panel uses, and the depth shift of its y flip.</summary>
+		public CoordinateMapper CoordinateMapper { get { return Projector; } }
+		public float Transform { get { return ChartStartDepth; } }
+		/// <summary>Screen rectangle of the plotted area (depth axis from AxisTopLeft.Y down to AxisOrigin.Y).</summary>
+		public Rectangle PlotArea
+		{
+			get
+			{
+				PointF a = Projector.Apply(new PointF(AxisOrigin.X, AxisTopLeft.Y));
+				PointF b = Projector.Apply(new PointF(AxisTopLeft.X, AxisOrigin.Y));
+				return Rectangle.FromLTRB((int)Math.Min(a.X, b.X), (int)Math.Min(a.Y, b.Y), (int)Math.Max(a.X, b.X), (int)Math.Max(a.Y, b.Y));
+			}
+		}
 
 		public PileChartRenderer()
 		{

@@ -33,6 +33,10 @@ namespace ConcreteDesign
 
         public double waterLevel = 5.0; // hz treshold in meter
         public double bendingStiffness = 1400.0;   // fm
+        /// <summary>Names the panel uses for waterLevel, plot and CheckWaterLevel.</summary>
+        public double Level { get { return waterLevel; } set { waterLevel = value; } }
+        public AxisPlotter Geometry { get { return plot; } }
+        public void HitTestLevel(float screenY, out bool isNear, out double level) { CheckWaterLevel(screenY, out isNear, out level); }
 
         private double[,] curve = new double[1, 4];  // 0 ylengte, 1 hor, 2 vert, 3 hmob
         private List<double> neutralLoads = new List<double>() { 0.0, 0.0 };  // 0 hoek 1 y mob
