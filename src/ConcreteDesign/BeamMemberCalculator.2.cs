@@ -489,7 +489,7 @@ namespace ConcreteDesign
                                                 value = Math.Abs(rigid / V1List[row] / 100.0);
                                                 U1List[row] = U1List[row] + value * V1List[row];
                                             }
-                                            else if (Math.Abs(nList[row]) == 1)
+                                            else if (nList[row] == 1)
                                             {
                                                 value = rigid;
                                             }

@@ -5,63 +5,109 @@ namespace ConcreteDesign
 {
     public partial class BeamMemberCalculator
     {
-        /// <summary>A node of the frame: position, restraints, prescribed displacements and node loads.</summary>
+        /// <summary>
+        /// A node of the frame: id, position (Position, Value = x, y), restraint codes per x, y and
+        /// rotation (0 free, 1 fixed, 2 spring of PrescribedValues, 3/4 one-way contact), node state.
+        /// The other names are the ones the reports and the analysis read.
+        /// </summary>
         private class Segment
         {
-            public int Id, PointNo, IsActive = 1, IsInclined, Constrained, ResultCount, PlanFlag;
+            public int Id, IsActive = 1, IsInclined, Constrained;
             public string Mark = "";
-            public double X, Y, Easting, Northing, RadiusX, RadiusY, ConstraintDistance, ConstraintValue, Position, Value;
-            public int[] RestraintCodes = new int[3], SupportTypes = new int[3], LoadCodes = new int[3];
-            public double[] PrescribedValues = new double[3], LoadValues = new double[3];
+            public double ConstraintDistance, ConstraintValue, Position, Value;
+            public int[] LoadCodes = new int[4];
+            public double[] PrescribedValues = new double[3];
+            public int PointNo => Id;
+            public int ResultCount => IsActive;
+            public int PlanFlag => Constrained;
+            public double X => Position;
+            public double Y => Value;
+            public double RadiusX => Position;
+            public double RadiusY => Value;
+            public double Easting => ConstraintDistance;
+            public double Northing => ConstraintValue;
+            public int[] RestraintCodes => LoadCodes;
+            public int[] SupportTypes => LoadCodes;
+            public double[] LoadValues => PrescribedValues;
             public int m_lNodeNo => Id;
             public int m_snSpringDir => IsInclined;
             public int m_nSpringMode => Constrained;
         }
 
-        /// <summary>A member of the frame: end nodes, section, direction cosines and length.</summary>
+        /// <summary>
+        /// A member of the frame: end nodes, section (MaterialIndex), type code (last digit the end
+        /// code, see BuildMemberStiffness), hinge records at its ends, direction cosines and length.
+        /// </summary>
         private class Reach
         {
-            public int Id, TypeCode, MaterialIndex, StartSection, EndSection, SectionId, SectionIndex, Label, LeftType, RightType, WidthCode, Station;
-            public double Length, DirectionX, DirectionY, Width, Adjustment;
-            public int[] EndNodes = new int[2], Offsets = new int[2], FaceIndexes = new int[2];
+            public int Id, TypeCode, MaterialIndex, StartSection, EndSection, Label;
+            public double Length, DirectionX, DirectionY;
+            public int[] EndNodes = new int[2];
+            public int SectionId => MaterialIndex;
+            public int SectionIndex => MaterialIndex;
+            public int WidthCode => MaterialIndex;
+            public int LeftType => StartSection;
+            public int RightType => EndSection;
+            public int Station => Id;
+            public double Width => Length;
+            public double Adjustment => Length;
             public double DirectionZ => DirectionY;
             public int[] NodeIds => EndNodes;
+            public int[] FaceIndexes => EndNodes;
+            public int[] Offsets => EndNodes;
             public int m_lInitNodeNo => EndNodes[0];
             public int m_lTBeamNodeNo => EndNodes[1];
-            public int m_lSectNo => SectionId;
+            public int m_lSectNo => MaterialIndex;
             public double m_dX => Length;
-            public int[] m_plMasterSDOF => Offsets;
+            public int[] m_plMasterSDOF => EndNodes;
         }
 
-        /// <summary>A section/material of the frame members.</summary>
+        /// <summary>
+        /// A rectangular section of the members: modulus E, width b and depth (ThicknessA for the
+        /// two marked kinds, else ThicknessB), with the area and second moments they give.
+        /// </summary>
         private class Section
         {
-            public int Number, Dimension;
-            public string Name = "", Remark = "", Type = "", Symbol = "", Kind = "";
-            public double Modulus, Width, ThicknessA, ThicknessB, InertiaX, InertiaY, InertiaZ, SectionArea, Scale, PrimaryFactor, SecondaryFactor;
+            public int Number;
+            public string Name = "";
+            public double Modulus, Width, ThicknessA, ThicknessB;
+            public string Remark => Name;
+            public string Type => Name;
+            public string Symbol => Name;
+            public string Kind => Name;
+            public double Dimension => Width;
+            public double InertiaX => Modulus;
+            public double Scale => Modulus;
+            public double SectionArea => Width * ThicknessB;
+            public double InertiaY => Width * ThicknessA * ThicknessA * ThicknessA / 12.0;
+            public double InertiaZ => Width * ThicknessB * ThicknessB * ThicknessB / 12.0;
+            public double PrimaryFactor => InertiaY;
+            public double SecondaryFactor => InertiaZ;
             public string m_cMaterialNo => Name;
-            public string m_cSectType => Type;
+            public string m_cSectType => Name;
             public double m_dAreaM => SectionArea;
             public double m_dAreaT => ThicknessA * ThicknessB;
             public double m_dHeight => ThicknessB;
         }
 
-        /// <summary>A hinge capacity: moment capacity and ductility at a member end.</summary>
+        /// <summary>A hinge record: rotational spring (capacity) and ductility at a member end.</summary>
         private class Interval
         {
-            public int Index, Number;
+            public int Index;
             public string Name = "";
-            public double Start, End, BaseValue, Factor;
+            public double Start, End;
+            public int Number => Index;
+            public double BaseValue => Start;
+            public double Factor => End;
             public double Capacity => Start;
             public double Ductility => End;
         }
 
-        /// <summary>A load case.</summary>
+        /// <summary>A load case with its chains of member loads and node loads (-1: none).</summary>
         private class Label2
         {
             public int Index;
             public string Name = "";
-            /// <summary>First member load and first node load of the case (-1: none).</summary>
             public int FirstMemberLoad = -1, FirstNodeLoad = -1;
             public int Number => Index;
             public string m_cName => Name;
@@ -70,18 +116,40 @@ namespace ConcreteDesign
             public int FirstLoad => FirstNodeLoad;
         }
 
-        /// <summary>A member load of a load case (a linked list per case through Next).</summary>
+        /// <summary>
+        /// A member load: type (1 point, 2 uniform/trapezoid part, 3 decreasing, 4 increasing,
+        /// 5 point moment, 6 trapezoid), values at start and end, distances from the member start,
+        /// angle of the load to the member normal (degrees).
+        /// </summary>
         private class LinkRecord
         {
-            public int MemberIndex, LoadType, Axis, Kind, Next = -1, OwnerIndex, SectionNo;
-            public double StartValue, EndValue, StartDistance, EndDistance, Angle, Start, End, Width, Height, ForceR, ForceV, Ratio, Value1, Value2;
+            public int MemberIndex, LoadType, Next = -1;
+            public double StartValue, EndValue, StartDistance, EndDistance, Angle;
+            public double Axis => Angle;
+            public int OwnerIndex => MemberIndex;
+            public int SectionNo => MemberIndex;
+            public int Kind => LoadType;
+            public double Width => StartValue;
+            public double Height => EndValue;
+            public double Value1 => StartValue;
+            public double Value2 => EndValue;
+            public double Start => StartDistance;
+            public double End => EndDistance;
+            public double ForceR => StartDistance;
+            public double ForceV => EndDistance;
+            public double Ratio => Angle;
         }
 
-        /// <summary>A node load of a load case (a linked list per case through Next).</summary>
+        /// <summary>A node load: kind 1 forces (x, y, moment), other kinds prescribed displacements.</summary>
         private class ReachRecord
         {
-            public int NodeId, Kind, Next = -1, PointNo, Fixed;
-            public double ValueX, ValueY, ValueZ, X, Y, Height;
+            public int NodeId, Kind = 1, Next = -1;
+            public double ValueX, ValueY, ValueZ;
+            public int PointNo => NodeId;
+            public int Fixed => Kind;
+            public double X => ValueX;
+            public double Y => ValueY;
+            public double Height => ValueZ;
         }
     }
 
@@ -92,6 +160,7 @@ namespace ConcreteDesign
         {
             Errors.Clear();
             Intervals.Clear();
+            cachedReach = -1;
         }
     }
 
