@@ -142,6 +142,16 @@ namespace ConcreteDesign {
             return -1;
         }
 
+        /// <summary>The module of the page chosen (none when no module page is selected).</summary>
+        public ModuleKind currentMode {
+            get {
+                ModuleKind kind;
+                return Enum.TryParse("Module" + selectedIndex, out kind) ? kind : ModuleKind.none;
+            }
+        }
+
+        public string GetModuleName(int id) { return GetCaption(id); }
+
         public string GetCaption(int id) {
             // Resets the selection index as a side effect, even when the id is found.
             selectedIndex = -1;
