@@ -30,6 +30,17 @@ public class PrintPagesDialog : XtraForm
 	private TextEdit pageText;
 	public CheckEdit optionFiveCheck;
 
+	/// <summary>The names under which the module reports read optionFourCheck (each calculation on a new page).</summary>
+	public CheckEdit NewPageCheck => optionFourCheck;
+	public CheckEdit PageBreakCheck => optionFourCheck;
+	public CheckEdit pageBreakCheckBox => optionFourCheck;
+	public CheckEdit NewPageBeforePrint => optionFourCheck;
+	public CheckEdit chkAfdruk1Pag => optionFourCheck;
+	public CheckEdit ReportColumnItem => optionFourCheck;
+	public CheckEdit DrawFrameCheck => optionFourCheck;
+	public CheckEdit SectionDrawingsCheck => optionFourCheck;
+	public CheckEdit GraphPercentageMaxCheck => optionFourCheck;
+
  	public PrintPagesDialog(MainForm mainForm) {
  		this.mainForm = mainForm;
 		this.InitializeComponent();
