@@ -154,7 +154,7 @@ namespace ConcreteDesign
                 // Pad with spaces until the value ends near the middle of column j: with bounds
                 // 200 and 260 and a 30-pixel value, padding stops at 200, so the value ends near
                 // 230. columnBounds needs at least 16 entries, up to index 15 for j = 7.
-                while( System.Windows.Forms.TextRenderer.MeasureText(sOmschr, ft).Width <
+                while( System.Windows.Forms.TextRenderer.MeasureText(sOmschr + ".", ft).Width <
                      (columnBounds[2 * j] + columnBounds[2 * j + 1] - lfals * 2) / 2) sOmschr += " "; //lege ruimte toevoegen
                 sOmschr += sIn;
 

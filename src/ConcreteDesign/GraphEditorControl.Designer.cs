@@ -191,7 +191,6 @@ namespace ConcreteDesign
 			this.PileFootBox.Leave += new EventHandler(this.OnLevelBoxLeave);
 			this.RemarkBox.Location = new Point(176, 138);
 			this.RemarkBox.Size = new Size(84, 20);
-			this.RemarkBox.Leave += new EventHandler(this.OnFirstValueChanged);
 			this.FirstLevelBox.Location = new Point(8, 162);
 			this.FirstLevelBox.Size = new Size(80, 20);
 			this.SecondLevelBox.Location = new Point(92, 162);
@@ -207,13 +206,10 @@ namespace ConcreteDesign
 			//
 			this.FirstAnchorLabel.Location = new Point(8, 186);
 			this.FirstAnchorLabel.Size = new Size(80, 20);
-			this.FirstAnchorLabel.Leave += new EventHandler(this.OnMinValueChanged);
 			this.SecondAnchorLabel.Location = new Point(92, 186);
 			this.SecondAnchorLabel.Size = new Size(80, 20);
-			this.SecondAnchorLabel.Leave += new EventHandler(this.OnMaxValueChanged);
 			this.ThirdAnchorLabel.Location = new Point(176, 186);
 			this.ThirdAnchorLabel.Size = new Size(84, 20);
-			this.ThirdAnchorLabel.Leave += new EventHandler(this.OnStepValueChanged);
 			//
 			// factors
 			//
@@ -270,12 +266,15 @@ namespace ConcreteDesign
 			//
 			// soundings and results
 			//
-			this.titleLabel.Location = new Point(8, 480);
+			this.titleLabel.Location = new Point(8, 486);
+			this.titleLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.titleLabel.Size = new Size(560, 16);
 			this.titleLabel.Font = new Font("Tahoma", 8.25f);
-			this.titleLabel.Text = "GEF Fdkar zett2 zett1 veer voet druk trek  ";
-			this.ItemList.Location = new Point(8, 498);
-			this.ItemList.Size = new Size(560, 120);
+			// One word per column, widened with no-break spaces; ComputeTextStops reads the stops up to the double space.
+			this.titleLabel.Text = "GEF\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0Fdkar\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0zett2\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0zett1\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0veer\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0voet\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0druk\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0trek\u00a0\u00a0\u00a0  ";
+			this.ItemList.Location = new Point(8, 506);
+			this.ItemList.Size = new Size(824, 116);
+			this.ItemList.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.ItemList.Font = new Font("Tahoma", 8.25f);
 			this.ItemList.CheckOnClick = true;
 			this.ItemList.ItemCheck += new ItemCheckEventHandler(this.OnSoundingItemCheck);
@@ -283,7 +282,7 @@ namespace ConcreteDesign
 			// chart
 			//
 			this.PreviewPicture.Location = new Point(272, 8);
-			this.PreviewPicture.Size = new Size(560, 480);
+			this.PreviewPicture.Size = new Size(560, 470);
 			this.PreviewPicture.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
 			this.PreviewPicture.BackColor = Color.White;
 			this.PreviewPicture.Paint += new PaintEventHandler(this.PaintChart);

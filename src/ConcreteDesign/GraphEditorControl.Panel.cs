@@ -19,6 +19,12 @@ namespace ConcreteDesign
 		public GraphEditorControl()
 		{
 			InitializeComponent();
+			// These handlers rewrite their box in a display format; they run when the user has
+			// typed something new, not on every pass of the focus.
+			RemarkBox.Leave += WhenEdited(OnFirstValueChanged);
+			FirstAnchorLabel.Leave += WhenEdited(OnMinValueChanged);
+			SecondAnchorLabel.Leave += WhenEdited(OnMaxValueChanged);
+			ThirdAnchorLabel.Leave += WhenEdited(OnStepValueChanged);
 			m_lijstpakket.AddRange(calculationSettings.Notes);
 			methodListBox.DataSource = m_lijstpakket;
 			ResetDefaults(this, EventArgs.Empty);
@@ -137,6 +143,18 @@ namespace ConcreteDesign
 			levelChanged = true;
 			excavationChanged = true;
 			RefreshView();
+		}
+
+		private static EventHandler WhenEdited(EventHandler handler)
+		{
+			string handled = "";
+			return (sender, e) =>
+			{
+				Control box = (Control)sender;
+				if (box.Text == handled) return;
+				handler(sender, e);
+				handled = box.Text;
+			};
 		}
 
 		private void OnCalculateClick(object sender, EventArgs e)

@@ -151,7 +151,7 @@ namespace ConcreteDesign
 
 		private void ProcessCheckedSoundings()
 		{
-			foreach (int checkedIndex in this.ItemList.CheckedIndices)
+			foreach (int checkedIndex in new System.Collections.ArrayList(this.ItemList.CheckedIndices))
 			{
 				if (!this.excavationChanged)
 				{
@@ -163,6 +163,7 @@ namespace ConcreteDesign
 				this.pileRecords[checkedIndex].Calculate(this.pileRecords[checkedIndex], this.projectName, this.measureSettings, double.Parse(this.referenceBox.Text));
 				this.pileRecords[checkedIndex].PostProcess(this.pileRecords[checkedIndex]);
 				this.FillResultRow(this.pileRecords[checkedIndex], checkedIndex);
+				this.ItemList.SetItemChecked(checkedIndex, true);
 			}
 			// Clearing the flags makes later calls skip recalculation until something changes.
 			this.excavationChanged = false;
