@@ -271,7 +271,7 @@ namespace ConcreteDesign
 			this.titleLabel.Size = new Size(560, 16);
 			this.titleLabel.Font = new Font("Tahoma", 8.25f);
 			// One word per column, widened with no-break spaces; ComputeTextStops reads the stops up to the double space.
-			this.titleLabel.Text = "GEF\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0Fdkar\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0zett2\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0zett1\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0veer\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0voet\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0druk\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0trek\u00a0\u00a0\u00a0  ";
+			this.titleLabel.Text = "GEF\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0\u00a0\u00a0Fdkar\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0\u00a0\u00a0zett2\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0\u00a0\u00a0zett1\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0\u00a0\u00a0veer\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0\u00a0\u00a0voet\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0\u00a0\u00a0druk\u00a0\u00a0\u00a0\u00a0\u00a0 \u00a0\u00a0\u00a0\u00a0\u00a0trek\u00a0\u00a0\u00a0\u00a0\u00a0  ";
 			this.ItemList.Location = new Point(8, 506);
 			this.ItemList.Size = new Size(824, 116);
 			this.ItemList.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

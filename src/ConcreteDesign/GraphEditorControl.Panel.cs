@@ -145,6 +145,15 @@ namespace ConcreteDesign
 			RefreshView();
 		}
 
+		/// <summary>Soil type of every sounding row from its cone resistance and friction ratio (the legend index DrawSoilLayers colours).</summary>
+		private void ClassifySoil(inlgefformat record)
+		{
+			foreach (inlgefrij row in record.sond)
+			{
+				row.m_grdsrt = numberParser.FindIndex(row.sondw, row.wrijvrel, double.NaN);
+			}
+		}
+
 		private static EventHandler WhenEdited(EventHandler handler)
 		{
 			string handled = "";

@@ -162,6 +162,7 @@ namespace ConcreteDesign
 				if (this.calculationSettings.Diameter > 0) this.pileRecords[checkedIndex].m_diameter = this.calculationSettings.Diameter;
 				this.pileRecords[checkedIndex].Calculate(this.pileRecords[checkedIndex], this.projectName, this.measureSettings, double.Parse(this.referenceBox.Text));
 				this.pileRecords[checkedIndex].PostProcess(this.pileRecords[checkedIndex]);
+				this.ClassifySoil(this.pileRecords[checkedIndex]);
 				this.FillResultRow(this.pileRecords[checkedIndex], checkedIndex);
 				this.ItemList.SetItemChecked(checkedIndex, true);
 			}
