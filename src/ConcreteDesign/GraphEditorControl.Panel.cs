@@ -12,6 +12,7 @@ namespace ConcreteDesign
 	public partial class GraphEditorControl : XtraUserControl
 	{
 		private Module501 module = new Module501();
+		private bool showingChoice;
 
 		/// <summary>The module of the calculation shown (its chosen sounding curves).</summary>
 		private Module501 Project { get { return module; } set { module = value ?? new Module501(); } }
@@ -91,14 +92,17 @@ namespace ConcreteDesign
 
 		private void ShowDisplayChoice()
 		{
+			showingChoice = true;
 			for (int i = 0; i < displayList.Items.Count; i++)
 			{
 				displayList.SetItemChecked(i, Project.m_weergaves_sondering.Contains(displayList.Items[i].ToString()));
 			}
+			showingChoice = false;
 		}
 
 		private void OnDisplayItemCheck(object sender, ItemCheckEventArgs e)
 		{
+			if (showingChoice) return;
 			string shown = "";
 			for (int i = 0; i < displayList.Items.Count; i++)
 			{
@@ -107,6 +111,7 @@ namespace ConcreteDesign
 			}
 			Project.m_weergaves_sondering = shown.Trim();
 			PreviewPicture.Invalidate();
+			AppConstants.MainForm.Recalculate();
 		}
 
 		private void OnOptionItemCheck(object sender, ItemCheckEventArgs e)
@@ -143,6 +148,7 @@ namespace ConcreteDesign
 			levelChanged = true;
 			excavationChanged = true;
 			RefreshView();
+			AppConstants.MainForm.Recalculate();
 		}
 
 		/// <summary>Soil type of every sounding row from its cone resistance and friction ratio (the legend index DrawSoilLayers colours).</summary>
@@ -170,6 +176,7 @@ namespace ConcreteDesign
 		{
 			excavationChanged = true;
 			RefreshView();
+			AppConstants.MainForm.Recalculate();
 		}
 	}
 }
