@@ -204,8 +204,8 @@ namespace ConcreteDesign
             }
         }
 
-        /// <summary>Enables or disables editing of the project data (off while the tree is empty).</summary>
-        public void SetEditable(bool editable) => this.Enabled = editable;
+        /// <summary>The name MainForm uses for SyncFormWithProject when it starts an empty project.</summary>
+        public void SetEditable(bool toProject) => SyncFormWithProject(toProject);
         /// <summary>Before the project page is printed the form is written into the project, so the header shows it.</summary>
         public void PrintForm() => SyncFormWithProject(true);
 
