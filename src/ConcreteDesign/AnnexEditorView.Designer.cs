@@ -662,16 +662,16 @@ namespace ConcreteDesign
 			this.CaseView.GridControl = this.CaseGrid;
 			this.CaseView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
 				CaseColumn(StringTable.GetFormat(192470), "Nr", null),
-				CaseColumn(StringTable.GetFormat(192475), null, null),
-				CaseColumn(StringTable.GetFormat(3450), null, this.LoadTypeEditor),
-				CaseColumn("N", null, null),
-				CaseColumn(StringTable.GetFormat(192498), null, null),
-				CaseColumn(StringTable.GetFormat(192511), null, null),
-				CaseColumn(StringTable.GetFormat(192530), null, null),
-				CaseColumn(StringTable.GetFormat(192549), null, null),
-				CaseColumn(StringTable.GetFormat(192562), null, null),
-				CaseColumn(StringTable.GetFormat(192581), null, null),
-				CaseColumn("psi0", null, null) });
+				CaseColumn(StringTable.GetFormat(192475), "Desc", null),
+				CaseColumn(StringTable.GetFormat(3450), "LoadType", this.LoadTypeEditor),
+				CaseColumn("N", "N", null),
+				CaseColumn(StringTable.GetFormat(192498), "MxTop", null),
+				CaseColumn(StringTable.GetFormat(192511), "MxCentre", null),
+				CaseColumn(StringTable.GetFormat(192530), "MxBottom", null),
+				CaseColumn(StringTable.GetFormat(192549), "MyTop", null),
+				CaseColumn(StringTable.GetFormat(192562), "MyCentre", null),
+				CaseColumn(StringTable.GetFormat(192581), "MyBottom", null),
+				CaseColumn("psi0", "Psi0", null) });
 			this.CaseView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
 			this.CaseView.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.True;
 			this.CaseView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.HandleCellValueChanged);
@@ -682,9 +682,9 @@ namespace ConcreteDesign
 			this.CombinationGrid.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] { this.CombinationTypeEditor, this.CaseFactorEditor });
 			this.caseGridView.GridControl = this.CombinationGrid;
 			this.caseGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-				CaseColumn(StringTable.GetFormat(192470), null, null),
-				CaseColumn(StringTable.GetFormat(192475), null, null),
-				CaseColumn("type", null, this.CombinationTypeEditor) });
+				CaseColumn(StringTable.GetFormat(192470), "Nr", null),
+				CaseColumn(StringTable.GetFormat(192475), "Desc", null),
+				CaseColumn("type", "ComType", this.CombinationTypeEditor) });
 			for (int i = 1; i <= 15; i++)
 				this.caseGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { CaseColumn(i.ToString(), null, this.CaseFactorEditor) });
 			this.caseGridView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
@@ -706,7 +706,7 @@ namespace ConcreteDesign
 			this.ResumeLayout(false);
 		}
 
-		/// <summary>A grid column named (and found) by its key, bound to a row property where the rows have one.</summary>
+		/// <summary>A grid column named (and found) by its key, bound to the row property fieldName once the rows have it.</summary>
 		private static DevExpress.XtraGrid.Columns.GridColumn CaseColumn(string name, string fieldName, DevExpress.XtraEditors.Repository.RepositoryItem editor)
 		{
 			return new DevExpress.XtraGrid.Columns.GridColumn { Name = name, FieldName = fieldName ?? name, Caption = name, ColumnEdit = editor, Visible = true };
