@@ -235,6 +235,8 @@ namespace GalveZo
 
         public void InitDefaults()
         {
+            BuildDefaultFrame();
+            BuildDefaultCases();
         }
 
 
