@@ -332,6 +332,7 @@ namespace ConcreteDesign
 				CalculationData = new SData();
 			}
 			AnnexCodes = new AnnexCodeProvider(translator, Project.m_AnnexCode);
+			Context = Calculator = new SectionCalculator(translator, Project.m_AnnexCode);
 		}
 
 		private void ResetData()
@@ -502,7 +503,8 @@ namespace ConcreteDesign
 		public void Lock() => isReadOnly = true;
 		public void FocusMainForm() => Activate();
 		public void SetBoltRowsValid(bool valid) => hasErrors = !valid;
-		public void Toegevoegd_berekening_forUI() => SelectModule();
+		/// <summary>A panel stored its calculation's input: the document changed.</summary>
+		public void Toegevoegd_berekening_forUI() => MarkModified();
 
 		/// <summary>The ring segments of a model that BuildReportPages prints as a table.</summary>
 		private sealed class SegmentModel

@@ -380,6 +380,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			try
 			{
 				PropertyDescriptorCollection properties = GridControl.RowProperties;
+				grid.CurrentCell = null;
 				grid.Columns.Clear();
 				foreach (GridColumn column in Columns)
 				{
