@@ -18,8 +18,13 @@ namespace ConcreteDesign
 		/// <summary>The contour profile of the dialog under the name the drawings use.</summary>
 		public CProf Outline { get { return profile; } }
 
-		/// <summary>Torsion constant of the section (mm⁴), as the section report computed it.</summary>
-		public double TorsionConstant { get { return InertiaMoment; } }
+		/// <summary>Torsion constant (mm⁴) of one part of a built-up section, from its outline.</summary>
+		public double TorsionConstant(ModelConfig part)
+		{
+			ContourOffsetter section = new ContourOffsetter();
+			section.CalcCrossSection(new[] { part }, 1, 3);
+			return section.TorsionConstant;
+		}
 
 		public List<ReinforcementBar> ParseBars(string text) { return ParseBarGroups(text); }
 		public List<ReinforcementBar> ParseReinforcementBars(string text) { return ParseBarGroups(text); }
@@ -81,6 +86,12 @@ namespace ConcreteDesign
 			validator.SetError(edit, null);
 			return true;
 		}
+
+		public bool ValidateBarText(Control edit, bool check) => CheckBarPositions(edit, check);
+		public List<ReinforcementBar> ParseBarSpacings(string text) => ParseBarGroups(text);
+
+		/// <summary>Clears the marks the bar-text checks left on the edits.</summary>
+		public void ResetState() => validator.ClearErrors();
 
 		/// <summary>Checks the bar text of a main or second layer (top or bottom face).</summary>
 		private void f_convertBijleggingNaarEquivalenteWap(ButtonEdit edit, bool top)

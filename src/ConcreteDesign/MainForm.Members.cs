@@ -19,7 +19,7 @@ namespace ConcreteDesign
 	{
 		// The document and the calculation services.
 		public SData CalculationData = new SData();
-		public Project Project = new Project();
+		public Project Project;
 		public MainForm.ReportWriter Builder;
 		public ConfigStore Config;
 		public CheckMode Mode2;
@@ -43,7 +43,7 @@ namespace ConcreteDesign
 		public List<NamedValue> Warnings = new List<NamedValue>();
 		public bool m_DefaultLoadingProvides;
 		public int PageOffset;
-		private ModulePicker moduleLoader;
+		public PageSelectForm moduleLoader;
 		private ProfileManager profileManager;
 		private InputDialog valueDialog;
 		private TextEntryDialog textDialog;
@@ -181,7 +181,7 @@ namespace ConcreteDesign
 		public InputDialog PromptLocation { get => PromptDialog; set => PromptDialog = value; }
 		public InputDialog m_mlp { get => PromptDialog; set => PromptDialog = value; }
 		public InputDialog GeselectedePuntOmschrijving { get => PromptDialog; set => PromptDialog = value; }
-		public ConcreteCoverForm ProfileDialog { get => CurrentProfile; set => CurrentProfile = value; }
+		public NewProfileDialog ProfileDialog;
 		private HistoryList recentFiles => recentHistory;
 
 		/// <summary>True while a document is being read, so the panels do not react to the values they are given.</summary>
@@ -232,13 +232,24 @@ namespace ConcreteDesign
 		/// <summary>The input of the current calculation changed: mark the document and rebuild the preview.</summary>
 		public void Recalculate()
 		{
-			if (isUpdatingTree)
+			// The preview reads the panel's input back, and a panel's read step may ask for a
+			// recalculation again: that inner call has nothing more to do.
+			if (isUpdatingTree || recalculating)
 			{
 				return;
 			}
-			canEdit = false;
-			UpdatePreview();
+			recalculating = true;
+			try
+			{
+				canEdit = false;
+				UpdatePreview();
+			}
+			finally
+			{
+				recalculating = false;
+			}
 		}
+		private bool recalculating;
 		public void RecalculateAll() => Recalculate();
 		public void RequestCalculation() => Recalculate();
 		public void InputChanged() => Recalculate();
@@ -321,6 +332,7 @@ namespace ConcreteDesign
 				CalculationData = new SData();
 			}
 			AnnexCodes = new AnnexCodeProvider(translator, Project.m_AnnexCode);
+			Context = Calculator = new SectionCalculator(translator, Project.m_AnnexCode);
 		}
 
 		private void ResetData()
@@ -485,10 +497,14 @@ namespace ConcreteDesign
 		private Control drawingTarget;
 		private MainForm.ItemKind drawingKind;
 
+		/// <summary>The profile editor, as panels call it: EditProfile.</summary>
+		public DialogResult ShowProfileDialog(IProfile profile, bool isNew) => EditProfile(profile, isNew);
+
 		public void Lock() => isReadOnly = true;
 		public void FocusMainForm() => Activate();
 		public void SetBoltRowsValid(bool valid) => hasErrors = !valid;
-		public void Toegevoegd_berekening_forUI() => SelectModule();
+		/// <summary>A panel stored its calculation's input: the document changed.</summary>
+		public void Toegevoegd_berekening_forUI() => MarkModified();
 
 		/// <summary>The ring segments of a model that BuildReportPages prints as a table.</summary>
 		private sealed class SegmentModel

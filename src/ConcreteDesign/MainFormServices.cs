@@ -188,52 +188,6 @@ namespace ConcreteDesign
 	}
 
 	/// <summary>
-	/// The module picker: the calculation kinds a user can add, each with its caption. Captions
-	/// are the module numbers; ShowDialog leaves the choice in currentMode.
-	/// </summary>
-	public class ModulePicker : Form
-	{
-		public ModuleKind currentMode;
-		private readonly ListBox list = new ListBox { Dock = DockStyle.Fill };
-
-		public ModulePicker()
-		{
-			Size = new Size(320, 480);
-			StartPosition = FormStartPosition.CenterParent;
-			foreach (CalcKind kind in Enum.GetValues(typeof(CalcKind)).Cast<CalcKind>().Distinct())
-			{
-				if (kind >= CalcKind.Module101 && kind != CalcKind.Module208)
-				{
-					list.Items.Add(kind);
-				}
-			}
-			list.Format += (s, e) => e.Value = GetModuleName(Number((CalcKind)e.ListItem));
-			list.DoubleClick += (s, e) => Accept();
-			var ok = new SimpleButton { Text = "\u2713", Dock = DockStyle.Bottom };
-			ok.Click += (s, e) => Accept();
-			Controls.Add(list);
-			Controls.Add(ok);
-			AcceptButton = ok;
-		}
-
-		private void Accept()
-		{
-			if (list.SelectedItem != null)
-			{
-				currentMode = (CalcKind)list.SelectedItem;
-				DialogResult = DialogResult.OK;
-			}
-		}
-
-		private static int Number(CalcKind kind) => int.Parse(kind.ToString().Substring(6));
-
-		/// <summary>The caption a new calculation of module number gets.</summary>
-		public string GetCaption(int number) => GetModuleName(number);
-
-		public string GetModuleName(int number) => number.ToString();
-	}
-
-	/// <summary>
 	/// The user's profile: the folder under the program's settings where the settings, the profile
 	/// catalogue and the recent files of that user are kept. The chosen profile is remembered.
 	/// </summary>
@@ -247,12 +201,14 @@ namespace ConcreteDesign
 		private string selection;
 		private bool saving;
 
-		public ProfileManager()
+		/// <param name="root">The program's settings folder; each profile is a folder in it.</param>
+		public ProfileManager(string root)
 		{
+			Root = root;
 			Size = new Size(320, 120);
 			StartPosition = FormStartPosition.CenterParent;
 			var ok = new SimpleButton { Text = "\u2713", Dock = DockStyle.Bottom };
-			ok.Click += (s, e) => { if (names.Text.Trim().Length > 0) { selection = names.Text.Trim(); Write(); DialogResult = DialogResult.OK; } };
+			ok.Click += (s, e) => { if (names.Text.Trim().Length > 0) { Select(names.Text.Trim()); DialogResult = DialogResult.OK; } };
 			Controls.Add(names);
 			Controls.Add(ok);
 			AcceptButton = ok;
@@ -260,8 +216,15 @@ namespace ConcreteDesign
 			ReloadProfiles();
 		}
 
-		private static string Root => Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\TorvoDex\\";
-		private static string SelectionFile => Root + "profile";
+		private readonly string Root;
+		private string SelectionFile => Root + "profile";
+
+		/// <summary>Chooses a profile (a new name makes a new profile) and remembers the choice.</summary>
+		public void Select(string name)
+		{
+			selection = name;
+			Write();
+		}
 
 		private void Write()
 		{
