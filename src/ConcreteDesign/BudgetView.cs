@@ -129,7 +129,7 @@ namespace ConcreteDesign
             CurrentModule = calculation.module;
             LocalizeTexts();
             updating = true;
-            string number = StringTable.GetFormat(2693);
+            string number = "{0}";
             descriptionBox.Text = calculation.omschrijving;
             loadBox.Text = string.Format(number, CurrentModule.Load);
             sectionCountSpin.Value = Math.Max(1, CurrentModule.SectionCount);

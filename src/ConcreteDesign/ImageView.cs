@@ -87,7 +87,7 @@ namespace ConcreteDesign
             CurrentModule = calculation.module;
             FillLists();
             updating = true;
-            string number = StringTable.GetFormat(2693);
+            string number = "{0}";
             descriptionBox.Text = calculation.omschrijving;
             heightBox.Text = string.Format(number, CurrentModule.WallHeight);
             thicknessBox.Text = string.Format(number, CurrentModule.WallThickness);
@@ -182,7 +182,7 @@ namespace ConcreteDesign
             float h = (float)(CurrentModule.WallHeight * scale);
             float t = Math.Max(1f, (float)(CurrentModule.WallThickness * scale));
             float xs = x0 + w + (float)(200 * scale);
-            string number = StringTable.GetFormat(2693);
+            string number = "{0}";
             using (Pen pen = new Pen(Color.DarkBlue, 1.5f))
             using (Brush brick = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.HorizontalBrick, Color.IndianRed, Color.MistyRose))
             using (Font font = new Font(FontFamily.GenericSansSerif, 8))

@@ -170,7 +170,7 @@ namespace ConcreteDesign
             Calculation = calc.module;
             LocalizeTexts();
             isLoading = true;
-            string number = StringTable.GetFormat(2693);
+            string number = "{0}";
             descriptionBox.Text = calc.omschrijving;
             profileEdit.Text = Calculation.m_prof.Description;
             spanBox.Text = string.Format(number, Calculation.m_dagmaat);
@@ -221,7 +221,7 @@ namespace ConcreteDesign
             Calculation.PermanentLoad = Calculation.SelfWeight + Calculation.m_eg_plafond + Calculation.m_overig
                 + (Calculation.m_bscheiding_verplaatsbaar ? 0.0 : Calculation.m_scheiding);
             isLoading = true;
-            permanentLoadBox.Text = string.Format(StringTable.GetFormat(2693), Calculation.PermanentLoad);
+            permanentLoadBox.Text = Calculation.PermanentLoad.ToString();
             isLoading = false;
             sketchBox.Invalidate();
         }
@@ -289,7 +289,7 @@ namespace ConcreteDesign
                 RectangleF board = new RectangleF(x0, y0, (float)(totalWidth * scale), (float)(t * scale));
                 g.FillRectangle(boarding, board);
                 g.DrawRectangle(pen, board.X, board.Y, board.Width, board.Height);
-                string number = StringTable.GetFormat(2693);
+                string number = "{0}";
                 for (int i = 0; i < 3; i++)
                 {
                     float x = (float)(x0 + (spacing / 2 + i * spacing) * scale);
