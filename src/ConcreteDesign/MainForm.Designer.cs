@@ -108,6 +108,7 @@ namespace ConcreteDesign
 			InitializeCulture();
 			DetectDecimalSeparator();
 			Profiles = new SectionCatalog(GetSettingsFilePath());
+			CalcEngine = new En1995Model(Application.StartupPath, Project.m_AnnexCode, translator, Profiles);
 			CurrentProfile = new ConcreteCoverForm(this);
 			OptionsForm = new PrintPagesDialog(this);
 			moduleLoader = new PageSelectForm();

@@ -421,7 +421,7 @@ namespace ConcreteDesign
 		public void MoveItemToTop()
 		{
 			TreeListNode node = ProjectTree.FocusedNode;
-			if (node != null && node.ParentNode != null)
+			if (node != null && node.ParentNode != null && ProjectTree.GetNodeIndex(node) > 0)
 			{
 				ProjectTree.SetNodeIndex(node, 0);
 				Modified = true;
