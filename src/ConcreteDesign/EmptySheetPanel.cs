@@ -1,19 +1,19 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace ConcreteDesign
 {
     /// <summary>
-    /// Panel of Module403. The module exists only as a name (it holds no input and computes
-    /// nothing), so the panel opens as an empty sheet: the calculation's description, and a report
-    /// of its heading only.
+    /// Panel of a module that exists only as a name (it holds no input and computes nothing), so
+    /// the panel opens as an empty sheet: the calculation's description, and a report of its
+    /// heading only. It has the calls MainForm makes on every module panel.
     /// </summary>
-    public class Module403Panel : DevExpress.XtraEditors.XtraUserControl
+    public class EmptySheetPanel<TCalculation> : XtraUserControl where TCalculation : GalveZo.Berekening
     {
-        public GalveZo.Module403 CurrentModule;
+        /// <summary>The module number, as the module picker names it.</summary>
+        readonly int number;
 
         /// <summary>True while the field is filled from the calculation, so its event is no edit.</summary>
         bool updating;
@@ -21,8 +21,9 @@ namespace ConcreteDesign
         private LabelControl descriptionLabel;
         private TextEdit descriptionBox;
 
-        public Module403Panel()
+        public EmptySheetPanel(int number)
         {
+            this.number = number;
             InitializeComponent();
         }
 
@@ -38,7 +39,7 @@ namespace ConcreteDesign
             this.descriptionBox.EditValueChanged += new EventHandler(this.OnDescriptionChanged);
             this.Controls.Add(this.descriptionLabel);
             this.Controls.Add(this.descriptionBox);
-            this.Name = "Module403Panel";
+            this.Name = GetType().Name;
             this.Size = new Size(600, 400);
             this.ResumeLayout(false);
         }
@@ -49,10 +50,9 @@ namespace ConcreteDesign
             if (store)
                 return;
             TreeListNode node = AppConstants.MainForm.ProjectTree.FocusedNode;
-            GalveZo.Berekening_Module403 calculation = node == null ? null : node.Tag as GalveZo.Berekening_Module403;
+            TCalculation calculation = node == null ? null : node.Tag as TCalculation;
             if (calculation == null)
                 return;
-            CurrentModule = calculation.module;
             updating = true;
             descriptionLabel.Text = AppConstants.MainForm.translator.GetText(44);
             descriptionBox.Text = calculation.omschrijving;
@@ -62,22 +62,21 @@ namespace ConcreteDesign
         public void RefreshView() { Invalidate(true); }
 
         /// <summary>Writes the calculation's heading into the report; the sheet has nothing else.</summary>
-        public void Render(GalveZo.Berekening_Module403 calculation)
+        public void Render(TCalculation calculation)
         {
             if (calculation == null)
                 return;
-            CurrentModule = calculation.module;
             MainForm.ReportWriter writer = AppConstants.MainForm.Builder;
             writer.SetFont(AppConstants.MainForm.HeadingFont);
             writer.WriteLine(String.Format(StringTable.GetFormat(33599),
-                AppConstants.MainForm.moduleLoader.GetModuleName(403).ToUpper(), calculation.omschrijving), true, "");
+                AppConstants.MainForm.moduleLoader.GetModuleName(number).ToUpper(), calculation.omschrijving), true, "");
             writer.SetFont(AppConstants.MainForm.BodyFont);
             writer.AddLines(1f);
         }
 
-        public void Print(GalveZo.Berekening_Module403 calculation) { Render(calculation); }
+        public void Print(TCalculation calculation) { Render(calculation); }
 
-        public void PrintForm() { Print(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module403); }
+        public void PrintForm() { Print(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as TCalculation); }
 
         void OnDescriptionChanged(object sender, EventArgs e)
         {
@@ -88,4 +87,13 @@ namespace ConcreteDesign
             AppConstants.MainForm.Modified = true;
         }
     }
+
+    public class Module305Panel : EmptySheetPanel<GalveZo.Berekening_Module305> { public Module305Panel() : base(305) { } }
+    public class Module306Panel : EmptySheetPanel<GalveZo.Berekening_Module306> { public Module306Panel() : base(306) { } }
+    public class Module403Panel : EmptySheetPanel<GalveZo.Berekening_Module403> { public Module403Panel() : base(403) { } }
+    public class Module404Panel : EmptySheetPanel<GalveZo.Berekening_Module404> { public Module404Panel() : base(404) { } }
+    public class CostView : EmptySheetPanel<GalveZo.Berekening_Module502> { public CostView() : base(502) { } }
+    public class Module503Panel : EmptySheetPanel<GalveZo.Berekening_Module503> { public Module503Panel() : base(503) { } }
+    public class Module504Panel : EmptySheetPanel<GalveZo.Berekening_Module504> { public Module504Panel() : base(504) { } }
+    public class Module505Panel : EmptySheetPanel<GalveZo.Berekening_Module505> { public Module505Panel() : base(505) { } }
 }
