@@ -107,6 +107,17 @@ namespace ConcreteDesign {
 
             entries.Add(new ListEntry(401, EntryGroup.Extras, AppConstants.Services.Strings.GetText(1284), 30));
             entries.Add(new ListEntry(402, EntryGroup.Extras, AppConstants.Services.Strings.GetText(1285), 30));
+
+            // The modules that have a panel but no page of their own here: each is listed under its
+            // number in its group, so it can be added like the others.
+            foreach (int number in new[] { 106 })
+                entries.Add(new ListEntry(number, EntryGroup.Pages, number.ToString(), 26));
+            foreach (int number in new[] { 206, 210 })
+                entries.Add(new ListEntry(number, EntryGroup.Tools, number.ToString(), 25));
+            foreach (int number in new[] { 301, 305, 306 })
+                entries.Add(new ListEntry(number, EntryGroup.Options, number.ToString(), 27));
+            foreach (int number in new[] { 403, 404, 501, 502, 503, 504, 505 })
+                entries.Add(new ListEntry(number, EntryGroup.Extras, number.ToString(), 30));
         }
 
         private void treeView_AfterSelect(object sender, TreeViewEventArgs e) {
