@@ -1,0 +1,133 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ConcreteDesign;
+using Xunit;
+
+namespace ConcreteDesign.Tests
+{
+    public class PileAndFrameTests
+    {
+        [Fact]
+        public void ATwoSpanBeamUnderUniformLoadGivesTheThreeMomentReactions()
+        {
+            MainForm form = Window.Start();
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            var frame = new BeamMemberCalculator("two", "span", dir, dir);
+            // Nodes at 0, 5 and 10 m, pinned (x and y fixed) at the first, rollers at the others.
+            frame.RegisterEntry(1, 0, 0, 1, 1, 0);
+            frame.RegisterEntry(2, 5, 0, 0, 1, 0);
+            frame.RegisterEntry(3, 10, 0, 0, 1, 0);
+            frame.AddSection(1, "C30", 30e6, 0.3, 0.5);
+            frame.AddMember(1, 1, 2, 1, 1);
+            frame.AddMember(2, 2, 3, 1, 1);
+            frame.AddPage(1, "G");
+            frame.AddMemberLoad(1, 1, 2, -10, -10, 0, 5, 0);
+            frame.AddMemberLoad(1, 2, 2, -10, -10, 0, 5, 0);
+            frame.AddRecord(1, 1, 1.0, 1.0);
+            frame.RunAnalysis();
+            Assert.False(frame.HasErrors());
+            // Hand calculation, two equal spans L = 5 m under q = 10 kN/m (downward):
+            // three-moment equation 2 M_B (L + L) = -q L^3 / 4 - q L^3 / 4 -> M_B = q L^2 / 8 = 10 * 25 / 8 = 31.25 kNm (hogging);
+            // end reactions R_A = R_C = q L / 2 - M_B / L = 25 - 6.25 = 18.75 kN;
+            // middle reaction R_B = 2 (q L / 2 + M_B / L) = 2 (25 + 6.25) = 62.5 kN; sum 100 = q * 2L.
+            double[] expected = { 18.75, 62.5, 18.75 };
+            for (int n = 1; n <= 3; n++)
+            {
+                double rx = 0, ry = 0, m = 0;
+                Assert.True(frame.GetValues(n, 1, 1, ref rx, ref ry, ref m));
+                Assert.Equal(expected[n - 1], ry, 6);
+                Assert.Equal(0, rx, 6);
+                Assert.Equal(0, m, 6);
+            }
+            // End forces of member 1 (shear and moment at start and end): V = 18.75 and M = 0 at
+            // the end support, V = 31.25 (= q L - 18.75) and M = -31.25 at the middle support.
+            double v1 = 0, m1 = 0, n1 = 0, v2 = 0, m2 = 0, n2 = 0;
+            frame.ReadState(1, 1, 1, ref v1, ref m1, ref n1, ref v2, ref m2, ref n2);
+            Assert.Equal(18.75, v1, 6);
+            Assert.Equal(0, m1, 6);
+            Assert.Equal(31.25, v2, 6);
+            Assert.Equal(-31.25, m2, 6);
+            frame.ReadState(2, 1, 1, ref v1, ref m1, ref n1, ref v2, ref m2, ref n2);
+            Assert.Equal(31.25, m1, 6);
+            Assert.Equal(0, m2, 6);
+            frame.CloseFiles();
+            Window.Close(form);
+        }
+
+        [Fact]
+        public void ALoadAddedOnTheFrameCanvasLandsInTheCaseAndIsPickedWhereItIsDrawn()
+        {
+            MainForm form = Window.Start();
+            var frame = new GalveZo.IFrame2d();
+            frame.INodes.Add(new GalveZo.INode { m_nr = 1, m_x = 0, m_z = 0 });
+            frame.INodes.Add(new GalveZo.INode { m_nr = 2, m_x = 5000, m_z = 0 });
+            frame.IBeam.Add(new GalveZo.IBeam { m_nr = 1, m_from = 1, m_to = 2, m_type = 1 });
+            frame.ICase.Add(new GalveZo.ICase { m_nr = 1 });
+            form.Frame = frame;
+            using (var bitmap = new Bitmap(800, 400))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                form.DrawDiagram(g, 1, 1, 800, 400, DrawMode.Active, Orientation2.Horizontal2);
+                // The add button sets the category and the add mode; the mouse 40 mm above the
+                // middle of the beam finds it (foot point at 2500 mm, within 150 mm).
+                form.CurrentLoadCategory = MainForm.Grade.Grade1;
+                form.AddRequested = true;
+                form.Position = 2500;
+                form.Depth = 40;
+                form.FindNearestBeam();
+                Assert.Equal(0, form.DefaultBeam);
+                AnswerLoadDialog(() => form.AddBeamLoad(), dialog =>
+                {
+                    dialog.Load1 = -10;
+                    dialog.Load2 = -10;
+                    dialog.Distance = 1000;
+                    dialog.Length = 3000;
+                });
+                GalveZo.IBeamLoad load = Assert.Single(frame.ICase[0].IBeamLoad);
+                Assert.Equal(1, load.m_beam_nr);
+                Assert.Equal((int)MainForm.Grade.Grade1, load.m_type);
+                Assert.Equal(-10, load.m_load1);
+                Assert.Equal(1000, load.a);
+                Assert.Equal(3000, load.L);
+                Assert.False(form.AddRequested);
+
+                form.DrawDiagram(g, 1, 1, 800, 400, DrawMode.Active, Orientation2.Horizontal2);
+                // The load runs from 1000 to 4000 mm and is drawn above the beam (z = 0 at
+                // OriginY): 5 px above the beam at 2500 mm is inside it, 5 px below and a point
+                // above the free part of the beam (500 mm) are not.
+                float x = (float)(form.OriginX + 2500 * form.Scale);
+                Assert.True(form.TryHitLoad(x, form.OriginY - 5));
+                Assert.Equal(0, form.SelectedLoad);
+                Assert.False(form.TryHitLoad(x, form.OriginY + 5));
+                Assert.False(form.TryHitLoad(form.OriginX + 500 * form.Scale, form.OriginY - 5));
+                Assert.Equal(-1, form.SelectedLoad);
+            }
+            Window.Close(form);
+        }
+
+        /// <summary>Runs an action that opens the beam load dialog, fills it and closes it with OK.</summary>
+        private static void AnswerLoadDialog(Action action, Action<BeamLoadDialog> fill)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open is BeamLoadDialog dialog && dialog.Visible)
+                    {
+                        timer.Stop();
+                        fill(dialog);
+                        dialog.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+    }
+}
