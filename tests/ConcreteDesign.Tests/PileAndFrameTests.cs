@@ -58,6 +58,51 @@ namespace ConcreteDesign.Tests
         }
 
         [Fact]
+        public void TheSoundingIsReadAndTheBearingCapacityAtOneToeLevelMatchesAHandCalculation()
+        {
+            MainForm form = Window.Start();
+            var record = new GalveZo.inlgefformat();
+            record.ParseContent(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "CPT01.gef")));
+            Assert.Equal("CPT01", record.sondnaam);
+            Assert.Equal(1.20, record.m_Z);
+            Assert.Equal(401, record.sond.Count);
+            GalveZo.inlgefrij toe = record.sond.Find(r => Math.Abs(r.diepte - 12.50) < 1E-6);
+            Assert.Equal(19.154, toe.sondw);
+            Assert.Equal(15.0, toe.sondwmod);
+
+            // Pile of 90 mm, neutral level 12.32 m below the start (m_posneg = 1.20 - 12.32),
+            // top of the negative friction 12.18 m below the start (reference = 1.20 - 12.18).
+            record.m_diameter = 90;
+            record.m_posneg = -11.12;
+            record.Calculate(record, "", null, -10.98);
+            record.PostProcess(record);
+            // Hand calculation for the toe at 12.50 m, D = 0.09 m, qc capped at 15 MPa:
+            // below the toe 0.7D..4D = 12.563..12.86 m: rows 12.60..12.85 all qc >= 16.668 -> 15,
+            //   so qc,I = qc,II = 15 (first zone end 12.60, 0.10 below the toe).
+            // above the toe 8D = 0.72 m -> rows 12.50..11.80: 11 rows of 15 (12.00..12.50), then
+            //   running minimum 9.840 (11.95) for 11.95, 11.90, 11.85, 11.80:
+            //   qc,III = (11 * 15 + 4 * 9.840) / 15 = 204.36 / 15 = 13.624 MPa.
+            // p = 0.5 * 0.7 * (0.5 * (15 + 15) + 13.624) = 10.0184 MPa; A = pi 0.09^2 / 4 = 0.0063617 m2
+            //   -> tip 10.0184 * 1000 * 0.0063617 = 63.734 kN.
+            // shaft below 12.32 m: rows 12.35..12.50 (4 x 0.05 m), O = pi 0.09 = 0.282743 m:
+            //   0.010 * 15000 * 0.282743 * 0.20 = 8.482 kN; compression 63.734 + 8.482 = 72.216 kN;
+            //   tension 0.007 * 15000 * 0.282743 * 0.20 = 5.938 kN.
+            // negative friction 12.18..12.32 m: rows 12.20, 12.25, 12.30 with fs 0.1173, 0.1215, 0.1265 MPa:
+            //   0.3653 * 1000 * 0.282743 * 0.05 = 5.164 kN; Fd = 72.216 - 5.164 = 67.052 kN.
+            Assert.Equal(15.0, toe.voetspan[1], 6);
+            Assert.Equal(15.0, toe.voetspan[2], 6);
+            Assert.Equal(13.624, toe.voetspan[3], 6);
+            Assert.Equal(0.10, toe.voetspan[4], 6);
+            Assert.Equal(63.734, toe.voetspan[5], 2);
+            Assert.Equal(8.482, toe.klfpos, 2);
+            Assert.Equal(72.216, toe.druklast, 2);
+            Assert.Equal(5.938, toe.treklast, 2);
+            Assert.Equal(5.164, toe.klfneg, 2);
+            Assert.Equal(67.052, toe.Fdkar, 2);
+            Window.Close(form);
+        }
+
+        [Fact]
         public void ALoadAddedOnTheFrameCanvasLandsInTheCaseAndIsPickedWhereItIsDrawn()
         {
             MainForm form = Window.Start();
