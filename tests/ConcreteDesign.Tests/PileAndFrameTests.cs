@@ -1,8 +1,12 @@
 using System;
 using System.Drawing;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ConcreteDesign;
+using GalveZo;
 using Xunit;
 
 namespace ConcreteDesign.Tests
@@ -100,6 +104,95 @@ namespace ConcreteDesign.Tests
             Assert.Equal(5.164, toe.klfneg, 2);
             Assert.Equal(67.052, toe.Fdkar, 2);
             Window.Close(form);
+        }
+
+        [Fact]
+        public void A501CalculationOpensTheSoundingAndComputesThePileAtTheTypedLevels()
+        {
+            MainForm form = Window.Start();
+            Window.Call(form, "OnNewDocumentClick", null, null);
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+            Window.Call(form, "SelectModule", CalcKind.Module501);
+            Assert.IsType<GalveZo.Berekening_Module501>(form.ProjectTree.FocusedNode.Tag);
+            var panel = (GraphEditorControl)Field(form, "module501Panel");
+            Assert.NotNull(panel);
+
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "CPT01.gef");
+            AnswerFileDialog((OpenFileDialog)Field(panel, "openFileDialog"), path, () => Handler(panel, "OpenFilesClick"));
+            var records = (List<GalveZo.inlgefformat>)Field(panel, "pileRecords");
+            GalveZo.inlgefformat record = Assert.Single(records);
+            var list = (CheckedListBox)Field(panel, "ItemList");
+            Assert.True(list.GetItemChecked(0));
+            // Levels from the start 1.20: excavation 1 below it, neutral level 5 below it (depth 5.0).
+            Assert.Equal(0.20, record.m_ontgraving, 6);
+            Assert.Equal(-3.80, record.m_posneg, 6);
+
+            // The user types the pile diameter (90 mm), the reference level -3.75 (negative
+            // friction from depth 1.20 + 3.75 = 4.95) and the pile foot -3.88 (toe at the first
+            // row below 1.20 + 3.88 = 5.08 m: 5.10), then calculates.
+            Type(panel, "RemarkBox", "90");
+            ((Control)Field(panel, "referenceBox")).Text = "-3.75";
+            Type(panel, "PileFootBox", "-3.88");
+            Handler(panel, "OnCalculateClick");
+            Assert.Equal(90, record.m_diameter);
+            Assert.Equal(-3.88, record.m_paalvoet, 6);
+
+            // Hand calculation for the toe at 5.10 m, D = 0.09 m:
+            // below 0.7D..4D = 5.163..5.46 m, qc rising 0.142, 0.188, 0.239 ... 0.363: the least
+            //   0.5 (qc,I + qc,II) is for the zone 5.10..5.20: qc,I = qc,II = (0.142 + 0.188 + 0.239) / 3 = 0.18967;
+            // above 8D = 0.72 m -> 5.10..4.40 (15 rows), running minimum from 0.142: 0.142, 0.108, 0.090 (5.00)
+            //   and 0.090 for the 12 rows 4.95..4.40: qc,III = (0.142 + 0.108 + 13 * 0.090) / 15 = 0.094667;
+            // p = 0.5 * 0.7 * (0.18967 + 0.094667) = 0.099517 MPa; A = 0.0063617 m2 -> tip 0.6331 kN.
+            // shaft below 5.0 m: rows 5.05, 5.10: 0.010 * (0.108 + 0.142) * 1000 * 0.282743 * 0.05 = 0.0353 kN;
+            //   compression 0.6331 + 0.0353 = 0.6684 kN.
+            // negative friction 4.95..5.0: row 5.00, fs 0.0035: 3.5 * 0.282743 * 0.05 = 0.0495 kN;
+            //   Fd = 0.6684 - 0.0495 = 0.6189 kN.
+            GalveZo.inlgefrij toe = record.sond.Find(r => Math.Abs(r.diepte - 5.10) < 1E-6);
+            Assert.Equal(0.094667, toe.voetspan[3], 5);
+            Assert.Equal(0.6331, toe.voetspan[5], 3);
+            Assert.Equal(0.6684, toe.druklast, 3);
+            Assert.Equal(0.6189, toe.Fdkar, 3);
+            // The sounding's row in the list shows the input levels (the choice the panel starts
+            // with), then the compression and the tension (0.007 * 250 * 0.0141372 = 0.0247 kN).
+            string shown = list.Items[0].ToString();
+            Assert.StartsWith("CPT01", shown);
+            string[] cells = shown.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(new[] { (-3.88).ToString("0.00"), 0.6684.ToString("0.00"), 0.0247.ToString("0.00") }, cells.Skip(cells.Length - 3));
+            Window.Close(form);
+        }
+
+        private static object Field(object owner, string name) =>
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        private static void Handler(object owner, string name)
+        {
+            try { owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Types a text in a box of the panel and leaves it, as the user does.</summary>
+        private static void Type(object owner, string box, string text)
+        {
+            var control = (Control)Field(owner, box);
+            control.Text = text;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Runs an action that shows the file dialog, and picks the file in it.</summary>
+        private static void AnswerFileDialog(OpenFileDialog dialog, string path, Action action)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var shown = (Form)typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                if (shown == null || !shown.Visible) return;
+                timer.Stop();
+                ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
         }
 
         [Fact]
