@@ -17,21 +17,7 @@ namespace ConcreteDesign.Tests
         public void ATwoSpanBeamUnderUniformLoadGivesTheThreeMomentReactions()
         {
             MainForm form = Window.Start();
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            var frame = new BeamMemberCalculator("two", "span", dir, dir);
-            // Nodes at 0, 5 and 10 m, pinned (x and y fixed) at the first, rollers at the others.
-            frame.RegisterEntry(1, 0, 0, 1, 1, 0);
-            frame.RegisterEntry(2, 5, 0, 0, 1, 0);
-            frame.RegisterEntry(3, 10, 0, 0, 1, 0);
-            frame.AddSection(1, "C30", 30e6, 0.3, 0.5);
-            frame.AddMember(1, 1, 2, 1, 1);
-            frame.AddMember(2, 2, 3, 1, 1);
-            frame.AddPage(1, "G");
-            frame.AddMemberLoad(1, 1, 2, -10, -10, 0, 5, 0);
-            frame.AddMemberLoad(1, 2, 2, -10, -10, 0, 5, 0);
-            frame.AddRecord(1, 1, 1.0, 1.0);
-            frame.RunAnalysis();
+            BeamMemberCalculator frame = TwoSpanBeam(1);
             Assert.False(frame.HasErrors());
             // Hand calculation, two equal spans L = 5 m under q = 10 kN/m (downward):
             // three-moment equation 2 M_B (L + L) = -q L^3 / 4 - q L^3 / 4 -> M_B = q L^2 / 8 = 10 * 25 / 8 = 31.25 kNm (hogging);
@@ -59,6 +45,39 @@ namespace ConcreteDesign.Tests
             Assert.Equal(0, m2, 6);
             frame.CloseFiles();
             Window.Close(form);
+        }
+
+        [Fact]
+        public void ABeamThatCanSlideSidewaysIsAMechanismAndGivesNoResults()
+        {
+            MainForm form = Window.Start();
+            // All three supports are rollers: nothing holds x, K is singular.
+            BeamMemberCalculator frame = TwoSpanBeam(0);
+            Assert.True(frame.HasErrors());
+            Assert.Contains(frame.Errors, e => e.Message == StringTable.GetFormat(2308) && e.Severity == ErrorSeverity.Error);
+            frame.CloseFiles();
+            Window.Close(form);
+        }
+
+        /// <summary>Two spans of 5 m (C30 section 300 x 500, E in kN/m2) under 10 kN/m downward in load case 1, analysed.</summary>
+        private static BeamMemberCalculator TwoSpanBeam(int firstSupportX)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            var frame = new BeamMemberCalculator("two", "span", dir, dir);
+            // Nodes at 0, 5 and 10 m, the first held in x (or not) and all held in y.
+            frame.RegisterEntry(1, 0, 0, firstSupportX, 1, 0);
+            frame.RegisterEntry(2, 5, 0, 0, 1, 0);
+            frame.RegisterEntry(3, 10, 0, 0, 1, 0);
+            frame.AddSection(1, "C30", 30e6, 0.3, 0.5);
+            frame.AddMember(1, 1, 2, 1, 1);
+            frame.AddMember(2, 2, 3, 1, 1);
+            frame.AddPage(1, "G");
+            frame.AddMemberLoad(1, 1, 2, -10, -10, 0, 5, 0);
+            frame.AddMemberLoad(1, 2, 2, -10, -10, 0, 5, 0);
+            frame.AddRecord(1, 1, 1.0, 1.0);
+            frame.RunAnalysis();
+            return frame;
         }
 
         [Fact]
