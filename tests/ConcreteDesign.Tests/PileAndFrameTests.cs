@@ -228,11 +228,14 @@ namespace ConcreteDesign.Tests
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 form.DrawDiagram(g, 1, 1, 800, 400, DrawMode.Active, Orientation2.Horizontal2);
-                // The add button sets the category and the add mode; the mouse 40 mm above the
-                // middle of the beam finds it (foot point at 2500 mm, within 150 mm).
+                // The add button sets the category and the add mode; the mouse 400 mm above the
+                // middle of the beam is out of reach (150 mm), 40 mm above it finds the beam.
                 form.CurrentLoadCategory = MainForm.Grade.Grade1;
                 form.AddRequested = true;
                 form.Position = 2500;
+                form.Depth = 400;
+                form.FindNearestBeam();
+                Assert.Equal(-1, form.DefaultBeam);
                 form.Depth = 40;
                 form.FindNearestBeam();
                 Assert.Equal(0, form.DefaultBeam);
