@@ -298,6 +298,15 @@ namespace ConcreteDesign
 
         public void Set_Annex(AnnexCode annex) => Annex = annex;
 
+        /// <summary>The main window's engine, made on first use (the timber modules share it).</summary>
+        public static En1995Model Shared()
+        {
+            MainForm f = AppConstants.MainForm;
+            if (f.CalcEngine == null)
+                f.CalcEngine = new En1995Model(System.Windows.Forms.Application.StartupPath, f.Project.m_AnnexCode, f.translator, f.Profiles);
+            return f.CalcEngine;
+        }
+
         #region Characteristic values of the selected class
 
         public StrengthClassInfo ClassInfo => Classes[(int)CurrentClass];

@@ -300,7 +300,7 @@ namespace GalveZo
 
             if (temp == null)
             {
-                temp = new ConcreteDesign.En1995Model(Application.StartupPath, ConcreteDesign.AnnexCode.Category1, parent.translator, parent.Profiles);
+                temp = ConcreteDesign.AppConstants.MainForm.CalcEngine = new ConcreteDesign.En1995Model(Application.StartupPath, ConcreteDesign.AnnexCode.Category1, parent.translator, parent.Profiles);
             }
             if (m_prof.m_A < 0)
                 return;

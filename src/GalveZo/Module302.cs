@@ -13,7 +13,7 @@ namespace GalveZo
     {
         public bool bOutput_Detailed_Results = true;
         public bool bOutput_Cross_Detailed_Results = true;
-        private En1995Model m_en1995 = AppConstants.MainForm.CalcEngine;
+        private En1995Model m_en1995 = En1995Model.Shared();
         private char diam_symbol = 'Ø';
         private char half_symbol = '½';
         private char third_symbol = '⅓';

@@ -148,7 +148,7 @@ namespace GalveZo
         /// constructed. Calculate uses both this field and AppConstants.MainForm.CalcEngine
         /// directly. The flow of checks into the report relies on both naming the same engine.
         /// </summary>
-        private En1995Model m_en1995 = AppConstants.MainForm.CalcEngine;
+        private En1995Model m_en1995 = En1995Model.Shared();
 
         private MainForm parent;
         public ResultSet Res;

@@ -161,7 +161,7 @@ namespace GalveZo
         /// </summary>
         public void BindAnnex()
         {
-            Eurocode5Check = AppConstants.MainForm.CalcEngine;
+            Eurocode5Check = En1995Model.Shared();
             Eurocode5Check.Set_Annex(AppConstants.MainForm.Project.m_AnnexCode);
         }
 
