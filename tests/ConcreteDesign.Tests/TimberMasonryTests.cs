@@ -28,6 +28,19 @@ namespace ConcreteDesign.Tests
         static void Type(Control panel, string field, string text) =>
             ((Control)panel.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(panel)).Text = text;
 
+        static void Tick(Control panel, string field, bool on)
+        {
+            object box = panel.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(panel);
+            box.GetType().GetProperty("Checked").SetValue(box, on);
+        }
+
+        static T Field<T>(Control panel, string field) =>
+            (T)panel.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(panel);
+
+        /// <summary>Runs one of the panel's own button handlers.</summary>
+        static void Handler(Control panel, string name) =>
+            panel.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(panel, new object[] { null, EventArgs.Empty });
+
         static double Uc(ResultSet res, string clause) => res.Warnings.First(w => w.Name.Contains(clause)).Value;
 
         /// <summary>A 75 x 200 C24 solid timber rectangle, service class 1, medium-term load.</summary>
@@ -58,6 +71,86 @@ namespace ConcreteDesign.Tests
             Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
             Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
             Assert.Equal(0.606, Uc(module.Res, "6.1.7"), 3);
+            Window.Close(form);
+        }
+
+        // 302, joist 75 x 200 C24 (no self weight), L = 3925 + 75 = 4000 mm, spacing 500 mm, CC2: gamma_G 1.20, gamma_Q 1.50.
+        // g = 0.1 + 0.2 + 0.2 = 0.5 kN/m² -> 0.25 kN/m: M_G = 0.25 x 4² / 8 = 0.50 kNm, V_G = 0.50 kN.
+        // q = 1.75 kN/m² -> 0.875 kN/m: M_Q = 1.75 kNm; M_d = 1.2 x 0.5 + 1.5 x 1.75 = 3.225 kNm.
+        // Short term: kmod 0.9, f_m,d = 0.9 x 24 / 1.3 = 16.62; sigma = 3.225e6 / 500 000 = 6.45: 0.388.
+        // Point load 2 kN: psi_f = 0.37 + 0.8 x 0.5 - 7000 x (1000 x 18³ / 12) / 1e6 / 50 000 = 0.702;
+        // V_d = 1.2 x 0.5 + 1.5 x 2 = 3.6 kN: tau = 1.5 x 3600 / (0.67 x 15 000) = 0.537, f_v,d = 0.9 x 4 / 1.3 = 2.769: 0.194.
+        // q = 10 kN/m² -> 5 kN/m: M_d = 0.6 + 1.5 x 10 = 15.6 kNm, sigma = 31.2: 1.878 (fails);
+        // V_d = 0.6 + 1.5 x 10 = 15.6 kN governs: tau = 1.5 x 15 600 / 10 050 = 2.328: 0.841.
+        [Theory]
+        [InlineData("1.75", 0.388, ResultInfo.Pass, 0.194)]
+        [InlineData("10", 1.878, ResultInfo.Fail, 0.841)]
+        public void FloorJoistIsCheckedFromItsPanel(string imposed, double expected, ResultInfo verdict, double shear)
+        {
+            var panel = Open<SetupPanel>(CalcKind.Module302, out MainForm form, out Berekening calc);
+            form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
+            Module302 module = ((Berekening_Module302)calc).module;
+            C24Beam(module.m_prof);
+            module.m_prof.m_gew = 0;
+            Type(panel, "spanBox", "3925");
+            Type(panel, "bearingBox", "75");
+            Type(panel, "spacingBox", "500");
+            Type(panel, "boardThicknessBox", "18");
+            Type(panel, "selfWeightBox", "0.1");
+            Type(panel, "partitionBox", "0");
+            Type(panel, "ceilingBox", "0.2");
+            Type(panel, "otherLoadBox", "0.2");
+            Type(panel, "imposedLoadBox", imposed);
+            Type(panel, "concentratedLoadBox", "2");
+            ((DevExpress.XtraEditors.CheckEdit)panel.GetType().GetField("deflectionCheck", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Checked = false;
+            form.InputChanged();
+            Assert.Equal(0.5, module.PermanentLoad, 6);
+            Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
+            Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
+            Assert.Equal(shear, Uc(module.Res, "6.1.7"), 3);
+            Window.Close(form);
+        }
+
+        // 303, flat roof, purlin 75 x 200 C24, L = 3925 + 75 = 4000 mm, spacing 610 mm, CC2 (1.20 / 1.50).
+        // g = 0.3 + 0.05 + 0.1 + 0.05 = 0.5 kN/m² -> 0.305 kN/m: M_G = 0.305 x 4² / 8 = 0.61 kNm.
+        // Snow sk = 2.0: s = mu1 sk = 0.8 x 2.0 = 1.6 kN/m² -> 0.976 kN/m: M_s = 1.952 kNm;
+        // M_d = 1.2 x 0.61 + 1.5 x 1.952 = 3.660 kNm, short term f_m,d = 16.62: 7.32 / 16.62 = 0.441.
+        // Wind, area I (vb 29.5), coast (z0 0.005), z = 10 m: kr = 0.19 (0.005/0.05)^0.07 = 0.1617,
+        // vm = 0.1617 ln(2000) 29.5 = 36.26, qp = (1 + 7 / ln 2000) 0.5 x 1.25 x 36.26² = 1.579 kN/m²;
+        // flat roof cpe max(F, G, H) = -0.7, cpi -0.3: -0.4 x 1.579 -> -0.385 kN/m, M_d = 0.732 - 1.5 x 0.770 = -0.42: not governing.
+        // Imposed qk <= 1.0: M_d <= 0.732 + 1.5 x 1.22 = 2.562 (medium term, 14.77): <= 0.347; point load 1.5 kN less.
+        // sk = 6.0: M_s = 5.856, M_d = 9.516 kNm, sigma = 19.032: 19.032 / 16.615 = 1.145 (fails).
+        [Theory]
+        [InlineData("2", 0.441, ResultInfo.Pass)]
+        [InlineData("6", 1.145, ResultInfo.Fail)]
+        public void RoofPurlinUnderSnowAndWindIsCheckedFromItsPanel(string snow, double expected, ResultInfo verdict)
+        {
+            var panel = Open<ItemListControl>(CalcKind.Module303, out MainForm form, out Berekening calc);
+            form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
+            Module303 module = ((Berekening_Module303)calc).module;
+            C24Beam(module.m_prof);
+            Field<DevExpress.XtraEditors.RadioGroup>(panel, "RoofTypeGroup").SelectedIndex = (int)RoofType.Flat;
+            Type(panel, "RoofDimensionBox", "3925");
+            Type(panel, "SupportLengthBox", "75");
+            Type(panel, "RafterCountSpin", "4");
+            Type(panel, "CoveringThicknessBox", "18");
+            Type(panel, "CoveringModulusBox", "5000");
+            Tick(panel, "CoveringCheck", false);
+            Tick(panel, "DeflectionCheck", false);
+            Tick(panel, "DoubleBendCheck", false);
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "WindAreaCombo").SelectedIndex = 0;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "TerrainCombo").SelectedIndex = 0;
+            Type(panel, "HeightBox", "10");
+            Tick(panel, "SnowCheck", true);
+            Type(panel, "SnowLoadBox", snow);
+            Type(panel, "TileLoadBox", "0.3");
+            Type(panel, "BatteningLoadBox", "0.05");
+            Type(panel, "RoofPanelLoadBox", "0.1");
+            Type(panel, "CeilingLoadBox", "0.05");
+            Handler(panel, "OnCalculateButtonClick");
+            Assert.Equal(0.5, module.PermanentLoad, 6);
+            Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
+            Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
             Window.Close(form);
         }
     }
