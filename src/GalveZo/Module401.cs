@@ -300,14 +300,14 @@ namespace GalveZo
             else uc = m_NEdmax / NRd;
 
             ci.m_uc = uc;
-            ci.m_info = (CheckStatus)(ci.m_uc > 1 ? 1 : 0);
+            ci.m_info = (ci.m_uc > 1 ? CheckStatus.NotOk : CheckStatus.Ok);
             // The full-section check stops the calculation only when m_NEdmax exceeds 1 kN;
             // smaller forces carry on even when the ratio exceeds 1.
             if (m_NEdmax > 1 && uc > 1)
             {
                 s = string.Format("\x3A9Rd = f" + lo + "_w*A = {0:F2}\x2A{1:F2} = {2:F3}kN {3} {4}",
                     m_NEdmax, NRd, uc, (uc < 1) ? "\x2264": "\xffFD", 1, (uc <= 1) ? language.FL(4505) : language.FL(4506));
-                ci.AddResult(s, (CheckStatus)((uc < 1) ? 0 : 1));
+                ci.AddResult(s, ((uc < 1) ? CheckStatus.Ok : CheckStatus.NotOk));
                 ci.AddResult("");
                 return;
             }
@@ -428,7 +428,7 @@ namespace GalveZo
             // with value 99999 and ends the check.
             double ev = hw / t1;
             uc = ev / 27.0;
-            ci.m_info = (CheckStatus)(ci.m_uc > 1 ? 1 : 0);
+            ci.m_info = (ci.m_uc > 1 ? CheckStatus.NotOk : CheckStatus.Ok);
             if (ev <= 27)
             {
                 sElement = language.FL(4505);
@@ -651,12 +651,12 @@ namespace GalveZo
             // m_uc keeps the largest ratio seen so far, so a smaller later ratio cannot hide an
             // earlier exceedance.
             ci.m_uc = Math.Max(ci.m_uc, uc);
-            ci.m_info = (CheckStatus)(ci.m_uc > 1 ? 1 : 0);
+            ci.m_info = (ci.m_uc > 1 ? CheckStatus.NotOk : CheckStatus.Ok);
             if (AxialForce > 0.001 && !bCMNormal)
             {
                 s = string.Format("NEd = {0:F2}kN < ac = {1:F2}kN {2} --> {3} {4} {5}",
                    AxialForce, ac, uc, (uc < 1) ? "\x2264" : "\xffFD", 1, (uc <= 1) ? language.FL(4505) : language.FL(4506));
-                ci.AddResult(s, (CheckStatus)((uc < 1) ? 0 : 1));
+                ci.AddResult(s, ((uc < 1) ? CheckStatus.Ok : CheckStatus.NotOk));
                 ci.AddResult("");
             }
 
@@ -731,7 +731,7 @@ namespace GalveZo
 
             ev = d1 / t1;
             uc = ev / 27.0;
-            ci.m_info = (CheckStatus)(ci.m_uc > 1 ? 1 : 0);
+            ci.m_info = (ci.m_uc > 1 ? CheckStatus.NotOk : CheckStatus.Ok);
             if (ev <= 27)
             {
                 sElement = language.FL(4505);
@@ -807,19 +807,19 @@ namespace GalveZo
                     uc = 99999.0;
                 else uc = NEd1 / ac2;
                 ci.m_uc = Math.Max(ci.m_uc, uc);
-                ci.m_info = (CheckStatus)(ci.m_uc > 1 ? 1 : 0);
+                ci.m_info = (ci.m_uc > 1 ? CheckStatus.NotOk : CheckStatus.Ok);
                 if (NEd1 > 1)
                 {
                     s = string.Format("NEd = {0:F2}kN > ac2 = {1:F2}kN {2} --> {3} {4} {5}",
                            NEd1, ac2, uc, (uc < 1) ? "\x2264" : "\xffFD", 1, (uc <= 1) ? language.FL(4505) : language.FL(4506));
-                    ci.AddResult(s, (CheckStatus)((uc < 1) ? 0 : 1));
+                    ci.AddResult(s, ((uc < 1) ? CheckStatus.Ok : CheckStatus.NotOk));
                     ci.AddResult("");
                 }
             }
 
             // The final status follows the largest ratio over all parts.
             ci.m_msg = "";
-            ci.m_info = (CheckStatus)(ci.m_uc > 1 ? 1 : 0);
+            ci.m_info = (ci.m_uc > 1 ? CheckStatus.NotOk : CheckStatus.Ok);
         }
     }
 }

@@ -178,5 +178,66 @@ namespace ConcreteDesign.Tests
             Assert.Equal(verdict, check.Kind);
             Window.Close(form);
         }
+
+        // 401, clay unit group 1 fb = 10 N/mm², general purpose mortar M10: K 0.55, alpha 0.7, beta 0.3,
+        // fk = 0.55 x 10^0.7 x 10^0.3 = 5.5 N/mm²; category I, CC2: gamma_M 1.7, fd = 5.5 / 1.7 = 3.235 N/mm².
+        // Wall 1000 x 100 mm (A = 0.1 m², no small-area reduction): N_Rd = 1000 x 100 x 3.235 / 1000 = 323.5 kN.
+        // N_Ed = 400 kN: 400 / 323.5 = 1.236 (fails, the check stops there).
+        [Fact]
+        public void MasonryWallUnderVerticalLoadIsCheckedFromItsPanel()
+        {
+            var panel = Open<ImageView>(CalcKind.Module401, out MainForm form, out Berekening calc);
+            form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
+            Module401 module = ((Berekening_Module401)calc).module;
+            Type(panel, "heightBox", "2600");
+            Type(panel, "thicknessBox", "100");
+            Type(panel, "widthBox", "1000");
+            Type(panel, "freeLengthBox", "3000");
+            Type(panel, "axialForceBox", "400");
+            Type(panel, "maxAxialForceBox", "400");
+            Type(panel, "topMomentBox", "0");
+            Type(panel, "midMomentBox", "0");
+            Type(panel, "bottomMomentBox", "0");
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "categoryCombo").SelectedIndex = 0;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "stoneCombo").SelectedIndex = 2;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "jointCombo").SelectedIndex = 2;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "perforationCombo").SelectedIndex = 0;
+            form.InputChanged();
+            Assert.Equal(400, module.m_NEdmax);
+            NamedValue governing = Assert.Single(module.Res.Warnings);
+            Assert.Equal(1.236, governing.Value, 3);
+            Assert.Equal(ResultInfo.Fail, governing.Kind);
+            Window.Close(form);
+        }
+
+        // 402, the same masonry (fd = 5.5 / 1.7 = 3.235 N/mm²), wall 150 thick and 2600 high, load on 200 x 150 mm,
+        // 300 mm of wall either side: a1 = a2 = min(0.5 x 2600 / tan 60°, 300) = 300, l_ef = 200 + 300 + 300 = 800,
+        // A_b / A_ef = 30 000 / (800 x 150) = 0.25; beta = (1 + 0.3 x 300 / 2600)(1.5 - 1.1 x 0.25) = 1.2674
+        // (between 1 and min(1.25 + 300 / 5200, 1.5) = 1.3077): N_Rd = 1.2674 x 30 000 x 3.235 / 1000 = 123.0 kN.
+        // Other checks: 0.25 / 0.45 = 0.556, 90 / 150 = 0.6. N_Ed = 100: 0.813; N_Ed = 150: 1.219 (fails).
+        [Theory]
+        [InlineData("100", 0.813, ResultInfo.Pass)]
+        [InlineData("150", 1.219, ResultInfo.Fail)]
+        public void ConcentratedLoadOnMasonryIsCheckedFromItsPanel(string load, double expected, ResultInfo verdict)
+        {
+            var panel = Open<WallDesignPanel>(CalcKind.Module402, out MainForm form, out Berekening calc);
+            form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
+            Module402 module = ((Berekening_Module402)calc).module;
+            // The sizes are set by clicking them in the drawing (a prompt each).
+            module.m_h_wand = 2600; module.m_h_keep = 0; module.m_d_wand = 150;
+            module.WallThickness = 150; module.LoadWidth = 200; module.Bearing1Length = 300; module.Bearing2Length = 300;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "comboBoxEditStenen").SelectedIndex = 0;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "comboBoxEditBlok").SelectedIndex = 2;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "comboBoxEditVoeg").SelectedIndex = 2;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "comboBoxEditBlokTypePerforatie").SelectedIndex = 0;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "comboBoxEditOversp").SelectedIndex = (int)OverspanType.SingleSpan;
+            Type(panel, "textEditQed", "0");
+            Type(panel, "textEditNed", load);
+            form.InputChanged();
+            NamedValue check = Assert.Single(module.Res.Warnings);
+            Assert.Equal(expected, check.Value, 3);
+            Assert.Equal(verdict, check.Kind);
+            Window.Close(form);
+        }
     }
 }
