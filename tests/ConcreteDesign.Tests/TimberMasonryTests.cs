@@ -57,7 +57,7 @@ namespace ConcreteDesign.Tests
         // 301, 75 x 200 C24: kmod 0.8, gamma_M 1.3, kh 1 (h >= 150): f_m,d = 0.8 x 24 / 1.3 = 14.77 N/mm²,
         // W = 75 x 200² / 6 = 500 000 mm³. M = 5 kNm: 10.0 / 14.77 = 0.677; M = 10 kNm: 20.0 / 14.77 = 1.354 (fails).
         // V = 10 kN: tau = 1.5 x 10 000 / (0.67 x 15 000) = 1.493; f_v,d = 0.8 x 4.0 / 1.3 = 2.462: 0.606.
-        [Theory(Skip = "Opening a 301 stops in ConcreteCoverForm.UpdateSectionReport: its field helper (ConcreteCoverForm.cs:229) is never assigned; passes with '= new HelperInfo()' there")]
+        [Theory]
         [InlineData("5", 0.677, ResultInfo.Pass)]
         [InlineData("10", 1.354, ResultInfo.Fail)]
         public void TimberBeamIsCheckedFromTheCaseEditor(string myEd, double expected, ResultInfo verdict)
