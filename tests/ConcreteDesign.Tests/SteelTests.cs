@@ -1,0 +1,174 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ConcreteDesign;
+using GalveZo;
+using Xunit;
+
+namespace ConcreteDesign.Tests
+{
+	/// <summary>Steel modules 201-211 (issues 7 and 12): the engine through each module's own entry point, and each screen driven as MainForm drives it.</summary>
+	public class SteelTests
+	{
+		/// <summary>New document, program node focused, SelectModule: the calculation MainForm adds (its panel is docked).</summary>
+		static T Add<T>(MainForm form, CalcKind kind) where T : Berekening
+		{
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+			Window.Call(form, "SelectModule", kind);
+			return (T)form.ProjectTree.FocusedNode.Tag;
+		}
+
+		/// <summary>The panel MainForm keeps in one of its fields; it must be the one docked in the panel area.</summary>
+		static Control Panel(MainForm form, string field)
+		{
+			var panel = (Control)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+			Assert.NotNull(panel);
+			Assert.NotNull(panel.Parent);
+			return panel;
+		}
+
+		/// <summary>Types a value into a control of the panel (the editor's change handler asks MainForm to recalculate).</summary>
+		static void Type(Control panel, string field, string text)
+		{
+			var c = (Control)panel.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(panel);
+			c.Text = text;
+			Application.DoEvents();
+		}
+
+		/// <summary>The largest unity check the module put in its result list.</summary>
+		static NamedValue Governing(ResultSet res)
+		{
+			Assert.NotEmpty(res.Warnings);
+			return res.Warnings.OrderByDescending(w => w.Value).First();
+		}
+
+		// Fillet weld, S235, L = 200, a = 6, no long-joint reduction (L < 150·a = 900):
+		// l = 200 - 2·6 = 188; Fx = 100 kN: σ⊥ = τ⊥ = √2·100000/(4·6·188) = 31.34 N/mm².
+		// √(σ⊥² + 3τ⊥²) = 2·31.34 = 62.69 ≤ fu/(βw·γM2) = 360/(0.8·1.25) = 360 ⇒ UC = 0.174;
+		// σ⊥ ≤ 0.9·360/1.25 = 259.2 ⇒ 0.121. Fx = 600 kN: 6·0.1741 = 1.045 > 1 ⇒ fails.
+		[Theory]
+		[InlineData(100.0, 0.1741, ResultInfo.Pass)]
+		[InlineData(600.0, 1.0447, ResultInfo.Fail)]
+		public void FilletWeldByTheDirectionalMethod(double fx, double uc, ResultInfo verdict)
+		{
+			MainForm form = Window.Start();
+			Module201 m = Add<Berekening_Module201>(form, CalcKind.Module201).module;
+			m.DesignForceX = fx;
+			m.RunCalculation(false);
+			NamedValue w = Governing(m.Res);
+			Assert.Equal(uc, w.Value, 3);
+			Assert.Equal(verdict, w.Kind);
+			Window.Close(form);
+		}
+
+		// Bolt spacing M12 (d0 = 12 + 1 = 13), minimum values of Table 3.3:
+		// e1,min = 1.2·13 = 15.6 (e1 = 30: 0.520); e2,min = 15.6 (e2 = 25: 0.624);
+		// p1,min = 2.2·13 = 28.6 (p1 = 80: 0.358); p2,min = 2.4·13 = 31.2 (p2 = 60: 0.520) ⇒ governing 0.624.
+		// e2 = 15 < 15.6 ⇒ 15.6/15 = 1.040, fails.
+		[Theory]
+		[InlineData(25, 0.624, ResultInfo.Pass)]
+		[InlineData(15, 1.040, ResultInfo.Fail)]
+		public void BoltSpacingLimits(int e2, double uc, ResultInfo verdict)
+		{
+			MainForm form = Window.Start();
+			Module202 m = Add<Berekening_Module202>(form, CalcKind.Module202).module;
+			m.Edge2Distance = e2;
+			m.RunCheck(true);
+			NamedValue w = Governing(m.Res);
+			Assert.Equal(uc, w.Value, 3);
+			Assert.Equal(verdict, w.Kind);
+			Window.Close(form);
+		}
+
+		// Column CHS 100x5, S235, Lcr = 3200 mm, hot-finished: curve a (α = 0.21).
+		// A = π/4·(100² - 90²) = 1492 mm²; I = π/64·(100⁴ - 90⁴) = 1.688e6 mm⁴;
+		// Ncr = π²·210000·1.688e6/3200² = 341.7 kN; λ = √(1492·235/341681) = 1.013;
+		// Φ = 0.5·(1 + 0.21·(1.013 - 0.2) + 1.013²) = 1.0985; χ = 1/(Φ + √(Φ² - λ²)) = 0.6564;
+		// Nb,Rd = 0.6564·1492·235 = 230.2 kN. N = 100 kN ⇒ 0.434; N = 300 kN ⇒ 1.303, fails.
+		[Theory]
+		[InlineData(100.0, 0.434, ResultInfo.Pass)]
+		[InlineData(300.0, 1.303, ResultInfo.Fail)]
+		public void FlexuralBucklingOfAColumn(double n, double uc, ResultInfo verdict)
+		{
+			MainForm form = Window.Start();
+			Module204 m = Add<Berekening_Module204>(form, CalcKind.Module204).module;
+			m.m_prof.Description = "CHS 100x5";
+			m.Length = m.BucklingLengthY = m.BucklingLengthZ = m.BucklingLength = 3200;
+			m.AxialForce = n;
+			m.Calculate();
+			NamedValue w = m.Res.Warnings.Single(x => x.Name.StartsWith("NEd/Nb,Rd"));
+			Assert.Equal(uc, w.Value, 3);
+			Assert.Equal(verdict, w.Kind);
+			Window.Close(form);
+		}
+
+		// Pin Ø40 in a 42 hole, 10.9 (fub = 1000, fyb = 900), plates t = 20 S235, c = 10, washer 5, not replaceable.
+		// FEd = 100 kN: t ≥ 0.7·√(100000/235) = 14.4 ⇒ 0.722; d0 ≤ 2.5t: 42/50 = 0.840;
+		// shear Fv,Rd = 0.6·1000·1257/1.25 = 603.2 kN, 50/603.2 = 0.083; bearing 1.5·20·40·235 = 282 kN ⇒ 0.355;
+		// MEd = 100/8·(20 + 20 + 20) = 750 kNmm, MRd = 1.5·(π·40³/32)·900 = 8482 kNmm ⇒ 0.088 ⇒ governing 0.840.
+		// FEd = 300 kN: t ≥ 0.7·√(300000/235) = 25.0 ⇒ 1.251, fails.
+		[Theory]
+		[InlineData(100.0, 0.840, ResultInfo.Pass)]
+		[InlineData(300.0, 1.251, ResultInfo.Fail)]
+		public void PinConnection(double fed, double uc, ResultInfo verdict)
+		{
+			MainForm form = Window.Start();
+			Module209 m = Add<Berekening_Module209>(form, CalcKind.Module209).module;
+			m.m_bvervangbaar = false;
+			m.DesignShearForce = fed;
+			m.RunCheck();
+			NamedValue w = Governing(m.Res);
+			Assert.Equal(uc, w.Value, 3);
+			Assert.Equal(verdict, w.Kind);
+			Window.Close(form);
+		}
+
+		// Screen 201: fillet weld. Typing Fx = 100 kN recalculates through the panel: UC 0.174 as above,
+		// and the quick run finds the least throat: a = 3 gives l = 194, σ⊥ = √2·100000/(4·3·194) = 60.75,
+		// 2·60.75/360 = 0.338 ≤ 1 ⇒ a = 3 mm.
+		[Fact]
+		public void WeldScreen()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module201>(form, CalcKind.Module201);
+			Control panel = Panel(form, "module201Panel");
+			Type(panel, "forceXEdit", "100");
+			Assert.Equal(100.0, calc.module.DesignForceX);
+			Assert.Equal(0.1741, Governing(calc.module.Res).Value, 3);
+			Assert.Equal(3, calc.module.m_a_designed);
+			Window.Close(form);
+		}
+
+		// Screen 202: bolt spacing; e2 typed as 15 ⇒ 15.6/15 = 1.040, fails (see BoltSpacingLimits).
+		[Fact]
+		public void BoltSpacingScreen()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module202>(form, CalcKind.Module202);
+			Control panel = Panel(form, "module202Panel");
+			Type(panel, "edge2Edit", "15");
+			Assert.Equal(15, calc.module.Edge2Distance);
+			NamedValue w = Governing(calc.module.Res);
+			Assert.Equal(1.040, w.Value, 3);
+			Assert.Equal(ResultInfo.Fail, w.Kind);
+			Window.Close(form);
+		}
+
+		// Screen 209: pin; 300 kN typed ⇒ 1.251, fails (see PinConnection; the replaceable pin's service
+		// checks see no service force: 0).
+		[Fact]
+		public void PinScreen()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module209>(form, CalcKind.Module209);
+			Control panel = Panel(form, "module209Panel");
+			Type(panel, "forceEdit", "300");
+			Assert.Equal(300.0, calc.module.DesignShearForce);
+			NamedValue w = Governing(calc.module.Res);
+			Assert.Equal(1.251, w.Value, 3);
+			Assert.Equal(ResultInfo.Fail, w.Kind);
+			Window.Close(form);
+		}
+	}
+}
