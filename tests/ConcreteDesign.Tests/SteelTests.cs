@@ -103,6 +103,39 @@ namespace ConcreteDesign.Tests
 			Window.Close(form);
 		}
 
+		// Built-up section of two flat plates 100 x t (S235, ε = 1) laid face to face (centres at z = ±t/2): a 100 x 2t block.
+		// A = 2·100·t; I across the plates' width = 2t·100³/12; I through the stack = 100·(2t)³/12; It = Σ 100·t³/3.
+		// Class (Table 5.2, each plate an outstand with c = 100): t = 10: c/t = 10 > 9ε, ≤ 10ε ⇒ class 2
+		// (A 2000, I 1.667e6 and 66667, It 66667); t = 6: c/t = 16.7 > 14ε ⇒ class 4 (A 1200, I 1.0e6 and 14400, It 14400).
+		[Theory]
+		[InlineData(10.0, ClassLimit.Class2)]
+		[InlineData(6.0, ClassLimit.Class4)]
+		public void BuiltUpSectionClassAndProperties(double t, ClassLimit expected)
+		{
+			MainForm form = Window.Start();
+			Module205 m = Add<Berekening_Module205>(form, CalcKind.Module205).module;
+			m.Centerprof.Clear();
+			foreach (double z in new[] { -t / 2, t / 2 })
+			{
+				var part = new CIProf { z = z };
+				part.iprof.Description = "PL";
+				part.iprof.m_shape = (int)SectionShape.Custom;
+				part.iprof.m_b1 = part.iprof.m_b2 = 100;
+				part.iprof.m_tf1 = part.iprof.m_tf2 = t;
+				part.iprof.m_E = 210000;
+				part.iprof.m_materialname = "S235";
+				m.Centerprof.Add(part);
+			}
+			m.bDoorsnedeclassificatie = true;
+			m.Calculate();
+			Assert.Equal(2 * 100 * t, m.Area, 3);
+			Assert.Equal(2 * t * 1e6 / 12, m.InertiaY, 1);
+			Assert.Equal(100 * 8 * t * t * t / 12, m.InertiaZ, 1);
+			Assert.Equal(2 * 100 * t * t * t / 3, m.InertiaX, 1);
+			Assert.Equal(expected, m.Section.SectionClass);
+			Window.Close(form);
+		}
+
 		// Pin Ø40 in a 42 hole, 10.9 (fub = 1000, fyb = 900), plates t = 20 S235, c = 10, washer 5, not replaceable.
 		// FEd = 100 kN: t ≥ 0.7·√(100000/235) = 14.4 ⇒ 0.722; d0 ≤ 2.5t: 42/50 = 0.840;
 		// shear Fv,Rd = 0.6·1000·1257/1.25 = 603.2 kN, 50/603.2 = 0.083; bearing 1.5·20·40·235 = 282 kN ⇒ 0.355;
@@ -152,6 +185,25 @@ namespace ConcreteDesign.Tests
 			NamedValue w = Governing(calc.module.Res);
 			Assert.Equal(1.040, w.Value, 3);
 			Assert.Equal(ResultInfo.Fail, w.Kind);
+			Window.Close(form);
+		}
+
+		// Screen 204: member buckling. Profile, lengths and force typed into the panel: NEd/Nb,Rd = 0.434 as in
+		// FlexuralBucklingOfAColumn.
+		[Fact]
+		public void MemberBucklingScreen()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module204>(form, CalcKind.Module204);
+			Control panel = Panel(form, "importView");
+			Type(panel, "profileEdit", "CHS 100x5");
+			foreach (string length in new[] { "lengthEdit", "bucklingLengthYEdit", "bucklingLengthZEdit", "bucklingLengthEdit" })
+				Type(panel, length, "3200");
+			Type(panel, "axialForceEdit", "100");
+			Assert.Equal(3200, calc.module.BucklingLengthZ);
+			NamedValue w = calc.module.Res.Warnings.Single(x => x.Name.StartsWith("NEd/Nb,Rd"));
+			Assert.Equal(0.434, w.Value, 3);
+			Assert.Equal(ResultInfo.Pass, w.Kind);
 			Window.Close(form);
 		}
 
