@@ -426,17 +426,21 @@ namespace ConcreteDesign
 		/// <summary>
 		/// Classifies the plate elements under compression to EN 1993-1-1, Table 5.2, with
 		/// ε = √(235 / fy): outstand flanges c/t ≤ 9ε, 10ε, 14ε; internal parts (webs) 33ε, 38ε,
-		/// 42ε; circular walls d/t ≤ 50ε², 70ε², 90ε². One item per class from startClass to
-		/// Class3 lists every element with Stress = c/t and Load = that class's limit; an element
-		/// over the Class3 limit makes the section Class4. Elements without thickness are listed
-		/// as excluded.
+		/// 42ε; circular walls d/t ≤ 50ε², 70ε², 90ε². Each call adds the item of startClass,
+		/// listing every element with Stress = c/t and Load = that class's limit; an element over
+		/// the limit raises the section class above it (over Class3: Class4). Elements without
+		/// thickness are listed as excluded, with Class1.
 		/// </summary>
 		public void CalcClassification(ModelConfig[] configs, int count, double fy, ClassLimit startClass)
 		{
 			YieldStrength = fy;
 			double epsilon = Math.Sqrt(235.0 / fy);
-			Items.Clear();
-			SectionClass = startClass;
+			// The callers classify one class a call, Class1 first: that call starts afresh.
+			if (startClass == ClassLimit.Class1)
+			{
+				Items.Clear();
+				SectionClass = startClass;
+			}
 			List<Arc> all = new List<Arc>();
 			List<Arc> excluded = new List<Arc>();
 			for (int i = 0; i < count && i < configs.Length; i++)
@@ -453,7 +457,7 @@ namespace ConcreteDesign
 					if (e.Thickness > 0.0) all.Add(tested); else excluded.Add(tested);
 				}
 			}
-			for (ClassLimit k = startClass; k <= ClassLimit.Class3; k++)
+			for (ClassLimit k = startClass; k <= startClass; k++)
 			{
 				ClassItem item = new ClassItem();
 				item.Kind = k;
@@ -480,7 +484,7 @@ namespace ConcreteDesign
 					item.Segments.Add(tested);
 					if (tested.Stress > tested.Load && SectionClass <= k) SectionClass = k + 1;
 				}
-				if (k == startClass) item.ExcludedSegments.AddRange(excluded);
+				if (k == ClassLimit.Class1) item.ExcludedSegments.AddRange(excluded);
 				Items.Add(item);
 			}
 		}
