@@ -226,7 +226,7 @@ namespace ConcreteDesign
         /// </summary>
         public GalveZo.IProfileConcrete ConcreteProfile = new GalveZo.IProfileConcrete();
 
-        private HelperInfo helper;
+        private HelperInfo helper = new HelperInfo();
         private DrawMode listBuilder;
         private CProfdata profileData;
 

@@ -150,6 +150,16 @@ namespace GalveZo
         public List<INodeLoad> INodeLoad = new List<INodeLoad>();
 
         public int Nr { get { return m_nr; } set { m_nr = value; } }
+        public string Desc { get { return m_desc; } set { m_desc = value; } }
+        public LoadType2 LoadType { get { return m_loadtype; } set { m_loadtype = value; } }
+        public double N { get { return m_N; } set { m_N = value; } }
+        public double MxTop { get { return m_Mx_top; } set { m_Mx_top = value; } }
+        public double MxCentre { get { return m_Mx_centre; } set { m_Mx_centre = value; } }
+        public double MxBottom { get { return m_Mx_bottom; } set { m_Mx_bottom = value; } }
+        public double MyTop { get { return m_My_top; } set { m_My_top = value; } }
+        public double MyCentre { get { return m_My_centre; } set { m_My_centre = value; } }
+        public double MyBottom { get { return m_My_bottom; } set { m_My_bottom = value; } }
+        public double Psi0 { get { return m_psi0; } set { m_psi0 = value; } }
         public string NrDescription { get { return string.Format("{0} {1}", m_nr, m_desc); } }
     }
 
@@ -175,6 +185,10 @@ namespace GalveZo
         public string m_desc = "";
         public CombinationType m_comtype;
         public List<ICombinationCases> m_cases = new List<ICombinationCases>();
+
+        public int Nr { get { return m_nr; } set { m_nr = value; } }
+        public string Desc { get { return m_desc; } set { m_desc = value; } }
+        public CombinationType ComType { get { return m_comtype; } set { m_comtype = value; } }
 
         public ICombination()
         {

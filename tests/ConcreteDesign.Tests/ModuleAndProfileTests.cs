@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+using ConcreteDesign;
+using DevExpress.XtraTreeList.Nodes;
+using GalveZo;
+using Xunit;
+
+namespace ConcreteDesign.Tests
+{
+	public class ModuleAndProfileTests
+	{
+		/// <summary>Adds a calculation under the program node as MainForm does and gives its module.</summary>
+		private static object Add(MainForm form, CalcKind kind)
+		{
+			form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+			Window.Call(form, "SelectModule", kind);
+			return ModuleOf(form.ProjectTree.FocusedNode.Tag);
+		}
+
+		private static object ModuleOf(object calculation) =>
+			calculation.GetType().GetField("module").GetValue(calculation);
+
+		private static MemberInfo Member(object module, string name) =>
+			(MemberInfo)module.GetType().GetField(name) ?? module.GetType().GetProperty(name);
+
+		private static void SetValue(object module, string name, object value)
+		{
+			MemberInfo m = Member(module, name);
+			if (m is FieldInfo f) f.SetValue(module, Convert.ChangeType(value, f.FieldType));
+			else ((PropertyInfo)m).SetValue(module, Convert.ChangeType(value, ((PropertyInfo)m).PropertyType));
+		}
+
+		private static object GetValue(object module, string name)
+		{
+			MemberInfo m = Member(module, name);
+			return m is FieldInfo f ? f.GetValue(module) : ((PropertyInfo)m).GetValue(module);
+		}
+
+		/// <summary>Saves the document to a temporary .xbf, starts a new one and opens the file again.</summary>
+		private static void SaveAndOpen(MainForm form)
+		{
+			string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
+			Window.Set(form, "CurrentFilePath", path);
+			Window.Call(form, "SaveDocument");
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			Window.Call(form, "LoadDocument", path);
+		}
+
+		// Each module kind the picker offers, with one saved input (null: the kind holds no input yet).
+		private static readonly object[][] Inputs =
+		{
+			new object[] { CalcKind.Module101, "AxialForceEd", 1234.5 }, new object[] { CalcKind.Module102, "ColumnWidthY", 345.0 },
+			new object[] { CalcKind.Module103, "NotionalSize", 456.0 }, new object[] { CalcKind.Module104, "m_diam_kernstaaf", 28 },
+			new object[] { CalcKind.Module105, "ConcreteCover", 37.0 }, new object[] { CalcKind.Module106, "SlabDepth", 410.0 },
+			new object[] { CalcKind.Module201, "Length", 123.0 }, new object[] { CalcKind.Module202, "Thickness", 17.0 },
+			new object[] { CalcKind.Module203, "m_VEdl", 321.0 }, new object[] { CalcKind.Module204, "Length", 7300.0 },
+			new object[] { CalcKind.Module205, "current_prof", 3 }, new object[] { CalcKind.Module206, "m_FEd", 222.0 },
+			new object[] { CalcKind.Module207, "m_FEd", 333.0 }, new object[] { CalcKind.Module209, "DesignShearForce", 144.0 },
+			new object[] { CalcKind.Module210, "m_VEdl", 155.0 }, new object[] { CalcKind.Module211, "ConcreteThickness", 666.0 },
+			new object[] { CalcKind.Module301, "DesignAxialForce", 77.0 }, new object[] { CalcKind.Module302, "JoistSpacing", 610.0 },
+			new object[] { CalcKind.Module303, "Length", 5100.0 }, new object[] { CalcKind.Module304, "DesignForce1", 12.5 },
+			new object[] { CalcKind.Module305, null, null }, new object[] { CalcKind.Module306, null, null },
+			new object[] { CalcKind.Module401, "WallThickness", 214.0 }, new object[] { CalcKind.Module402, "LoadWidth", 260.0 },
+			new object[] { CalcKind.Module403, null, null }, new object[] { CalcKind.Module404, null, null },
+			new object[] { CalcKind.Module501, "m_weergaves_sondering", "S7" }, new object[] { CalcKind.Module502, null, null },
+			new object[] { CalcKind.Module503, null, null }, new object[] { CalcKind.Module504, null, null },
+			new object[] { CalcKind.Module505, null, null }, new object[] { CalcKind.Module901, "Load", 88.0 },
+		};
+
+		[Fact]
+		public void AProjectWithEveryModuleKindIsSavedAndOpenedWithItsInputs()
+		{
+			MainForm form = Window.Start();
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			var modules = new List<object>();
+			foreach (object[] input in Inputs) modules.Add(Add(form, (CalcKind)input[0]));
+			// Leave the last panel first, so the values set below are what is saved.
+			form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+			for (int i = 0; i < Inputs.Length; i++)
+				if (Inputs[i][1] != null) SetValue(modules[i], (string)Inputs[i][1], Inputs[i][2]);
+
+			SaveAndOpen(form);
+
+			TreeListNode program = form.ProjectTree.Nodes[0].FirstNode;
+			var loaded = new Dictionary<CalcKind, Berekening>();
+			foreach (TreeListNode node in program.Nodes) loaded.Add(((Berekening)node.Tag).mod, (Berekening)node.Tag);
+			Assert.Equal(Inputs.Length, loaded.Count);
+			for (int i = 0; i < Inputs.Length; i++)
+			{
+				Berekening calculation = loaded[(CalcKind)Inputs[i][0]];
+				Assert.IsType(modules[i].GetType(), ModuleOf(calculation));
+				if (Inputs[i][1] != null)
+					Assert.Equal(Convert.ToString(Inputs[i][2]), Convert.ToString(GetValue(ModuleOf(calculation), (string)Inputs[i][1])));
+			}
+			Window.Close(form);
+		}
+
+		[Fact]
+		public void ModuleCopiesKeepTheirKindAndInput()
+		{
+			MainForm form = Window.Start();
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			var m105 = (Module105)Add(form, CalcKind.Module105);
+			var m204 = (Module204)Add(form, CalcKind.Module204);
+			var m401 = (Module401)Add(form, CalcKind.Module401);
+			form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+			m105.ConcreteCover = 37.0;
+			m204.Length = 7300;
+			m401.WallThickness = 214.0;
+
+			// Each copy used to be cast to another module's class (Module103, Module102, Module901).
+			object c105 = m105.DeepCopy(), c204 = m204.CloneCase(), c401 = m401.DeepCopy();
+			Assert.Equal(37.0, Assert.IsType<Module105>(c105).ConcreteCover);
+			Assert.Equal(7300, Assert.IsType<Module204>(c204).Length);
+			Assert.Equal(214.0, Assert.IsType<Module401>(c401).WallThickness);
+			Window.Close(form);
+		}
+
+		[Fact]
+		public void Module207CalculatesAfterALoad()
+		{
+			MainForm form = Window.Start();
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			Add(form, CalcKind.Module207);
+			form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+			// The engine is not saved: a loaded module has none until it makes one.
+			var stream = new MemoryStream();
+			new BinaryFormatter().Serialize(stream, form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag);
+			stream.Position = 0;
+			Module207 loaded = ((Berekening_Module207)new BinaryFormatter().Deserialize(stream)).module;
+			loaded.m_prof.m_shape = 8;
+			loaded.Res = new ResultSet();
+
+			loaded.Calculate();
+			Assert.NotEmpty(loaded.Res.Checks);
+			Window.Close(form);
+		}
+
+		[Fact]
+		public void ANewModule301RunsItsCheckWithItsOwnProfile()
+		{
+			MainForm form = Window.Start();
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			var m301 = (Module301)Add(form, CalcKind.Module301);
+			Assert.NotNull(m301.m_prof);
+			m301.RunCheck();
+			Window.Close(form);
+		}
+
+		private static string Bars(params string[] parts) => string.Concat(parts);
+
+		[Fact]
+		public void TheBarTextParserReadsCountsDiametersAndSpacings()
+		{
+			MainForm form = Window.Start();
+			ConcreteCoverForm editor = form.CurrentProfile;
+			string x = StringTable.Get(1373), o = StringTable.Get(32131), dash = StringTable.Get(41084), slash = StringTable.Get(32137);
+
+			// 4 x 16 + 2 Ø 12 (Ø is read as x; 3571 is dropped): 4·π·16²/4 = 804.25 and 2·π·12²/4 = 226.19 mm²
+			List<ReinforcementBar> bars = editor.ParseBars(Bars("4", x, "16", StringTable.Get(3571), "+2", o, "12"));
+			Assert.Equal(2, bars.Count);
+			Assert.Equal(new[] { 4, 16 }, new[] { bars[0].Count, bars[0].Diameter });
+			Assert.Equal(new[] { 2, 12 }, new[] { bars[1].Count, bars[1].Diameter });
+			Assert.Equal(804.25, bars[0].Area, 2);
+			Assert.Equal(226.19, bars[1].Area, 2);
+
+			// Ø10 every 150 mm, written 10-150 or 150/10: π·10²/4·1000/150 = 523.60 mm²/m
+			foreach (string text in new[] { Bars("10", dash, "150"), Bars("150", slash, "10") })
+			{
+				ReinforcementBar bar = Assert.Single(editor.ParseBars(text));
+				Assert.Equal(10, bar.Diameter);
+				Assert.Equal(150.0, bar.Spacing);
+				Assert.Equal(523.60, bar.Area, 2);
+			}
+
+			// A plain number is an area; 2 x 50 is clamped to Ø41.
+			Assert.Equal(600.0, Assert.Single(editor.ParseBars("600")).Area);
+			Assert.Equal(41, Assert.Single(editor.ParseBars(Bars("2", x, "50"))).Diameter);
+			Window.Close(form);
+		}
+
+		[Fact]
+		public void TheBarTextParserGivesNothingOrZeroForBadText()
+		{
+			MainForm form = Window.Start();
+			ConcreteCoverForm editor = form.CurrentProfile;
+			string x = StringTable.Get(1373);
+			Assert.Empty(editor.ParseBars(""));
+			// A group that does not split into exactly two pieces adds nothing.
+			Assert.Empty(editor.ParseBars(Bars("4", x, "16", x, "2")));
+			// Text that is no number is an area of 0.
+			ReinforcementBar bar = Assert.Single(editor.ParseBars("abc"));
+			Assert.Equal(0.0, bar.Area);
+			Assert.Equal(0, bar.Diameter);
+			Window.Close(form);
+		}
+
+		[Fact]
+		public void AConcreteTSectionHasTheAreaAndInertiaOfAHandCalculation()
+		{
+			// Web 300 x 500 with a 200 x 100 part at each top corner (a T of flange 700 x 100).
+			var outline = new UtlLibrary.CProfdata("T", 500, 300, 100, 200, 100, 200, 0, 0, 0, 0);
+			var config = new ModelConfig { Options = SectionShape.Polygon, Segments = outline.Contour, PrimaryIndex = outline.Contour.Length, ScaleX = 1.0 };
+			var section = new ContourOffsetter();
+			Assert.Equal(0, section.Calculate(new[] { config }, 1, 3));
+
+			// A = 300·500 + 2·200·100 = 190000 mm²
+			Assert.Equal(190000.0, section.Area, 3);
+			// z (from the top) = (150000·250 + 40000·50) / 190000 = 207.895 mm
+			Assert.Equal(-207.895, section.CentroidZ, 3);
+			// Iz = 300·500³/12 + 150000·42.105² + 400·100³/12 + 40000·157.895² = 4.421491e9 mm⁴
+			Assert.Equal(4.421491e9, section.InertiaZ, 1e3);
+			// Iy = 500·300³/12 + 2·(100·200³/12 + 20000·250²) = 3.758333e9 mm⁴
+			Assert.Equal(3.758333e9, section.InertiaY, 1e3);
+		}
+	}
+}
