@@ -86,7 +86,8 @@ namespace ConcreteDesign
 
 		private void OnFocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
 		{
-			if (ProjectTree.FocusedNode == null)
+			// While RebuildTreeView fills the tree, the nodes it focuses open no panel.
+			if (ProjectTree.FocusedNode == null || isUpdatingTree)
 				return;
 			// The node's Tag is cast straight to a calculation; a node without a Tag yields null
 			// and is then handled like the overview node further down.
