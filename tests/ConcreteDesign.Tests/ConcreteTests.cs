@@ -69,5 +69,51 @@ namespace ConcreteDesign.Tests
             Assert.Contains(texts, t => t.Contains(StringTable.GetFormat(134836)));
             Window.Close(form);
         }
+
+        // EN 1992-1-1 Annex B, C30/37 (fcm 38 > 35), RH 50 %, h0 200 mm, t0 28 d, cement N (alpha 0), t = 1e5 d:
+        // a1 = (35/38)^0.7 = 0.944, a2 = (35/38)^0.2 = 0.984, a3 = (35/38)^0.5 = 0.960;
+        // phiRH = (1 + 0.5/(0.1*200^(1/3)) * a1) * a2 = 1.778; beta(fcm) = 16.8/sqrt(38) = 2.725; beta(t0) = 1/(0.1+28^0.2) = 0.488;
+        // phi0 = 2.366; betaH = min(1.5*(1+0.6^18)*200 + 250*a3, 1500*a3) = 540; betac = (99972/100512)^0.3 = 0.998: phi = 2.36.
+        [Fact]
+        public void TheCreepPanelCalculatesTheAnnexBCreepCoefficient()
+        {
+            MainForm form = Window.Start();
+            var bm = ConcretePanels.Add<Berekening_Module103>(form, CalcKind.Module103);
+            var panel = ConcretePanels.Panel<Module103Panel>(form, "module103Panel");
+            ConcretePanels.Field<ComboBoxEdit>(panel, "concreteCombo").Text = "C30/37";
+            ConcretePanels.Field<ComboBoxEdit>(panel, "cementCombo").SelectedIndex = 1;
+            ConcretePanels.Field<SpinEdit>(panel, "humidityEdit").Value = 50;
+            ConcretePanels.Field<SpinEdit>(panel, "notionalSizeEdit").Value = 200;
+            ConcretePanels.Field<SpinEdit>(panel, "loadingAgeEdit").Value = 28;
+            panel.SetEditMode(true);
+            panel.Render(bm);
+            Assert.Equal(2.363, bm.module.CreepCoefficient, 2);
+            Window.Close(form);
+        }
+
+        // EN 1992-1-1 8.4, C30/37, B500B, bar 16, cover 30, good bond, straight ribbed bar, no As,req/As,prov:
+        // fctd = 0.7*0.3*30^(2/3)/1.5 = 1.352; fbd = 2.25*1*1*1.352 = 3.042; sigma_sd = 500/1.15 = 434.8;
+        // lb,rqd = 16/4 * 434.8/3.042 = 571.7; alpha1 = 1 (cover 30 < 3*16); alpha2 = 1 - 0.15*(30-16)/16 = 0.869; alpha3 = 1;
+        // lbd = 0.869 * 571.7 = 496.7 >= lb,min = max(0.3*571.7, 160, 100) = 171.5.
+        [Fact]
+        public void TheAnchoragePanelCalculatesTheDesignAnchorageLength()
+        {
+            MainForm form = Window.Start();
+            var bm = ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
+            var panel = ConcretePanels.Panel<MatrixView>(form, "matrixView");
+            ConcretePanels.Field<ComboBoxEdit>(panel, "concreteCombo").Text = "C30/37";
+            ConcretePanels.Field<ComboBoxEdit>(panel, "steelCombo").Text = "B500B";
+            ConcretePanels.Field<SpinEdit>(panel, "diameterEdit").Value = 16;
+            ConcretePanels.Field<SpinEdit>(panel, "coverEdit").Value = 30;
+            ConcretePanels.Field<ComboBoxEdit>(panel, "bondCombo").SelectedIndex = 0;
+            ConcretePanels.Field<ComboBoxEdit>(panel, "barTypeCombo").SelectedIndex = 0;
+            ConcretePanels.Field<SpinEdit>(panel, "requiredAreaEdit").Value = 0;
+            ConcretePanels.Field<SpinEdit>(panel, "providedAreaEdit").Value = 0;
+            panel.SetEditMode(true);
+            panel.Render(bm);
+            Assert.Equal(434.8, bm.module.m_sigma_sd, 1);
+            Assert.Equal(496.7, bm.module.AnchorageLength, 0);
+            Window.Close(form);
+        }
     }
 }
