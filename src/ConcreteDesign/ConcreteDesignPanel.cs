@@ -233,7 +233,7 @@ namespace ConcreteDesign
 				prn.SetScale( 1);
 				prn.WriteText( string.Format( StringTable.GetFormat( 203478), StringTable.GetFormat( 203509), CurrentModule.ShearForce), false, "");
 				prn.SetScale( 1);
-				prn.WriteText( string.Format( "{0}={1,6:d} x {2,6:d} ", lang.Get( 345), CurrentModule.EccentricityY, CurrentModule.EccentricityZ), false, "");
+				prn.WriteText( string.Format( "{0}={1,6:F1} x {2,6:F1} ", lang.Get( 345), CurrentModule.EccentricityY, CurrentModule.EccentricityZ), false, "");
 				prn.SetScale( 1);
 				prn.WriteText( string.Format( "q{0}:={1,6:F1} kN/m ", StringTable.GetFormat( 203644), CurrentModule.DistributedLoad), false, "");
 				prn.SetScale( 1);

@@ -115,5 +115,30 @@ namespace ConcreteDesign.Tests
             Assert.Equal(496.7, bm.module.AnchorageLength, 0);
             Window.Close(form);
         }
+
+        // Module 106 runs the same punching rules: the 102 hand calculation (VRd = 292.9 kN) holds for the same slab.
+        // The full report (its input lines with the eccentricities) is written on the way, as the report system builds it.
+        [Theory]
+        [InlineData("285", false)]
+        [InlineData("300", true)]
+        public void TheFoundationPunchingPanelGivesTheHandCalculatedVerdictAndItsReport(string shearForce, bool fails)
+        {
+            MainForm form = Window.Start();
+            var bm = ConcretePanels.Add<Berekening_Module106>(form, CalcKind.Module106);
+            var panel = ConcretePanels.Panel<ConcreteDesignPanel>(form, "detailGridView");
+            ConcretePanels.Field<ComboBoxEdit>(panel, "tbBetonkwaliteit").Text = "C30/37";
+            ConcretePanels.Field<ComboBoxEdit>(panel, "tbBetonstaalsoort").Text = "B500B";
+            ConcretePanels.Field<ButtonEdit>(panel, "tbWapy").Text = "7\u00D810";
+            ConcretePanels.Field<ButtonEdit>(panel, "tbWapz").Text = "7\u00D810";
+            ConcretePanels.Field<TextEdit>(panel, "tbC").Text = "25";
+            ConcretePanels.Field<TextEdit>(panel, "tbVEd").Text = shearForce;
+            panel.SyncView(true);
+            form.Builder.Graph = form.Builder.ReportSystem.Graph;
+            panel.Render(bm);
+            List<NamedKind> lines = bm.module.Res.Messages;
+            Assert.Equal(fails, lines.Any(l => l.Name == StringTable.GetFormat(1557) && l.Kind == ResultInfo.Warning));
+            Assert.Equal(!fails, lines.Any(l => l.Name == StringTable.GetFormat(1559)));
+            Window.Close(form);
+        }
     }
 }
