@@ -140,5 +140,50 @@ namespace ConcreteDesign.Tests
             Assert.Equal(!fails, lines.Any(l => l.Name == StringTable.GetFormat(1559)));
             Window.Close(form);
         }
+
+        // EN 1992-1-1 Table 4.4N: cmin,dur of XD3 (table row Size07) exceeds that of XC1 (Size01) in every structural
+        // class, so XD3 governs whichever order the classes are listed in.
+        [Theory]
+        [InlineData(139466, 139508)]
+        [InlineData(139508, 139466)]
+        public void TheGoverningExposureClassIsTheOneNeedingTheLargestCover(int first, int second)
+        {
+            MainForm form = Window.Start();
+            string classes = StringTable.GetFormat(first) + "," + StringTable.GetFormat(second);
+            var governing = AppConstants.Services.Calculator.SelectGoverningCase(SectionCalculator.CrackMode.Channel, classes, "C30/37", 10, 16, 50, false, false, false, 8);
+            Assert.Equal(SectionCalculator.Category2.Size07, governing);
+            Window.Close(form);
+        }
+
+        // EN 1992-1-2 Table 3.2a, ks(550 C) by linear interpolation between 500 and 600 C:
+        // hot rolled (class B) 0.78 + 0.5*(0.47 - 0.78) = 0.625; cold worked (class A) 0.67 + 0.5*(0.40 - 0.67) = 0.535.
+        [Theory]
+        [InlineData("B500B", 0.625)]
+        [InlineData("B500A", 0.535)]
+        public void TheFireReductionFactorOfReinforcementFollowsTable32a(string grade, double expected)
+        {
+            MainForm form = Window.Start();
+            var steel = (SectionCalculator.Reinforcement)new UtlLibrary.Material().Create(UtlLibrary.Material.MaterialType.Welded, grade, form.Project.m_AnnexCode);
+            new CoefficientTable(form.translator).GetReductionFactors(steel, 550, out double strength, out _, out _);
+            Assert.Equal(expected, strength, 3);
+            Window.Close(form);
+        }
+
+        /// <summary>A grade text that names no strength class gives no creep coefficient rather than a number.</summary>
+        [Fact]
+        public void ABadGradeTextGivesNoCreepCoefficient()
+        {
+            MainForm form = Window.Start();
+            var bm = ConcretePanels.Add<Berekening_Module103>(form, CalcKind.Module103);
+            var panel = ConcretePanels.Panel<Module103Panel>(form, "module103Panel");
+            ConcretePanels.Field<ComboBoxEdit>(panel, "concreteCombo").Text = "C30";
+            ConcretePanels.Field<SpinEdit>(panel, "humidityEdit").Value = 50;
+            ConcretePanels.Field<SpinEdit>(panel, "notionalSizeEdit").Value = 200;
+            ConcretePanels.Field<SpinEdit>(panel, "loadingAgeEdit").Value = 28;
+            panel.SetEditMode(true);
+            panel.Render(bm);
+            Assert.Equal(0, bm.module.CreepCoefficient);
+            Window.Close(form);
+        }
     }
 }
