@@ -185,5 +185,20 @@ namespace ConcreteDesign.Tests
             Assert.Equal(0, bm.module.CreepCoefficient);
             Window.Close(form);
         }
+
+        // Project data page: consequence class CC3 takes KFI = 1.1 on the CC2 factors of EN 1990 Table A1.2(B) as the
+        // national annex tabulates them: gammaG (6.10a) 1.35 -> 1.50, gammaG (6.10b) 1.20 -> 1.30, gammaQ 1.50 -> 1.65.
+        [Fact]
+        public void ChoosingConsequenceClassCC3OnTheProjectPageRaisesThePartialFactors()
+        {
+            MainForm form = Window.Start();
+            var panel = ConcretePanels.Panel<ProjectInfoControl>(form, "generalView");
+            ConcretePanels.Field<ComboBoxEdit>(panel, "cbGevolgklasse").SelectedIndex = 2;
+            Assert.Equal(1.50, form.Project.m_gammaG135, 2);
+            Assert.Equal(1.30, form.Project.m_gammaG120, 2);
+            Assert.Equal(1.65, form.Project.m_gammaQ, 2);
+            Assert.Equal(1.65, double.Parse(ConcretePanels.Field<TextEdit>(panel, "TbGammaQ").Text, System.Globalization.CultureInfo.CurrentCulture), 2);
+            Window.Close(form);
+        }
     }
 }
