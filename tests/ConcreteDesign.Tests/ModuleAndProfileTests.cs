@@ -40,13 +40,16 @@ namespace ConcreteDesign.Tests
 		}
 
 		/// <summary>Saves the document to a temporary .xbf, starts a new one and opens the file again.</summary>
-		private static void SaveAndOpen(MainForm form)
+		/// <summary>Saves the document and opens it in a newly started window, which it gives back.</summary>
+		private static MainForm SaveAndOpen(MainForm form)
 		{
 			string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
 			Window.Set(form, "CurrentFilePath", path);
 			Window.Call(form, "SaveDocument");
-			Window.Call(form, "OnNewDocumentClick", null, null);
-			Window.Call(form, "LoadDocument", path);
+			Window.Close(form);
+			MainForm opened = Window.Start();
+			Window.Call(opened, "LoadDocument", path);
+			return opened;
 		}
 
 		// Each module kind the picker offers, with one saved input (null: the kind holds no input yet).
@@ -82,7 +85,7 @@ namespace ConcreteDesign.Tests
 			for (int i = 0; i < Inputs.Length; i++)
 				if (Inputs[i][1] != null) SetValue(modules[i], (string)Inputs[i][1], Inputs[i][2]);
 
-			SaveAndOpen(form);
+			form = SaveAndOpen(form);
 
 			TreeListNode program = form.ProjectTree.Nodes[0].FirstNode;
 			var loaded = new Dictionary<CalcKind, Berekening>();

@@ -40,7 +40,7 @@ namespace ConcreteDesign.Tests
                 if (m.Name == method && m.GetParameters().Length == args.Length)
                 {
                     try { return m.Invoke(form, args); }
-                    catch (TargetInvocationException e) { throw e.InnerException; }
+                    catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
                 }
             }
             throw new MissingMethodException(method);
