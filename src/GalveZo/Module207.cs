@@ -824,8 +824,8 @@ namespace GalveZo
                     cin.AddLine(s);
                 }
                 NnRd1 = Math.Min(Ti, NnRd1);
-                m_en1993.Checks.Add(cin);
             }
+            m_en1993.Checks.Add(cin);
 
 
             cin = new EN1993_CalcCheck();
