@@ -88,5 +88,30 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(ResultInfo.Fail, w.Kind);
 			Window.Close(form);
 		}
+		// Screen 210: beam to girder, IPE 330 beams (tw = 7.5) on an IPE 330 girder, end plates hp = 80, tp = 8, 2 bolt rows
+		// of M 12 (4 bolts a side, thread in the shear plane), S235, VEd = 50 kN a side.
+		// Bolts: Fv,Rd = 0.6·fub·As/γM2; bearing on the 7.5 web: Fb,Rd = 2.5·(20/39)·360·12·7.5/1.25 = 33.2 kN.
+		// 8.8: Fv,Rd = 0.6·800·84.3/1.25 = 32.37 kN ⇒ VRd,b = 4·32.37 = 129.5 kN ⇒ 0.386; the beam web governs:
+		// Vb,w,Rd = hp·tw·fy/(√3·γM0) = 80·7.5·235/√3 = 81.4 kN ⇒ 50/81.4 = 0.614.
+		// 4.6 chosen: Fv,Rd = 0.6·400·84.3/1.25 = 16.19 kN ⇒ VRd,b = 64.7 kN ⇒ 50/64.7 = 0.772, the bolts govern.
+		[Theory]
+		[InlineData("8.8", 0.614)]
+		[InlineData("4.6", 0.772)]
+		public void BeamToGirderScreen(string grade, double uc)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
+			Control panel = Panel(form, "module210Panel");
+			Module210 m = calc.module;
+			m.m_prof.m_tw = m.m_ligger_rechts.m_prof.m_tw = m.m_ligger_links.m_prof.m_tw = 7.5;
+			Type(panel, "sizeSpinEdit", "2");
+			Type(panel, "unitComboBox", grade);
+			Assert.Equal(grade, m.m_boutkwaliteit);
+			Assert.Equal(2, m.m_ligger_links.m_nboutrijen);
+			NamedValue w = Governing(m.Res);
+			Assert.Equal(uc, w.Value, 3);
+			Assert.Equal(ResultInfo.Pass, w.Kind);
+			Window.Close(form);
+		}
 	}
 }
