@@ -64,7 +64,7 @@ namespace ConcreteDesign
 		{
 			if (string.IsNullOrEmpty(size)) return -1;
 			string s = size.ToUpperInvariant().Replace(" ", "");
-			int i = s.IndexOf('M');
+			int i = s.LastIndexOf('M');
 			int d = LeadingNumber(i >= 0 ? s.Substring(i + 1) : s);
 			for (int r = 0; r < boltTable.GetLength(0); r++)
 				if (boltTable[r, 0] == d) return r;

@@ -113,5 +113,25 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(ResultInfo.Pass, w.Kind);
 			Window.Close(form);
 		}
+		// Screen 211: column base, default NEd = 300 kN (compression), friction counted, 2 anchors M20 (As = 245) of 5.6
+		// in shear, plate t = 25 S235 (fu = 360), e1 = e2 = 40, d0 = 20 + 2 = 22 (EN 1993-1-8 6.2.2):
+		// friction Ff,Rd = 0.2·300 = 60 kN; anchor shear F2,vb,Rd = (0.44 - 0.0003·300)·500·245/1.25 = 34.30 kN;
+		// bearing k1 = min(2.8·40/22 - 1.7; 2.5) = 2.5, αb = min(40/(3·22); 500/360; 1) = 0.606 ⇒ 2.5·0.606·360·20·25/1.25 = 218.2 kN;
+		// Fv,Rd = 60 + 2·34.30 = 128.6 kN. VEd typed 50 ⇒ 0.389; 150 ⇒ 1.166, fails.
+		[Theory]
+		[InlineData("50", 0.389, ResultInfo.Pass)]
+		[InlineData("150", 1.166, ResultInfo.Fail)]
+		public void ColumnBaseScreen(string shear, double uc, ResultInfo verdict)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
+			Control panel = Panel(form, "filterView");
+			Module211 m = calc.module;
+			Type(panel, "yEdit", shear);
+			Assert.Equal(double.Parse(shear), m.ShearForce);
+			Assert.Equal(uc, m.UC_Afschuiving, 3);
+			Assert.Contains(m.Res.Warnings, w => w.Kind == verdict && System.Math.Abs(w.Value - m.UC_Afschuiving) < 1e-9);
+			Window.Close(form);
+		}
 	}
 }
