@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using ConcreteDesign;
 using GalveZo;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace ConcreteDesign.Tests
@@ -131,6 +132,41 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(double.Parse(shear), m.ShearForce);
 			Assert.Equal(uc, m.UC_Afschuiving, 3);
 			Assert.Contains(m.Res.Warnings, w => w.Kind == verdict && System.Math.Abs(w.Value - m.UC_Afschuiving) < 1e-9);
+			Window.Close(form);
+		}
+		// Screen 205: built-up section, two plates 100 x 10 (S235) face to face at z = -5 and 5; the second plate, chosen in the
+		// part list, is moved to z = 95 in the panel: centroid at z = 45, each plate 50 from it.
+		// A = 2·1000 = 2000 mm²; I across the plates' width = 2·10·100³/12 = 1.667e6 (unchanged);
+		// I through the stack = 2·(100·10³/12 + 1000·50²) = 5.0167e6 mm⁴.
+		[Fact]
+		public void BuiltUpSectionScreen()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module205>(form, CalcKind.Module205);
+			Control panel = Panel(form, "exportView");
+			Module205 m = calc.module;
+			m.Centerprof.Clear();
+			foreach (double z in new[] { -5.0, 5.0 })
+			{
+				var part = new CIProf { z = z };
+				part.iprof.Description = "PL";
+				part.iprof.m_shape = (int)SectionShape.Custom;
+				part.iprof.m_b1 = part.iprof.m_b2 = 100;
+				part.iprof.m_tf1 = part.iprof.m_tf2 = 10;
+				part.iprof.m_E = 210000;
+				part.iprof.m_materialname = "S235";
+				m.Centerprof.Add(part);
+			}
+			form.SetPanelActive(false);
+			var list = (ListBoxControl)panel.GetType().GetField("itemListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+			Assert.Equal(2, list.Items.Count);
+			list.SelectedIndex = 1;
+			Application.DoEvents();
+			Type(panel, "secondSpinEdit", "95");
+			Assert.Equal(95.0, m.Centerprof[1].z);
+			Assert.Equal(2000.0, m.Area, 3);
+			Assert.Equal(1e7 / 6, m.InertiaY, 0);
+			Assert.Equal(2 * (1e5 / 12 + 1000 * 2500), m.InertiaZ, 0);
 			Window.Close(form);
 		}
 	}
