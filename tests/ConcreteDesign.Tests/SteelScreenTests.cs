@@ -169,5 +169,30 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(2 * (1e5 / 12 + 1000 * 2500), m.InertiaZ, 0);
 			Window.Close(form);
 		}
+		// Screen 203: beam-to-column end-plate joint, IPE 330 column and beam (sizes set on the module), VEd = 50 kN, 2 bolt rows,
+		// the top row in tension, so the other row (2 bolts) carries the shear. M 20 typed (As = 245), thread in the shear plane:
+		// 10.9: Fv,Rd = 0.5·1000·245/1.25 = 98.0 kN ⇒ Vj,Rd = 2·98.0 = 196.0 kN ⇒ 50/196 = 0.255;
+		// 8.8: Fv,Rd = 0.6·800·245/1.25 = 94.08 kN ⇒ 188.2 kN ⇒ 0.266 (bearing on the 11.5 flange, 125.5 kN, does not govern).
+		[Theory]
+		[InlineData("10.9", 0.255)]
+		[InlineData("8.8", 0.266)]
+		public void BeamToColumnScreen(string grade, double uc)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = Panel(form, "listGridView");
+			Module203 m = calc.module;
+			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
+			{
+				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
+			}
+			Type(panel, "RightBoltCombo", "M 20");
+			Type(panel, "BoltQualityCombo", grade);
+			Assert.Equal(grade, m.m_boutkwaliteit);
+			NamedValue w = m.Res.Warnings.Single(x => x.Name.StartsWith("Vj,Ed / Vj,Rd"));
+			Assert.Equal(uc, w.Value, 3);
+			Assert.Equal(ResultInfo.Pass, w.Kind);
+			Window.Close(form);
+		}
 	}
 }
