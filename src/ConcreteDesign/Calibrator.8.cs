@@ -313,7 +313,9 @@ namespace ConcreteDesign {
             FilePath = "";
             string tempPath = Path.GetTempPath();
             // The loop runs at least once, so FilePath is always set to a candidate.
-            while (!tried || File.Exists(FilePath)) {
+            // At most 1000 names are tried, then the last is reused: the files are never deleted,
+            // and a format without placeholders gives one name only, so the search would not end.
+            for (int tries = 0; !tried || (File.Exists(FilePath) && tries < 1000); tries++) {
                 tried = true;
                 FilePath = tempPath + string.Format( ResourceText.GetFormat(62001), fileNamePrefix,
                     random.Next(1000));
