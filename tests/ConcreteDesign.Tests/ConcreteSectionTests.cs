@@ -47,5 +47,38 @@ namespace ConcreteDesign.Tests
             double uc = MomentCheck(axialForce, "150");
             Assert.InRange(150 / uc, mrd - 0.2, mrd + 0.2);
         }
+
+        // RC column 350 x 350, C30/37 (fcd 20), B500B (fyd 434.8, Es 200000), 4Ø16 (402 mm2 a face), cover 25 + stirrup 10:
+        // d2 = 43, d = 307; l0 = 1000 both ways: lambda = 1000 / 101 = 9.9, well below lambda,lim (no second order).
+        // One case N = 1000 kN (factor 1): e0 = max(1000/400, 350/30, 20) = 20 mm, MEd = 1000 * 0.020 = 20 kNm.
+        // Both faces yield: 0.8 x * 350 * 20 = 1e6, x = 178.6 (strains 2.66 and 2.52 > 2.17 per mille), a = 142.9;
+        // MRd = 142.9*350*20*(175 - 71.4) + 2 * 402.1*434.8*132 = 103.6 + 46.2 = 149.7 kNm: unity check 20 / 149.7 = 0.134.
+        [Fact]
+        public void TheColumnPanelGivesTheHandCalculatedUnityCheckOfAShortColumn()
+        {
+            MainForm form = Window.Start();
+            var bm = ConcretePanels.Add<Berekening_Module104>(form, CalcKind.Module104);
+            var panel = ConcretePanels.Panel<AnnexEditorView>(form, "itemListView");
+            foreach (var box in new[] { "FirstDimensionEdit=350", "SecondDimensionEdit=350", "LengthEdit=3500", "ConcreteGradeCombo=C30/37",
+                "ReinforcementGradeCombo=B500B", "CreepButton=2", "GrainEdit=16", "BaseBarButton=4\u00D816", "StirrupBoButton=", "StirrupLrButton=",
+                "BarDiameterCombo=10", "CoverEdit=25", "L0XBrandEdit=0", "L0YBrandEdit=0", "ThetaM1XEdit=0",
+                "ThetaM2XEdit=0", "ThetaM1YEdit=0", "ThetaM2YEdit=0", "NominalJointThicknessEdit=20", "SupportHeightEdit=200", "ShearEdgeDistanceEdit=50" })
+                ConcretePanels.Field<System.Windows.Forms.Control>(panel, box.Split('=')[0]).Text = box.Split('=')[1];
+            ConcretePanels.Field<CheckEdit>(panel, "ManualL0XCheck").Checked = true;
+            ConcretePanels.Field<CheckEdit>(panel, "ManualL0YCheck").Checked = true;
+            panel.ApplyViewState(true);
+            Module104 m = bm.module;
+            // Each recalculation rewrites the L0 boxes with a format marker, which reads back as 0: set them on the module.
+            m.L0X = m.L0Y = 1000;
+            m.m_case.Clear();
+            m.m_combination.Clear();
+            m.m_case.Add(new ICase { m_nr = 1, m_N = 1000 });
+            var combination = new ICombination { m_nr = 1 };   // its first entry takes case 1 at factor 1
+            m.m_combination.Add(combination);
+            form.Builder.Graph = form.Builder.ReportSystem.Graph;
+            panel.Render(bm);
+            Assert.Equal(0.134, m.Res.Warnings.Single().Value, 3);
+            Window.Close(form);
+        }
     }
 }
