@@ -149,9 +149,14 @@ namespace ConcreteDesign
 		public int Count => entries.Count;
 		public string this[int index] => entries[index];
 
-		/// <summary>Puts a file at the top; a file already listed moves up.</summary>
+		/// <summary>Puts a file at the top; a file already listed moves up. A line of the history
+		/// file that names no existing file (its line format is a string-table text) is not listed.</summary>
 		public void AddEntry(string fileName)
 		{
+			if (!File.Exists(fileName))
+			{
+				return;
+			}
 			entries.Remove(fileName);
 			entries.Insert(0, fileName);
 		}
