@@ -117,7 +117,7 @@ namespace ConcreteDesign
                 UpdateProfiles();
                 // Selection is set after UpdateProfiles, which rebuilds the list.
                 profileListe.SelectedIndex = Document.Centerprof.Count - 1;
-                AppConstants.Services.RefreshViews();
+                AppConstants.Services.InputChanged();
             }
         }
 
@@ -204,7 +204,7 @@ namespace ConcreteDesign
                         kpro.m_concrete = (GalveZo.IProfileConcrete)pef.ConcreteProfile.Clone();
                         kpro.m_timber = (GalveZo.IProfileTimber)pef.TimberProfile.Clone();
                         UpdateProfiles();
-                        AppConstants.Services.RefreshViews();
+                        AppConstants.Services.InputChanged();
                     }
                 }
             }
@@ -228,7 +228,7 @@ namespace ConcreteDesign
             UpdateProfiles();
             // select last, wegen der langen Liste
             profileListe.SelectedIndex = Document.Centerprof.Count - 1;
-            AppConstants.Services.RefreshViews();
+            AppConstants.Services.InputChanged();
         }
 
         /// <summary>

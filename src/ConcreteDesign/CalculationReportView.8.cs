@@ -200,7 +200,7 @@ namespace ConcreteDesign
             Document.Centerprof.RemoveAt(si);
             Document.current_prof = Math.Min(si, Document.Centerprof.Count - 1);
             UpdateProfiles();
-            AppConstants.Services.RefreshViews();
+            AppConstants.Services.InputChanged();
         }
 
         private void OnItemSelected(object sender, EventArgs e)
@@ -319,7 +319,7 @@ namespace ConcreteDesign
                     Document.Centerprof[Document.current_prof].z += snapDeltaY;
                     hasSnapDelta = false;
                     ShowSelectedPart();
-                    AppConstants.Services.RefreshViews();
+                    AppConstants.Services.InputChanged();
                 }
             }
             if (showDistance)
