@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace ConcreteDesign
@@ -7,52 +6,31 @@ namespace ConcreteDesign
 	/// <summary>
 	/// Input panel of Module202, bolt spacing (EN 1993-1-8 Table 3.3): bolt, grade, plate thickness and the edge and pitch distances.
 	/// </summary>
-	public partial class Module202Panel : XtraUserControl
+	public class Module202Panel : SteelInputPanel<GalveZo.Berekening_Module202, GalveZo.Module202>
 	{
-		public GalveZo.Module202 Module;
-		/// <summary>True while LoadFromModule fills the editors, so that is not taken as a user edit.</summary>
-		bool loading;
+		ComboBoxEdit steelGradeCombo, boltGradeCombo, boltSizeCombo, shearPlaneCombo, placementCombo;
+		TextEdit thicknessEdit, edge1Edit, pitch1Edit, edge2Edit, pitch2Edit;
 
 		public Module202Panel()
 		{
-			InitializeComponent();
+			steelGradeCombo = Row("fy", Combo("S235", "S275", "S355", "S420", "S460"));
+			boltGradeCombo = Row("fub", Combo("4.6", "5.6", "8.8", "10.9"));
+			boltSizeCombo = Row("d", Combo("M12", "M16", "M20", "M22", "M24", "M27", "M30"));
+			shearPlaneCombo = Row("n", Choice(typeof(CalcEngine.ShearPlaneKind)));
+			placementCombo = Row("e, p", Choice(typeof(CalcEngine.BoltPlacementKind)));
+			thicknessEdit = Number("t [mm]");
+			edge1Edit = Number("e1 [mm]");
+			pitch1Edit = Number("p1 [mm]");
+			edge2Edit = Number("e2 [mm]");
+			pitch2Edit = Number("p2 [mm]");
 		}
 
-		/// <summary>True stores the editors into the module and recalculates; false fills the editors from the module.</summary>
-		public void SetEditMode(bool store)
-		{
-			if (store) SaveToModule();
-			else LoadFromModule();
-		}
+		protected override GalveZo.Module202 ModuleOf(GalveZo.Berekening_Module202 calculation) { return calculation.module; }
 
-		public void RefreshView()
-		{
-			Invalidate(true);
-		}
+		protected override ResultSet Results { get { return Module.Res; } }
 
-		/// <summary>Live preview: the module's report into MainForm.Builder.</summary>
-		public void Render(GalveZo.Berekening_Module202 calculation)
+		protected override void LoadFromModule()
 		{
-			WriteReport(calculation);
-		}
-
-		public void Print(GalveZo.Berekening_Module202 calculation)
-		{
-			WriteReport(calculation);
-		}
-
-		public void PrintForm()
-		{
-			WriteReport(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module202);
-		}
-
-		void LoadFromModule()
-		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module202;
-			if (calculation == null) return;
-			Module = calculation.module;
-			loading = true;
-			DescriptionEdit.Text = calculation.omschrijving;
 			steelGradeCombo.Text = Module.m_staalkwaliteit;
 			boltGradeCombo.Text = Module.m_boutkwaliteit;
 			boltSizeCombo.Text = Module.m_bout;
@@ -63,14 +41,10 @@ namespace ConcreteDesign
 			SteelPanelReport.ShowValue(pitch1Edit, Module.Pitch1Distance);
 			SteelPanelReport.ShowValue(edge2Edit, Module.Edge2Distance);
 			SteelPanelReport.ShowValue(pitch2Edit, Module.Pitch2Distance);
-			loading = false;
 		}
 
-		void SaveToModule()
+		protected override void SaveToModule()
 		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module202;
-			if (calculation == null) return;
-			Module = calculation.module;
 			Module.m_staalkwaliteit = steelGradeCombo.Text;
 			Module.m_boutkwaliteit = boltGradeCombo.Text;
 			Module.m_bout = boltSizeCombo.Text;
@@ -81,21 +55,15 @@ namespace ConcreteDesign
 			Module.Pitch1Distance = (int)Math.Round(SteelPanelReport.ReadValue(pitch1Edit, Module.Pitch1Distance));
 			Module.Edge2Distance = (int)Math.Round(SteelPanelReport.ReadValue(edge2Edit, Module.Edge2Distance));
 			Module.Pitch2Distance = (int)Math.Round(SteelPanelReport.ReadValue(pitch2Edit, Module.Pitch2Distance));
-			Calculate();
 		}
 
-		/// <summary>The module's own calculation.</summary>
-		void Calculate()
+		protected override void Calculate()
 		{
 			Module.RunCheck(AppConstants.MainForm.OptionCheckItem.Checked);
 		}
 
-		void WriteReport(GalveZo.Berekening_Module202 calculation)
+		protected override void WriteInputs()
 		{
-			if (calculation == null) return;
-			Module = calculation.module;
-			Calculate();
-			SteelPanelReport.WriteHeading(calculation);
 			SteelPanelReport.WriteInput("fy", Module.m_staalkwaliteit, "");
 			SteelPanelReport.WriteInput("fub", Module.m_boutkwaliteit, "");
 			SteelPanelReport.WriteInput("d", Module.m_bout, "");
@@ -106,19 +74,6 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("p1", Module.Pitch1Distance, "mm");
 			SteelPanelReport.WriteInput("e2", Module.Edge2Distance, "mm");
 			SteelPanelReport.WriteInput("p2", Module.Pitch2Distance, "mm");
-			SteelPanelReport.WriteResults(Module.Res);
-		}
-
-		void Input_Changed(object sender, EventArgs e)
-		{
-			if (!loading) AppConstants.MainForm.InputChanged();
-		}
-
-		void DescriptionEdit_EditValueChanged(object sender, EventArgs e)
-		{
-			AppConstants.MainForm.SetNodeText("", DescriptionEdit.Text);
-			AppConstants.MainForm.detailsGroup.Text = DescriptionEdit.Text;
-			if (!loading) AppConstants.MainForm.Modified = true;
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace ConcreteDesign
@@ -7,56 +6,45 @@ namespace ConcreteDesign
 	/// <summary>
 	/// Input panel of Module207, bracing member on a gusset plate (EN 1993-1-8): profile, bolts, spacings, plate, welds and the design force.
 	/// </summary>
-	public partial class Module207Panel : XtraUserControl
+	public class Module207Panel : SteelInputPanel<GalveZo.Berekening_Module207, GalveZo.Module207>
 	{
-		public GalveZo.Module207 Module;
-		/// <summary>True while LoadFromModule fills the editors, so that is not taken as a user edit.</summary>
-		bool loading;
-
-		/// <summary>Set by MainForm when it shows this panel (MainForm.7).</summary>
-		public bool KeepTooltipItems;
+		ComboBoxEdit connectionTypeCombo, steelGradeCombo, boltSizeCombo, boltGradeCombo;
+		TextEdit profileEdit, boltCountEdit, edge1Edit, pitchEdit, gaugeEdit, gauge1Edit, edge2Edit, pitch2Edit, forceEdit;
+		TextEdit plateLengthEdit, plateHeightEdit, plateThicknessEdit, weldEdit, obliqueEdit, angleEdit;
+		CheckEdit doubleCheck, weldCheck, deformationCheck;
 
 		public Module207Panel()
 		{
-			InitializeComponent();
-			profileEditLabel.Text = AppConstants.MainForm.translator.GetText(58);
+			connectionTypeCombo = Row("", Choice(typeof(ConnectionType)));
+			profileEdit = Number(AppConstants.MainForm.translator.GetText(58));
+			steelGradeCombo = Row("fy", Combo("S 235", "S 275", "S 355", "S 420", "S 460"));
+			doubleCheck = Check("2x");
+			boltCountEdit = Number("n");
+			boltSizeCombo = Row("d", Combo("M 12", "M 16", "M 20", "M 22", "M 24", "M 27", "M 30"));
+			boltGradeCombo = Row("fub", Combo("4.6", "5.6", "8.8", "10.9"));
+			edge1Edit = Number("e1 [mm]");
+			pitchEdit = Number("p1 [mm]");
+			gaugeEdit = Number("w [mm]");
+			gauge1Edit = Number("w1 [mm]");
+			edge2Edit = Number("e2 [mm]");
+			pitch2Edit = Number("p2 [mm]");
+			forceEdit = Number("FEd [kN]");
+			plateLengthEdit = Number("l [mm]");
+			plateHeightEdit = Number("h [mm]");
+			plateThicknessEdit = Number("t [mm]");
+			weldEdit = Number("a [mm]");
+			weldCheck = Check("a");
+			deformationCheck = Check("");
+			obliqueEdit = Number("e [mm]");
+			angleEdit = Number("α [°]");
 		}
 
-		/// <summary>True stores the editors into the module and recalculates; false fills the editors from the module.</summary>
-		public void SetEditMode(bool store)
-		{
-			if (store) SaveToModule();
-			else LoadFromModule();
-		}
+		protected override GalveZo.Module207 ModuleOf(GalveZo.Berekening_Module207 calculation) { return calculation.module; }
 
-		public void RefreshView()
-		{
-			Invalidate(true);
-		}
+		protected override ResultSet Results { get { return Module.Res; } }
 
-		/// <summary>Live preview: the module's report into MainForm.Builder.</summary>
-		public void Render(GalveZo.Berekening_Module207 calculation)
+		protected override void LoadFromModule()
 		{
-			WriteReport(calculation);
-		}
-
-		public void Print(GalveZo.Berekening_Module207 calculation)
-		{
-			WriteReport(calculation);
-		}
-
-		public void PrintForm()
-		{
-			WriteReport(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module207);
-		}
-
-		void LoadFromModule()
-		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module207;
-			if (calculation == null) return;
-			Module = calculation.module;
-			loading = true;
-			DescriptionEdit.Text = calculation.omschrijving;
 			connectionTypeCombo.SelectedIndex = (int)Module.m_type_verbinding;
 			profileEdit.Text = Module.m_prof.Description;
 			steelGradeCombo.Text = Module.m_staalkwaliteit;
@@ -79,14 +67,10 @@ namespace ConcreteDesign
 			deformationCheck.Checked = Module.m_bvervormingscapaciteit;
 			SteelPanelReport.ShowValue(obliqueEdit, Module.m_eschuin);
 			SteelPanelReport.ShowValue(angleEdit, Module.m_alpha);
-			loading = false;
 		}
 
-		void SaveToModule()
+		protected override void SaveToModule()
 		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module207;
-			if (calculation == null) return;
-			Module = calculation.module;
 			Module.m_type_verbinding = (ConnectionType)connectionTypeCombo.SelectedIndex;
 			Module.m_prof.Description = profileEdit.Text;
 			AppConstants.MainForm.SaveProfile(Module.m_prof);
@@ -110,21 +94,15 @@ namespace ConcreteDesign
 			Module.m_bvervormingscapaciteit = deformationCheck.Checked;
 			Module.m_eschuin = SteelPanelReport.ReadValue(obliqueEdit, Module.m_eschuin);
 			Module.m_alpha = SteelPanelReport.ReadValue(angleEdit, Module.m_alpha);
-			Calculate();
 		}
 
-		/// <summary>The module's own calculation.</summary>
-		void Calculate()
+		protected override void Calculate()
 		{
 			Module.Calculate();
 		}
 
-		void WriteReport(GalveZo.Berekening_Module207 calculation)
+		protected override void WriteInputs()
 		{
-			if (calculation == null) return;
-			Module = calculation.module;
-			Calculate();
-			SteelPanelReport.WriteHeading(calculation);
 			SteelPanelReport.WriteInput("", Module.m_type_verbinding, "");
 			SteelPanelReport.WriteInput(AppConstants.MainForm.translator.GetText(58), Module.m_prof.Description, "");
 			SteelPanelReport.WriteInput("fy", Module.m_staalkwaliteit, "");
@@ -147,19 +125,6 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("", Module.m_bvervormingscapaciteit, "");
 			SteelPanelReport.WriteInput("e", Module.m_eschuin, "mm");
 			SteelPanelReport.WriteInput("α", Module.m_alpha, "°");
-			SteelPanelReport.WriteResults(Module.Res);
-		}
-
-		void Input_Changed(object sender, EventArgs e)
-		{
-			if (!loading) AppConstants.MainForm.InputChanged();
-		}
-
-		void DescriptionEdit_EditValueChanged(object sender, EventArgs e)
-		{
-			AppConstants.MainForm.SetNodeText("", DescriptionEdit.Text);
-			AppConstants.MainForm.detailsGroup.Text = DescriptionEdit.Text;
-			if (!loading) AppConstants.MainForm.Modified = true;
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace ConcreteDesign
@@ -7,55 +5,34 @@ namespace ConcreteDesign
 	/// <summary>
 	/// Input panel of Module209, pin connection (EN 1993-1-8 3.13): pin and hole, plate and spacer dimensions and the design and service shear forces.
 	/// </summary>
-	public partial class Module209Panel : XtraUserControl
+	public class Module209Panel : SteelInputPanel<GalveZo.Berekening_Module209, GalveZo.Module209>
 	{
-		public GalveZo.Module209 Module;
-		/// <summary>True while LoadFromModule fills the editors, so that is not taken as a user edit.</summary>
-		bool loading;
-
-		/// <summary>Set by MainForm when it shows this panel (MainForm.7).</summary>
-		public bool KeepTooltipItems;
+		ComboBoxEdit steelGradeCombo, pinGradeCombo;
+		TextEdit pinDiameterEdit, holeDiameterEdit, pitchEdit, edgeEdit, plateThicknessEdit, bearingWidthEdit, washerEdit, forceEdit, serviceForceEdit;
+		CheckEdit replaceableCheck;
 
 		public Module209Panel()
 		{
-			InitializeComponent();
+			steelGradeCombo = Row("fy", Combo("S235", "S275", "S355", "S420", "S460"));
+			pinGradeCombo = Row("fup", Combo("4.6", "5.6", "8.8", "10.9"));
+			pinDiameterEdit = Number("d [mm]");
+			holeDiameterEdit = Number("d0 [mm]");
+			pitchEdit = Number("a [mm]");
+			edgeEdit = Number("c [mm]");
+			plateThicknessEdit = Number("t [mm]");
+			bearingWidthEdit = Number("a1 [mm]");
+			washerEdit = Number("c1 [mm]");
+			forceEdit = Number("FEd [kN]");
+			serviceForceEdit = Number("FEd,ser [kN]");
+			replaceableCheck = Check("");
 		}
 
-		/// <summary>True stores the editors into the module and recalculates; false fills the editors from the module.</summary>
-		public void SetEditMode(bool store)
-		{
-			if (store) SaveToModule();
-			else LoadFromModule();
-		}
+		protected override GalveZo.Module209 ModuleOf(GalveZo.Berekening_Module209 calculation) { return calculation.module; }
 
-		public void RefreshView()
-		{
-			Invalidate(true);
-		}
+		protected override ResultSet Results { get { return Module.Res; } }
 
-		/// <summary>Live preview: the module's report into MainForm.Builder.</summary>
-		public void Render(GalveZo.Berekening_Module209 calculation)
+		protected override void LoadFromModule()
 		{
-			WriteReport(calculation);
-		}
-
-		public void Print(GalveZo.Berekening_Module209 calculation)
-		{
-			WriteReport(calculation);
-		}
-
-		public void PrintForm()
-		{
-			WriteReport(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module209);
-		}
-
-		void LoadFromModule()
-		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module209;
-			if (calculation == null) return;
-			Module = calculation.module;
-			loading = true;
-			DescriptionEdit.Text = calculation.omschrijving;
 			steelGradeCombo.Text = Module.m_staalkwaliteit;
 			pinGradeCombo.Text = Module.m_boutkwaliteit;
 			SteelPanelReport.ShowValue(pinDiameterEdit, Module.m_dbout);
@@ -68,14 +45,10 @@ namespace ConcreteDesign
 			SteelPanelReport.ShowValue(forceEdit, Module.DesignShearForce);
 			SteelPanelReport.ShowValue(serviceForceEdit, Module.ServiceShearForce);
 			replaceableCheck.Checked = Module.m_bvervangbaar;
-			loading = false;
 		}
 
-		void SaveToModule()
+		protected override void SaveToModule()
 		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module209;
-			if (calculation == null) return;
-			Module = calculation.module;
 			Module.m_staalkwaliteit = steelGradeCombo.Text;
 			Module.m_boutkwaliteit = pinGradeCombo.Text;
 			Module.m_dbout = SteelPanelReport.ReadValue(pinDiameterEdit, Module.m_dbout);
@@ -88,21 +61,15 @@ namespace ConcreteDesign
 			Module.DesignShearForce = SteelPanelReport.ReadValue(forceEdit, Module.DesignShearForce);
 			Module.ServiceShearForce = SteelPanelReport.ReadValue(serviceForceEdit, Module.ServiceShearForce);
 			Module.m_bvervangbaar = replaceableCheck.Checked;
-			Calculate();
 		}
 
-		/// <summary>The module's own calculation.</summary>
-		void Calculate()
+		protected override void Calculate()
 		{
 			Module.RunCheck();
 		}
 
-		void WriteReport(GalveZo.Berekening_Module209 calculation)
+		protected override void WriteInputs()
 		{
-			if (calculation == null) return;
-			Module = calculation.module;
-			Calculate();
-			SteelPanelReport.WriteHeading(calculation);
 			SteelPanelReport.WriteInput("fy", Module.m_staalkwaliteit, "");
 			SteelPanelReport.WriteInput("fup", Module.m_boutkwaliteit, "");
 			SteelPanelReport.WriteInput("d", Module.m_dbout, "mm");
@@ -115,19 +82,6 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("FEd", Module.DesignShearForce, "kN");
 			SteelPanelReport.WriteInput("FEd,ser", Module.ServiceShearForce, "kN");
 			SteelPanelReport.WriteInput("", Module.m_bvervangbaar, "");
-			SteelPanelReport.WriteResults(Module.Res);
-		}
-
-		void Input_Changed(object sender, EventArgs e)
-		{
-			if (!loading) AppConstants.MainForm.InputChanged();
-		}
-
-		void DescriptionEdit_EditValueChanged(object sender, EventArgs e)
-		{
-			AppConstants.MainForm.SetNodeText("", DescriptionEdit.Text);
-			AppConstants.MainForm.detailsGroup.Text = DescriptionEdit.Text;
-			if (!loading) AppConstants.MainForm.Modified = true;
 		}
 	}
 }

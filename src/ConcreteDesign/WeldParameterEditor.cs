@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace ConcreteDesign
@@ -7,52 +6,32 @@ namespace ConcreteDesign
 	/// <summary>
 	/// Input panel of Module201, fillet weld (EN 1993-1-8 4.5): weld length, width, throat thickness, long-joint kind and the six design forces.
 	/// </summary>
-	public partial class WeldParameterEditor : XtraUserControl
+	public class WeldParameterEditor : SteelInputPanel<GalveZo.Berekening_Module201, GalveZo.Module201>
 	{
-		public GalveZo.Module201 Module;
-		/// <summary>True while LoadFromModule fills the editors, so that is not taken as a user edit.</summary>
-		bool loading;
+		ComboBoxEdit steelGradeCombo, jointLengthCombo;
+		TextEdit lengthEdit, widthEdit, throatEdit, forceXEdit, forceYEdit, forceZEdit, momentXEdit, momentYEdit, momentZEdit;
 
 		public WeldParameterEditor()
 		{
-			InitializeComponent();
+			steelGradeCombo = Row("fy", Combo("S235", "S275", "S355", "S420", "S460"));
+			lengthEdit = Number("L [mm]");
+			widthEdit = Number("b [mm]");
+			throatEdit = Number("a [mm]");
+			jointLengthCombo = Row("k", Choice(typeof(ConnectionLength)));
+			forceXEdit = Number("Fx,Ed [kN]");
+			forceYEdit = Number("Fy,Ed [kN]");
+			forceZEdit = Number("Fz,Ed [kN]");
+			momentXEdit = Number("Mx,Ed [kNm]");
+			momentYEdit = Number("My,Ed [kNm]");
+			momentZEdit = Number("Mz,Ed [kNm]");
 		}
 
-		/// <summary>True stores the editors into the module and recalculates; false fills the editors from the module.</summary>
-		public void SetEditMode(bool store)
-		{
-			if (store) SaveToModule();
-			else LoadFromModule();
-		}
+		protected override GalveZo.Module201 ModuleOf(GalveZo.Berekening_Module201 calculation) { return calculation.module; }
 
-		public void RefreshView()
-		{
-			Invalidate(true);
-		}
+		protected override ResultSet Results { get { return Module.Res; } }
 
-		/// <summary>Live preview: the module's report into MainForm.Builder.</summary>
-		public void Render(GalveZo.Berekening_Module201 calculation)
+		protected override void LoadFromModule()
 		{
-			WriteReport(calculation);
-		}
-
-		public void Print(GalveZo.Berekening_Module201 calculation)
-		{
-			WriteReport(calculation);
-		}
-
-		public void PrintForm()
-		{
-			WriteReport(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module201);
-		}
-
-		void LoadFromModule()
-		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module201;
-			if (calculation == null) return;
-			Module = calculation.module;
-			loading = true;
-			DescriptionEdit.Text = calculation.omschrijving;
 			steelGradeCombo.Text = Module.m_staalkwaliteit;
 			SteelPanelReport.ShowValue(lengthEdit, Module.Length);
 			SteelPanelReport.ShowValue(widthEdit, Module.Width);
@@ -64,14 +43,10 @@ namespace ConcreteDesign
 			SteelPanelReport.ShowValue(momentXEdit, Module.DesignMomentX);
 			SteelPanelReport.ShowValue(momentYEdit, Module.DesignMomentY);
 			SteelPanelReport.ShowValue(momentZEdit, Module.DesignMomentZ);
-			loading = false;
 		}
 
-		void SaveToModule()
+		protected override void SaveToModule()
 		{
-			var calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module201;
-			if (calculation == null) return;
-			Module = calculation.module;
 			Module.m_staalkwaliteit = steelGradeCombo.Text;
 			Module.Length = (int)Math.Round(SteelPanelReport.ReadValue(lengthEdit, Module.Length));
 			Module.Width = (int)Math.Round(SteelPanelReport.ReadValue(widthEdit, Module.Width));
@@ -83,22 +58,17 @@ namespace ConcreteDesign
 			Module.DesignMomentX = SteelPanelReport.ReadValue(momentXEdit, Module.DesignMomentX);
 			Module.DesignMomentY = SteelPanelReport.ReadValue(momentYEdit, Module.DesignMomentY);
 			Module.DesignMomentZ = SteelPanelReport.ReadValue(momentZEdit, Module.DesignMomentZ);
-			Calculate();
 		}
 
-		/// <summary>The module's own calculation. The quick run searches the throat thickness that passes (m_a_designed); the full run writes the results of the entered one.</summary>
-		void Calculate()
+		/// <summary>The quick run searches the throat thickness that passes (m_a_designed); the full run writes the results of the entered one.</summary>
+		protected override void Calculate()
 		{
 			Module.RunCalculation(true);
 			Module.RunCalculation(false);
 		}
 
-		void WriteReport(GalveZo.Berekening_Module201 calculation)
+		protected override void WriteInputs()
 		{
-			if (calculation == null) return;
-			Module = calculation.module;
-			Calculate();
-			SteelPanelReport.WriteHeading(calculation);
 			SteelPanelReport.WriteInput("fy", Module.m_staalkwaliteit, "");
 			SteelPanelReport.WriteInput("L", Module.Length, "mm");
 			SteelPanelReport.WriteInput("b", Module.Width, "mm");
@@ -111,19 +81,6 @@ namespace ConcreteDesign
 			SteelPanelReport.WriteInput("My,Ed", Module.DesignMomentY, "kNm");
 			SteelPanelReport.WriteInput("Mz,Ed", Module.DesignMomentZ, "kNm");
 			SteelPanelReport.WriteInput("a,designed", Module.m_a_designed, "mm");
-			SteelPanelReport.WriteResults(Module.Res);
-		}
-
-		void Input_Changed(object sender, EventArgs e)
-		{
-			if (!loading) AppConstants.MainForm.InputChanged();
-		}
-
-		void DescriptionEdit_EditValueChanged(object sender, EventArgs e)
-		{
-			AppConstants.MainForm.SetNodeText("", DescriptionEdit.Text);
-			AppConstants.MainForm.detailsGroup.Text = DescriptionEdit.Text;
-			if (!loading) AppConstants.MainForm.Modified = true;
 		}
 	}
 }
