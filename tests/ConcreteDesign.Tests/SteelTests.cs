@@ -136,6 +136,39 @@ namespace ConcreteDesign.Tests
 			Window.Close(form);
 		}
 
+		// Screen 205: two plates 100 x 10 (S235) face to face; the second is chosen in the part list and deleted with the
+		// panel's delete button: the section is worked out again for the plate left, A = 100·10 = 1000 mm²,
+		// I across its width = 10·100³/12 = 833333 mm⁴, I through it = 100·10³/12 = 8333 mm⁴.
+		[Fact]
+		public void BuiltUpSectionPartDeleted()
+		{
+			MainForm form = Window.Start();
+			Module205 m = Add<Berekening_Module205>(form, CalcKind.Module205).module;
+			Control panel = Panel(form, "exportView");
+			m.Centerprof.Clear();
+			foreach (double z in new[] { -5.0, 5.0 })
+			{
+				var part = new CIProf { z = z };
+				part.iprof.Description = "PL";
+				part.iprof.m_shape = (int)SectionShape.Custom;
+				part.iprof.m_b1 = part.iprof.m_b2 = 100;
+				part.iprof.m_tf1 = part.iprof.m_tf2 = 10;
+				part.iprof.m_E = 210000;
+				part.iprof.m_materialname = "S235";
+				m.Centerprof.Add(part);
+			}
+			form.SetPanelActive(false);
+			var list = (DevExpress.XtraEditors.ListBoxControl)panel.GetType().GetField("itemListBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+			list.SelectedIndex = 1;
+			((Button)panel.GetType().GetField("cancelButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).PerformClick();
+			Application.DoEvents();
+			Assert.Single(m.Centerprof);
+			Assert.Equal(1000.0, m.Area, 3);
+			Assert.Equal(1e6 / 1.2, m.InertiaY, 0);
+			Assert.Equal(1e4 / 1.2, m.InertiaZ, 0);
+			Window.Close(form);
+		}
+
 		// Pin Ø40 in a 42 hole, 10.9 (fub = 1000, fyb = 900), plates t = 20 S235, c = 10, washer 5, not replaceable.
 		// FEd = 100 kN: t ≥ 0.7·√(100000/235) = 14.4 ⇒ 0.722; d0 ≤ 2.5t: 42/50 = 0.840;
 		// shear Fv,Rd = 0.6·1000·1257/1.25 = 603.2 kN, 50/603.2 = 0.083; bearing 1.5·20·40·235 = 282 kN ⇒ 0.355;
