@@ -147,10 +147,14 @@ namespace ConcreteDesign
 			return combo;
 		}
 
-		/// <summary>A combo of the names of an enum, chosen from the list only (its index is the value).</summary>
+		/// <summary>
+		/// A combo of the values of an enum, chosen from the list only: item i names value i (an
+		/// extra spelling of a value, as ConnectionType.CornerNut, is no item of its own).
+		/// </summary>
 		protected static ComboBoxEdit Choice(Type kind)
 		{
-			ComboBoxEdit combo = Combo(Enum.GetNames(kind));
+			ComboBoxEdit combo = new ComboBoxEdit();
+			for (int i = 0; Enum.IsDefined(kind, i); i++) combo.Properties.Items.Add(Enum.GetName(kind, i));
 			combo.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
 			return combo;
 		}

@@ -169,6 +169,23 @@ namespace ConcreteDesign.Tests
 			Window.Close(form);
 		}
 
+		// Screen 207: the connection kind is chosen by name in the panel's combo; ConnectionType spells SingleRow also as
+		// CornerNut (one value), so the combo must hold one item a kind: the kind chosen is the kind stored.
+		[Theory]
+		[InlineData(ConnectionType.DoubleRow)]
+		[InlineData(ConnectionType.StartPlate)]
+		public void GussetConnectionKindChosen(ConnectionType kind)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module207>(form, CalcKind.Module207);
+			Control panel = Panel(form, "module207Panel");
+			var combo = (DevExpress.XtraEditors.ComboBoxEdit)panel.GetType().GetField("connectionTypeCombo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+			combo.SelectedIndex = combo.Properties.Items.IndexOf(kind.ToString());
+			Application.DoEvents();
+			Assert.Equal(kind, calc.module.m_type_verbinding);
+			Window.Close(form);
+		}
+
 		// Pin Ø40 in a 42 hole, 10.9 (fub = 1000, fyb = 900), plates t = 20 S235, c = 10, washer 5, not replaceable.
 		// FEd = 100 kN: t ≥ 0.7·√(100000/235) = 14.4 ⇒ 0.722; d0 ≤ 2.5t: 42/50 = 0.840;
 		// shear Fv,Rd = 0.6·1000·1257/1.25 = 603.2 kN, 50/603.2 = 0.083; bearing 1.5·20·40·235 = 282 kN ⇒ 0.355;
