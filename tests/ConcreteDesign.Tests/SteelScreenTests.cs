@@ -34,10 +34,11 @@ namespace ConcreteDesign.Tests
 			Application.DoEvents();
 		}
 
-		/// <summary>An angle 70 x 20 (shape 8) on a 20 mm gusset: thick enough that the bolts, not bearing, govern the bolt row.</summary>
+		/// <summary>An angle 70 x 20, stored as the profile editor stores it (Module207 reads shape 8 as an angle), on a
+		/// 20 mm gusset: thick enough that the bolts, not bearing, govern the bolt row.</summary>
 		static void Angle(Module207 m)
 		{
-			m.m_prof.m_shape = 8;
+			m.m_prof.m_shape = (int)SectionShape.Angle;
 			m.m_prof.h = m.m_prof.m_b1 = 70;
 			m.m_prof.m_tf1 = m.m_prof.m_tf2 = 20;
 			m.m_tschetspl = 20;

@@ -5,7 +5,9 @@ namespace ConcreteDesign
 	/// names of this enum. The numbers are saved in module files and cast to and from combo
 	/// indexes: 0 rectangular and 1 round columns (column combos, SectionCalculator.ArcMode),
 	/// 2..21 the concrete sections in the order of ConcreteCoverForm's type combo, then the steel
-	/// groups of the profile table and the other column shapes. Keep this order.
+	/// groups of the profile table and the other column shapes. Keep this order. A profile's
+	/// m_shape is compared with numbers too: 6 is the flat plate (Module207, Module303/304,
+	/// ItemListControl) and 8 the angle (Module207), so Custom and Angle take those values.
 	/// </summary>
 	public enum SectionShape
 	{
@@ -31,10 +33,10 @@ namespace ConcreteDesign
 		AllCornersMirrored = AllInner,
 		// Steel and timber profile groups (SectionCatalog.BuildSectionOutline).
 		Standard = 22, enumIPE = 22,
-		Channel = 23, Angle = 24, Tee = 25,
+		Channel = 23, Angle = 8, Tee = 25,
 		Box = 26, HollowRectangle = 26, RectangularTube = 26, rhsT = 26,
 		Pipe = 27, Tube = 27, RoundTube = 27, Annular = 27, chsT = 27,
-		Custom = 28, Rail = 29, FlatAsymmetric = 30, TaperedTee = 31, HalfBeam = 32,
+		Custom = 6, Rail = 29, FlatAsymmetric = 30, TaperedTee = 31, HalfBeam = 32,
 		FlatBar = 33, Flat = 33, Triangle = 34, Cross = 35,
 		ZShape = 36, UShape = 37, CShape = 38, VerticalLips = 39, LGirder = 40, UnequalAngle = 41,
 		Polygon = 42, Open = 43, Eccentric = 44, Corner = 45, Edge = 46, Inverted = 47,
