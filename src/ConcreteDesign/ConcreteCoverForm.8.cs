@@ -348,22 +348,22 @@ namespace ConcreteDesign
             // dialog's previous value in place.
             switch (this.calculator)
             {
-                case DragHandle.Primary: 
+                case DragHandle.Elevation: 
                     this.inputDialog.Value = this.PrimaryValue;
                     break;
-                case DragHandle.Secondary:
+                case DragHandle.Width:
                     this.inputDialog.Value = this.SecondaryValue;
                     break;
-                case DragHandle.Tertiary:
+                case DragHandle.Vertical:
                     this.inputDialog.Value = this.TertiaryValue;
                     break;
-                case DragHandle.Quaternary:
+                case DragHandle.Horizontal:
                     this.inputDialog.Value = this.QuaternaryValue;
                     break;
-                case DragHandle.Quinary:
+                case DragHandle.SecondCover:
                     this.inputDialog.Value = this.QuinaryValue;
                     break;
-                case DragHandle.Sum:
+                case DragHandle.FirstCover:
                     this.inputDialog.Value = this.SumValue;
                     break;
                 default:
@@ -384,20 +384,20 @@ namespace ConcreteDesign
 
                     switch (this.calculator)
                     {
-                        case DragHandle.Primary:
+                        case DragHandle.Elevation:
                             this.PrimaryValue = this.inputDialog.Value;
                             break;
-                        case DragHandle.Secondary:
+                        case DragHandle.Width:
                             // The target is kept equal to the edited value.
                             this.SecondaryValue = this.SecondaryTarget = this.inputDialog.Value;
                             break;
-                        case DragHandle.Tertiary:
+                        case DragHandle.Vertical:
                             this.TertiaryValue = this.TertiaryTarget = this.inputDialog.Value;
                             break;
-                        case DragHandle.Quaternary:
+                        case DragHandle.Horizontal:
                             this.QuaternaryValue = this.inputDialog.Value;
                             break;
-                        case DragHandle.Quinary:
+                        case DragHandle.SecondCover:
                             this.QuinaryValue = this.inputDialog.Value;
 
                             if (this.plotType == SectionShape.Rectangular
@@ -409,7 +409,7 @@ namespace ConcreteDesign
                             }
 
                             break;
-                        case DragHandle.Sum:
+                        case DragHandle.FirstCover:
                             this.SumValue = this.inputDialog.Value;
                             break;
                     }

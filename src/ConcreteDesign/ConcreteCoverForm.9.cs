@@ -218,7 +218,7 @@ namespace ConcreteDesign
 			{
 				for (int i = 0; i < profileData.n_Contour; i++)
 				{
-					profileData.Contour[i].x += h1;
+					profileData.Contour[i].y += h1;
 				}
 			}
 

@@ -93,6 +93,8 @@ namespace ConcreteDesign
 				boltTypesCombo.Properties.Items.Add(d);
 				holeTypesCombo.Properties.Items.Add(d);
 			}
+			foreach (ButtonEdit edit in new ButtonEdit[] { ProfilePathEdit, creepResultEdit, cementEdit, waterEdit, aggregateEdit, admixtureEdit, anchorPathEdit, loadPathEdit, exposureClassEdit })
+				edit.Properties.Buttons.Add(new EditorButton());
 			countSpin.Properties.MinValue = 22;
 			countSpin.Properties.MaxValue = 45;
 			countSpin.Properties.Increment = 1;
@@ -145,13 +147,16 @@ namespace ConcreteDesign
 			leftSplit.Orientation = Orientation.Horizontal;
 			leftSplit.Panel1.Controls.Add(Preview);
 			leftSplit.Panel2.Controls.Add(coverPicture);
+			leftSplit.Panel2Collapsed = true;
 			mainSplit.Dock = DockStyle.Fill;
 			mainSplit.Panel1.Controls.Add(tabControl);
 			mainSplit.Panel2.Controls.Add(leftSplit);
+			mainSplit.Size = new Size(1030, 600);
+			mainSplit.FixedPanel = FixedPanel.Panel1;
 			mainSplit.SplitterDistance = 690;
 
-			PrimaryButton.SetBounds(620, 16, 75, 25);
-			SecondaryButton.SetBounds(535, 16, 75, 25);
+			PrimaryButton.SetBounds(620, 2, 75, 25);
+			SecondaryButton.SetBounds(535, 2, 75, 25);
 			PrimaryButton.DialogResult = DialogResult.OK;
 			SecondaryButton.DialogResult = DialogResult.Cancel;
 			rightSplit.Dock = DockStyle.Fill;

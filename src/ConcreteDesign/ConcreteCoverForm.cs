@@ -239,7 +239,7 @@ namespace ConcreteDesign
         private ContourPoint[] bottomPoints;
         private int bottomCount;
 
-        private InputDialog inputDialog;
+        private InputDialog inputDialog = new InputDialog(0, 0);
         private InputValidator noteForm = new InputValidator();
 
         /// <summary>

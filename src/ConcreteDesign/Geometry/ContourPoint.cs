@@ -5,8 +5,8 @@ namespace ConcreteDesign
 	/// <summary>
 	/// A vertex of a section contour. The code names the two coordinates in two ways: (Y, Z) for
 	/// contours built by SectionCatalog (Y across, Z up) and (X, Y) for contours built by CProfdata
-	/// and the calibrator (X across, Y up). X, X2, xvert and h always give the horizontal value,
-	/// Z, Y2, x, y, yvert, k and w the vertical one; Y follows the naming the point was written in.
+	/// and the calibrator (X across, Y up). X, X2, x, xvert and h always give the horizontal value,
+	/// Z, Y2, y, yvert, k and w the vertical one; Y follows the naming the point was written in.
 	/// </summary>
 	[Serializable]
 	public class ContourPoint
@@ -42,7 +42,7 @@ namespace ConcreteDesign
 		public double w { get { return up; } set { up = value; } }
 		public double h { get { return across; } set { across = value; } }
 		public double k { get { return up; } set { up = value; } }
-		public double x { get { return up; } set { up = value; } }
+		public double x { get { return across; } set { across = value; } }
 		public double y { get { return up; } set { up = value; } }
 		public int Typ { get { return Kind; } set { Kind = value; } }
 

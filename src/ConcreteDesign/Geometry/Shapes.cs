@@ -79,13 +79,14 @@ namespace ConcreteDesign
 	/// <summary>
 	/// The material of a profile, which is also the page of the profile editor it is edited on:
 	/// steel (GeneralTab), timber (SectionTab), concrete, and the other kinds. Saved as int in
-	/// IProfile.m_materialtype: keep this order.
+	/// IProfile.m_materialtype: keep this order (timber is 2: Module303/304 save their timber
+	/// sections with m_materialtype = 2).
 	/// </summary>
 	public enum MaterialType
 	{
 		GeneralTab = 0, enumSTEEL = 0, Rolled = 0, mmatStahlblech = 0,
-		SectionTab = 1, Timber = 1, TimberWood = 1,
-		Concrete = 2, ConcreteTab = 2, ConcreteStandardTab = 2, MATERIAL_TYPE_CONCRETE = 2, Section = 2, Effect = 2,
+		Concrete = 1, ConcreteTab = 1, ConcreteStandardTab = 1, MATERIAL_TYPE_CONCRETE = 1, Section = 1, Effect = 1,
+		SectionTab = 2, Timber = 2, TimberWood = 2,
 		CoverTab = 3, Object = 3,
 		SummaryTab = 4, Dat = 4,
 		Wood = 5,
