@@ -219,5 +219,47 @@ namespace ConcreteDesign.Tests
 			// Iy = 500·300³/12 + 2·(100·200³/12 + 20000·250²) = 3.758333e9 mm⁴
 			Assert.Equal(3.758333e9, section.InertiaY, 1e3);
 		}
+
+		[Fact]
+		public void ATimberPurlinProfileOpensOnTheTimberPage()
+		{
+			MainForm form = Window.Start();
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			var m303 = (Module303)Add(form, CalcKind.Module303);
+			// Module303 saves its timber section with m_materialtype = 2: the timber page.
+			Assert.Equal(MaterialType.Timber, (MaterialType)m303.m_prof.m_materialtype);
+			Assert.True(m303.m_prof.IsTimber);
+			Window.Close(form);
+		}
+
+		[Fact]
+		public void TheProfileEditorDrawsAndReportsARectangularTimberSection()
+		{
+			MainForm form = Window.Start();
+			ConcreteCoverForm editor = form.CurrentProfile;
+			editor.ActiveTab = MaterialType.Timber;
+			editor.plotType = SectionShape.Custom;
+			editor.displayText = "85x250";
+			editor.SecondaryValue = editor.SecondaryTarget = 85;
+			editor.TertiaryValue = editor.TertiaryTarget = 250;
+			editor.baseAngle = 0;
+			editor.IsDirty = false;
+			editor.UpdateSectionReport();
+
+			// The outline spans 85 across (x) and 250 up (y).
+			double minX = double.MaxValue, maxX = double.MinValue, minY = double.MaxValue, maxY = double.MinValue;
+			for (int i = 0; i < editor.profile.nCon; i++)
+			{
+				minX = Math.Min(minX, editor.profile.Con[i].x); maxX = Math.Max(maxX, editor.profile.Con[i].x);
+				minY = Math.Min(minY, editor.profile.Con[i].y); maxY = Math.Max(maxY, editor.profile.Con[i].y);
+			}
+			Assert.Equal(85.0, maxX - minX, 6);
+			Assert.Equal(250.0, maxY - minY, 6);
+			// A = 85·250 = 21250 mm²; I = 85·250³/12 = 110677083.3 mm⁴; W = 85·250²/6 = 885416.7 mm³
+			Assert.Equal(21250.0, editor.SectionArea, 3);
+			Assert.Equal(110677083.3, editor.BendingMoment, 0);
+			Assert.Equal(885416.7, editor.TopFiberRatio, 0);
+			Window.Close(form);
+		}
 	}
 }
