@@ -582,7 +582,7 @@ namespace ConcreteDesign
             DrawDimension(dymax, 0, dymax, -dBreedte_Bovenflens, DragHandle.Height, LabelSide.Left);
 
             if (ConcreteProfile.m_bDruklaag)
-                DrawDimension(d_yhuid, 0, d_yhuid, -hdruklaag, DragHandle.TopLayer, LabelSide.Left);
+                DrawDimension(d_yhuid, 0, d_yhuid, -hdruklaag, DragHandle.CompressionLayer, LabelSide.Left);
 
             List<double> yloc_bgl = new List<double>();
             double yloc = 0;
@@ -741,7 +741,7 @@ namespace ConcreteDesign
             if (ConcreteProfile.m_bwap_boven2de)
             {
                 double dltot = dAfstLngWap - ConcreteProfile.m_afst_boven2de;
-                DrawDimension(0, dAfstLngWap, 0, dltot, DragHandle.TopSecondLayer, LabelSide.Left);
+                DrawDimension(0, dAfstLngWap, 0, dltot, DragHandle.TopSecondSpacing, LabelSide.Left);
             }
 
             if (ConcreteProfile.m_wap_onder.Length > 0)
@@ -764,7 +764,7 @@ namespace ConcreteDesign
             if (ConcreteProfile.m_bwap_onder2de)
             {
                 double dltot = dAfstLngWap + ConcreteProfile.m_afst_onder2de;
-                DrawDimension(0, dAfstLngWap, 0, dltot, DragHandle.BottomSecondLayer, LabelSide.Left);
+                DrawDimension(0, dAfstLngWap, 0, dltot, DragHandle.BottomSecondSpacing, LabelSide.Left);
             }
 
             switch (ConcreteProfile.m_shape)
@@ -778,8 +778,8 @@ namespace ConcreteDesign
                 case ProfileShape.LeftBothInner:
                 case ProfileShape.AllInner:
                 case ProfileShape.TopStep:
-                    DrawDimension(-dHoogte_Bovenflens / 2, dxhart, -dHoogte_Bovenflens / 2 + dHoogte_Lijf_boven, dxhart, DragHandle.TopLeftWidth);
-                    DrawDimension(dxmax, 0, dxmax, -dBreedte_Lijf_boven, DragHandle.TopLeftHeight, LabelSide.Left);
+                    DrawDimension(-dHoogte_Bovenflens / 2, dxhart, -dHoogte_Bovenflens / 2 + dHoogte_Lijf_boven, dxhart, DragHandle.Width1);
+                    DrawDimension(dxmax, 0, dxmax, -dBreedte_Lijf_boven, DragHandle.Height1, LabelSide.Left);
                     break;
             }
 
@@ -793,11 +793,11 @@ namespace ConcreteDesign
                 case ProfileShape.TopBothInner:
                 case ProfileShape.RightBothInner:
                 case ProfileShape.AllInner:
-                    DrawDimension(dHoogte_Bovenflens / 2, dxhart, dHoogte_Bovenflens / 2 - dHoogte_Lijf_onder, dxhart, DragHandle.TopRightWidth);
-                    DrawDimension(dxmin, 0, dxmin, -dBreedte_Lijf_onder, DragHandle.TopRightHeight, LabelSide.Right);
+                    DrawDimension(dHoogte_Bovenflens / 2, dxhart, dHoogte_Bovenflens / 2 - dHoogte_Lijf_onder, dxhart, DragHandle.Width2);
+                    DrawDimension(dxmin, 0, dxmin, -dBreedte_Lijf_onder, DragHandle.Height2, LabelSide.Right);
                     break;
                 case ProfileShape.TopStep:
-                    DrawDimension(dHoogte_Bovenflens / 2, dxhart, dHoogte_Bovenflens / 2 - dHoogte_Lijf_onder, dxhart, DragHandle.TopRightWidth);
+                    DrawDimension(dHoogte_Bovenflens / 2, dxhart, dHoogte_Bovenflens / 2 - dHoogte_Lijf_onder, dxhart, DragHandle.Width2);
                     break;
             }
 
@@ -811,8 +811,8 @@ namespace ConcreteDesign
                 case ProfileShape.BottomBothInner:
                 case ProfileShape.RightBothInner:
                 case ProfileShape.AllInner:
-                    DrawDimension(dHoogte_Bovenflens / 2, dyhart, dHoogte_Bovenflens / 2 - dHoogte_Onderflens, dyhart, DragHandle.BottomRightWidth);
-                    DrawDimension(dxmin, -dBreedte_Bovenflens, dxmin, -dBreedte_Bovenflens + dBreedte_Onderflens, DragHandle.BottomRightHeight, LabelSide.Right);
+                    DrawDimension(dHoogte_Bovenflens / 2, dyhart, dHoogte_Bovenflens / 2 - dHoogte_Onderflens, dyhart, DragHandle.Width3);
+                    DrawDimension(dxmin, -dBreedte_Bovenflens, dxmin, -dBreedte_Bovenflens + dBreedte_Onderflens, DragHandle.Height3, LabelSide.Right);
                     break;
             }
 
@@ -826,8 +826,8 @@ namespace ConcreteDesign
                 case ProfileShape.BottomBothInner:
                 case ProfileShape.LeftBothInner:
                 case ProfileShape.AllInner:
-                    DrawDimension(-dHoogte_Bovenflens / 2, dyhart, -dHoogte_Bovenflens / 2 + shear_right, dyhart, DragHandle.BottomLeftWidth);
-                    DrawDimension(dxmax, -dBreedte_Bovenflens, dxmax, -dBreedte_Bovenflens + shear_left, DragHandle.BottomLeftHeight, LabelSide.Left);
+                    DrawDimension(-dHoogte_Bovenflens / 2, dyhart, -dHoogte_Bovenflens / 2 + shear_right, dyhart, DragHandle.Width4);
+                    DrawDimension(dxmax, -dBreedte_Bovenflens, dxmax, -dBreedte_Bovenflens + shear_left, DragHandle.Height4, LabelSide.Left);
                     break;
             }
 

@@ -153,7 +153,7 @@ namespace ConcreteDesign
 			mainSplit.Panel2.Controls.Add(leftSplit);
 			mainSplit.Size = new Size(1030, 600);
 			mainSplit.FixedPanel = FixedPanel.Panel1;
-			mainSplit.SplitterDistance = 690;
+			mainSplit.SplitterDistance = 560;
 
 			PrimaryButton.SetBounds(620, 2, 75, 25);
 			SecondaryButton.SetBounds(535, 2, 75, 25);
