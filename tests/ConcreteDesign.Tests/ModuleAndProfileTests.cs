@@ -261,5 +261,22 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(885416.7, editor.TopFiberRatio, 0);
 			Window.Close(form);
 		}
+
+		[Fact]
+		public void ADoubleClickedHeightDimensionTakesTheTypedValue()
+		{
+			MainForm form = Window.Start();
+			ConcreteCoverForm editor = form.CurrentProfile;
+			editor.ActiveTab = MaterialType.GeneralTab;
+			editor.plotType = SectionShape.Standard;
+			editor.PrimaryValue = 200;
+			// The height dimension of the drawing is the one under the mouse.
+			typeof(ConcreteCoverForm).GetField("calculator", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, DragHandle.Elevation);
+			var dialog = (InputDialog)typeof(ConcreteCoverForm).GetField("inputDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+			dialog.Shown += (s, e) => { dialog.Value = 300; dialog.DialogResult = System.Windows.Forms.DialogResult.OK; };
+			editor.EditDimension();
+			Assert.Equal(300.0, editor.PrimaryValue);
+			Window.Close(form);
+		}
 	}
 }
