@@ -278,5 +278,24 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(300.0, editor.PrimaryValue);
 			Window.Close(form);
 		}
+
+		[Fact]
+		public void TheConcreteSectionEditorGivesTheAreaOfATBeamWithTwoTopParts()
+		{
+			MainForm form = Window.Start();
+			ConcreteCoverForm editor = form.CurrentProfile;
+			editor.ActiveTab = MaterialType.Concrete;
+			GalveZo.IProfileConcrete section = editor.ConcreteProfile;
+			section.m_shape = SectionShape.TopBoth;
+			section.m_h = 500; section.m_b = 300;
+			section.m_h1 = section.m_h2 = 150; section.m_b1 = section.m_b2 = 100;
+			editor.IsDirty = false;
+			using (var bitmap = new System.Drawing.Bitmap(400, 400))
+			using (var g = System.Drawing.Graphics.FromImage(bitmap))
+				editor.DrawSection(g, 400, 400, DrawMode.Active, true, true);
+			// A = 300·500 + 2·100·150 = 180000 mm²
+			Assert.Equal(180000.0, editor.SectionArea, 3);
+			Window.Close(form);
+		}
 	}
 }
