@@ -324,7 +324,8 @@ namespace ConcreteDesign
 
                     if (ss.Length == 2 && double.TryParse(ss[0], out bf) && double.TryParse(ss[1], out tf))
                     {
-                        TertiaryValue = TertiaryTarget = tf;
+                        // The height of the timber section is tf, which the modules read as m_h.
+                        PrimaryValue = TertiaryValue = TertiaryTarget = tf;
                         SecondaryValue = SecondaryTarget = bf;
                     }
                 }

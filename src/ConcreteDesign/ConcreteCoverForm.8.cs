@@ -420,6 +420,8 @@ namespace ConcreteDesign
                         // This rebuilds the custom name from the two values and replaces any
                         // prefixed text set above.
                         this.ProfilePathEdit.Text = this.displayText = string.Format(Utl.getTxt("nrb"), this.SecondaryValue, this.TertiaryValue);
+                        // The modules read the height of the timber section as m_h.
+                        this.PrimaryValue = this.TertiaryValue;
                     }
 
                     // The repaint redraws the preview and reruns label hit testing with the new

@@ -297,5 +297,22 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(180000.0, editor.SectionArea, 3);
 			Window.Close(form);
 		}
+
+		[Fact]
+		public void ATimberSectionTypedAsBreadthByDepthGivesTheModulesItsDepth()
+		{
+			MainForm form = Window.Start();
+			ConcreteCoverForm editor = form.CurrentProfile;
+			editor.ActiveTab = MaterialType.Timber;
+			editor.plotType = SectionShape.Custom;
+			editor.PrimaryValue = 250;
+			editor.ProfilePathEdit.Text = "100x200";
+			typeof(ConcreteCoverForm).GetMethod("OnProfileNameEntered", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+			// b = 100, h = 200: the modules read h as m_h (PrimaryValue), the drawing as tf.
+			Assert.Equal(100.0, editor.SecondaryValue);
+			Assert.Equal(200.0, editor.TertiaryValue);
+			Assert.Equal(200.0, editor.PrimaryValue);
+			Window.Close(form);
+		}
 	}
 }
