@@ -22,10 +22,10 @@ namespace ConcreteDesign
 
             rStramien.setFont(AppConstants.MainForm.HeadingFont);
 
-            // The input summary and FillReport run only when the builder's line is not
-            // report.Graph. The results part below this block always runs, including its page
-            // break.
-            if (rStramien.line != rStramien.report.Graph)
+            // The input summary and FillReport run only for the full report (the builder's line is
+            // not the embedded preview's PrintingSystem.Graph), as in every other module report.
+            // The results part below this block always runs, including its page break.
+            if (rStramien.line != rStramien.printingSystem.Graph)
             {
                 // With the page break option checked, the report starts a new page. Otherwise it
                 // stays on the current page with tabs at 15.

@@ -798,6 +798,8 @@ namespace GalveZo
                 }
                 m_ucmax = Math.Max(m_ucmax, uc);
                 Res.Warnings.Add(new NamedValue(combination.m_desc, uc, uc <= 1.0 ? ResultInfo.Pass : ResultInfo.Fail));
+                OutResult(string.Format("{0}: N_Ed = {1:0.0} kN; M_Ed,x = {2:0.0} kNm, M_Rd,x = {3:0.0} kNm; M_Ed,y = {4:0.0} kNm, M_Rd,y = {5:0.0} kNm; UC = {6:0.000}",
+                    combination.m_desc, NEd, MEdx, MRdx, MEdy, MRdy, uc), uc <= 1.0 ? ResultInfo.Pass : ResultInfo.Fail);
             }
             USRFromCalculationResults(detailed);
         }

@@ -1,6 +1,10 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using ConcreteDesign;
 using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting;
 using GalveZo;
 using Xunit;
 
@@ -57,8 +61,18 @@ namespace ConcreteDesign.Tests
         public void TheColumnPanelGivesTheHandCalculatedUnityCheckOfAShortColumn()
         {
             MainForm form = Window.Start();
+            var bm = ShortColumn(form, out AnnexEditorView panel);
+            form.Builder.Graph = form.Builder.ReportSystem.Graph;
+            panel.Render(bm);
+            Assert.Equal(0.134, bm.module.Res.Warnings.Single().Value, 3);
+            Window.Close(form);
+        }
+
+        /// <summary>The short column above, typed into the 104 panel as a user does.</summary>
+        private static Berekening_Module104 ShortColumn(MainForm form, out AnnexEditorView panel)
+        {
             var bm = ConcretePanels.Add<Berekening_Module104>(form, CalcKind.Module104);
-            var panel = ConcretePanels.Panel<AnnexEditorView>(form, "itemListView");
+            panel = ConcretePanels.Panel<AnnexEditorView>(form, "itemListView");
             foreach (var box in new[] { "FirstDimensionEdit=350", "SecondDimensionEdit=350", "LengthEdit=3500", "ConcreteGradeCombo=C30/37",
                 "ReinforcementGradeCombo=B500B", "CreepButton=2", "GrainEdit=16", "BaseBarButton=4\u00D816", "StirrupBoButton=", "StirrupLrButton=",
                 "BarDiameterCombo=10", "CoverEdit=25", "L0XBrandEdit=0", "L0YBrandEdit=0", "ThetaM1XEdit=0",
@@ -75,9 +89,41 @@ namespace ConcreteDesign.Tests
             m.m_case.Add(new ICase { m_nr = 1, m_N = 1000 });
             var combination = new ICombination { m_nr = 1 };   // its first entry takes case 1 at factor 1
             m.m_combination.Add(combination);
-            form.Builder.Graph = form.Builder.ReportSystem.Graph;
-            panel.Render(bm);
-            Assert.Equal(0.134, m.Res.Warnings.Single().Value, 3);
+            return bm;
+        }
+
+        /// <summary>The text bricks on the pages of a printing system.</summary>
+        private static List<string> Texts(PrintingSystem ps)
+        {
+            FieldInfo bricks = typeof(Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+            return ps.Pages.SelectMany(p => ((IEnumerable)bricks.GetValue(p)).Cast<object>())
+                .Select(pair => pair.GetType().GetProperty("Key").GetValue(pair)).OfType<TextBrick>().Select(b => b.Text).ToList();
+        }
+
+        // The full report of the column (print preview) holds its input block (title 33599) as every module report
+        // does, and the result lines give the combination's numbers: N_Ed = 1000 kN, M_Ed = 20 kNm, M_Rd = 149.7 kNm,
+        // UC = 0.134 (hand calculation above). The embedded preview of the focused calculation shows the results only.
+        // The input block was left out of the full report: it was tested against the report system's graph.
+        [Fact]
+        public void TheColumnReportHoldsItsInputAndTheNumbersOfEachCombination()
+        {
+            MainForm form = Window.Start();
+            var bm = ShortColumn(form, out AnnexEditorView panel);
+            foreach (PrintingSystem ps in new[] { form.Builder.ReportSystem, form.Builder.PrintingSystem })
+            {
+                form.Builder.Graph = ps.Graph;
+                ps.ClearContent();
+                ps.Begin();
+                panel.Print(bm);
+                ps.End();
+            }
+            List<string> report = Texts(form.Builder.ReportSystem), preview = Texts(form.Builder.PrintingSystem);
+            Assert.Contains(report, t => t.Contains(StringTable.GetFormat(33599)));
+            Assert.DoesNotContain(preview, t => t.Contains(StringTable.GetFormat(33599)));
+            // A long line is wrapped over several text bricks.
+            foreach (List<string> texts in new[] { report, preview })
+                foreach (string number in new[] { "N_Ed = 1000.0 kN", "M_Ed,x = 20.0 kNm", "M_Rd,x = 149.7 kNm", "UC = 0.134" })
+                    Assert.Contains(number, string.Join(" ", texts));
             Window.Close(form);
         }
     }
