@@ -268,6 +268,9 @@ namespace ConcreteDesign
 
                 rStramien.jumpLines(2);
 
+                // The lines beside the drawing are indented by the drawing's width; the tables
+                // and the results below use the full width again.
+                rStramien.SetIndent(0f);
                 FillReport(module_104);
 
             }

@@ -124,6 +124,12 @@ namespace ConcreteDesign.Tests
             foreach (List<string> texts in new[] { report, preview })
                 foreach (string number in new[] { "N_Ed = 1000.0 kN", "M_Ed,x = 20.0 kNm", "M_Rd,x = 149.7 kNm", "UC = 0.134" })
                     Assert.Contains(number, string.Join(" ", texts));
+            // The results start at the left margin, where the title does: the indent beside the drawing of the input block
+            // ends with that block (it went on over the results and cut their lines).
+            FieldInfo bricks = typeof(Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+            var placed = form.Builder.ReportSystem.Pages.SelectMany(p => (List<KeyValuePair<Brick, System.Drawing.RectangleF>>)bricks.GetValue(p));
+            Assert.Equal(placed.First(b => b.Key is TextBrick t && t.Text.Contains(StringTable.GetFormat(33599))).Value.X,
+                placed.First(b => b.Key is TextBrick t && t.Text.Contains("N_Ed =")).Value.X, 1);
             Window.Close(form);
         }
     }
