@@ -798,8 +798,9 @@ namespace GalveZo
                 }
                 m_ucmax = Math.Max(m_ucmax, uc);
                 Res.Warnings.Add(new NamedValue(combination.m_desc, uc, uc <= 1.0 ? ResultInfo.Pass : ResultInfo.Fail));
-                OutResult(string.Format("{0}: N_Ed = {1:0.0} kN; M_Ed,x = {2:0.0} kNm, M_Rd,x = {3:0.0} kNm; M_Ed,y = {4:0.0} kNm, M_Rd,y = {5:0.0} kNm; UC = {6:0.000}",
-                    combination.m_desc, NEd, MEdx, MRdx, MEdy, MRdy, uc), uc <= 1.0 ? ResultInfo.Pass : ResultInfo.Fail);
+                // Two short lines, so neither is wrapped on the page.
+                Res.Messages.Add(new NamedKind(string.Format("{0}: N_Ed = {1:0.0} kN; UC = {2:0.000}", combination.m_desc, NEd, uc), uc <= 1.0 ? ResultInfo.Pass : ResultInfo.Fail));
+                OutResult(string.Format("M_Ed,x = {0:0.0} kNm, M_Rd,x = {1:0.0} kNm; M_Ed,y = {2:0.0} kNm, M_Rd,y = {3:0.0} kNm", MEdx, MRdx, MEdy, MRdy));
             }
             USRFromCalculationResults(detailed);
         }

@@ -120,10 +120,10 @@ namespace ConcreteDesign.Tests
             List<string> report = Texts(form.Builder.ReportSystem), preview = Texts(form.Builder.PrintingSystem);
             Assert.Contains(report, t => t.Contains(StringTable.GetFormat(33599)));
             Assert.DoesNotContain(preview, t => t.Contains(StringTable.GetFormat(33599)));
-            // A long line is wrapped over several text bricks.
+            // Each result line fits on one line of the page (a wrapped line lost a word at the break).
             foreach (List<string> texts in new[] { report, preview })
-                foreach (string number in new[] { "N_Ed = 1000.0 kN", "M_Ed,x = 20.0 kNm", "M_Rd,x = 149.7 kNm", "UC = 0.134" })
-                    Assert.Contains(number, string.Join(" ", texts));
+                foreach (string line in new[] { ": N_Ed = 1000.0 kN; UC = 0.134", "M_Ed,x = 20.0 kNm, M_Rd,x = 149.7 kNm; M_Ed,y = 20.0 kNm, M_Rd,y = 149.7 kNm" })
+                    Assert.Contains(line, texts);
             // The results start at the left margin, where the title does: the indent beside the drawing of the input block
             // ends with that block (it went on over the results and cut their lines).
             FieldInfo bricks = typeof(Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
