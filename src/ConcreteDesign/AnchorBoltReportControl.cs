@@ -231,9 +231,10 @@ namespace ConcreteDesign
             writer.NewLine(1f);
             writer.WriteText(string.Format(StringTable.Get(279454), StringTable.Get(279504)), false, "");
             writer.NewLine(1f);
-            AppConstants.MainForm.BuildReportPages(this.Module.Res.Parameters);
             bool bOpen = AppConstants.MainForm.OptionCheckItem.Checked;
+            // Calculated first, so the lines written are those of the current input.
             this.Module.Calculate(bOpen);
+            AppConstants.MainForm.BuildReportPages(this.Module.Res.Parameters);
             // The status text and the verdict line need at least one result and a nonzero moment
             // or axial force. Otherwise a fixed status with the ok icon is shown and no verdict is
             // written.

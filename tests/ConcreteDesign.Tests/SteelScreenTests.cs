@@ -134,6 +134,30 @@ namespace ConcreteDesign.Tests
 			Assert.Contains(m.Res.Warnings, w => w.Kind == verdict && System.Math.Abs(w.Value - m.UC_Afschuiving) < 1e-9);
 			Window.Close(form);
 		}
+		// Screen 211, its report built right after an input change (as the preview is rebuilt): the lines are those of
+		// the current input. Anchor length 200 with cmin = 30: a 300 foundation leaves 300 - 30 - 200 = 70 >= 0 (no
+		// message); 200 leaves 200 - 30 - 200 = -30 < 0, so the model check writes its failure line.
+		[Theory]
+		[InlineData(300.0, false)]
+		[InlineData(200.0, true)]
+		public void ColumnBaseReportHoldsTheLinesOfTheCurrentInput(double foundation, bool tooThin)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
+			var panel = (AnchorBoltReportControl)Panel(form, "filterView");
+			calc.module.ConcreteThickness = foundation;
+			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
+			form.Builder.Graph = ps.Graph;
+			ps.ClearContent();
+			ps.Begin();
+			panel.Print(calc);
+			ps.End();
+			FieldInfo bricks = typeof(DevExpress.XtraPrinting.Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+			var texts = ps.Pages.SelectMany(p => ((System.Collections.IEnumerable)bricks.GetValue(p)).Cast<object>())
+				.Select(pair => pair.GetType().GetProperty("Key").GetValue(pair)).OfType<DevExpress.XtraPrinting.TextBrick>().Select(b => b.Text).ToList();
+			Assert.Equal(tooThin, texts.Any(t => t.Contains("verankeringslengte")));
+			Window.Close(form);
+		}
 		// Screen 205: built-up section, two plates 100 x 10 (S235) face to face at z = -5 and 5; the second plate, chosen in the
 		// part list, is moved to z = 95 in the panel: centroid at z = 45, each plate 50 from it.
 		// A = 2·1000 = 2000 mm²; I across the plates' width = 2·10·100³/12 = 1.667e6 (unchanged);
