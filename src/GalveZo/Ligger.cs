@@ -478,9 +478,11 @@ namespace GalveZo
             c_onder.m_hcons = Math.Round((c_onder.m_hcons + 2.5) / 5) * 5;
             c_onder.m_lcons = 2 * c_onder.m_hcons;
 
-            EdgeDistanceTop = 1.414 * WeldFlange + RootRadius / 2;
-            EdgeDistanceTop = Math.Round((EdgeDistanceTop + 2.5) / 5) * 5;
-            c_boven.m_hcons = EdgeDistanceTop + m_e1_min;
+            // The weld-to-row distance u (saved as m_u); the top row position m_u1 set by the
+            // bolt layout is kept (negative above the flange of an extended plate).
+            EdgeDistance = 1.414 * WeldFlange + RootRadius / 2;
+            EdgeDistance = Math.Round((EdgeDistance + 2.5) / 5) * 5;
+            c_boven.m_hcons = EdgeDistance + m_e1_min;
             c_boven.m_lcons = 2 * c_boven.m_hcons;
 
             c_onder.m_tcons = module.RoundPlateThickness(m_prof.m_tw);

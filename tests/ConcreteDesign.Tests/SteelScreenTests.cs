@@ -197,6 +197,28 @@ namespace ConcreteDesign.Tests
 		// the top row in tension, so the other row (2 bolts) carries the shear. M 20 typed (As = 245), thread in the shear plane:
 		// 10.9: Fv,Rd = 0.5·1000·245/1.25 = 98.0 kN ⇒ Vj,Rd = 2·98.0 = 196.0 kN ⇒ 50/196 = 0.255;
 		// 8.8: Fv,Rd = 0.6·800·245/1.25 = 94.08 kN ⇒ 188.2 kN ⇒ 0.266 (bearing on the 11.5 flange, 125.5 kN, does not govern).
+		// Screen 203, layout of the default extended end plate (IPE 330: h = 330, tf = 11.5; column tf 11.5), M 20 typed:
+		// flange weld af = round(0.46·11.5 + 0.5) = 6; u = 1.414·6 + s/2 = 8.5 + 15 = 23.5, rounded up to 5 ⇒ 25; the top
+		// row sits u above the beam flange (m_u1 = -25). e1 = 1.2·22 = 26.4 ⇒ 30; plate t = 12 (column flange rounded to
+		// stock). Plate height = u + e1 + h + t = 25 + 30 + 330 + 12 = 397 ⇒ 400; the top haunch height u + e1 = 55.
+		[Fact]
+		public void BeamToColumnExtendedPlateLayout()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = Panel(form, "listGridView");
+			Module203 m = calc.module;
+			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
+			{
+				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
+			}
+			Type(panel, "RightBoltCombo", "M 20");
+			Ligger g = m.m_ligger_rechts;
+			Assert.Equal(-25.0, g.m_u1);
+			Assert.Equal(400.0, g.m_hplaat);
+			Assert.Equal(55.0, g.c_boven.m_hcons);
+			Window.Close(form);
+		}
 		[Theory]
 		[InlineData("10.9", 0.255)]
 		[InlineData("8.8", 0.266)]
