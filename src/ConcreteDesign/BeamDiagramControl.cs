@@ -176,12 +176,10 @@ namespace ConcreteDesign
 
             //Berekeningsresultaten ook in de UI weergeven
             AppConstants.MainForm.LogSecondDetail();
-            AppConstants.MainForm.BuildReportPages(Model.Res.ReportLines);
-
-            // Evaluate runs only after the report pages have been built from
-            // Model.Res.ReportLines.
+            // Evaluated first, so the lines written are those of the current input.
             flag = AppConstants.MainForm.OptionCheckItem.Checked;
             Model.Evaluate(flag);
+            AppConstants.MainForm.BuildReportPages(Model.Res.ReportLines);
 
 
             if (Model.Res.Checks.Count > 0)

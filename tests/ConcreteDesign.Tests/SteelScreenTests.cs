@@ -51,6 +51,20 @@ namespace ConcreteDesign.Tests
 			return res.Warnings.OrderByDescending(w => w.Value).First();
 		}
 
+		/// <summary>The texts on the report pages a panel's Print writes, as the full report builds them.</summary>
+		static System.Collections.Generic.List<string> ReportTexts(MainForm form, System.Action print)
+		{
+			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
+			form.Builder.Graph = ps.Graph;
+			ps.ClearContent();
+			ps.Begin();
+			print();
+			ps.End();
+			FieldInfo bricks = typeof(DevExpress.XtraPrinting.Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+			return ps.Pages.SelectMany(p => ((System.Collections.IEnumerable)bricks.GetValue(p)).Cast<object>())
+				.Select(pair => pair.GetType().GetProperty("Key").GetValue(pair)).OfType<DevExpress.XtraPrinting.TextBrick>().Select(b => b.Text).ToList();
+		}
+
 		// Screen 206: bolted member end, angle L 70x20 (shape 8: FEd raised by 1.1), default 4.6 bolts, M 12 from the
 		// size table, thread in the shear plane: Fv,Rd = 0.6·fub·As/γM2 = 0.6·400·84.3/1.25 = 16.19 kN per bolt.
 		// Bearing (t = 20, e1 = 20, d0 = 13): Fb,Rd = 2.5·(20/39)·360·12·20/1.25 = 88.6 kN > Fv,Rd, so the bolts govern the row.
@@ -134,6 +148,19 @@ namespace ConcreteDesign.Tests
 			Assert.Contains(m.Res.Warnings, w => w.Kind == verdict && System.Math.Abs(w.Value - m.UC_Afschuiving) < 1e-9);
 			Window.Close(form);
 		}
+		// Screen 210, its report built right after the right beam's force was changed on the drawing: the bolt check line
+		// holds the current VEd = 77 kN, not the 50 kN of the calculation before.
+		[Fact]
+		public void BeamToGirderReportHoldsTheCurrentForce()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			calc.module.m_VEdr = 77;
+			var texts = ReportTexts(form, () => panel.Print(calc));
+			Assert.Contains(texts, t => t.StartsWith("VEd / VRd,b: 77.0 /"));
+			Window.Close(form);
+		}
 		// Screen 211, its report built right after an input change (as the preview is rebuilt): the lines are those of
 		// the current input. Anchor length 200 with cmin = 30: a 300 foundation leaves 300 - 30 - 200 = 70 >= 0 (no
 		// message); 200 leaves 200 - 30 - 200 = -30 < 0, so the model check writes its failure line.
@@ -146,15 +173,7 @@ namespace ConcreteDesign.Tests
 			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
 			var panel = (AnchorBoltReportControl)Panel(form, "filterView");
 			calc.module.ConcreteThickness = foundation;
-			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
-			form.Builder.Graph = ps.Graph;
-			ps.ClearContent();
-			ps.Begin();
-			panel.Print(calc);
-			ps.End();
-			FieldInfo bricks = typeof(DevExpress.XtraPrinting.Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
-			var texts = ps.Pages.SelectMany(p => ((System.Collections.IEnumerable)bricks.GetValue(p)).Cast<object>())
-				.Select(pair => pair.GetType().GetProperty("Key").GetValue(pair)).OfType<DevExpress.XtraPrinting.TextBrick>().Select(b => b.Text).ToList();
+			var texts = ReportTexts(form, () => panel.Print(calc));
 			Assert.Equal(tooThin, texts.Any(t => t.Contains("verankeringslengte")));
 			Window.Close(form);
 		}
