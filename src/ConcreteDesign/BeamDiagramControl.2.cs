@@ -30,7 +30,7 @@ namespace ConcreteDesign
         // Built from the cursor's screen coordinates, which Control.MousePosition returns, not
         // from the position in e.
         theContainer.m_mlp = new InputDialog(x, y);
-        switch (theContainer.HoveredLabel)
+        switch (EditHandle(theContainer.HoveredLabel))
         {
           case DragHandle.Profiel:
             {

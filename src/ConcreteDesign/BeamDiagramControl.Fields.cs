@@ -10,6 +10,42 @@ namespace ConcreteDesign
     /// </summary>
     public partial class BeamDiagramControl : DevExpress.XtraEditors.XtraUserControl
     {
+        /// <summary>
+        /// The drawing (DrawConnection) marks its labels and dimensions with the handle names on
+        /// the left; ApplyEditCommand edits them under the names on the right.
+        /// </summary>
+        private static readonly System.Collections.Generic.Dictionary<DragHandle, DragHandle> editHandles = new System.Collections.Generic.Dictionary<DragHandle, DragHandle>
+        {
+            { DragHandle.MainProfileLabel, DragHandle.Profiel },
+            { DragHandle.RightPlateWidth, DragHandle.BPlaatRechts }, { DragHandle.LeftPlateWidth, DragHandle.BPlaatLinks },
+            { DragHandle.RightPlateHeight, DragHandle.HPlaatRechts }, { DragHandle.LeftPlateHeight, DragHandle.HPlaatLinks },
+            { DragHandle.RightPlateThickness, DragHandle.TPlaatRechts }, { DragHandle.LeftPlateThickness, DragHandle.TPlaatLinks },
+            { DragHandle.RightGap, DragHandle.SpleetRechts }, { DragHandle.LeftGap, DragHandle.SpleetLinks },
+            { DragHandle.RightProfileLabel, DragHandle.LtypeRechts }, { DragHandle.LeftProfileLabel, DragHandle.LtypeLinks },
+            { DragHandle.RightWeldLabel, DragHandle.DeklaagRechts }, { DragHandle.LeftWeldLabel, DragHandle.DeklaagLinks },
+            { DragHandle.RightBoltDistance, DragHandle.ShorRechts }, { DragHandle.LeftBoltDistance, DragHandle.ShorLinks },
+            { DragHandle.RightTopDistance, DragHandle.UstneeRechts }, { DragHandle.LeftTopDistance, DragHandle.UstneeLinks },
+            { DragHandle.RightEdgeDistance, DragHandle.Cl1Rechts }, { DragHandle.LeftEdgeDistance, DragHandle.Cl1Links },
+            { DragHandle.RightSpacing1, DragHandle.Cl2Rechts }, { DragHandle.LeftSpacing1, DragHandle.Cl2Links },
+            { DragHandle.RightSpacing2, DragHandle.Cl3Rechts }, { DragHandle.LeftSpacing2, DragHandle.Cl3Links },
+            { DragHandle.RightSpacing3, DragHandle.Cl4Rechts }, { DragHandle.LeftSpacing3, DragHandle.Cl4Links },
+            { DragHandle.RightSpacing4, DragHandle.Cl5Rechts }, { DragHandle.LeftSpacing4, DragHandle.Cl5Links },
+            { DragHandle.RightSpacing5, DragHandle.Cl6Rechts }, { DragHandle.LeftSpacing5, DragHandle.Cl6Links },
+            { DragHandle.RightSpacing6, DragHandle.Cl7Rechts }, { DragHandle.LeftSpacing6, DragHandle.Cl7Links },
+            { DragHandle.RightSpacing7, DragHandle.Cl8Rechts }, { DragHandle.LeftSpacing7, DragHandle.Cl8Links },
+            { DragHandle.RightSpacing8, DragHandle.Cl9Rechts }, { DragHandle.LeftSpacing8, DragHandle.Cl9Links },
+            { DragHandle.RightSpacing9, DragHandle.Cl10Rechts }, { DragHandle.LeftSpacing9, DragHandle.Cl10Links },
+            { DragHandle.RightEndDistance, DragHandle.HwGlobRechts }, { DragHandle.LeftEndDistance, DragHandle.HwGlobLinks },
+            { DragHandle.RightShearForce, DragHandle.VerbBoog_Rechts }, { DragHandle.LeftShearForce, DragHandle.VerbBoog_Links },
+        };
+
+        /// <summary>The name ApplyEditCommand edits a hovered label under.</summary>
+        private static DragHandle EditHandle(DragHandle hovered)
+        {
+            DragHandle edit;
+            return editHandles.TryGetValue(hovered, out edit) ? edit : hovered;
+        }
+
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraEditors.TextEdit titleEdit;
         private DevExpress.XtraEditors.GroupControl profileGroup;

@@ -161,6 +161,31 @@ namespace ConcreteDesign.Tests
 			Assert.Contains(texts, t => t.StartsWith("VEd / VRd,b: 77.0 /"));
 			Window.Close(form);
 		}
+		// Screen 210, a force changed on the drawing: the label of a beam's shear force, clicked and answered with 90 kN,
+		// sets that beam's VEd; the other beam keeps its default 50 kN.
+		[Theory]
+		[InlineData(DragHandle.RightShearForce, 90.0, 50.0)]
+		[InlineData(DragHandle.LeftShearForce, 50.0, 90.0)]
+		public void BeamToGirderForceEditedOnTheDrawing(DragHandle label, double right, double left)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			form.HoveredLabel = label;
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form open in Application.OpenForms.OfType<Form>().ToList())
+					if (open is InputDialog dialog) { dialog.Value = 90; dialog.DialogResult = DialogResult.OK; }
+			};
+			timer.Start();
+			typeof(BeamDiagramControl).GetMethod("ApplyEditCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+			timer.Stop();
+			Assert.Equal(right, calc.module.m_VEdr);
+			Assert.Equal(left, calc.module.m_VEdl);
+			Window.Close(form);
+		}
 		// Screen 211, its report built right after an input change (as the preview is rebuilt): the lines are those of
 		// the current input. Anchor length 200 with cmin = 30: a 300 foundation leaves 300 - 30 - 200 = 70 >= 0 (no
 		// message); 200 leaves 200 - 30 - 200 = -30 < 0, so the model check writes its failure line.
