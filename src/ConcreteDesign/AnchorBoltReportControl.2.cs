@@ -87,6 +87,7 @@ namespace ConcreteDesign
                 double vlmin = ((int)((Module.ProfileHeight - 2 * Module.FlangeThickness) / 5) + 1) * 5;
 
                 m_Def1.canvasClickPosition = new ScreenPoint(X, Y);
+                m_Def1.HoveredLabel = EditHandle(m_Def1.HoveredLabel);
                 // Canvas means the pointer is over the drawing but not on a dimension or load. No
                 // value is prompted, and only the redraw below runs.
                 if (m_Def1.HoveredLabel != DragHandle.Canvas)

@@ -99,6 +99,27 @@ namespace ConcreteDesign
             isLoading = false;
         }
 
+        /// <summary>
+        /// The sketch (DrawAnchorPlate) marks its dimensions with the handle names on the left;
+        /// the click handler edits them under the names on the right.
+        /// </summary>
+        private static readonly Dictionary<DragHandle, DragHandle> editHandles = new Dictionary<DragHandle, DragHandle>
+        {
+            { DragHandle.LeftEdge, DragHandle.LeftEdgeDistance }, { DragHandle.RightEdge, DragHandle.RightEdgeDistance },
+            { DragHandle.BottomEdge, DragHandle.BearingEdge1 }, { DragHandle.TopEdge, DragHandle.BearingEdge2 },
+            { DragHandle.PlateWidth, DragHandle.BearingLimit }, { DragHandle.RowDistance, DragHandle.FirstRowDistance },
+            { DragHandle.ColumnDistance, DragHandle.SecondRowDistance }, { DragHandle.LeftSpacing, DragHandle.LeftRowSpacing },
+            { DragHandle.RightSpacing, DragHandle.RightRowSpacing }, { DragHandle.Anchorage, DragHandle.AnchorLength },
+            { DragHandle.CenterLine, DragHandle.EndPlateThickness }, { DragHandle.Dimension, DragHandle.BendLength },
+        };
+
+        /// <summary>The name the click handler edits a hovered dimension under.</summary>
+        private static DragHandle EditHandle(DragHandle hovered)
+        {
+            DragHandle edit;
+            return editHandles.TryGetValue(hovered, out edit) ? edit : hovered;
+        }
+
         /// <summary>MainForm's load/save call: true writes the controls into the module, false shows the module.</summary>
         public void SetEditMode(bool save)
         {

@@ -51,6 +51,25 @@ namespace ConcreteDesign.Tests
 			return res.Warnings.OrderByDescending(w => w.Value).First();
 		}
 
+		/// <summary>A click on a label of a panel's drawing (the label hovered as the drawing marks it), the value prompt answered.</summary>
+		static void ClickLabel(MainForm form, Control panel, string handler, DragHandle label, double answer)
+		{
+			form.HoveredLabel = label;
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form open in Application.OpenForms.OfType<Form>().ToList())
+					if (open is InputDialog dialog) { dialog.Value = answer; dialog.DialogResult = DialogResult.OK; }
+			};
+			timer.Start();
+			try
+			{
+				panel.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+			}
+			finally { timer.Stop(); timer.Dispose(); }
+		}
+
 		/// <summary>The texts on the report pages a panel's Print writes, as the full report builds them.</summary>
 		static System.Collections.Generic.List<string> ReportTexts(MainForm form, System.Action print)
 		{
@@ -171,19 +190,27 @@ namespace ConcreteDesign.Tests
 			MainForm form = Window.Start();
 			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
 			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
-			form.HoveredLabel = label;
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form open in Application.OpenForms.OfType<Form>().ToList())
-					if (open is InputDialog dialog) { dialog.Value = 90; dialog.DialogResult = DialogResult.OK; }
-			};
-			timer.Start();
-			typeof(BeamDiagramControl).GetMethod("ApplyEditCommand", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-			timer.Stop();
+			ClickLabel(form, panel, "ApplyEditCommand", label, 90);
 			Assert.Equal(right, calc.module.m_VEdr);
 			Assert.Equal(left, calc.module.m_VEdl);
+			Window.Close(form);
+		}
+		// Screen 211, dimensions clicked on the sketch (default plate: rows 380 apart, 40 from the plate edge, depth 460;
+		// foundation 300, cmin 30). Row spacing 300 typed: the rows stay centred, (460 - 300)/2 = 80 from the edges.
+		// Anchor length 250 typed: within 50 and 300 - 30 = 270, so kept.
+		[Theory]
+		[InlineData(DragHandle.LeftSpacing, 300.0, 300.0, 80.0, 200.0)]
+		[InlineData(DragHandle.Anchorage, 250.0, 380.0, 40.0, 250.0)]
+		public void ColumnBaseDimensionEditedOnTheSketch(DragHandle label, double answer, double spacing, double firstRow, double anchorLength)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
+			Control panel = Panel(form, "filterView");
+			ClickLabel(form, panel, "OnCanvasMouseMove", label, answer);
+			Module211 m = calc.module;
+			Assert.Equal(spacing, m.LeftRowSpacing);
+			Assert.Equal(firstRow, m.DistanceToFirstRow);
+			Assert.Equal(anchorLength, m.Ankerlengte);
 			Window.Close(form);
 		}
 		// Screen 211, its report built right after an input change (as the preview is rebuilt): the lines are those of
