@@ -310,9 +310,10 @@ namespace GalveZo
 
         public Double ComputeHorizontalSpacing()
         {
-            // Takes the larger clearance of the column side and the beam side, rounded up to 10.
+            // Takes the larger clearance of the column side and the beam side, rounded up to 10;
+            // on both sides the nuts are those of this girder's bolts.
             // 2.828 is 2 * 1.414, one weld per side of the web.
-            return Math.Round((Math.Max(module.m_prof_kolom.m_tw + 2 * module.m_prof_kolom.m_r2 + module.m_ligger_rechts.RootRadius, m_prof.m_tw + 2.828 * WeldWeb + RootRadius) + 5) / 10) * 10;
+            return Math.Round((Math.Max(module.m_prof_kolom.m_tw + 2 * module.m_prof_kolom.m_r2 + RootRadius, m_prof.m_tw + 2.828 * WeldWeb + RootRadius) + 5) / 10) * 10;
         }
 
 		public Double ComputeMaxPlateWidth()

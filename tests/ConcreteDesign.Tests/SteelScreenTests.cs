@@ -290,6 +290,26 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(55.0, g.c_boven.m_hcons);
 			Window.Close(form);
 		}
+		// Screen 203, M 20 typed on the first beam tab (the left girder, copied to the right one): bolt gauge w clear of the
+		// column web and root radii and of the beam's web welds, each side with the nut of M 20 (s = 30):
+		// column side tw + 2·r + s = 7.5 + 36 + 30 = 73.5; beam side tw + 2.828·aw + s = 7.5 + 2.828·4 + 30 = 48.8
+		// (aw = round(0.46·7.5 + 0.5) = 4); the larger, rounded up to 10: w = 80 on both girders.
+		[Fact]
+		public void BeamToColumnBoltGauge()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = Panel(form, "listGridView");
+			Module203 m = calc.module;
+			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
+			{
+				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
+			}
+			Type(panel, "LeftBoltCombo", "M 20");
+			Assert.Equal(80.0, m.m_ligger_links.m_shor);
+			Assert.Equal(80.0, m.m_ligger_rechts.m_shor);
+			Window.Close(form);
+		}
 		[Theory]
 		[InlineData("10.9", 0.255)]
 		[InlineData("8.8", 0.266)]
