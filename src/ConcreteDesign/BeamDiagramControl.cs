@@ -31,11 +31,11 @@ namespace ConcreteDesign
             // appended.
             if (writer.graph != writer.printingSystem.Graph)
             {
-                // With the report column option checked, the section starts a new report instead
-                // of continuing the current one.
+                // With the new-page option checked (as in the other panels), the section starts on
+                // a new page instead of continuing the current one.
                 if (AppConstants.MainForm.OptionsForm.ReportColumnItem.Checked)
                 {
-                    AppConstants.MainForm.StartNewReport();
+                    AppConstants.MainForm.StartNewPage();
                 }
                 else
                 {

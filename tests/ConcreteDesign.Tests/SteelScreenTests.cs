@@ -180,6 +180,29 @@ namespace ConcreteDesign.Tests
 			Assert.Contains(texts, t => t.StartsWith("VEd / VRd,b: 77.0 /"));
 			Window.Close(form);
 		}
+		// Screen 210 in the full report with the new-page option: after a page already written, its section starts on the
+		// next page (page 2 of the report), as the other panels' sections do, and does not write over the first page.
+		[Fact]
+		public void BeamToGirderSectionStartsOnANewPage()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			form.OptionsForm.NewPageCheck.Checked = true;
+			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
+			form.Builder.Graph = ps.Graph;
+			ps.ClearContent();
+			ps.Begin();
+			form.Builder.WriteLine("first page", false, "");
+			panel.Print(calc);
+			ps.End();
+			FieldInfo bricks = typeof(DevExpress.XtraPrinting.Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+			var pages = ps.Pages.Cast<DevExpress.XtraPrinting.Page>().Select(p => ((System.Collections.IEnumerable)bricks.GetValue(p)).Cast<object>()
+				.Select(pair => pair.GetType().GetProperty("Key").GetValue(pair)).OfType<DevExpress.XtraPrinting.TextBrick>().Select(b => b.Text).ToList()).ToList();
+			Assert.Equal(new[] { "first page" }, pages[0]);
+			Assert.Contains(StringTable.GetFormat(33599), pages[1]);
+			Window.Close(form);
+		}
 		// Screen 210, a force changed on the drawing: the label of a beam's shear force, clicked and answered with 90 kN,
 		// sets that beam's VEd; the other beam keeps its default 50 kN.
 		[Theory]
