@@ -31,11 +31,11 @@ namespace ConcreteDesign
             // appended.
             if (writer.graph != writer.printingSystem.Graph)
             {
-                // With the report column option checked, the section starts a new report instead
-                // of continuing the current one.
+                // With the new-page option checked (as in the other panels), the section starts on
+                // a new page instead of continuing the current one.
                 if (AppConstants.MainForm.OptionsForm.ReportColumnItem.Checked)
                 {
-                    AppConstants.MainForm.StartNewReport();
+                    AppConstants.MainForm.StartNewPage();
                 }
                 else
                 {
@@ -176,12 +176,10 @@ namespace ConcreteDesign
 
             //Berekeningsresultaten ook in de UI weergeven
             AppConstants.MainForm.LogSecondDetail();
-            AppConstants.MainForm.BuildReportPages(Model.Res.ReportLines);
-
-            // Evaluate runs only after the report pages have been built from
-            // Model.Res.ReportLines.
+            // Evaluated first, so the lines written are those of the current input.
             flag = AppConstants.MainForm.OptionCheckItem.Checked;
             Model.Evaluate(flag);
+            AppConstants.MainForm.BuildReportPages(Model.Res.ReportLines);
 
 
             if (Model.Res.Checks.Count > 0)

@@ -310,9 +310,10 @@ namespace GalveZo
 
         public Double ComputeHorizontalSpacing()
         {
-            // Takes the larger clearance of the column side and the beam side, rounded up to 10.
+            // Takes the larger clearance of the column side and the beam side, rounded up to 10;
+            // on both sides the nuts are those of this girder's bolts.
             // 2.828 is 2 * 1.414, one weld per side of the web.
-            return Math.Round((Math.Max(module.m_prof_kolom.m_tw + 2 * module.m_prof_kolom.m_r2 + module.m_ligger_rechts.RootRadius, m_prof.m_tw + 2.828 * WeldWeb + RootRadius) + 5) / 10) * 10;
+            return Math.Round((Math.Max(module.m_prof_kolom.m_tw + 2 * module.m_prof_kolom.m_r2 + RootRadius, m_prof.m_tw + 2.828 * WeldWeb + RootRadius) + 5) / 10) * 10;
         }
 
 		public Double ComputeMaxPlateWidth()
@@ -478,9 +479,11 @@ namespace GalveZo
             c_onder.m_hcons = Math.Round((c_onder.m_hcons + 2.5) / 5) * 5;
             c_onder.m_lcons = 2 * c_onder.m_hcons;
 
-            EdgeDistanceTop = 1.414 * WeldFlange + RootRadius / 2;
-            EdgeDistanceTop = Math.Round((EdgeDistanceTop + 2.5) / 5) * 5;
-            c_boven.m_hcons = EdgeDistanceTop + m_e1_min;
+            // The weld-to-row distance u (saved as m_u); the top row position m_u1 set by the
+            // bolt layout is kept (negative above the flange of an extended plate).
+            EdgeDistance = 1.414 * WeldFlange + RootRadius / 2;
+            EdgeDistance = Math.Round((EdgeDistance + 2.5) / 5) * 5;
+            c_boven.m_hcons = EdgeDistance + m_e1_min;
             c_boven.m_lcons = 2 * c_boven.m_hcons;
 
             c_onder.m_tcons = module.RoundPlateThickness(m_prof.m_tw);

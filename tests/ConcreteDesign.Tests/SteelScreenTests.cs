@@ -52,6 +52,39 @@ namespace ConcreteDesign.Tests
 			return res.Warnings.OrderByDescending(w => w.Value).First();
 		}
 
+		/// <summary>A click on a label of a panel's drawing (the label hovered as the drawing marks it), the value prompt answered.</summary>
+		static void ClickLabel(MainForm form, Control panel, string handler, DragHandle label, double answer)
+		{
+			form.HoveredLabel = label;
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form open in Application.OpenForms.OfType<Form>().ToList())
+					if (open is InputDialog dialog) { dialog.Value = answer; dialog.DialogResult = DialogResult.OK; }
+			};
+			timer.Start();
+			try
+			{
+				panel.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+			}
+			finally { timer.Stop(); timer.Dispose(); }
+		}
+
+		/// <summary>The texts on the report pages a panel's Print writes, as the full report builds them.</summary>
+		static System.Collections.Generic.List<string> ReportTexts(MainForm form, System.Action print)
+		{
+			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
+			form.Builder.Graph = ps.Graph;
+			ps.ClearContent();
+			ps.Begin();
+			print();
+			ps.End();
+			FieldInfo bricks = typeof(DevExpress.XtraPrinting.Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+			return ps.Pages.SelectMany(p => ((System.Collections.IEnumerable)bricks.GetValue(p)).Cast<object>())
+				.Select(pair => pair.GetType().GetProperty("Key").GetValue(pair)).OfType<DevExpress.XtraPrinting.TextBrick>().Select(b => b.Text).ToList();
+		}
+
 		// Screen 206: bolted member end, angle L 70x20 (shape 8: FEd raised by 1.1), default 4.6 bolts, M 12 from the
 		// size table, thread in the shear plane: Fv,Rd = 0.6·fub·As/γM2 = 0.6·400·84.3/1.25 = 16.19 kN per bolt.
 		// Bearing (t = 20, e1 = 20, d0 = 13): Fb,Rd = 2.5·(20/39)·360·12·20/1.25 = 88.6 kN > Fv,Rd, so the bolts govern the row.
@@ -135,6 +168,91 @@ namespace ConcreteDesign.Tests
 			Assert.Contains(m.Res.Warnings, w => w.Kind == verdict && System.Math.Abs(w.Value - m.UC_Afschuiving) < 1e-9);
 			Window.Close(form);
 		}
+		// Screen 210, its report built right after the right beam's force was changed on the drawing: the bolt check line
+		// holds the current VEd = 77 kN, not the 50 kN of the calculation before.
+		[Fact]
+		public void BeamToGirderReportHoldsTheCurrentForce()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			calc.module.m_VEdr = 77;
+			var texts = ReportTexts(form, () => panel.Print(calc));
+			Assert.Contains(texts, t => t.StartsWith("VEd / VRd,b: 77.0 /"));
+			Window.Close(form);
+		}
+		// Screen 210 in the full report with the new-page option: after a page already written, its section starts on the
+		// next page (page 2 of the report), as the other panels' sections do, and does not write over the first page.
+		[Fact]
+		public void BeamToGirderSectionStartsOnANewPage()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			form.OptionsForm.NewPageCheck.Checked = true;
+			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
+			form.Builder.Graph = ps.Graph;
+			ps.ClearContent();
+			ps.Begin();
+			form.Builder.WriteLine("first page", false, "");
+			panel.Print(calc);
+			ps.End();
+			FieldInfo bricks = typeof(DevExpress.XtraPrinting.Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+			var pages = ps.Pages.Cast<DevExpress.XtraPrinting.Page>().Select(p => ((System.Collections.IEnumerable)bricks.GetValue(p)).Cast<object>()
+				.Select(pair => pair.GetType().GetProperty("Key").GetValue(pair)).OfType<DevExpress.XtraPrinting.TextBrick>().Select(b => b.Text).ToList()).ToList();
+			Assert.Equal(new[] { "first page" }, pages[0]);
+			Assert.Contains(StringTable.GetFormat(33599), pages[1]);
+			Window.Close(form);
+		}
+		// Screen 210, a force changed on the drawing: the label of a beam's shear force, clicked and answered with 90 kN,
+		// sets that beam's VEd; the other beam keeps its default 50 kN.
+		[Theory]
+		[InlineData(DragHandle.RightShearForce, 90.0, 50.0)]
+		[InlineData(DragHandle.LeftShearForce, 50.0, 90.0)]
+		public void BeamToGirderForceEditedOnTheDrawing(DragHandle label, double right, double left)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			ClickLabel(form, panel, "ApplyEditCommand", label, 90);
+			Assert.Equal(right, calc.module.m_VEdr);
+			Assert.Equal(left, calc.module.m_VEdl);
+			Window.Close(form);
+		}
+		// Screen 211, dimensions clicked on the sketch (default plate: rows 380 apart, 40 from the plate edge, depth 460;
+		// foundation 300, cmin 30). Row spacing 300 typed: the rows stay centred, (460 - 300)/2 = 80 from the edges.
+		// Anchor length 250 typed: within 50 and 300 - 30 = 270, so kept.
+		[Theory]
+		[InlineData(DragHandle.LeftSpacing, 300.0, 300.0, 80.0, 200.0)]
+		[InlineData(DragHandle.Anchorage, 250.0, 380.0, 40.0, 250.0)]
+		public void ColumnBaseDimensionEditedOnTheSketch(DragHandle label, double answer, double spacing, double firstRow, double anchorLength)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
+			Control panel = Panel(form, "filterView");
+			ClickLabel(form, panel, "OnCanvasMouseMove", label, answer);
+			Module211 m = calc.module;
+			Assert.Equal(spacing, m.LeftRowSpacing);
+			Assert.Equal(firstRow, m.DistanceToFirstRow);
+			Assert.Equal(anchorLength, m.Ankerlengte);
+			Window.Close(form);
+		}
+		// Screen 211, its report built right after an input change (as the preview is rebuilt): the lines are those of
+		// the current input. Anchor length 200 with cmin = 30: a 300 foundation leaves 300 - 30 - 200 = 70 >= 0 (no
+		// message); 200 leaves 200 - 30 - 200 = -30 < 0, so the model check writes its failure line.
+		[Theory]
+		[InlineData(300.0, false)]
+		[InlineData(200.0, true)]
+		public void ColumnBaseReportHoldsTheLinesOfTheCurrentInput(double foundation, bool tooThin)
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
+			var panel = (AnchorBoltReportControl)Panel(form, "filterView");
+			calc.module.ConcreteThickness = foundation;
+			var texts = ReportTexts(form, () => panel.Print(calc));
+			Assert.Equal(tooThin, texts.Any(t => t.Contains("verankeringslengte")));
+			Window.Close(form);
+		}
 		// Screen 205: built-up section, two plates 100 x 10 (S235) face to face at z = -5 and 5; the second plate, chosen in the
 		// part list, is moved to z = 95 in the panel: centroid at z = 45, each plate 50 from it.
 		// A = 2·1000 = 2000 mm²; I across the plates' width = 2·10·100³/12 = 1.667e6 (unchanged);
@@ -174,6 +292,48 @@ namespace ConcreteDesign.Tests
 		// the top row in tension, so the other row (2 bolts) carries the shear. M 20 typed (As = 245), thread in the shear plane:
 		// 10.9: Fv,Rd = 0.5·1000·245/1.25 = 98.0 kN ⇒ Vj,Rd = 2·98.0 = 196.0 kN ⇒ 50/196 = 0.255;
 		// 8.8: Fv,Rd = 0.6·800·245/1.25 = 94.08 kN ⇒ 188.2 kN ⇒ 0.266 (bearing on the 11.5 flange, 125.5 kN, does not govern).
+		// Screen 203, layout of the default extended end plate (IPE 330: h = 330, tf = 11.5; column tf 11.5), M 20 typed:
+		// flange weld af = round(0.46·11.5 + 0.5) = 6; u = 1.414·6 + s/2 = 8.5 + 15 = 23.5, rounded up to 5 ⇒ 25; the top
+		// row sits u above the beam flange (m_u1 = -25). e1 = 1.2·22 = 26.4 ⇒ 30; plate t = 12 (column flange rounded to
+		// stock). Plate height = u + e1 + h + t = 25 + 30 + 330 + 12 = 397 ⇒ 400; the top haunch height u + e1 = 55.
+		[Fact]
+		public void BeamToColumnExtendedPlateLayout()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = Panel(form, "listGridView");
+			Module203 m = calc.module;
+			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
+			{
+				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
+			}
+			Type(panel, "RightBoltCombo", "M 20");
+			Ligger g = m.m_ligger_rechts;
+			Assert.Equal(-25.0, g.m_u1);
+			Assert.Equal(400.0, g.m_hplaat);
+			Assert.Equal(55.0, g.c_boven.m_hcons);
+			Window.Close(form);
+		}
+		// Screen 203, M 20 typed on the first beam tab (the left girder, copied to the right one): bolt gauge w clear of the
+		// column web and root radii and of the beam's web welds, each side with the nut of M 20 (s = 30):
+		// column side tw + 2·r + s = 7.5 + 36 + 30 = 73.5; beam side tw + 2.828·aw + s = 7.5 + 2.828·4 + 30 = 48.8
+		// (aw = round(0.46·7.5 + 0.5) = 4); the larger, rounded up to 10: w = 80 on both girders.
+		[Fact]
+		public void BeamToColumnBoltGauge()
+		{
+			MainForm form = Window.Start();
+			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = Panel(form, "listGridView");
+			Module203 m = calc.module;
+			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
+			{
+				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
+			}
+			Type(panel, "LeftBoltCombo", "M 20");
+			Assert.Equal(80.0, m.m_ligger_links.m_shor);
+			Assert.Equal(80.0, m.m_ligger_rechts.m_shor);
+			Window.Close(form);
+		}
 		[Theory]
 		[InlineData("10.9", 0.255)]
 		[InlineData("8.8", 0.266)]
