@@ -65,6 +65,41 @@ namespace DevExpress.XtraGrid
 		public NavigatorButtons Buttons { get; }
 	}
 
+	/// <summary>The grid's DataGridView: its new-item row adds to the bound list through the view.</summary>
+	/// <remarks>Mono's DataGridView adds the list item as soon as its new row gets the current cell, by removing that
+	/// row while it is still current, which throws; here the view adds the item once the focus change is over.</remarks>
+	internal sealed class ListGrid : DataGridView
+	{
+		internal Action<int> NewRowEntered;
+
+		protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+		{
+			if (DataSource == null || NewRowEntered == null) { base.OnUserAddedRow(e); return; }
+			// an item added to the list moves the binding position onto the new row before its own row is shown: no user's row
+			if (ListBindingHelper.GetList(DataSource, DataMember) is IList list && NewRowIndex < list.Count) return;
+			// the binding position moves the current cell off the new row before the item is added
+			int column = CurrentCell?.ColumnIndex ?? 0;
+			BeginInvoke(NewRowEntered, column);
+		}
+	}
+
+	/// <summary>A combo cell that keeps its value when left with no choice, or with a text its value type does not take
+	/// (as the editor reverts an invalid value); Mono's grid would hold the focus in the cell instead.</summary>
+	internal sealed class ListComboCell : DataGridViewComboBoxCell
+	{
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			object value = Value;
+			if (formattedValue == null || formattedValue as string == "") return value;
+			try
+			{
+				object parsed = base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+				return parsed == null || ValueType == null || ValueType.IsInstanceOfType(parsed) ? parsed : value;
+			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is NotSupportedException) { return value; }
+		}
+	}
+
 	public class ViewCollection : List<BaseView>
 	{
 		public void AddRange(BaseView[] views) => base.AddRange(views);
@@ -86,7 +121,7 @@ namespace DevExpress.XtraGrid
 
 		public GridControl()
 		{
-			Grid = new DataGridView
+			Grid = new ListGrid
 			{
 				Dock = DockStyle.Fill, AutoGenerateColumns = false, BackgroundColor = SystemColors.Window, BorderStyle = BorderStyle.None,
 				RowHeadersWidth = 24, SelectionMode = DataGridViewSelectionMode.CellSelect, MultiSelect = false, EditMode = DataGridViewEditMode.EditOnEnter
@@ -355,6 +390,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewComboBoxCell) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			};
 			grid.UserAddedRow += (s, e) => InitNewRow?.Invoke(this, new InitNewRowEventArgs(e.Row.Index - 1));
+			((ListGrid)grid).NewRowEntered = AddNewItem;
 			grid.CellContentClick += (s, e) =>
 			{
 				if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
@@ -367,6 +403,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 			};
 			GridControl.Bind();
 			ApplyOptions();
+		}
+
+		/// <summary>The new-item row got the focus in a column: appends a new item to the list, focuses its row there and raises InitNewRow.</summary>
+		void AddNewItem(int column)
+		{
+			DataGridView grid = Grid;
+			if (grid == null || !(GridControl.List is IBindingList list) || !list.AllowNew) return;
+			object item = list.AddNew();
+			int row = list.IndexOf(item);
+			(list as ICancelAddNew)?.EndNew(row);
+			if (row < 0 || row >= grid.Rows.Count) return;
+			grid.CurrentCell = grid.Rows[row].Cells[column];
+			InitNewRow?.Invoke(this, new InitNewRowEventArgs(row));
 		}
 
 		GridColumn ColumnOf(DataGridViewColumn shown) => Columns.FirstOrDefault(c => c.Shown == shown);
@@ -387,7 +436,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					DataGridViewColumn shown;
 					if (column.ColumnEdit is RepositoryItemComboBox combo)
 					{
-						var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox, FlatStyle = FlatStyle.Flat };
+						var c = new DataGridViewComboBoxColumn { CellTemplate = new ListComboCell(), DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox, FlatStyle = FlatStyle.Flat };
 						foreach (object item in combo.Items) c.Items.Add(item);
 						combo.Items.CollectionChanged += (s, e) => { c.Items.Clear(); foreach (object item in combo.Items) c.Items.Add(item); };
 						shown = c;
