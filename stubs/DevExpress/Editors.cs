@@ -300,8 +300,10 @@ namespace DevExpress.XtraEditors
 			comboBox = new ComboBox { FlatStyle = FlatStyle.Flat, IntegralHeight = false };
 			comboBox.SelectedIndexChanged += (s, e) =>
 			{
-				if (Syncing || comboBox.SelectedIndex < 0 || comboBox.SelectedIndex >= ItemList.Count) return;
-				SetEditValue(ItemValue(ItemList[comboBox.SelectedIndex]), false);
+				if (Syncing || comboBox.SelectedIndex < 0) return;
+				if (comboBox.SelectedIndex < ItemList.Count) SetEditValue(ItemValue(ItemList[comboBox.SelectedIndex]), false);
+				// the extra entry of a value that is no item goes once an item is chosen (choosing it keeps the value)
+				if (comboBox.Items.Count > ItemList.Count && comboBox.IsHandleCreated) comboBox.BeginInvoke((Action)ShowValue);
 			};
 			comboBox.TextChanged += (s, e) =>
 			{
@@ -382,9 +384,13 @@ namespace DevExpress.XtraEditors
 		protected override void UpdateDisplay()
 		{
 			if (comboBox == null) return;
-			int index = SelectedIndex;
-			if (comboBox.Items.Count != ItemList.Count) return;
-			if (comboBox.SelectedIndex != index) comboBox.SelectedIndex = index;
+			int index = SelectedIndex, count = ItemList.Count;
+			if (comboBox.Items.Count < count) return;
+			// a value that is no item still shows its text where no text is typed: as an extra entry after the items
+			string shown = index < 0 && AllowsText && comboBox.DropDownStyle == ComboBoxStyle.DropDownList ? base.DisplayText ?? "" : "";
+			while (comboBox.Items.Count > count) comboBox.Items.RemoveAt(count);
+			if (shown.Length > 0) { comboBox.Items.Add(shown); comboBox.SelectedIndex = count; }
+			else if (comboBox.SelectedIndex != index) comboBox.SelectedIndex = index;
 			if (index < 0 && comboBox.DropDownStyle != ComboBoxStyle.DropDownList && comboBox.Text != base.DisplayText) comboBox.Text = base.DisplayText;
 			comboBox.Enabled = Enabled && !Properties.ReadOnly;
 			SetControlText(DisplayText);
