@@ -672,7 +672,7 @@ namespace ConcreteDesign
 				CaseColumn(StringTable.GetFormat(192562), "MyCentre", null),
 				CaseColumn(StringTable.GetFormat(192581), "MyBottom", null),
 				CaseColumn("psi0", "Psi0", null) });
-			this.CaseView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
+			this.CaseView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Bottom;
 			this.CaseView.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.True;
 			this.CaseView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.HandleCellValueChanged);
 			this.CaseView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.HandleFocusedCaseChanged);
@@ -687,7 +687,8 @@ namespace ConcreteDesign
 				CaseColumn("type", "ComType", this.CombinationTypeEditor) });
 			for (int i = 1; i <= 15; i++)
 				this.caseGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { CaseColumn(i.ToString(), null, this.CaseFactorEditor) });
-			this.caseGridView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.None;
+			this.caseGridView.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Bottom;
+			this.caseGridView.InitNewRow += new DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler(this.HandleNewCombinationRow);
 			this.caseGridView.OptionsBehavior.AllowDeleteRows = DevExpress.Utils.DefaultBoolean.True;
 			this.caseGridView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.HandleCellValueChanged);
 			this.CaseGrid.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -173,13 +173,13 @@ namespace GalveZo
     }
 
     /// <summary>
-    /// Load combination. A new one holds an entry for each case column of the grids (14), so
+    /// Load combination. A new one holds an entry for each case column of the grids (15), so
     /// m_cases[i] can be indexed directly for case i + 1.
     /// </summary>
     [Serializable]
     public class ICombination
     {
-        public const int MaxCases = 14;
+        public const int MaxCases = 15;
 
         public int m_nr;
         public string m_desc = "";
