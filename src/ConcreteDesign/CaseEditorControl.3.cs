@@ -17,6 +17,7 @@ namespace ConcreteDesign {
             // Edits made while the control is loading must not mark the document as changed.
             if (isLoading) return;
             AppConstants.MainForm.MarkChanged();
+            AppConstants.MainForm.InputChanged();
         }
         private void OnTitleEditChanged(object sender, EventArgs e) {
             AppConstants.MainForm.UpdateTitle("", DescriptionEdit.Text);

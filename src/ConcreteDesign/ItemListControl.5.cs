@@ -59,7 +59,7 @@ namespace ConcreteDesign
             Module.m_type_dak = (RoofType)RoofTypeGroup.SelectedIndex;
             Module.m_dagmaat = (int)main.ValidateRange(RoofDimensionBox, RoofDimensionLabel.Text, 0, main.UpperBound, true, errorType);
             Module.m_opleglengte = (int)main.ValidateRange(SupportLengthBox, ExtraLabel1.Text, 0, main.UpperBound, false, errorType);
-            if (Module.m_type_dak == RoofType.RafterCount)
+            if (Module.m_type_dak == RoofType.Rafter)
                 Module.RafterCount = (int)main.ValidateRange(RafterCountSpin, ProfileLabel.Text, 1, main.UpperBound, false, errorType);
             else
                 Module.Spacing = (int)main.ValidateRange(SpacingBox, SpacingHintLabel.Text, 1, main.UpperBound, false, errorType);
@@ -89,7 +89,7 @@ namespace ConcreteDesign
             Module.m_eg_panlat_tengel = main.ValidateRange(BatteningLoadBox, FieldLabel3.Text, 0, main.UpperBound, false, errorType);
             Module.m_eg_dakplaat = main.ValidateRange(RoofPanelLoadBox, FieldLabel4.Text, 0, main.UpperBound, false, errorType);
             Module.m_eg_plafond = main.ValidateRange(CeilingLoadBox, FieldLabel5.Text, 0, main.UpperBound, false, errorType);
-            if (Module.m_type_dak == RoofType.RafterCount)
+            if (Module.m_type_dak == RoofType.Rafter)
                 Module.m_q_muurplaat = main.ValidateRange(WallPlateLoadBox, ExtraLabel3.Text, 0, main.UpperBound, false, errorType);
 
             isLoading = true;

@@ -227,7 +227,7 @@ namespace ConcreteDesign
         {
             // In rafter count mode the count and wall plate load are shown and spacing is hidden.
             // The other mode does the reverse.
-            if (roofType == RoofType.RafterCount)
+            if (roofType == RoofType.Rafter)
             {
                 ProfileLabel.Visible = RafterCountSpin.Visible = true;
                 SpacingHintLabel.Visible = SpacingBox.Visible = SpacingLabel.Visible = false;

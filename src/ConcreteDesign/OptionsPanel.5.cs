@@ -189,37 +189,37 @@ namespace ConcreteDesign
                 mainForm.PromptDialog =
                     new InputDialog(x, y);
                 if (mainForm.HoveredLabel ==
-                    DragHandle.BeamHeight)
+                    DragHandle.DimensionSide)
                 {
                     CurrentModule.BeamHeight = (double)mainForm.PromptPositiveDouble
                         (CurrentModule.BeamHeight);
                 }
                 else if (mainForm.HoveredLabel ==
-                    DragHandle.BeamWidth)
+                    DragHandle.DimensionBottom)
                 {
                     CurrentModule.BeamWidth = (double)mainForm.PromptPositiveDouble
                         (CurrentModule.BeamWidth);
                 }
                 else if (mainForm.HoveredLabel ==
-                    DragHandle.DesignShearLoad)
+                    DragHandle.Arrow800)
                 {
                     CurrentModule.DesignShearLoad = (double)mainForm.PromptPositiveDouble
                         (CurrentModule.DesignShearLoad);
                 }
                 else if (mainForm.HoveredLabel ==
-                    DragHandle.DesignForce1)
+                    DragHandle.Arrow435)
                 {
                     CurrentModule.DesignForce1 = (double)mainForm.PromptPositiveDouble
                         (CurrentModule.DesignForce1);
                 }
                 else if (mainForm.HoveredLabel ==
-                    DragHandle.DesignForce2)
+                    DragHandle.Arrow225)
                 {
                     CurrentModule.DesignForce2 = (double)mainForm.PromptPositiveDouble
                         (CurrentModule.DesignForce2);
                 }
                 else if (mainForm.HoveredLabel ==
-                    DragHandle.CentreSpacing)
+                    DragHandle.DimensionPitch)
                 {
                     CurrentModule.CentreSpacing = (double)mainForm.PromptPositiveDouble
                         (CurrentModule.CentreSpacing);

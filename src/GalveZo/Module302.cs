@@ -229,7 +229,7 @@ namespace GalveZo
             EN1995_CalcCheck item = new EN1995_CalcCheck();
             // The span is the clear span plus the bearing length, both in mm.
             double num10 = ((double) this.m_dagmaat) + ((double) this.m_opleglengte);
-            string msg = $"Overspanning = {this.m_dagmaat} + 2 * {this.m_opleglengte} = {num10} mm";
+            string msg = $"Overspanning = {this.m_dagmaat} + 2 * 1/2 * {this.m_opleglengte} = {num10} mm";
             item.AddMessage(msg);
             En1995Model.StrengthClass timber_sterkteklasse = this.m_prof.m_timber.m_sterkteklasse;
             En1995Model.MaterialType m_materiaal_type = this.m_prof.m_timber.m_materiaal_type;
@@ -262,7 +262,7 @@ namespace GalveZo
             double Mw = (0.125 * design_loading) * Math.Pow(num10 / 1000.0, 2.0);
             msg = $"Mw.k= 1/8 * {design_loading} * {(num10 / 1000.0)}^2 = {Mw} kNm";
             double Vw = ((0.5 * design_loading) * num10) / 1000.0;
-            msg += $"Vw.k= 1/2 * 1/8 * {design_loading} * {(num10 / 1000.0)} = {Vw} kN";
+            msg += $"\t Vw.k= 1/2 * {design_loading} * {(num10 / 1000.0)} = {Vw} kN";
             item.AddMessage(msg);
             double w = ((0.013020833333333334 * design_loading) * Math.Pow(num10, 4.0)) / (torsion_coeff_alpha * modulus_of_elasticity);
             msg = $"w= 5/384 * {design_loading} * {num10}^4 / ({torsion_coeff_alpha} * {modulus_of_elasticity}) = {w} mm";
@@ -289,7 +289,7 @@ namespace GalveZo
                 num13 = (0.125 * num18) * Math.Pow(num10 / 1000.0, 2.0);
                 msg = $"Mq.k= 1/8 * {num18} * {(num10 / 1000.0)}^2 = {num13} kNm";
                 num14 = ((0.5 * num18) * num10) / 1000.0;
-                msg += $"Vq.k= 1/2 * 1/8 * {num18} * {(num10 / 1000.0)} = {num14} kN";
+                msg += $"\t Vq.k= 1/2 * {num18} * {(num10 / 1000.0)} = {num14} kN";
                 item.AddMessage(msg);
                 num15 = ((0.013020833333333334 * num18) * Math.Pow(num10, 4.0)) / (torsion_coeff_alpha * modulus_of_elasticity);
                 msg = $"wQ= 5/384 * {num18} * {num10}^4 / ({torsion_coeff_alpha} * {modulus_of_elasticity}) = {num15} mm";
@@ -321,11 +321,11 @@ namespace GalveZo
             msg = $"MF.k= 1/4 * {num23} * {(num10 / 1000.0)} = {num24} kNm";
             // The shear for the point load is the full load, not its reduced value.
             double num25 = q;
-            msg += $"VF.k= {num25}";
+            msg += $"\t VF.k= {num25}";
             item.AddMessage(msg);
             // Point load at midspan. The factor 1000 converts kN to N so the result is in mm.
             double num26 = (((0.020833333333333332 * num23) * 1000.0) * Math.Pow(num10, 3.0)) / (torsion_coeff_alpha * modulus_of_elasticity);
-            msg = $"wF= 1/48 * {num23} * {num10}^3 / ({torsion_coeff_alpha} * {e}) = {num26} mm";
+            msg = $"wF= 1/48 * {num23} * {num10}^3 / ({torsion_coeff_alpha} * {modulus_of_elasticity}) = {num26} mm";
             item.AddMessage(msg);
             if (num26 > w_var)
             {
