@@ -65,9 +65,9 @@ namespace ConcreteDesign.Tests
             var panel = Open<CaseEditorControl>(CalcKind.Standard, out MainForm form, out Berekening calc);
             Module301 module = ((Berekening_Module301)calc).module;
             C24Beam(module.m_prof);
+            // Each edit asks MainForm to rebuild the preview, which stores the boxes and runs the check.
             Type(panel, "TextMyEd", myEd);
             Type(panel, "TextVEd", "10");
-            panel.SetEditMode(true);
             Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
             Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
             Assert.Equal(0.606, Uc(module.Res, "6.1.7"), 3);
@@ -108,6 +108,9 @@ namespace ConcreteDesign.Tests
             Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
             Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
             Assert.Equal(shear, Uc(module.Res, "6.1.7"), 3);
+            // The report's formulas: span 3925 + half the 75 bearing at each end; V = qL/2 = 0.25 x 4 / 2.
+            Assert.Contains(module.Res.Messages, m => m.Name == "Overspanning = 3925 + 2 * 1/2 * 75 = 4000 mm");
+            Assert.Contains(module.Res.Messages, m => m.Name.EndsWith("\t Vw.k= 1/2 * 0.25 * 4 = 0.5 kN"));
             Window.Close(form);
         }
 
@@ -132,7 +135,7 @@ namespace ConcreteDesign.Tests
             Field<DevExpress.XtraEditors.RadioGroup>(panel, "RoofTypeGroup").SelectedIndex = (int)RoofType.Flat;
             Type(panel, "RoofDimensionBox", "3925");
             Type(panel, "SupportLengthBox", "75");
-            Type(panel, "RafterCountSpin", "4");
+            Type(panel, "SpacingBox", "610");
             Type(panel, "CoveringThicknessBox", "18");
             Type(panel, "CoveringModulusBox", "5000");
             Tick(panel, "CoveringCheck", false);
@@ -151,6 +154,45 @@ namespace ConcreteDesign.Tests
             Assert.Equal(0.5, module.PermanentLoad, 6);
             Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
             Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
+            Window.Close(form);
+        }
+
+        // 303, pitched roof: the rafters sit on the slope, ls = sqrt(3000² + 4500²) = 5408.3 mm; the count typed in
+        // the panel sets their spacing ls / (n + 1): n = 4 gives 5408.3 / 5 = 1081 mm (n = 3, the default, would give 1352).
+        [Fact]
+        public void PitchedRoofTakesTheRafterCountFromItsPanel()
+        {
+            var panel = Open<ItemListControl>(CalcKind.Module303, out MainForm form, out Berekening calc);
+            Module303 module = ((Berekening_Module303)calc).module;
+            Assert.Equal(RoofType.Pitched, module.m_type_dak);
+            Assert.True(Field<Control>(panel, "RafterCountSpin").Visible);
+            Type(panel, "RafterCountSpin", "4");
+            Handler(panel, "OnConfirmButtonClick");
+            Assert.Equal(4, module.RafterCount);
+            Assert.Equal(1081, module.CalcSpacing);
+            Window.Close(form);
+        }
+
+        // 304: a click on a load or size label in the drawing asks for its value (the prompt answered with 35).
+        [Theory]
+        [InlineData(DragHandle.Arrow800, "DesignShearLoad")]
+        [InlineData(DragHandle.DimensionPitch, "CentreSpacing")]
+        public void WallRackingLabelsInTheDrawingAreEdited(DragHandle label, string member)
+        {
+            var panel = Open<OptionsPanel>(CalcKind.Module304, out MainForm form, out Berekening calc);
+            Module304 module = ((Berekening_Module304)calc).module;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open is InputDialog prompt && prompt.Visible) { prompt.Value = 35; prompt.DialogResult = DialogResult.OK; return; }
+            };
+            timer.Start();
+            form.HoveredLabel = label;
+            panel.GetType().GetMethod("OnCanvasMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+            timer.Stop();
+            Assert.Equal(35.0, (double)typeof(Module304).GetField(member).GetValue(module));
             Window.Close(form);
         }
 
