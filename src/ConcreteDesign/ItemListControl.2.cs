@@ -90,6 +90,7 @@ namespace ConcreteDesign
                 c1.NewLine(2);
 
                 var p = Module.m_prof;
+                AppConstants.MainForm.SaveProfile(p);
                 var g = AppConstants.MainForm.CurrentProfile; // graphics
                 c1.NewLine(1);
                 float wspec2 = 75, hspec2 = 50;
@@ -153,6 +154,7 @@ namespace ConcreteDesign
                     }
                     gfx2.Dispose();
                     mf.Dispose();
+                    gfx1.ReleaseHdc(hdc);
 
                     width = Math.Min(c1.Graph.ClientPageSize.Width, wspec_2);
 

@@ -76,6 +76,7 @@ namespace ConcreteDesign
                 print.NewLine(2);
 
                 GalveZo.IProfile c  = Calculation.m_prof;
+                AppConstants.MainForm.SaveProfile(c);
                 ConcreteCoverForm h =  AppConstants.MainForm.CurrentProfile;
                 print.NewLine(1);
 

@@ -173,6 +173,27 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        /// <summary>302 and 303, the full report (print and print preview): the joist or purlin section is drawn and tabled from the shared profile form.</summary>
+        [Theory]
+        [InlineData(CalcKind.Module302, typeof(SetupPanel))]
+        [InlineData(CalcKind.Module303, typeof(ItemListControl))]
+        public void TimberFullReportIsWritten(CalcKind kind, Type panelType)
+        {
+            MainForm form = Window.Start();
+            Window.Call(form, "OnNewDocumentClick", null, null);
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+            Window.Call(form, "SelectModule", kind);
+            object calc = form.ProjectTree.FocusedNode.Tag;
+            Control panel = FindPanel(form, panelType);
+            Assert.NotSame(form.Builder.PrintingSystem.Graph, form.Builder.Graph);
+            panel.GetType().GetMethod("Print", new[] { calc.GetType() }).Invoke(panel, new[] { calc });
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            object module = calc.GetType().GetField("module").GetValue(calc);
+            Assert.NotEmpty(((ResultSet)module.GetType().GetField("Res").GetValue(module)).Warnings);
+            Window.Close(form);
+        }
+
         // 304: a click on a load or size label in the drawing asks for its value (the prompt answered with 35).
         [Theory]
         [InlineData(DragHandle.Arrow800, "DesignShearLoad")]
