@@ -183,7 +183,7 @@ namespace ConcreteDesign
                         {
                             offset += cellWidth;
                         }
-                        writer.SetIndent(offset);
+                        writer.SetPosition(offset);
                         string header = string.Format(StringTable.GetFormat(ids[i]));
                         if (i == 0)
                         {
@@ -231,7 +231,7 @@ namespace ConcreteDesign
 
                 writer.PrintCell(nameColumn, string.Format(StringTable.GetFormat(2693), translator.Get(1030003)), StringAlignment.Near, BorderSide.None);
                 writer.PrintCell(rangeColumn, StringTable.GetFormat(330580), StringAlignment.Near, BorderSide.None);
-                writer.SetIndent(nameColumn + rangeColumn);
+                writer.SetPosition(nameColumn + rangeColumn);
                 writer.PrintCell(separatorColumn, "", StringAlignment.Near, BorderSide.Left);
                 printColumnHeaders(nameColumn + rangeColumn + separatorColumn, new int[] { 330593, 330606, 330623, 330642, 330659, 330678 });
                 writer.PrintAddMarginBand(1f);

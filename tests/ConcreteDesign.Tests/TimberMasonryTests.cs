@@ -194,6 +194,18 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        /// <summary>304, the full report: its strength table places the column headers at their own positions and
+        /// leaves no indent behind, so the rest of the report (and the next calculation's) starts at the left margin.</summary>
+        [Fact]
+        public void WallRackingFullReportLeavesTheMarginAlone()
+        {
+            var panel = Open<OptionsPanel>(CalcKind.Module304, out MainForm form, out Berekening calc);
+            Assert.NotSame(form.Builder.PrintingSystem.Graph, form.Builder.Graph);
+            panel.Print((Berekening_Module304)calc);
+            Assert.Equal(0f, (float)form.Builder.GetType().GetField("indent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.Builder));
+            Window.Close(form);
+        }
+
         // 304: a click on a load or size label in the drawing asks for its value (the prompt answered with 35).
         [Theory]
         [InlineData(DragHandle.Arrow800, "DesignShearLoad")]
