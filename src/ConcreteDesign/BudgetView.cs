@@ -191,6 +191,15 @@ namespace ConcreteDesign
                 writer.WriteLine(String.Format(StringTable.GetFormat(33599),
                     AppConstants.MainForm.moduleLoader.GetModuleName(901).ToUpper(), calculation.omschrijving), true, "");
                 writer.AddLines(2f);
+                writer.SetFont(AppConstants.MainForm.BodyFont);
+                // The input, as the panel shows it (caption = value).
+                object[] values = { CurrentModule.Load, CurrentModule.SectionCount, CurrentModule.m_width, CurrentModule.m_height, CurrentModule.Clearance };
+                for (int i = 0; i < values.Length; i++)
+                {
+                    writer.WriteLine(captions[i + 1].Text + " = " + values[i], false, "");
+                    writer.AddLines(1f);
+                }
+                writer.AddLines(1f);
             }
             writer.SetFont(AppConstants.MainForm.BodyFont);
             AppConstants.MainForm.BuildReportPages(CurrentModule.Res.Lines);
