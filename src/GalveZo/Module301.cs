@@ -307,6 +307,8 @@ namespace GalveZo
             if (m_prof.m_A < 0)
                 return;
             ConcreteDesign.SectionData cse = parent.ToRecord(m_prof);
+            // A timber section typed as "b x h" (custom shape) keeps b in m_b1 and h in m_tf1, as SyncModuleData parses it.
+            if (cse.Shape == ConcreteDesign.SectionShape.Custom) { cse.Shape = ConcreteDesign.SectionShape.Rectangular; cse.Height = m_prof.m_tf1; }
             temp.SetSection(cse);
             double m_b = cse.Shape == ConcreteDesign.SectionShape.Rectangular ? cse.Width : cse.EquivalentWidth;
             double m_h = cse.Height;

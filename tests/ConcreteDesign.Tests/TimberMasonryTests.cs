@@ -74,6 +74,23 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // 301, the same beam entered in the profile dialog as "75x200" (custom shape: b in m_b1, h in m_tf1, no m_h):
+        // the same checks, 5 kNm: 0.677, 10 kN: 0.606.
+        [Fact]
+        public void TimberBeamTypedAsWidthByHeightIsChecked()
+        {
+            var panel = Open<CaseEditorControl>(CalcKind.Standard, out MainForm form, out Berekening calc);
+            Module301 module = ((Berekening_Module301)calc).module;
+            C24Beam(module.m_prof);
+            module.m_prof.m_shape = (int)SectionShape.Custom;
+            module.m_prof.m_h = 0; module.m_prof.m_tf1 = 200; module.m_prof.m_A = 0; module.m_prof.m_desc = "75x200";
+            Type(panel, "TextMyEd", "5");
+            Type(panel, "TextVEd", "10");
+            Assert.Equal(0.677, Uc(module.Res, "6.1.6"), 3);
+            Assert.Equal(0.606, Uc(module.Res, "6.1.7"), 3);
+            Window.Close(form);
+        }
+
         // 302, joist 75 x 200 C24 (no self weight), L = 3925 + 75 = 4000 mm, spacing 500 mm, CC2: gamma_G 1.20, gamma_Q 1.50.
         // g = 0.1 + 0.2 + 0.2 = 0.5 kN/m² -> 0.25 kN/m: M_G = 0.25 x 4² / 8 = 0.50 kNm, V_G = 0.50 kN.
         // q = 1.75 kN/m² -> 0.875 kN/m: M_Q = 1.75 kNm; M_d = 1.2 x 0.5 + 1.5 x 1.75 = 3.225 kNm.
