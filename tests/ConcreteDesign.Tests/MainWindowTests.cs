@@ -1,5 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
 using ConcreteDesign;
 using DevExpress.XtraTreeList.Nodes;
 using GalveZo;
@@ -54,6 +65,45 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // Issue 4: the PDF export of the full report through RunAction, in a licensed edition set in this
+        // call only (the program itself keeps Draft). Module 105 as in ConcreteTests (C30/37, B500B,
+        // bar 16, cover 30): sigma_sd = 500/1.15 = 434.8 N/mm2, lbd = 496.7 mm by hand.
+        [Fact]
+        public void ALicensedEditionExportsTheReportThroughRunActionAsAPdfOfTheCalculationsPages()
+        {
+            MainForm form = LicensedStart();
+            var bm = ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
+            var panel = ConcretePanels.Panel<MatrixView>(form, "matrixView");
+            ConcretePanels.Field<ComboBoxEdit>(panel, "concreteCombo").Text = "C30/37";
+            ConcretePanels.Field<ComboBoxEdit>(panel, "steelCombo").Text = "B500B";
+            ConcretePanels.Field<SpinEdit>(panel, "diameterEdit").Value = 16;
+            ConcretePanels.Field<SpinEdit>(panel, "coverEdit").Value = 30;
+            panel.SetEditMode(true);
+            panel.Render(bm);
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Window.Set(form, "CurrentFilePath", Path.Combine(folder, "project.xbf"));
+            string pdf = Path.Combine(folder, "report.pdf");
+
+            List<string> shown = null;
+            AnswerReportDialogs(pdf, () => shown = Window.AnswerMessages(() =>
+            {
+                // The program opens the written PDF through the desktop; here no program is set up to open it.
+                try { Window.Call(form, "RunAction", DrawMode.ExportPdf); }
+                catch (Win32Exception) { }
+            }));
+
+            Assert.True(File.Exists(pdf));
+            Assert.Contains(shown, text => text.Contains(pdf));
+            List<string> pages = PdfPages(pdf);
+            Assert.Equal(form.Builder.ReportSystem.Pages.Count, pages.Count);
+            // The calculation's page holds the typed input and the result, without the Draft watermark.
+            Assert.Contains(pages, page => page.Contains("C30/37") && page.Contains("B500B") && page.Contains("\u00D8 = 16 mm")
+                && page.Contains("\u03C3sd = " + 434.8.ToString("0.0") + " N/mm") && page.Contains("lbd = 497 mm"));
+            Assert.DoesNotContain(pages, page => page.Contains(form.translator.GetText(317)));
+            Window.Close(form);
+        }
+
         [Fact]
         public void UndoTakesBackAnAddedCalculationAndRedoPutsItBack()
         {
@@ -67,6 +117,115 @@ namespace ConcreteDesign.Tests
             form.Redo();
             Assert.IsType<Berekening_Module201>(form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag);
             Window.Close(form);
+        }
+            /// <summary>
+        /// Starts the window as Window.Start does, with the licensed edition set before it is shown
+        /// (the program itself keeps Draft: nothing in it sets Mode2).
+        /// </summary>
+        private static MainForm LicensedStart()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "concretedesign-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+            string root = (string)typeof(MainForm).GetMethod("GetSettingsFilePath", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            new ProfileManager(root).Select("test");
+            var form = new MainForm();
+            form.Mode2 = CheckMode.Standard;
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// Runs an action that shows the print selection dialog and then the save dialog: the first is
+        /// closed with its OK button, the PDF's path is typed in the second.
+        /// </summary>
+        private static void AnswerReportDialogs(string path, Action action)
+        {
+            var timer = new Timer { Interval = 100 };
+            bool chosen = false, saved = false;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!open.Visible || saved) continue;
+                    if (open is PrintPagesDialog selection && !chosen)
+                    {
+                        chosen = true;
+                        typeof(PrintPagesDialog).GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(selection, new object[] { null, EventArgs.Empty });
+                        return;
+                    }
+                    if (open.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(open) is SaveFileDialog save)
+                    {
+                        // Each dialog is answered once: a closing dialog stays listed while the next one is shown.
+                        saved = true;
+                        ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save)).Text = path;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(save, new object[] { null, EventArgs.Empty });
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        /// <summary>The text of each page of a PDF, read back with PdfSharp: each shown string on a line.</summary>
+        private static List<string> PdfPages(string path)
+        {
+            var pages = new List<string>();
+            PdfDocument document = PdfReader.Open(path, PdfDocumentOpenMode.Import);
+            foreach (PdfPage page in document.Pages)
+            {
+                var text = new StringBuilder();
+                Dictionary<int, string> map = null;
+                PdfDictionary fonts = page.Resources.Elements.GetDictionary("/Font");
+                foreach (CObject item in ContentReader.ReadContent(page))
+                {
+                    if (!(item is COperator op)) continue;
+                    if (op.OpCode.Name == "Tf")
+                        map = ToUnicode(fonts.Elements.GetDictionary(((CName)op.Operands[0]).Name));
+                    else if (op.OpCode.Name == "Tj")
+                        text.AppendLine(Decode(((CString)op.Operands[0]).Value, map));
+                    else if (op.OpCode.Name == "TJ")
+                    {
+                        foreach (CObject part in (CArray)op.Operands[0])
+                            if (part is CString s) text.Append(Decode(s.Value, map));
+                        text.AppendLine();
+                    }
+                }
+                pages.Add(text.ToString());
+            }
+            return pages;
+        }
+
+        /// <summary>The glyph-to-text table of a font (its ToUnicode CMap), or null for a simple font.</summary>
+        private static Dictionary<int, string> ToUnicode(PdfDictionary font)
+        {
+            PdfDictionary cmap = font?.Elements.GetDictionary("/ToUnicode");
+            if (cmap == null) return null;
+            string source = Encoding.ASCII.GetString(cmap.Stream.UnfilteredValue);
+            var map = new Dictionary<int, string>();
+            string Hex(string h) { var sb = new StringBuilder(); for (int i = 0; i + 4 <= h.Length; i += 4) sb.Append((char)Convert.ToInt32(h.Substring(i, 4), 16)); return sb.ToString(); }
+            foreach (Match m in Regex.Matches(source, @"beginbfrange(.*?)endbfrange", RegexOptions.Singleline))
+                foreach (Match r in Regex.Matches(m.Groups[1].Value, @"<(\w+)>\s*<(\w+)>\s*<(\w+)>"))
+                {
+                    int first = Convert.ToInt32(r.Groups[1].Value, 16), last = Convert.ToInt32(r.Groups[2].Value, 16), start = Convert.ToInt32(r.Groups[3].Value, 16);
+                    for (int g = first; g <= last; g++) map[g] = ((char)(start + g - first)).ToString();
+                }
+            foreach (Match m in Regex.Matches(source, @"beginbfchar(.*?)endbfchar", RegexOptions.Singleline))
+                foreach (Match r in Regex.Matches(m.Groups[1].Value, @"<(\w+)>\s*<(\w+)>"))
+                    map[Convert.ToInt32(r.Groups[1].Value, 16)] = Hex(r.Groups[2].Value);
+            return map;
+        }
+
+        private static string Decode(string bytes, Dictionary<int, string> map)
+        {
+            if (map == null) return bytes;
+            var text = new StringBuilder();
+            for (int i = 0; i + 1 < bytes.Length; i += 2)
+                text.Append(map.TryGetValue((bytes[i] << 8) | bytes[i + 1], out string c) ? c : "?");
+            return text.ToString();
         }
     }
 }
