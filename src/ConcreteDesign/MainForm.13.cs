@@ -89,8 +89,10 @@ namespace ConcreteDesign {
 
 		private void OnHelpClick(object sender, ItemClickEventArgs e) {
 			Process process = new Process() {
-				StartInfo = { FileName = "Help.pdf", Verb = "Open", WindowStyle = ProcessWindowStyle.Normal }
+				StartInfo = { FileName = Path.Combine( Application.StartupPath, "Help.pdf" ), Verb = "Open", WindowStyle = ProcessWindowStyle.Normal }
 			};
+			// Mono's shell execute does not hand a document to the desktop: its opener is called as ReportWriter.Email does.
+			if ( Environment.OSVersion.Platform == PlatformID.Unix ) process.StartInfo = new ProcessStartInfo( "xdg-open", "\"" + process.StartInfo.FileName + "\"" ) { UseShellExecute = false };
 			bool started = process.Start();
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -102,6 +103,35 @@ namespace ConcreteDesign.Tests
                 && page.Contains("\u03C3sd = " + 434.8.ToString("0.0") + " N/mm") && page.Contains("lbd = 497 mm"));
             Assert.DoesNotContain(pages, page => page.Contains(form.translator.GetText(317)));
             Window.Close(form);
+        }
+
+        // The help command hands Help.pdf beside the program (not a name relative to the current folder,
+        // which the file dialogs change) to the desktop's opener; here a stand-in opener records it.
+        [Fact]
+        public void TheHelpCommandHandsHelpPdfBesideTheProgramToTheDesktop()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string opened = Path.Combine(folder, "opened.txt");
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            string current = Environment.CurrentDirectory;
+            MainForm form = Window.Start();
+            try
+            {
+                Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+                Environment.CurrentDirectory = folder;
+                Window.Call(form, "OnHelpClick", null, null);
+                for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal(Path.Combine(Application.StartupPath, "Help.pdf"), File.ReadAllText(opened).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.CurrentDirectory = current;
+                Window.Close(form);
+            }
         }
 
         [Fact]
