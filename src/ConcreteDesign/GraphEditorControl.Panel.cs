@@ -71,10 +71,13 @@ namespace ConcreteDesign
 		{
 			MainForm.ReportWriter builder = AppConstants.MainForm.Builder;
 			builder.WriteText(calculation.omschrijving, true);
+			builder.LineFeed(1f);
 			builder.WriteText(titleLabel.Text);
+			builder.LineFeed(1f);
 			foreach (int index in checkedIndexes)
 			{
 				builder.WriteText(ItemList.Items[index].ToString());
+				builder.LineFeed(1f);
 			}
 			if (checkedIndexes.Count == 0) return;
 			string path = Path.Combine(Path.GetTempPath(), "module501_chart.png");

@@ -141,9 +141,10 @@ namespace ConcreteDesign
 		public Color headerColor = Color.FromArgb(220, 230, 241);
 		private float leftMargin = 0f, unitWidth = 100f, topMargin = 0f, footerTop = 1000f, footerBottom = 1050f;
 
-		// Drawing sizes of the dimension lines, labels and load symbols (pixels).
+		// Drawing sizes of the dimension lines, labels and load symbols (pixels); a distributed load is
+		// drawn loadMagnitudeScale high at its larger end, and stacked loads one such height apart.
 		private float arrowLength = 8f, dotSize = 3f;
-		private float loadMagnitudeScale = 1f, arrowHeadLength = 8f, arrowHeadHalfWidth = 3f, arrowShaftHalfWidth = 1f;
+		private float loadMagnitudeScale = 20f, arrowHeadLength = 8f, arrowHeadHalfWidth = 3f, arrowShaftHalfWidth = 1f;
 		public float ArrowLength = 8f, SymbolSize = 10f, MomentRadius = 12f, MomentWidth = 2f;
 		public float LabelOffset = 4f, LabelHeight = 12f, LabelOffsetX = 4f, LabelOffsetY = 4f;
 
