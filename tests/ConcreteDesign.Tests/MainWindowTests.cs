@@ -134,6 +134,62 @@ namespace ConcreteDesign.Tests
             }
         }
 
+        // The print selection dialog's choices reach the report: without the start page and the overview
+        // and with the contents, the PDF starts with the contents page and holds no start page (the
+        // window title and the date); the calculation is there. Unticking the calculation in the
+        // dialog's tree leaves its page out.
+        [Fact]
+        public void TheChoicesOfThePrintSelectionDialogShapeTheExportedReport()
+        {
+            MainForm form = LicensedStart();
+            Anchorage105(form);
+            List<string> pages = ExportPdf(form, selection =>
+            {
+                selection.optionOneCheck.Checked = false;
+                selection.optionThreeCheck.Checked = false;
+                selection.optionFiveCheck.Checked = true;
+            });
+            Assert.Contains(form.translator.GetText(833), pages[0]);
+            Assert.DoesNotContain(pages, page => page.Contains(DateTime.Today.ToShortDateString()));
+            Assert.Contains(pages, page => page.Contains("lbd = 497 mm"));
+
+            pages = ExportPdf(form, selection =>
+            {
+                var tree = (TreeView)typeof(PrintPagesDialog).GetField("calculationTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selection);
+                tree.Nodes[0].Nodes[0].Nodes[0].Checked = false;
+            });
+            Assert.DoesNotContain(pages, page => page.Contains("lbd = "));
+            Window.Close(form);
+        }
+
+        /// <summary>Module 105 with the input of ConcreteTests, added and calculated through its panel.</summary>
+        private static void Anchorage105(MainForm form)
+        {
+            var bm = ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
+            var panel = ConcretePanels.Panel<MatrixView>(form, "matrixView");
+            ConcretePanels.Field<ComboBoxEdit>(panel, "concreteCombo").Text = "C30/37";
+            ConcretePanels.Field<ComboBoxEdit>(panel, "steelCombo").Text = "B500B";
+            ConcretePanels.Field<SpinEdit>(panel, "diameterEdit").Value = 16;
+            ConcretePanels.Field<SpinEdit>(panel, "coverEdit").Value = 30;
+            panel.SetEditMode(true);
+            panel.Render(bm);
+        }
+
+        /// <summary>The export command run as the user does it (choices, file name, message); the PDF's pages as text.</summary>
+        private static List<string> ExportPdf(MainForm form, Action<PrintPagesDialog> choose)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Window.Set(form, "CurrentFilePath", Path.Combine(folder, "project.xbf"));
+            string pdf = Path.Combine(folder, "report.pdf");
+            AnswerReportDialogs(pdf, () => Window.AnswerMessages(() =>
+            {
+                try { Window.Call(form, "RunAction", DrawMode.ExportPdf); }
+                catch (Win32Exception) { }
+            }), choose);
+            return PdfPages(pdf);
+        }
+
         [Fact]
         public void UndoTakesBackAnAddedCalculationAndRedoPutsItBack()
         {
@@ -170,7 +226,7 @@ namespace ConcreteDesign.Tests
         /// Runs an action that shows the print selection dialog and then the save dialog: the first is
         /// closed with its OK button, the PDF's path is typed in the second.
         /// </summary>
-        private static void AnswerReportDialogs(string path, Action action)
+        private static void AnswerReportDialogs(string path, Action action, Action<PrintPagesDialog> choose = null)
         {
             var timer = new Timer { Interval = 100 };
             bool chosen = false, saved = false;
@@ -182,6 +238,7 @@ namespace ConcreteDesign.Tests
                     if (open is PrintPagesDialog selection && !chosen)
                     {
                         chosen = true;
+                        choose?.Invoke(selection);
                         typeof(PrintPagesDialog).GetMethod("OkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(selection, new object[] { null, EventArgs.Empty });
                         return;
                     }
