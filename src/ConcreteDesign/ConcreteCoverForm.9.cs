@@ -277,8 +277,9 @@ namespace ConcreteDesign
 
 		private void UpdateSectionProperties()
 		{
-			// Nothing is computed until contours exist.
-			if (TopLoads.Segments.Count == 0)
+			// Nothing is computed until contours exist, nor for a steel or timber profile, whose values
+			// UpdateSectionReport gives (the two share IsDirty: the first to run would win).
+			if (TopLoads.Segments.Count == 0 || ActiveTab != MaterialType.Concrete)
 			{
 				return;
 			}

@@ -298,6 +298,41 @@ namespace ConcreteDesign.Tests
 			Window.Close(form);
 		}
 
+		// A steel I-section typed in the profile editor (shape Standard, h 330, b 160, tw 7.5, tf 11.5, root radius r 18)
+		// on the shared editor that drew a concrete section before (default 300 x 500: A = 150000, I = 3.125e9).
+		// Without fillets A = 2·160·11.5 + (330 - 2·11.5)·7.5 = 3680 + 2302.5 = 5982.5 mm², the four fillets add
+		// 4·(1 - π/4)·18² = 278.2 ⇒ A = 6260.7 mm². I = 2·(160·11.5³/12 + 1840·159.25²) + 7.5·307³/12
+		// + 4·69.5·(153.5 - 0.2234·18)² = 93.37e6 + 18.08e6 + 6.21e6 = 117.67e6 mm⁴ (the fillet arcs are polygons: ±0.2 %).
+		[Fact]
+		public void ASteelProfileHandsBackItsOwnAreaAfterTheEditorDrewAConcreteSection()
+		{
+			MainForm form = Window.Start();
+			ConcreteCoverForm editor = form.CurrentProfile;
+			editor.ActiveTab = MaterialType.Concrete;
+			editor.IsDirty = false;
+			using (var bitmap = new System.Drawing.Bitmap(400, 400))
+			using (var g = System.Drawing.Graphics.FromImage(bitmap))
+			{
+				editor.DrawSection(g, 400, 400, DrawMode.Active, true, true);
+				Assert.Equal(150000.0, editor.SectionArea, 3);
+
+				// The steel profile as the modules hand it to the editor; a dimension typed clears IsDirty.
+				editor.ActiveTab = MaterialType.GeneralTab;
+				editor.plotType = SectionShape.Standard;
+				editor.displayText = "I 330";
+				editor.PrimaryValue = 330; editor.SecondaryValue = editor.SecondaryTarget = 160;
+				editor.TertiaryValue = editor.TertiaryTarget = 11.5; editor.QuaternaryValue = 7.5;
+				editor.QuinaryValue = 0; editor.SumValue = 18; editor.offsetY = 0; editor.baseAngle = 0;
+				editor.IsDirty = false;
+				// The editor's drawings: its section drawing, then the steel outline with its report.
+				editor.DrawSection(g, 400, 400, DrawMode.Active, true, true);
+				editor.DrawMohrCircle(g, 400, 400, DrawMode.Active, true);
+			}
+			Assert.InRange(editor.SectionArea, 6260.7 * 0.998, 6260.7 * 1.002);
+			Assert.InRange(editor.BendingMoment, 117.67e6 * 0.998, 117.67e6 * 1.002);
+			Window.Close(form);
+		}
+
 		[Fact]
 		public void ATimberSectionTypedAsBreadthByDepthGivesTheModulesItsDepth()
 		{
