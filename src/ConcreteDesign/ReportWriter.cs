@@ -181,9 +181,12 @@ namespace ConcreteDesign
 				}
 			}
 
-			/// <summary>A start page with the window title and the date.</summary>
+			bool startPage;
+
+			/// <summary>A start page with the window title and the date; written last, it is moved to the front by EndPages.</summary>
 			public void PrintStartPage()
 			{
+				startPage = true;
 				NewPage();
 				NewLine(10f);
 				SetTab(ClientWidth, StringAlignment.Center);
@@ -198,6 +201,13 @@ namespace ConcreteDesign
 			public void EndPages()
 			{
 				layout.End();
+				if (startPage && layout.Pages.Count > 1)
+				{
+					Page start = layout.Pages[layout.Pages.Count - 1];
+					layout.Pages.Remove(start);
+					layout.Pages.Insert(0, start);
+				}
+				startPage = false;
 				IsComplete = true;
 			}
 
@@ -394,6 +404,15 @@ namespace ConcreteDesign
 
 			void WriteRun(string text)
 			{
+				// A line break in the text goes on on the next line.
+				int lineBreak = text.IndexOf('\n');
+				if (lineBreak >= 0)
+				{
+					WriteRun(text.Substring(0, lineBreak).TrimEnd('\r'));
+					NewLine(1f);
+					WriteRun(text.Substring(lineBreak + 1));
+					return;
+				}
 				float left = x + indent;
 				float width = current.MeasureString(text, font).Width;
 				if (wrap && left + width > ClientWidth && text.IndexOf(' ') > 0)
@@ -405,7 +424,7 @@ namespace ConcreteDesign
 						string next = line.Length == 0 ? word : line + " " + word;
 						if (line.Length > 0 && left + current.MeasureString(next, font).Width > ClientWidth)
 						{
-							DrawText(line, x, ClientWidth - left, StringAlignment.Near, BorderSide.None, Color.Transparent);
+							DrawText(line, x, ClientWidth - left, StringAlignment.Near, BorderSide.None, Color.Transparent, NoWrap);
 							NewLine(1f);
 							left = x + indent;
 							line = word;
@@ -416,7 +435,7 @@ namespace ConcreteDesign
 					width = current.MeasureString(text, font).Width;
 				}
 				// The box runs to the right edge, so the text is never cut short by its own measure.
-				DrawText(text, x, Math.Max(width, ClientWidth - left), StringAlignment.Near, BorderSide.None, Color.Transparent);
+				DrawText(text, x, Math.Max(width, ClientWidth - left), StringAlignment.Near, BorderSide.None, Color.Transparent, NoWrap);
 				x += width;
 			}
 
@@ -449,12 +468,15 @@ namespace ConcreteDesign
 				x += width;
 			}
 
-			void DrawText(string text, float left, float width, StringAlignment alignment, BorderSide borders, Color back)
+			/// <summary>A run already broken to the line is drawn on one line, even when drawn a little wider than measured.</summary>
+			const StringFormatFlags NoWrap = StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
+
+			void DrawText(string text, float left, float width, StringAlignment alignment, BorderSide borders, Color back, StringFormatFlags flags = 0)
 			{
 				if (width <= 0f) return;
 				current.Font = font;
 				current.BackColor = back;
-				current.StringFormat = new BrickStringFormat(alignment, StringAlignment.Center);
+				current.StringFormat = new BrickStringFormat(alignment, StringAlignment.Center) { FormatFlags = flags };
 				current.DrawString(text, foreColor, new RectangleF(left + indent, PageTop + y, width, LineHeight), borders);
 			}
 

@@ -528,6 +528,8 @@ namespace DevExpress.XtraEditors
 				SetEditValue(spin.Value, false);
 				if (spin.Value != Value) ShowValue();
 			};
+			// typed text becomes the value as soon as it reads as a number
+			spin.TextChanged += (s, e) => { if (!Syncing && decimal.TryParse(spin.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal typed)) SetEditValue(typed, false); };
 			return spin;
 		}
 
