@@ -8,6 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Content;
 using PdfSharp.Pdf.Content.Objects;
@@ -160,6 +161,115 @@ namespace ConcreteDesign.Tests
             });
             Assert.DoesNotContain(pages, page => page.Contains("lbd = "));
             Window.Close(form);
+        }
+
+        // With the start page ticked, the start page (the window title and the date) is the report's first page and
+        // the calculation follows; the start page used to be added after all other pages.
+        [Fact]
+        public void TheStartPageIsTheFirstPageOfTheReport()
+        {
+            MainForm form = LicensedStart();
+            Anchorage105(form);
+            List<string> pages = ExportPdf(form, selection =>
+            {
+                selection.optionOneCheck.Checked = false;
+                selection.optionThreeCheck.Checked = true;
+                selection.optionFiveCheck.Checked = false;
+            });
+            string date = DateTime.Today.ToShortDateString();
+            Assert.Contains(date, pages[0]);
+            Assert.DoesNotContain(pages.GetRange(1, pages.Count - 1), page => page.Contains(date));
+            Assert.Contains(pages.GetRange(1, pages.Count - 1), page => page.Contains("lbd = 497 mm"));
+            Window.Close(form);
+        }
+
+        /// <summary>The text bricks of a printing system's pages with their places on the page.</summary>
+        private static List<KeyValuePair<TextBrick, System.Drawing.RectangleF>> TextBricks(PrintingSystemBase system)
+        {
+            FieldInfo bricks = typeof(Page).GetField("Bricks", BindingFlags.Instance | BindingFlags.NonPublic);
+            var found = new List<KeyValuePair<TextBrick, System.Drawing.RectangleF>>();
+            foreach (Page page in system.Pages)
+                foreach (var placed in (List<KeyValuePair<Brick, System.Drawing.RectangleF>>)bricks.GetValue(page))
+                    if (placed.Key is TextBrick text) found.Add(new KeyValuePair<TextBrick, System.Drawing.RectangleF>(text, placed.Value));
+            return found;
+        }
+
+        // 901 with its defaults (load 500, 3 sections, width 500, height 80, clearance 50): its verdict holds a line
+        // break. It is written as two lines, "... benodigd" and below it at the same x "1 knoop per 1 [-]"; it was one
+        // box one line high, so its second line was cut off.
+        [Fact]
+        public void ALineBreakInAReportTextStartsANewLine()
+        {
+            MainForm form = Window.Start();
+            ConcretePanels.Add<Berekening_Module901>(form, CalcKind.Module901);
+            var texts = TextBricks(form.Builder.PrintingSystem);
+            Assert.DoesNotContain(texts, t => t.Key.Text.Contains("\n"));
+            var first = texts.Find(t => t.Key.Text.StartsWith("n knooppen") && t.Key.Text.EndsWith("benodigd"));
+            var second = texts.Find(t => t.Key.Text == "1 knoop per 1 [-]");
+            Assert.NotNull(first.Key);
+            Assert.NotNull(second.Key);
+            Assert.Equal(first.Value.X, second.Value.X);
+            Assert.True(second.Value.Y > first.Value.Y);
+            Window.Close(form);
+        }
+
+        // 302 with its defaults (span 3500 + 75 = 3575 mm): the line "w.net.fin= ... > 0.004 * 3575 = 14.3 mm" is
+        // longer than the page and broken at spaces into pieces on successive lines. Each piece is drawn on one line
+        // (no wrap, no clip): drawn a little wider than measured, its last word used to wrap into a second line that
+        // the one-line box cut off, so "3575" and the like were lost.
+        [Fact]
+        public void APieceOfABrokenReportLineIsDrawnWhole()
+        {
+            MainForm form = Window.Start();
+            ConcretePanels.Add<Berekening_Module302>(form, CalcKind.Module302);
+            var texts = TextBricks(form.Builder.PrintingSystem);
+            int start = texts.FindIndex(t => t.Key.Text.StartsWith("w.net.fin"));
+            Assert.True(start >= 0);
+            var pieces = texts.GetRange(start, 2);
+            Assert.Equal(pieces[0].Value.X, pieces[1].Value.X);
+            Assert.True(pieces[1].Value.Y > pieces[0].Value.Y);
+            Assert.Contains("> 0.004 * 3575 = 14.3 mm", pieces[0].Key.Text + " " + pieces[1].Key.Text);
+            foreach (var piece in pieces)
+                Assert.Equal(System.Drawing.StringFormatFlags.NoWrap | System.Drawing.StringFormatFlags.NoClip, piece.Key.StringFormat.FormatFlags);
+            Window.Close(form);
+        }
+
+        // The preview window (no window manager gives it a close box): Escape closes it, and so does the loss of its
+        // window from outside; either way the dialog ends and the main window is enabled again.
+        [Fact]
+        public void ThePreviewClosesOnEscapeAndWhenItsWindowIsDestroyed()
+        {
+            MainForm form = Window.Start();
+            var preview = form.Builder.PreviewForm;
+            MethodInfo key = typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+            int step = 0;
+            foreach (Action<Form> close in new Action<Form>[]
+            {
+                f => DestroyFromOutside(f.Handle),
+                f => { Message m = Message.Create(f.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero); key.Invoke(f, new object[] { m, Keys.Escape }); },
+            })
+            {
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) => { timer.Stop(); timer.Dispose(); close(preview); };
+                timer.Start();
+                preview.ShowDialog(form);
+                step++;
+                Assert.False(preview.Visible, "visible after " + step);
+                Assert.True(form.Enabled, "main window disabled after " + step);
+            }
+            Window.Close(form);
+        }
+
+        [System.Runtime.InteropServices.DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [System.Runtime.InteropServices.DllImport("libX11")] static extern int XDestroyWindow(IntPtr display, IntPtr window);
+        [System.Runtime.InteropServices.DllImport("libX11")] static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>Destroys a window through a connection of its own, as another program on the display can.</summary>
+        private static void DestroyFromOutside(IntPtr window)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XDestroyWindow(display, window);
+            XCloseDisplay(display);
         }
 
         /// <summary>Module 105 with the input of ConcreteTests, added and calculated through its panel.</summary>
