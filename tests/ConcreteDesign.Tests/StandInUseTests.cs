@@ -59,8 +59,9 @@ namespace ConcreteDesign.Tests
             var spin = ConcretePanels.Field<DevExpress.XtraEditors.SpinEdit>(panel, "sectionCountSpin");
             Assert.Equal(3, calc.module.SectionCount);
             double before = H3(form);
-            // typing: only the text of the hosted box changes
-            spin.Controls[0].Text = "6";
+            // typing: only the text of the number box's own text box changes
+            foreach (Control box in spin.Controls[0].Controls)
+                if (box is TextBox) box.Text = "6";
             Application.DoEvents();
             Assert.Equal(6m, spin.Value);
             Assert.Equal(6, calc.module.SectionCount);
