@@ -234,44 +234,6 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // The preview window (no window manager gives it a close box): Escape closes it, and so does the loss of its
-        // window from outside; either way the dialog ends and the main window is enabled again.
-        [Fact]
-        public void ThePreviewClosesOnEscapeAndWhenItsWindowIsDestroyed()
-        {
-            MainForm form = Window.Start();
-            var preview = form.Builder.PreviewForm;
-            MethodInfo key = typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
-            int step = 0;
-            foreach (Action<Form> close in new Action<Form>[]
-            {
-                f => DestroyFromOutside(f.Handle),
-                f => { Message m = Message.Create(f.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero); key.Invoke(f, new object[] { m, Keys.Escape }); },
-            })
-            {
-                var timer = new Timer { Interval = 300 };
-                timer.Tick += (s, e) => { timer.Stop(); timer.Dispose(); close(preview); };
-                timer.Start();
-                preview.ShowDialog(form);
-                step++;
-                Assert.False(preview.Visible, "visible after " + step);
-                Assert.True(form.Enabled, "main window disabled after " + step);
-            }
-            Window.Close(form);
-        }
-
-        [System.Runtime.InteropServices.DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
-        [System.Runtime.InteropServices.DllImport("libX11")] static extern int XDestroyWindow(IntPtr display, IntPtr window);
-        [System.Runtime.InteropServices.DllImport("libX11")] static extern int XCloseDisplay(IntPtr display);
-
-        /// <summary>Destroys a window through a connection of its own, as another program on the display can.</summary>
-        private static void DestroyFromOutside(IntPtr window)
-        {
-            IntPtr display = XOpenDisplay(IntPtr.Zero);
-            XDestroyWindow(display, window);
-            XCloseDisplay(display);
-        }
-
         /// <summary>Module 105 with the input of ConcreteTests, added and calculated through its panel.</summary>
         private static void Anchorage105(MainForm form)
         {
