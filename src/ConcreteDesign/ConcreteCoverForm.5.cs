@@ -318,11 +318,13 @@ namespace ConcreteDesign
                 extraOptionsCombo.Properties.Items[2].CheckState = ((ConcreteProfile.m_heated_side & CoefficientTable.SideEnum.Top) == CoefficientTable.SideEnum.Top ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked);
                 extraOptionsCombo.Properties.Items[3].CheckState = ((ConcreteProfile.m_heated_side & CoefficientTable.SideEnum.Left) == CoefficientTable.SideEnum.Left ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked);
 
+                // Service class and timber product are shown for every profile: a class picked on
+                // a steel profile turns it to timber and reads both back on OK.
+                this.languageCombo.SelectedIndex = (int)TimberProfile.m_klimaatklasse;
+                this.notesCombo.SelectedIndex = (int)TimberProfile.m_materiaal_type;
                 if (ActiveTab == MaterialType.SectionTab)
                 {
                     this.optionThreeCombo.Text = SteelCatalog.GetStrengthClassText(TimberProfile.m_sterkteklasse);
-                    this.languageCombo.SelectedIndex = (int)TimberProfile.m_klimaatklasse;
-                    this.notesCombo.SelectedIndex = (int)TimberProfile.m_materiaal_type;
                 }
                 else if (ActiveTab == MaterialType.Wood)
                 {

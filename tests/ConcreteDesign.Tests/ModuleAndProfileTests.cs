@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using ConcreteDesign;
@@ -347,6 +348,44 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(100.0, editor.SecondaryValue);
 			Assert.Equal(200.0, editor.TertiaryValue);
 			Assert.Equal(200.0, editor.PrimaryValue);
+			Window.Close(form);
+		}
+	
+		[Fact]
+		public void ATimberStrengthClassPickedInTheProfileEditorReaches301()
+		{
+			MainForm form = Window.Start();
+			Window.Call(form, "OnNewDocumentClick", null, null);
+			var m301 = (Module301)Add(form, CalcKind.Module301);
+			// 75 x 200 typed as b x h, M = 5 kNm; the new profile is C14, solid timber, service class 1, permanent:
+			// kmod 0.6, gamma_M 1.3, W = 75 x 200² / 6 = 500 000 mm³, sigma = 10.0 N/mm².
+			m301.m_prof.m_shape = (int)SectionShape.Custom;
+			m301.m_prof.m_b1 = 75; m301.m_prof.m_tf1 = 200; m301.m_prof.m_desc = "75x200";
+			m301.m_MyEd = 5;
+			m301.RunCheck();
+			// C14: f_m,d = 0.6 x 14 / 1.3 = 6.462: 1.548.
+			Assert.Equal(1.548, m301.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Value, 3);
+			ConcreteCoverForm editor = form.CurrentProfile;
+			BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+			var classes = (DevExpress.XtraEditors.ComboBoxEdit)typeof(ConcreteCoverForm).GetField("optionThreeCombo", hidden).GetValue(editor);
+			var ok = (DevExpress.XtraEditors.SimpleButton)typeof(ConcreteCoverForm).GetField("PrimaryButton", hidden).GetValue(editor);
+			List<string> offered = new List<string>();
+			editor.Shown += (s, e) =>
+			{
+				foreach (object item in classes.Properties.Items) offered.Add(item.ToString());
+				classes.SelectedIndex = offered.IndexOf("C24");
+				ok.PerformClick();
+			};
+			form.EditProfile(m301.m_prof, false);
+			// Every class of the timber engine is offered (EN 338 C14..C50, D18..D70, EN 14080 GL..h/c).
+			Assert.Equal(Enum.GetNames(typeof(En1995Model.StrengthClass)), offered.ToArray());
+			Assert.Equal(En1995Model.StrengthClass.C24, m301.m_prof.m_timber.m_sterkteklasse);
+			Assert.Equal(MaterialType.Timber, (MaterialType)m301.m_prof.m_materialtype);
+			Assert.Equal(En1995Model.ClimateClass.Class1, m301.m_prof.m_timber.m_klimaatklasse);
+			Assert.Equal(En1995Model.MaterialType.SolidTimber, m301.m_prof.m_timber.m_materiaal_type);
+			// C24: f_m,d = 0.6 x 24 / 1.3 = 11.077: 10.0 / 11.077 = 0.903.
+			m301.RunCheck();
+			Assert.Equal(0.903, m301.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Value, 3);
 			Window.Close(form);
 		}
 	}
