@@ -402,8 +402,25 @@ namespace ConcreteDesign
 				return from + current.MeasureString(" ", font).Width;
 			}
 
+			static readonly System.Text.RegularExpressions.Regex MarkupTag = new System.Text.RegularExpressions.Regex(@"<(/?b|size=\d+|/size)>");
+
 			void WriteRun(string text)
 			{
+				// Bold and size tags in a text (Module202 and Module304 write them) set the font of the pieces between them.
+				if (text.IndexOf('<') >= 0 && MarkupTag.IsMatch(text))
+				{
+					Font before = font;
+					string[] pieces = MarkupTag.Split(text);
+					for (int i = 0; i < pieces.Length; i++)
+					{
+						if (i % 2 == 0) { if (pieces[i].Length > 0) WriteRun(pieces[i]); continue; }
+						string tag = pieces[i];
+						if (tag == "b" || tag == "/b") SetFont(new Font(font, tag == "b" ? font.Style | FontStyle.Bold : font.Style & ~FontStyle.Bold));
+						else SetFontSize(tag == "/size" ? before.Size : float.Parse(tag.Substring(5)));
+					}
+					SetFont(before);
+					return;
+				}
 				// A line break in the text goes on on the next line.
 				int lineBreak = text.IndexOf('\n');
 				if (lineBreak >= 0)

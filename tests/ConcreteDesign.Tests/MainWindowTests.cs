@@ -213,6 +213,19 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // 202 heads each check with its name between bold tags ("<b>" ... "</b>"): the report sets that text in bold
+        // and prints no tag.
+        [Fact]
+        public void BoldTagsOfAReportLineSetTheFontAndAreNotPrinted()
+        {
+            MainForm form = Window.Start();
+            ConcretePanels.Add<Berekening_Module202>(form, CalcKind.Module202);
+            var texts = TextBricks(form.Builder.PrintingSystem);
+            Assert.DoesNotContain(texts, t => t.Key.Text.Contains("<b>") || t.Key.Text.Contains("</b>"));
+            Assert.Contains(texts, t => t.Key.Text.Trim().Length > 0 && t.Key.Font.Bold);
+            Window.Close(form);
+        }
+
         // 302 with its defaults (span 3500 + 75 = 3575 mm): the line "w.net.fin= ... > 0.004 * 3575 = 14.3 mm" is
         // longer than the page and broken at spaces into pieces on successive lines. Each piece is drawn on one line
         // (no wrap, no clip): drawn a little wider than measured, its last word used to wrap into a second line that
