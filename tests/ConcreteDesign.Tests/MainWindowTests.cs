@@ -289,23 +289,8 @@ namespace ConcreteDesign.Tests
             Assert.IsType<Berekening_Module201>(form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag);
             Window.Close(form);
         }
-            /// <summary>
-        /// Starts the window as Window.Start does, with the licensed edition set before it is shown
-        /// (the program itself keeps Draft: nothing in it sets Mode2).
-        /// </summary>
-        private static MainForm LicensedStart()
-        {
-            string home = Path.Combine(Path.GetTempPath(), "concretedesign-tests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
-            string root = (string)typeof(MainForm).GetMethod("GetSettingsFilePath", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            new ProfileManager(root).Select("test");
-            var form = new MainForm();
-            form.Mode2 = CheckMode.Standard;
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
+        /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
+        private static MainForm LicensedStart() => Window.Start(form => form.Mode2 = CheckMode.Standard);
 
         /// <summary>
         /// Runs an action that shows the print selection dialog and then the save dialog: the first is

@@ -11,29 +11,6 @@ namespace ConcreteDesign.Tests
 	/// <summary>Steel screens 203-211 (issue 12), each driven as MainForm drives it.</summary>
 	public class SteelScreenTests
 	{
-		static T Add<T>(MainForm form, CalcKind kind) where T : Berekening
-		{
-			Window.Call(form, "OnNewDocumentClick", null, null);
-			form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
-			Window.Call(form, "SelectModule", kind);
-			return (T)form.ProjectTree.FocusedNode.Tag;
-		}
-
-		static Control Panel(MainForm form, string field)
-		{
-			var panel = (Control)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-			Assert.NotNull(panel);
-			Assert.NotNull(panel.Parent);
-			return panel;
-		}
-
-		static void Type(Control panel, string field, string text)
-		{
-			var c = (Control)panel.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(panel);
-			c.Text = text;
-			Application.DoEvents();
-		}
-
 		/// <summary>An angle 70 x 20, stored as the profile editor stores it (Module207 reads shape 8 as an angle), on a
 		/// 20 mm gusset: thick enough that the bolts, not bearing, govern the bolt row.</summary>
 		static void Angle(Module207 m)
@@ -43,13 +20,6 @@ namespace ConcreteDesign.Tests
 			m.m_prof.m_tf1 = m.m_prof.m_tf2 = 20;
 			m.m_tschetspl = 20;
 			m.m_prof.A = 20 * (70 + 70 - 20);
-		}
-
-		/// <summary>The largest unity check the module put in its result list.</summary>
-		static NamedValue Governing(ResultSet res)
-		{
-			Assert.NotEmpty(res.Warnings);
-			return res.Warnings.OrderByDescending(w => w.Value).First();
 		}
 
 		/// <summary>A click on a label of a panel's drawing (the label hovered as the drawing marks it), the value prompt answered.</summary>
@@ -95,13 +65,13 @@ namespace ConcreteDesign.Tests
 		public void BoltedMemberEndScreen(string bolts, double uc, ResultInfo verdict)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module206>(form, CalcKind.Module206);
-			Control panel = Panel(form, "module206Panel");
+			var calc = ConcretePanels.Add<Berekening_Module206>(form, CalcKind.Module206);
+			Control panel = SteelTests.Panel(form, "module206Panel");
 			Angle(calc.module);
-			Type(panel, "boltRowsSpin", "4");
-			Type(panel, "boltRowsSpin", bolts);
+			SteelTests.Type(panel, "boltRowsSpin", "4");
+			SteelTests.Type(panel, "boltRowsSpin", bolts);
 			Assert.Equal(int.Parse(bolts), calc.module.m_nbout);
-			NamedValue w = Governing(calc.module.Res);
+			NamedValue w = SteelTests.Governing(calc.module.Res);
 			Assert.Equal(uc, w.Value, 3);
 			Assert.Equal(verdict, w.Kind);
 			Window.Close(form);
@@ -113,12 +83,12 @@ namespace ConcreteDesign.Tests
 		public void GussetScreen()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module207>(form, CalcKind.Module207);
-			Control panel = Panel(form, "module207Panel");
+			var calc = ConcretePanels.Add<Berekening_Module207>(form, CalcKind.Module207);
+			Control panel = SteelTests.Panel(form, "module207Panel");
 			Angle(calc.module);
-			Type(panel, "forceEdit", "50");
+			SteelTests.Type(panel, "forceEdit", "50");
 			Assert.Equal(50.0, calc.module.m_FEd);
-			NamedValue w = Governing(calc.module.Res);
+			NamedValue w = SteelTests.Governing(calc.module.Res);
 			Assert.Equal(1.699, w.Value, 3);
 			Assert.Equal(ResultInfo.Fail, w.Kind);
 			Window.Close(form);
@@ -135,15 +105,15 @@ namespace ConcreteDesign.Tests
 		public void BeamToGirderScreen(string grade, double uc)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
-			Control panel = Panel(form, "module210Panel");
+			var calc = ConcretePanels.Add<Berekening_Module210>(form, CalcKind.Module210);
+			Control panel = SteelTests.Panel(form, "module210Panel");
 			Module210 m = calc.module;
 			m.m_prof.m_tw = m.m_ligger_rechts.m_prof.m_tw = m.m_ligger_links.m_prof.m_tw = 7.5;
-			Type(panel, "sizeSpinEdit", "2");
-			Type(panel, "unitComboBox", grade);
+			SteelTests.Type(panel, "sizeSpinEdit", "2");
+			SteelTests.Type(panel, "unitComboBox", grade);
 			Assert.Equal(grade, m.m_boutkwaliteit);
 			Assert.Equal(2, m.m_ligger_links.m_nboutrijen);
-			NamedValue w = Governing(m.Res);
+			NamedValue w = SteelTests.Governing(m.Res);
 			Assert.Equal(uc, w.Value, 3);
 			Assert.Equal(ResultInfo.Pass, w.Kind);
 			Window.Close(form);
@@ -159,10 +129,10 @@ namespace ConcreteDesign.Tests
 		public void ColumnBaseScreen(string shear, double uc, ResultInfo verdict)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
-			Control panel = Panel(form, "filterView");
+			var calc = ConcretePanels.Add<Berekening_Module211>(form, CalcKind.Module211);
+			Control panel = SteelTests.Panel(form, "filterView");
 			Module211 m = calc.module;
-			Type(panel, "yEdit", shear);
+			SteelTests.Type(panel, "yEdit", shear);
 			Assert.Equal(double.Parse(shear), m.ShearForce);
 			Assert.Equal(uc, m.UC_Afschuiving, 3);
 			Assert.Contains(m.Res.Warnings, w => w.Kind == verdict && System.Math.Abs(w.Value - m.UC_Afschuiving) < 1e-9);
@@ -174,8 +144,8 @@ namespace ConcreteDesign.Tests
 		public void BeamToGirderReportHoldsTheCurrentForce()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
-			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			var calc = ConcretePanels.Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)SteelTests.Panel(form, "module210Panel");
 			calc.module.m_VEdr = 77;
 			var texts = ReportTexts(form, () => panel.Print(calc));
 			Assert.Contains(texts, t => t.StartsWith("VEd / VRd,b: 77.0 /"));
@@ -187,8 +157,8 @@ namespace ConcreteDesign.Tests
 		public void BeamToGirderSectionStartsOnANewPage()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
-			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			var calc = ConcretePanels.Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)SteelTests.Panel(form, "module210Panel");
 			form.OptionsForm.NewPageCheck.Checked = true;
 			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
 			form.Builder.Graph = ps.Graph;
@@ -212,8 +182,8 @@ namespace ConcreteDesign.Tests
 		public void BeamToGirderForceEditedOnTheDrawing(DragHandle label, double right, double left)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module210>(form, CalcKind.Module210);
-			var panel = (BeamDiagramControl)Panel(form, "module210Panel");
+			var calc = ConcretePanels.Add<Berekening_Module210>(form, CalcKind.Module210);
+			var panel = (BeamDiagramControl)SteelTests.Panel(form, "module210Panel");
 			ClickLabel(form, panel, "ApplyEditCommand", label, 90);
 			Assert.Equal(right, calc.module.m_VEdr);
 			Assert.Equal(left, calc.module.m_VEdl);
@@ -228,8 +198,8 @@ namespace ConcreteDesign.Tests
 		public void ColumnBaseDimensionEditedOnTheSketch(DragHandle label, double answer, double spacing, double firstRow, double anchorLength)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
-			Control panel = Panel(form, "filterView");
+			var calc = ConcretePanels.Add<Berekening_Module211>(form, CalcKind.Module211);
+			Control panel = SteelTests.Panel(form, "filterView");
 			ClickLabel(form, panel, "OnCanvasMouseMove", label, answer);
 			Module211 m = calc.module;
 			Assert.Equal(spacing, m.LeftRowSpacing);
@@ -246,8 +216,8 @@ namespace ConcreteDesign.Tests
 		public void ColumnBaseReportHoldsTheLinesOfTheCurrentInput(double foundation, bool tooThin)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module211>(form, CalcKind.Module211);
-			var panel = (AnchorBoltReportControl)Panel(form, "filterView");
+			var calc = ConcretePanels.Add<Berekening_Module211>(form, CalcKind.Module211);
+			var panel = (AnchorBoltReportControl)SteelTests.Panel(form, "filterView");
 			calc.module.ConcreteThickness = foundation;
 			var texts = ReportTexts(form, () => panel.Print(calc));
 			Assert.Equal(tooThin, texts.Any(t => t.Contains("verankeringslengte")));
@@ -261,8 +231,8 @@ namespace ConcreteDesign.Tests
 		public void BuiltUpSectionScreen()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module205>(form, CalcKind.Module205);
-			Control panel = Panel(form, "exportView");
+			var calc = ConcretePanels.Add<Berekening_Module205>(form, CalcKind.Module205);
+			Control panel = SteelTests.Panel(form, "exportView");
 			Module205 m = calc.module;
 			m.Centerprof.Clear();
 			foreach (double z in new[] { -5.0, 5.0 })
@@ -281,7 +251,7 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(2, list.Items.Count);
 			list.SelectedIndex = 1;
 			Application.DoEvents();
-			Type(panel, "secondSpinEdit", "95");
+			SteelTests.Type(panel, "secondSpinEdit", "95");
 			Assert.Equal(95.0, m.Centerprof[1].z);
 			Assert.Equal(2000.0, m.Area, 3);
 			Assert.Equal(1e7 / 6, m.InertiaY, 0);
@@ -300,14 +270,14 @@ namespace ConcreteDesign.Tests
 		public void BeamToColumnExtendedPlateLayout()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
-			Control panel = Panel(form, "listGridView");
+			var calc = ConcretePanels.Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = SteelTests.Panel(form, "listGridView");
 			Module203 m = calc.module;
 			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
 			{
 				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
 			}
-			Type(panel, "RightBoltCombo", "M 20");
+			SteelTests.Type(panel, "RightBoltCombo", "M 20");
 			Ligger g = m.m_ligger_rechts;
 			Assert.Equal(-25.0, g.m_u1);
 			Assert.Equal(400.0, g.m_hplaat);
@@ -322,14 +292,14 @@ namespace ConcreteDesign.Tests
 		public void BeamToColumnBoltGauge()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
-			Control panel = Panel(form, "listGridView");
+			var calc = ConcretePanels.Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = SteelTests.Panel(form, "listGridView");
 			Module203 m = calc.module;
 			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
 			{
 				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
 			}
-			Type(panel, "LeftBoltCombo", "M 20");
+			SteelTests.Type(panel, "LeftBoltCombo", "M 20");
 			Assert.Equal(80.0, m.m_ligger_links.m_shor);
 			Assert.Equal(80.0, m.m_ligger_rechts.m_shor);
 			Window.Close(form);
@@ -340,15 +310,15 @@ namespace ConcreteDesign.Tests
 		public void BeamToColumnScreen(string grade, double uc)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module203>(form, CalcKind.Module203);
-			Control panel = Panel(form, "listGridView");
+			var calc = ConcretePanels.Add<Berekening_Module203>(form, CalcKind.Module203);
+			Control panel = SteelTests.Panel(form, "listGridView");
 			Module203 m = calc.module;
 			foreach (IProfile p in new[] { m.m_prof_kolom, m.m_ligger_rechts.m_prof, m.m_ligger_links.m_prof })
 			{
 				p.m_h = 330; p.m_b1 = p.m_b2 = 160; p.m_tw = 7.5; p.m_tf1 = p.m_tf2 = 11.5; p.m_r2 = 18;
 			}
-			Type(panel, "RightBoltCombo", "M 20");
-			Type(panel, "BoltQualityCombo", grade);
+			SteelTests.Type(panel, "RightBoltCombo", "M 20");
+			SteelTests.Type(panel, "BoltQualityCombo", grade);
 			Assert.Equal(grade, m.m_boutkwaliteit);
 			NamedValue w = m.Res.Warnings.Single(x => x.Name.StartsWith("Vj,Ed / Vj,Rd"));
 			Assert.Equal(uc, w.Value, 3);

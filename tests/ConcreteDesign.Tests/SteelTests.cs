@@ -10,17 +10,8 @@ namespace ConcreteDesign.Tests
 	/// <summary>Steel modules 201-211 (issues 7 and 12): the engine through each module's own entry point, and each screen driven as MainForm drives it.</summary>
 	public class SteelTests
 	{
-		/// <summary>New document, program node focused, SelectModule: the calculation MainForm adds (its panel is docked).</summary>
-		static T Add<T>(MainForm form, CalcKind kind) where T : Berekening
-		{
-			Window.Call(form, "OnNewDocumentClick", null, null);
-			form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
-			Window.Call(form, "SelectModule", kind);
-			return (T)form.ProjectTree.FocusedNode.Tag;
-		}
-
 		/// <summary>The panel MainForm keeps in one of its fields; it must be the one docked in the panel area.</summary>
-		static Control Panel(MainForm form, string field)
+		internal static Control Panel(MainForm form, string field)
 		{
 			var panel = (Control)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
 			Assert.NotNull(panel);
@@ -29,7 +20,7 @@ namespace ConcreteDesign.Tests
 		}
 
 		/// <summary>Types a value into a control of the panel (the editor's change handler asks MainForm to recalculate).</summary>
-		static void Type(Control panel, string field, string text)
+		internal static void Type(Control panel, string field, string text)
 		{
 			var c = (Control)panel.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(panel);
 			c.Text = text;
@@ -37,7 +28,7 @@ namespace ConcreteDesign.Tests
 		}
 
 		/// <summary>The largest unity check the module put in its result list.</summary>
-		static NamedValue Governing(ResultSet res)
+		internal static NamedValue Governing(ResultSet res)
 		{
 			Assert.NotEmpty(res.Warnings);
 			return res.Warnings.OrderByDescending(w => w.Value).First();
@@ -53,7 +44,7 @@ namespace ConcreteDesign.Tests
 		public void FilletWeldByTheDirectionalMethod(double fx, double uc, ResultInfo verdict)
 		{
 			MainForm form = Window.Start();
-			Module201 m = Add<Berekening_Module201>(form, CalcKind.Module201).module;
+			Module201 m = ConcretePanels.Add<Berekening_Module201>(form, CalcKind.Module201).module;
 			m.DesignForceX = fx;
 			m.RunCalculation(false);
 			NamedValue w = Governing(m.Res);
@@ -72,7 +63,7 @@ namespace ConcreteDesign.Tests
 		public void BoltSpacingLimits(int e2, double uc, ResultInfo verdict)
 		{
 			MainForm form = Window.Start();
-			Module202 m = Add<Berekening_Module202>(form, CalcKind.Module202).module;
+			Module202 m = ConcretePanels.Add<Berekening_Module202>(form, CalcKind.Module202).module;
 			m.Edge2Distance = e2;
 			m.RunCheck(true);
 			NamedValue w = Governing(m.Res);
@@ -92,7 +83,7 @@ namespace ConcreteDesign.Tests
 		public void FlexuralBucklingOfAColumn(double n, double uc, ResultInfo verdict)
 		{
 			MainForm form = Window.Start();
-			Module204 m = Add<Berekening_Module204>(form, CalcKind.Module204).module;
+			Module204 m = ConcretePanels.Add<Berekening_Module204>(form, CalcKind.Module204).module;
 			m.m_prof.Description = "CHS 100x5";
 			m.Length = m.BucklingLengthY = m.BucklingLengthZ = m.BucklingLength = 3200;
 			m.AxialForce = n;
@@ -113,7 +104,7 @@ namespace ConcreteDesign.Tests
 		public void BuiltUpSectionClassAndProperties(double t, ClassLimit expected)
 		{
 			MainForm form = Window.Start();
-			Module205 m = Add<Berekening_Module205>(form, CalcKind.Module205).module;
+			Module205 m = ConcretePanels.Add<Berekening_Module205>(form, CalcKind.Module205).module;
 			m.Centerprof.Clear();
 			foreach (double z in new[] { -t / 2, t / 2 })
 			{
@@ -143,7 +134,7 @@ namespace ConcreteDesign.Tests
 		public void BuiltUpSectionPartDeleted()
 		{
 			MainForm form = Window.Start();
-			Module205 m = Add<Berekening_Module205>(form, CalcKind.Module205).module;
+			Module205 m = ConcretePanels.Add<Berekening_Module205>(form, CalcKind.Module205).module;
 			Control panel = Panel(form, "exportView");
 			m.Centerprof.Clear();
 			foreach (double z in new[] { -5.0, 5.0 })
@@ -177,7 +168,7 @@ namespace ConcreteDesign.Tests
 		public void GussetConnectionKindChosen(ConnectionType kind)
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module207>(form, CalcKind.Module207);
+			var calc = ConcretePanels.Add<Berekening_Module207>(form, CalcKind.Module207);
 			Control panel = Panel(form, "module207Panel");
 			var combo = (DevExpress.XtraEditors.ComboBoxEdit)panel.GetType().GetField("connectionTypeCombo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
 			combo.SelectedIndex = combo.Properties.Items.IndexOf(kind.ToString());
@@ -197,7 +188,7 @@ namespace ConcreteDesign.Tests
 		public void PinConnection(double fed, double uc, ResultInfo verdict)
 		{
 			MainForm form = Window.Start();
-			Module209 m = Add<Berekening_Module209>(form, CalcKind.Module209).module;
+			Module209 m = ConcretePanels.Add<Berekening_Module209>(form, CalcKind.Module209).module;
 			m.m_bvervangbaar = false;
 			m.DesignShearForce = fed;
 			m.RunCheck();
@@ -214,7 +205,7 @@ namespace ConcreteDesign.Tests
 		public void WeldScreen()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module201>(form, CalcKind.Module201);
+			var calc = ConcretePanels.Add<Berekening_Module201>(form, CalcKind.Module201);
 			Control panel = Panel(form, "module201Panel");
 			Type(panel, "forceXEdit", "100");
 			Assert.Equal(100.0, calc.module.DesignForceX);
@@ -228,7 +219,7 @@ namespace ConcreteDesign.Tests
 		public void BoltSpacingScreen()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module202>(form, CalcKind.Module202);
+			var calc = ConcretePanels.Add<Berekening_Module202>(form, CalcKind.Module202);
 			Control panel = Panel(form, "module202Panel");
 			Type(panel, "edge2Edit", "15");
 			Assert.Equal(15, calc.module.Edge2Distance);
@@ -244,7 +235,7 @@ namespace ConcreteDesign.Tests
 		public void MemberBucklingScreen()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module204>(form, CalcKind.Module204);
+			var calc = ConcretePanels.Add<Berekening_Module204>(form, CalcKind.Module204);
 			Control panel = Panel(form, "importView");
 			Type(panel, "profileEdit", "CHS 100x5");
 			foreach (string length in new[] { "lengthEdit", "bucklingLengthYEdit", "bucklingLengthZEdit", "bucklingLengthEdit" })
@@ -263,7 +254,7 @@ namespace ConcreteDesign.Tests
 		public void PinScreen()
 		{
 			MainForm form = Window.Start();
-			var calc = Add<Berekening_Module209>(form, CalcKind.Module209);
+			var calc = ConcretePanels.Add<Berekening_Module209>(form, CalcKind.Module209);
 			Control panel = Panel(form, "module209Panel");
 			Type(panel, "forceEdit", "300");
 			Assert.Equal(300.0, calc.module.DesignShearForce);

@@ -13,7 +13,8 @@ namespace ConcreteDesign.Tests
     /// </summary>
     internal static class Window
     {
-        public static MainForm Start()
+        /// <summary>Starts the window; beforeShow runs on it before it is shown.</summary>
+        public static MainForm Start(Action<MainForm> beforeShow = null)
         {
             string home = Path.Combine(Path.GetTempPath(), "concretedesign-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
@@ -21,6 +22,7 @@ namespace ConcreteDesign.Tests
             string root = (string)typeof(MainForm).GetMethod("GetSettingsFilePath", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             new ProfileManager(root).Select("test");
             var form = new MainForm();
+            beforeShow?.Invoke(form);
             form.Show();
             Application.DoEvents();
             return form;
