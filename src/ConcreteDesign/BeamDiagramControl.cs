@@ -35,7 +35,7 @@ namespace ConcreteDesign
                 // a new page instead of continuing the current one.
                 if (AppConstants.MainForm.OptionsForm.ReportColumnItem.Checked)
                 {
-                    AppConstants.MainForm.StartNewPage();
+                    AppConstants.MainForm.StartNewReport();
                 }
                 else
                 {

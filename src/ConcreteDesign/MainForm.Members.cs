@@ -393,7 +393,7 @@ namespace ConcreteDesign
 		public void StartNewPage() => NewPage();
 		public void NewReportPage() => NewPage();
 		public void InsertPageBreak() => NewPage();
-		public void StartNewReport() => Builder.Reset();
+		public void StartNewReport() => NewPage();
 		public void PrintTitleBlock() => WriteHeader();
 		public void AffdrukEenPaginaCurveDia() => NewPage();
 		public void PrepareRTF_doorsnedes() => PrepareExport();
