@@ -265,7 +265,7 @@ namespace ConcreteDesign
 		public void UpdateDrawing() => Recalculate();
 		public void VisualiseerHele() => Recalculate();
 		public void profileChanged() => Recalculate();
-		public void ApplyGraphPercentageMax() => Recalculate();
+		public void ApplyGraphPercentageMax() => NewPage();
 		public void StartCalculation() => Recalculate();
 		public void RefreshAll() => Recalculate();
 

@@ -106,6 +106,39 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // Issue 19: 102 and 106 with their defaults in one project, the whole report with the dialog's defaults (each
+        // calculation on a new page). 106 asked for its new page through a name that rebuilt the embedded preview and
+        // so put the report's position back to the top of its first page: 106's lines were drawn over 102's.
+        [Fact]
+        public void TheWholeReportOfTwoCalculationsDrawsNoLineOverAnother()
+        {
+            MainForm form = LicensedStart();
+            ConcretePanels.Add<Berekening_Module102>(form, CalcKind.Module102);
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+            Window.Call(form, "SelectModule", CalcKind.Module106);
+            ExportPdf(form, null);
+            var texts = TextBricks(form.Builder.ReportSystem).FindAll(t => t.Key.Text.Trim().Length > 0).ConvertAll(t => Ink(form, t.Key));
+            Assert.Contains(texts, t => t.Key.Contains("106"));
+            // Lines set at least three quarters of a line apart, or side by side, are not drawn over each other.
+            for (int i = 0; i < texts.Count; i++)
+                for (int j = i + 1; j < texts.Count; j++)
+                {
+                    var common = System.Drawing.RectangleF.Intersect(texts[i].Value, texts[j].Value);
+                    Assert.False(common.Width > 0.5f && common.Height > Math.Min(texts[i].Value.Height, texts[j].Value.Height) / 4, texts[i].Key + " / " + texts[j].Key);
+                }
+            Window.Close(form);
+        }
+
+        /// <summary>A text brick's text and where in the document it is drawn: its measured width, placed by its alignment in the brick.</summary>
+        private static KeyValuePair<string, System.Drawing.RectangleF> Ink(MainForm form, TextBrick text)
+        {
+            System.Drawing.RectangleF box = text.Rect;
+            float width = Math.Min(box.Width, form.Builder.Graph.MeasureString(text.Text, text.Font).Width);
+            float left = text.StringFormat.Alignment == System.Drawing.StringAlignment.Near ? box.Left
+                : text.StringFormat.Alignment == System.Drawing.StringAlignment.Far ? box.Right - width : box.Left + (box.Width - width) / 2;
+            return new KeyValuePair<string, System.Drawing.RectangleF>(text.Text, new System.Drawing.RectangleF(left, box.Top, width, box.Height));
+        }
+
         // The help command hands Help.pdf beside the program (not a name relative to the current folder,
         // which the file dialogs change) to the desktop's opener; here a stand-in opener records it.
         [Fact]
