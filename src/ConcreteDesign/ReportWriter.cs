@@ -7,6 +7,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Preview;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 
 namespace ConcreteDesign
 {
@@ -227,9 +229,18 @@ namespace ConcreteDesign
 
 			public void Print() { layout.Print(); }
 
+			/// <summary>Exports the report as PDF; the pages of each PDF of the project's merge list follow, in the list's order.</summary>
 			public bool ExportPdf(string path)
 			{
 				layout.ExportToPdf(path);
+				if (owner.Project.m_PdfMerge.Count == 0) return File.Exists(path);
+				using (PdfDocument report = PdfReader.Open(path, PdfDocumentOpenMode.Modify))
+				{
+					foreach (GalveZo.IPdfMerge merge in owner.Project.m_PdfMerge)
+						using (PdfDocument appended = PdfReader.Open(merge.m_file, PdfDocumentOpenMode.Import))
+							foreach (PdfPage page in appended.Pages) report.AddPage(page);
+					report.Save(path);
+				}
 				return File.Exists(path);
 			}
 

@@ -139,6 +139,32 @@ namespace ConcreteDesign.Tests
             return new KeyValuePair<string, System.Drawing.RectangleF>(text.Text, new System.Drawing.RectangleF(left, box.Top, width, box.Height));
         }
 
+        // Issue 19: the project's merge list (the merge dialog fills it) is appended to the exported report: the two
+        // pages of a merge file follow the report's pages in their order.
+        [Fact]
+        public void TheExportedReportEndsWithThePagesOfTheProjectsMergeFile()
+        {
+            MainForm form = LicensedStart();
+            Anchorage105(form);
+            var merge = new PrintingSystem();
+            merge.Begin();
+            merge.Graph.DrawString("merge page 1", System.Drawing.Color.Black, new System.Drawing.RectangleF(0, 0, 300, 20), BorderSide.None);
+            merge.Graph.InsertPageBreak(100);
+            merge.Graph.DrawString("merge page 2", System.Drawing.Color.Black, new System.Drawing.RectangleF(0, 100, 300, 20), BorderSide.None);
+            merge.End();
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
+            merge.ExportToPdf(file);
+            form.Project.m_PdfMerge.Add(new IPdfMerge("merge", file));
+
+            List<string> pages = ExportPdf(form, null);
+            int report = form.Builder.ReportSystem.Pages.Count;
+            Assert.Equal(report + 2, pages.Count);
+            Assert.Contains(pages.GetRange(0, report), page => page.Contains("lbd = 497 mm"));
+            Assert.Contains("merge page 1", pages[report]);
+            Assert.Contains("merge page 2", pages[report + 1]);
+            Window.Close(form);
+        }
+
         // The help command hands Help.pdf beside the program (not a name relative to the current folder,
         // which the file dialogs change) to the desktop's opener; here a stand-in opener records it.
         [Fact]
