@@ -383,7 +383,8 @@ namespace ConcreteDesign
 			/// </summary>
 			public void WriteText(string text, bool heading = false, string group = "")
 			{
-				if (heading) Contents.Add(new ContentsEntry { Title = text, PageNumber = page + 1, Group = group });
+				// The start page, written last, is moved in front of the pages counted here.
+				if (heading) Contents.Add(new ContentsEntry { Title = text, PageNumber = page + (owner.OptionsForm.optionThreeCheck.Checked ? 2 : 1), Group = group });
 				if (tabWidth > 0f)
 				{
 					DrawText(text, x, tabWidth, tabAlignment, BorderSide.None, Color.Transparent);

@@ -239,6 +239,9 @@ namespace ConcreteDesign.Tests
             Assert.Contains(date, pages[0]);
             Assert.DoesNotContain(pages.GetRange(1, pages.Count - 1), page => page.Contains(date));
             Assert.Contains(pages.GetRange(1, pages.Count - 1), page => page.Contains("lbd = 497 mm"));
+            // The headings' page numbers (overview, contents) count the start page in front.
+            int calculation = pages.FindIndex(page => page.Contains("lbd = 497 mm"));
+            Assert.All(form.Builder.Contents, entry => Assert.Equal(calculation + 1, entry.PageNumber));
             Window.Close(form);
         }
 
