@@ -438,6 +438,7 @@ namespace ConcreteDesign
                 // recalculate
                 RefreshViews();
                 Recalculate();
+                StartUndoHistory();
 
                 Modified = false;
 

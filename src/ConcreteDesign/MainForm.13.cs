@@ -370,6 +370,7 @@ namespace ConcreteDesign {
 			focused = ProjectTree.SetFocusedNode( rootNode );
 
 			buildingTree = false;
+			StartUndoHistory();
 		}
 
 		private void DetectDecimalSeparator() {

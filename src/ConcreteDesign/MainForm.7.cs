@@ -440,7 +440,10 @@ namespace ConcreteDesign
 				lastFocusedNode = node;
 			}
 
+			// The panel of a node just shown writes its input back unchanged: that is no undo step.
+			showingNode = true;
 			UpdatePreview();
+			showingNode = false;
 		}
 	}
 }

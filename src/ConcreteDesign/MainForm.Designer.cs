@@ -100,11 +100,24 @@ namespace ConcreteDesign
 			baseSize = 10f;
 			filledShapes = new System.Collections.Generic.List<PathSegment>();
 			SelectedLoad = SelectedCase = DefaultBeam = -1;
-			EnsureProfileSelected();
-			Config = new ConfigStore(GetSettingsFilePath() + "settings.ini");
-			historyFilePath = GetSettingsFilePath() + "history.txt";
 			tempFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "temp.xbf");
 			MetafilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "report.emf");
+			Load += OnProfileLoad;
+		}
+
+		/// <summary>
+		/// As the window loads: asks for the user's profile when none is chosen (closing the prompt
+		/// closes the window, which ends the program), then reads what that profile's folder holds.
+		/// </summary>
+		private void OnProfileLoad(object sender, EventArgs e)
+		{
+			EnsureProfileSelected();
+			if (!profileManager.HasSelection())
+			{
+				return;
+			}
+			Config = new ConfigStore(GetSettingsFilePath() + "settings.ini");
+			historyFilePath = GetSettingsFilePath() + "history.txt";
 			InitializeCulture();
 			DetectDecimalSeparator();
 			Profiles = new SectionCatalog(GetSettingsFilePath());

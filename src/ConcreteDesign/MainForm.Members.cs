@@ -109,7 +109,7 @@ namespace ConcreteDesign
 		private string note = "";
 		private string ErrorMessage = "", ErrorCaption = "", ErrorHint = "";
 		private bool modified, isDocumentOpen, isReadOnly, canEdit, isSilent, isRendered, suppressPreview, suppressAlerts;
-		private bool hasPrintableItems, hasErrors, hasWarnings, hasInformation, hasCopy, buildingTree, isUpdatingTree;
+		private bool hasPrintableItems, hasErrors, hasWarnings, hasInformation, hasCopy, buildingTree, isUpdatingTree, showingNode;
 		private bool eventsEnabled = true, historyDisabled, includeFormInPdf, decimalComma, updatingSkins, highlighted;
 		private int lastPageIndex = -1, calculationImageIndex, projectImageIndex, programImageIndex, groupImageIndex;
 		private int firstIndex, lastIndex;
@@ -278,7 +278,7 @@ namespace ConcreteDesign
 			}
 		}
 
-		/// <summary>The data changed: keep the state before the change for undo, and mark the document.</summary>
+		/// <summary>The data changed: keep the state after the change for undo, and mark the document.</summary>
 		public void MarkModified()
 		{
 			SaveFocusedNodeAsUndo();
@@ -286,10 +286,11 @@ namespace ConcreteDesign
 		}
 		public void MarkChanged() => MarkModified();
 
-		/// <summary>Keeps a copy of the project as it is now, for undo.</summary>
+		/// <summary>Keeps a copy of the project as it is now, after a change, for undo: the top of
+		/// undoStates is the current state.</summary>
 		public void SaveFocusedNodeAsUndo()
 		{
-			if (CalculationData == null || isUpdatingTree)
+			if (CalculationData == null || isUpdatingTree || showingNode)
 			{
 				return;
 			}
@@ -298,21 +299,37 @@ namespace ConcreteDesign
 			redoStates.Clear();
 		}
 
-		/// <summary>Goes back to the state kept before the last change (Ctrl+Z).</summary>
-		public void Undo() => Restore(undoStates, redoStates);
-
-		/// <summary>Takes the last undone change again (Ctrl+Y).</summary>
-		public void Redo() => Restore(redoStates, undoStates);
-
-		private void Restore(Stack<SData> from, Stack<SData> to)
+		/// <summary>A new, reset or opened document: its undo history starts with it as it is now.</summary>
+		private void StartUndoHistory()
 		{
-			if (from.Count == 0)
+			undoStates.Clear();
+			SaveFocusedNodeAsUndo();
+		}
+
+		/// <summary>Goes back to the state kept before the current one (Ctrl+Z).</summary>
+		public void Undo()
+		{
+			if (undoStates.Count > 1)
 			{
-				return;
+				redoStates.Push(undoStates.Pop());
+				Restore(undoStates.Peek());
 			}
-			ReloadTree();
-			to.Push((SData)CalculationData.DeepCopy());
-			CalculationData = from.Pop();
+		}
+
+		/// <summary>Goes forward to the state undone last (Ctrl+Y).</summary>
+		public void Redo()
+		{
+			if (redoStates.Count > 0)
+			{
+				undoStates.Push(redoStates.Pop());
+				Restore(undoStates.Peek());
+			}
+		}
+
+		/// <summary>Makes a copy of a kept state the document (the kept one stays as it was).</summary>
+		private void Restore(SData state)
+		{
+			CalculationData = (SData)state.DeepCopy();
 			displayedMode = CalcKind.none;
 			LoadExplorer(false);
 			Modified = true;
@@ -437,8 +454,8 @@ namespace ConcreteDesign
 				int index = ProjectTree.GetNodeIndex(node);
 				if (index > 0)
 				{
-					SaveFocusedNodeAsUndo();
 					ProjectTree.SetNodeIndex(node, index - 1);
+					SaveFocusedNodeAsUndo();
 					Modified = true;
 				}
 			}
@@ -450,8 +467,8 @@ namespace ConcreteDesign
 			TreeListNode node = ProjectTree.FocusedNode;
 			if (node != null && node.ParentNode != null && ((Berekening)node.Tag).mod != CalcKind.Program)
 			{
-				SaveFocusedNodeAsUndo();
 				ProjectTree.DeleteNode(node);
+				SaveFocusedNodeAsUndo();
 				Modified = true;
 			}
 		}
@@ -459,7 +476,6 @@ namespace ConcreteDesign
 		/// <summary>Adds a calculation of the chosen kind under the program node and selects it.</summary>
 		private void SelectModule(ModuleKind kind)
 		{
-			SaveFocusedNodeAsUndo();
 			Berekening calculation = CreateCalculation(kind);
 			TreeListNode parent = lastFocusedNode ?? rootNode;
 			TreeListNode node = ProjectTree.AppendNode(new object[] { calculation.omschrijving, 1 }, parent);
@@ -467,6 +483,7 @@ namespace ConcreteDesign
 			node.ImageIndex = node.StateImageIndex = node.SelectImageIndex = calculationImageIndex;
 			ProjectTree.ExpandAll();
 			ProjectTree.SetFocusedNode(node);
+			SaveFocusedNodeAsUndo();
 		}
 
 		/// <summary>Lengths of the longitudinal bars of a beam, for the marks where bars end. The frame

@@ -80,6 +80,7 @@ namespace ConcreteDesign
 			CurrentModule.ProvidedArea = (double)providedAreaEdit.Value;
 			CurrentModule.m_bVerankeringPerDiameter = perDiameterCheck.Checked;
 			CurrentModule.m_Diameters = diametersEdit.Text;
+			AppConstants.MainForm.SaveFocusedNodeAsUndo();
 		}
 
 		/// <summary>Calculates the anchorage lengths and writes the report into the report builder.</summary>

@@ -116,10 +116,15 @@ namespace DevExpress.XtraTreeList
 			if (focused) view.SelectedNode = node.TreeNode;
 		}
 
-		/// <summary>Removes a node with its children.</summary>
+		/// <summary>Removes a node with its children. A focused node hands the focus to the next node,
+		/// else the previous one, else its parent, as the suite's tree list does.</summary>
 		public void DeleteNode(TreeListNode node)
 		{
-			node.TreeNode.Remove();
+			TreeNode deleted = node.TreeNode;
+			bool focused = view.SelectedNode == deleted;
+			TreeNode next = deleted.NextNode ?? deleted.PrevNode ?? deleted.Parent;
+			deleted.Remove();
+			if (focused) view.SelectedNode = next;
 			RaiseFocusChanged();
 		}
 

@@ -289,6 +289,19 @@ namespace ConcreteDesign.Tests
             Assert.IsType<Berekening_Module201>(form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag);
             Window.Close(form);
         }
+
+        [Fact]
+        public void UndoTakesBackTheLastValueEdit()
+        {
+            MainForm form = Window.Start();
+            ConcretePanels.Add<Berekening_Module106>(form, CalcKind.Module106);
+            TextEdit cover = ConcretePanels.Field<TextEdit>(ConcretePanels.Panel<ConcreteDesignPanel>(form, "detailGridView"), "tbC");
+            cover.Text = "31";
+            cover.Text = "32";
+            form.Undo();
+            Assert.Equal(31, ((Berekening_Module106)form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag).module.CoverDepth);
+            Window.Close(form);
+        }
         /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
         private static MainForm LicensedStart() => Window.Start(form => form.Mode2 = CheckMode.Standard);
 
