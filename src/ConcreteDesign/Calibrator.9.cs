@@ -26,6 +26,9 @@ namespace ConcreteDesign
 				graphics.Dispose();
 				return;
 			}
+			graphics.ReleaseHdc(hdc);
+			graphics.Dispose();
+			form.Dispose();
 			Graphics graphics2 = Graphics.FromImage(metafile);
 			// The clip keeps the exported drawing within the preview size.
 			Region region = new Region(new Rectangle(0, 0, (int)previewWidth, (int)previewHeight));

@@ -315,9 +315,11 @@ namespace ConcreteDesign
 
 				// The M–κ chart is exported at twice the normal chart height.
 				calc.ExportMetafile(z_PW_, 2f * z_PH_, calc.ActiveCurve, savedValueTwo, MEd);
-				float chartHeight;
+				float chartHeight = 0f;
 				// The image is disposed straight after its height is read, because Image.FromFile
-				// keeps the file locked until disposal and InsertImage reads the same file.
+				// keeps the file locked until disposal and InsertImage reads the same file. Under
+				// Mono the file is empty: the chart is left out and the report goes on with its text.
+				if (new System.IO.FileInfo(calc.FilePath).Length > 0)
 				using (Image chart = Image.FromFile(calc.FilePath))
 				{
 					chartHeight = chart.Height;

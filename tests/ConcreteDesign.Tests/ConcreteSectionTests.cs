@@ -12,12 +12,11 @@ namespace ConcreteDesign.Tests
 {
     public class ConcreteSectionTests
     {
-        /// <summary>Section 300 x 500, C30/37, B500B, bottom bars as a plain area; loads typed into the 101 panel, then calculated.</summary>
-        private static double MomentCheck(string axialForce, string moment)
+        /// <summary>Section 300 x 500, C30/37, B500B, bottom bars as a plain area; loads typed into the 101 panel.</summary>
+        private static Berekening_Module101 Section(MainForm form, string axialForce, string moment, out ConcreteReportControl panel)
         {
-            MainForm form = Window.Start();
             var bm = ConcretePanels.Add<Berekening_Module101>(form, CalcKind.Module101);
-            var panel = ConcretePanels.Panel<ConcreteReportControl>(form, "chartView");
+            panel = ConcretePanels.Panel<ConcreteReportControl>(form, "chartView");
             IProfileConcrete con = bm.module.m_prof.m_concrete;
             con.m_betonkwaliteit = "C30/37";
             con.m_betonstaalsoort = "B500B";
@@ -28,6 +27,14 @@ namespace ConcreteDesign.Tests
             ConcretePanels.Field<TextEdit>(panel, "tEdit").Text = "0";
             ConcretePanels.Field<TextEdit>(panel, "nkEdit").Text = "0";
             ConcretePanels.Field<TextEdit>(panel, "mkEdit").Text = "0";
+            return bm;
+        }
+
+        /// <summary>The section above with its loads, calculated.</summary>
+        private static double MomentCheck(string axialForce, string moment)
+        {
+            MainForm form = Window.Start();
+            var bm = Section(form, axialForce, moment, out ConcreteReportControl panel);
             panel.SetEditingState(true);
             form.Builder.Graph = form.Builder.ReportSystem.Graph;
             panel.Render(bm);
@@ -50,6 +57,23 @@ namespace ConcreteDesign.Tests
         {
             double uc = MomentCheck(axialForce, "150");
             Assert.InRange(150 / uc, mrd - 0.2, mrd + 0.2);
+        }
+
+        // M-N-kappa of the section above, N = 0: the curve's concrete law is bilinear (fcd 20 reached at 1.75 per mille,
+        // Ec = 11429, n = 200000 / 11429 = 17.5). Steel yields first: 150 x^2 = 17.5 * 615.75 * (448 - x) gives x = 147.0;
+        // kappa_y = 2.174e-3 / (448 - 147.0) = 7.224e-6 /mm at M_y = 267.7 * (448 - 147.0 / 3) = 106.8 kNm. The curve runs
+        // straight from the origin to that point: MEd = 80 kNm gives kappa = 80 / 106.8 * 7.224 = 5.41e-6 /mm.
+        // Ticking the option ended the program: the chart file, empty under Mono, was read back as an image.
+        [Fact]
+        public void TickingMNKappaGivesTheHandCalculatedCurvatureInThePreviewAndTheReport()
+        {
+            MainForm form = Window.Start();
+            var bm = Section(form, "0", "80", out ConcreteReportControl panel);
+            ConcretePanels.Field<CheckEdit>(panel, "KappaCheckEdit").Checked = true;
+            Assert.Equal(5.41, ConcretePanels.Field<double>(panel, "savedValueTwo") * 1e6, 2);
+            Assert.Contains(StringTable.GetFormat(370423), Texts(form.Builder.PrintingSystem));
+            Assert.Contains(StringTable.GetFormat(370423), SteelScreenTests.ReportTexts(form, () => panel.Print(bm)));
+            Window.Close(form);
         }
 
         // RC column 350 x 350, C30/37 (fcd 20), B500B (fyd 434.8, Es 200000), 4Ø16 (402 mm2 a face), cover 25 + stirrup 10:

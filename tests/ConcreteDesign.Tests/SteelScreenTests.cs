@@ -42,7 +42,7 @@ namespace ConcreteDesign.Tests
 		}
 
 		/// <summary>The texts on the report pages a panel's Print writes, as the full report builds them.</summary>
-		static System.Collections.Generic.List<string> ReportTexts(MainForm form, System.Action print)
+		internal static System.Collections.Generic.List<string> ReportTexts(MainForm form, System.Action print)
 		{
 			DevExpress.XtraPrinting.PrintingSystem ps = form.Builder.ReportSystem;
 			form.Builder.Graph = ps.Graph;
