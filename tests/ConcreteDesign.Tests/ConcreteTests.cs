@@ -14,12 +14,14 @@ namespace ConcreteDesign.Tests
     {
         /// <summary>
         /// Types the punching input into the 102 panel (the loaded edit texts are format markers, so each is typed)
-        /// and lets the panel write it back and calculate, as its change events do.
+        /// and lets the panel write it back and calculate, as its change events do. A dimension of the drawing may be
+        /// clicked and answered first (the click reloads the edit texts).
         /// </summary>
-        private static Berekening_Module102 Punching(MainForm form, string shearForce, out ButtonEditorControl panel)
+        private static Berekening_Module102 Punching(MainForm form, string shearForce, out ButtonEditorControl panel, DragHandle clicked = DragHandle.None, double answer = 0)
         {
             var bm = ConcretePanels.Add<Berekening_Module102>(form, CalcKind.Module102);
             panel = ConcretePanels.Panel<ButtonEditorControl>(form, "gridView");
+            if (clicked != DragHandle.None) SteelScreenTests.ClickLabel(form, panel, "HandleMouseDrag", clicked, answer);
             ConcretePanels.Field<TextEdit>(panel, "coverEdit").Text = "25";
             ConcretePanels.Field<SpinEdit>(panel, "alphaEdit").Text = "90";
             ConcretePanels.Field<TextEdit>(panel, "eyEdit").Text = "0";
@@ -45,6 +47,25 @@ namespace ConcreteDesign.Tests
             List<NamedKind> lines = bm.module.Res.Messages;
             Assert.Equal(fails, lines.Any(l => l.Name == StringTable.GetFormat(1557)));
             Assert.Equal(!fails, lines.Any(l => l.Name == StringTable.GetFormat(1559)));
+            Window.Close(form);
+        }
+
+        // The slab above with a dimension of the drawing clicked and answered (vmin still governs):
+        // column width 400: u1 = 2*(400+300) + 2*pi*2*165 = 3473 mm, VRd = 0.542 * 3473 * 165 = 310.8 kN;
+        // slab thickness 250: d = (220 + 210) / 2 = 215, k = 1 + sqrt(200/215) = 1.964, vmin = 0.035*1.964^1.5*sqrt(30) = 0.528
+        // (vRd,c = 0.12*1.964*(100*0.00256*30)^(1/3) = 0.465), u1 = 1200 + 4*pi*215 = 3902 mm, VRd = 0.528 * 3902 * 215 = 442.8 kN.
+        // The drawing marked its dimensions under names the click handler did not read, so a click changed nothing.
+        [Theory]
+        [InlineData(DragHandle.ColumnWidth, 400, "305", false)]
+        [InlineData(DragHandle.ColumnWidth, 400, "315", true)]
+        [InlineData(DragHandle.SlabThickness, 250, "435", false)]
+        [InlineData(DragHandle.SlabThickness, 250, "450", true)]
+        public void ADimensionClickedOnThePunchingDrawingTakesTheTypedValue(DragHandle clicked, double answer, string shearForce, bool fails)
+        {
+            MainForm form = Window.Start();
+            var bm = Punching(form, shearForce, out _, clicked, answer);
+            Assert.Equal(fails, bm.module.Res.Messages.Any(l => l.Name == StringTable.GetFormat(1557)));
+            Assert.Equal(!fails, bm.module.Res.Messages.Any(l => l.Name == StringTable.GetFormat(1559)));
             Window.Close(form);
         }
 

@@ -23,7 +23,7 @@ namespace ConcreteDesign.Tests
 		}
 
 		/// <summary>A click on a label of a panel's drawing (the label hovered as the drawing marks it), the value prompt answered.</summary>
-		static void ClickLabel(MainForm form, Control panel, string handler, DragHandle label, double answer)
+		internal static void ClickLabel(MainForm form, Control panel, string handler, DragHandle label, double answer)
 		{
 			form.HoveredLabel = label;
 			var timer = new Timer { Interval = 100 };
