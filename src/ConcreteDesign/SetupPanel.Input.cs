@@ -88,6 +88,7 @@ namespace ConcreteDesign
             }
 
             this.permanentLoadBox.ReadOnly = true;
+            this.profileEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton() });
             this.descriptionBox.EditValueChanged += new EventHandler(this.OnDescriptionChanged);
             this.profileEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.OnProfileButtonClick);
             foreach (TextEdit box in new TextEdit[] { spanBox, bearingBox, spacingBox, boardThicknessBox, selfWeightBox, partitionBox,

@@ -108,6 +108,20 @@ namespace ConcreteDesign.Tests
             form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
             Module302 module = ((Berekening_Module302)calc).module;
             C24Beam(module.m_prof);
+            FloorLoads(form, panel, module, imposed);
+            Assert.Equal(0.5, module.PermanentLoad, 6);
+            Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
+            Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
+            Assert.Equal(shear, Uc(module.Res, "6.1.7"), 3);
+            // The report's formulas: span 3925 + half the 75 bearing at each end; V = qL/2 = 0.25 x 4 / 2.
+            Assert.Contains(module.Res.Messages, m => m.Name == "Overspanning = 3925 + 2 * 1/2 * 75 = 4000 mm");
+            Assert.Contains(module.Res.Messages, m => m.Name.EndsWith("\t Vw.k= 1/2 * 0.25 * 4 = 0.5 kN"));
+            Window.Close(form);
+        }
+
+        /// <summary>The floor of the joist test above (no self weight of the joist) typed into the 302 panel, deflection unchecked.</summary>
+        static void FloorLoads(MainForm form, SetupPanel panel, Module302 module, string imposed)
+        {
             module.m_prof.m_gew = 0;
             Type(panel, "spanBox", "3925");
             Type(panel, "bearingBox", "75");
@@ -119,15 +133,45 @@ namespace ConcreteDesign.Tests
             Type(panel, "otherLoadBox", "0.2");
             Type(panel, "imposedLoadBox", imposed);
             Type(panel, "concentratedLoadBox", "2");
-            ((DevExpress.XtraEditors.CheckEdit)panel.GetType().GetField("deflectionCheck", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Checked = false;
+            Field<DevExpress.XtraEditors.CheckEdit>(panel, "deflectionCheck").Checked = false;
             form.InputChanged();
-            Assert.Equal(0.5, module.PermanentLoad, 6);
-            Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
-            Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
-            Assert.Equal(shear, Uc(module.Res, "6.1.7"), 3);
-            // The report's formulas: span 3925 + half the 75 bearing at each end; V = qL/2 = 0.25 x 4 / 2.
-            Assert.Contains(module.Res.Messages, m => m.Name == "Overspanning = 3925 + 2 * 1/2 * 75 = 4000 mm");
-            Assert.Contains(module.Res.Messages, m => m.Name.EndsWith("\t Vw.k= 1/2 * 0.25 * 4 = 0.5 kN"));
+        }
+
+        // 302 with the joist chosen in the profile dialog that the profile box's button opens: 75 x 225 typed in the
+        // dialog's section picker, C24 picked (the default is 70 x 150 C14); then the floor above, imposed 1.75 kN/m²:
+        // M_d = 3.225 kNm, W = 75 x 225² / 6 = 632 813 mm³, sigma = 5.10, f_m,d = 16.62: 0.307;
+        // V_d = 3.6 kN: tau = 1.5 x 3600 / (0.67 x 75 x 225) = 0.478, f_v,d = 2.769: 0.172.
+        // The box had no button, so the dialog could not be opened from the panel.
+        [Fact]
+        public void AJoistChosenInTheProfileDialogOfThePanelIsChecked()
+        {
+            var panel = Open<SetupPanel>(CalcKind.Module302, out MainForm form, out Berekening calc);
+            form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
+            Module302 module = ((Berekening_Module302)calc).module;
+            ConcreteCoverForm editor = form.CurrentProfile;
+            var picker = new Timer { Interval = 100 };
+            picker.Tick += (s, e) =>
+            {
+                foreach (ItemEditorForm open in Application.OpenForms.OfType<ItemEditorForm>().ToList())
+                {
+                    open.SelectedName = "75x225";
+                    open.DialogResult = DialogResult.OK;
+                }
+            };
+            editor.Shown += (s, e) =>
+            {
+                picker.Start();
+                editor.ProfilePathEdit.PerformClick(editor.ProfilePathEdit.Properties.Buttons[0]);
+                picker.Dispose();
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(editor, "optionThreeCombo").Text = "C24";
+                Field<DevExpress.XtraEditors.SimpleButton>(editor, "PrimaryButton").PerformClick();
+            };
+            var box = Field<DevExpress.XtraEditors.ButtonEdit>(panel, "profileEdit");
+            box.PerformClick(box.Properties.Buttons[0]);
+            Assert.Equal("75x225", box.Text);
+            FloorLoads(form, panel, module, "1.75");
+            Assert.Equal(0.307, Uc(module.Res, "6.1.6"), 3);
+            Assert.Equal(0.172, Uc(module.Res, "6.1.7"), 3);
             Window.Close(form);
         }
 
