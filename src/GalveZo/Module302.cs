@@ -252,10 +252,10 @@ namespace GalveZo
             double permanent_loading = this.PermanentLoad;
             // Area load in kN/m² times spacing in m gives a line load in kN/m, which is the same
             // as N/mm. For example, 610 mm at 0.5 kN/m² gives 0.305 kN/m, plus self-weight
-            // m_gew/100.
+            // m_G/100 (the weight per metre in kg/m).
             double design_loading = (((double) this.JoistSpacing) / 1000.0) * permanent_loading;
-            design_loading += this.m_prof.m_gew / 100.0;
-            msg = $"{this.language.GetWord(0x1468)} qG= {((double) this.JoistSpacing) / 1000.0} m * {permanent_loading} + {(this.m_prof.m_gew / 100.0)} = {design_loading} kN/m";
+            design_loading += this.m_prof.m_G / 100.0;
+            msg = $"{this.language.GetWord(0x1468)} qG= {((double) this.JoistSpacing) / 1000.0} m * {permanent_loading} + {(this.m_prof.m_G / 100.0)} = {design_loading} kN/m";
             item.AddMessage(msg);
             // The moment uses the span in m (kNm). The deflection below uses the span in mm, so
             // with N/mm loads it comes out in mm.

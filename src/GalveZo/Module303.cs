@@ -515,12 +515,12 @@ namespace GalveZo
                 calc.AddLine(m_msg);
 
                 // The along-slope load over the whole slope length adds the self-weight of all
-                // RafterCount members. That self-weight is taken as m_gew / 100 kN/m each,
+                // RafterCount members. That self-weight is taken as m_G / 100 kN/m each (m_G the weight per metre in kg/m),
                 // resolved with sin of the pitch.
-                double m_q_totaal = SlopeLength / 1000.0 * m_q_loodrecht_op_totaal + RafterCount * m_prof.m_gew / 100.0 * Math.Sin(m_dakhelling * Math.PI / 180.0);
+                double m_q_totaal = SlopeLength / 1000.0 * m_q_loodrecht_op_totaal + RafterCount * m_prof.m_G / 100.0 * Math.Sin(m_dakhelling * Math.PI / 180.0);
 
                 m_msg = string.Format("  {0} {1:0.000} x {2:0.00} + {3} x {4:0.00} x {5:0.00} = {6:0.00} kN/m",
-                    evenwijdig_symbol, SlopeLength / 1000.0, m_q_loodrecht_op_totaal, RafterCount, m_prof.m_gew / 100.0, m_dakhelling, m_q_totaal);
+                    evenwijdig_symbol, SlopeLength / 1000.0, m_q_loodrecht_op_totaal, RafterCount, m_prof.m_G / 100.0, m_dakhelling, m_q_totaal);
                 calc.AddLine(m_msg);
 
                 // m_q_muurplaat is taken off before sharing over RafterCount. The clamp stops a
@@ -532,8 +532,8 @@ namespace GalveZo
                 m_msg = string.Format(StringTable.GetString(340862), evenwijdig_symbol, language.GetText(5223), m_q_totaal, m_q_muurplaat, RafterCount, m_q_totaal_hoh_onder_langsbelasting);
                 calc.AddLine(m_msg);
 
-                double m_q_hoh = CalcSpacing / 1000.0 * m_q + m_prof.m_gew / 100.0 * Math.Cos(m_dakhelling * Math.PI / 180.0);
-                m_msg = string.Format("  {0} {1}.{2:0} + {3}.{4} x {5:0.00} = {6:0.00} kN/m", loodrecht_symbol, language.GetText(5223), CalcSpacing / 1000.0, m_q, m_prof.m_gew / 100.0, m_dakhelling, m_q_hoh);
+                double m_q_hoh = CalcSpacing / 1000.0 * m_q + m_prof.m_G / 100.0 * Math.Cos(m_dakhelling * Math.PI / 180.0);
+                m_msg = string.Format("  {0} {1}.{2:0} + {3}.{4} x {5:0.00} = {6:0.00} kN/m", loodrecht_symbol, language.GetText(5223), CalcSpacing / 1000.0, m_q, m_prof.m_G / 100.0, m_dakhelling, m_q_hoh);
                 calc.AddLine(m_msg);
 
                 // M = qL²/8 and V = qL/2 on the span in metres. For example, 1.0 kN/m over 5.075 m
@@ -1033,8 +1033,8 @@ namespace GalveZo
                 // effects exist, so the parallel moment and shear stay 0 in every combination.
                 double m_q = PermanentLoad;
 
-                double m_q_hoh = CalcSpacing / 1000.0 * m_q + m_prof.m_gew / 100.0;
-                m_msg = string.Format("  {0} {1}.{2:0} + {3:0.00} = {4:0.00} kN/m", language.GetText(5223), CalcSpacing / 1000.0, m_q, m_prof.m_gew / 100.0, m_q_hoh);
+                double m_q_hoh = CalcSpacing / 1000.0 * m_q + m_prof.m_G / 100.0;
+                m_msg = string.Format("  {0} {1}.{2:0} + {3:0.00} = {4:0.00} kN/m", language.GetText(5223), CalcSpacing / 1000.0, m_q, m_prof.m_G / 100.0, m_q_hoh);
                 calc.AddLine(m_msg);
 
                 double m_moment_hoh = 0.125 * m_q_hoh * Math.Pow(l / 1000.0, 2.0);

@@ -119,10 +119,12 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        /// <summary>The floor of the joist test above (no self weight of the joist) typed into the 302 panel, deflection unchecked.</summary>
+        /// <summary>The floor of the joist test above typed into the 302 panel, deflection unchecked. The joist's
+        /// weight per metre (m_G) is left 0; its density (m_gew) is C24's 420 kg/m³, as the profile dialog stores it,
+        /// which is no load (it was once added as 4.2 kN/m).</summary>
         static void FloorLoads(MainForm form, SetupPanel panel, Module302 module, string imposed)
         {
-            module.m_prof.m_gew = 0;
+            module.m_prof.m_gew = 420;
             Type(panel, "spanBox", "3925");
             Type(panel, "bearingBox", "75");
             Type(panel, "spacingBox", "500");
