@@ -74,14 +74,7 @@ namespace ConcreteDesign.Tests
         public void ALicensedEditionExportsTheReportThroughRunActionAsAPdfOfTheCalculationsPages()
         {
             MainForm form = LicensedStart();
-            var bm = ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
-            var panel = ConcretePanels.Panel<MatrixView>(form, "matrixView");
-            ConcretePanels.Field<ComboBoxEdit>(panel, "concreteCombo").Text = "C30/37";
-            ConcretePanels.Field<ComboBoxEdit>(panel, "steelCombo").Text = "B500B";
-            ConcretePanels.Field<SpinEdit>(panel, "diameterEdit").Value = 16;
-            ConcretePanels.Field<SpinEdit>(panel, "coverEdit").Value = 30;
-            panel.SetEditMode(true);
-            panel.Render(bm);
+            Anchorage105(form);
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             Window.Set(form, "CurrentFilePath", Path.Combine(folder, "project.xbf"));
@@ -203,12 +196,7 @@ namespace ConcreteDesign.Tests
         {
             MainForm form = LicensedStart();
             Anchorage105(form);
-            List<string> pages = ExportPdf(form, selection =>
-            {
-                selection.optionOneCheck.Checked = false;
-                selection.optionThreeCheck.Checked = false;
-                selection.optionFiveCheck.Checked = true;
-            });
+            List<string> pages = ExportPdf(form, Choices(startPage: false, contents: true));
             Assert.Contains(form.translator.GetText(833), pages[0]);
             Assert.DoesNotContain(pages, page => page.Contains(DateTime.Today.ToShortDateString()));
             Assert.Contains(pages, page => page.Contains("lbd = 497 mm"));
@@ -229,12 +217,7 @@ namespace ConcreteDesign.Tests
         {
             MainForm form = LicensedStart();
             Anchorage105(form);
-            List<string> pages = ExportPdf(form, selection =>
-            {
-                selection.optionOneCheck.Checked = false;
-                selection.optionThreeCheck.Checked = true;
-                selection.optionFiveCheck.Checked = false;
-            });
+            List<string> pages = ExportPdf(form, Choices(startPage: true, contents: false));
             string date = DateTime.Today.ToShortDateString();
             Assert.Contains(date, pages[0]);
             Assert.DoesNotContain(pages.GetRange(1, pages.Count - 1), page => page.Contains(date));
@@ -365,6 +348,14 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
         /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
+        /// <summary>The print selection dialog's choices: no overview, the start page and the contents as given.</summary>
+        private static Action<PrintPagesDialog> Choices(bool startPage, bool contents) => selection =>
+        {
+            selection.optionOneCheck.Checked = false;
+            selection.optionThreeCheck.Checked = startPage;
+            selection.optionFiveCheck.Checked = contents;
+        };
+
         private static MainForm LicensedStart() => Window.Start(form => form.Mode2 = CheckMode.Standard);
 
         /// <summary>
