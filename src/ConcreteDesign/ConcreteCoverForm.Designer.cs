@@ -186,7 +186,7 @@ namespace ConcreteDesign
 				edit.Leave += (s, e) => { OnSectionRefresh(s, e); UpdateSectionReport(); };
 			gradeCombo.SelectedIndexChanged += (s, e) => { if (!isCheckingInput) OnProductChanged(s, e); };
 			concreteGradeComboBox.SelectedIndexChanged += (s, e) => { if (!isCheckingInput) OnConcreteGradeChanged(s, e); };
-			optionThreeCombo.SelectedIndexChanged += (s, e) => { if (!isCheckingInput) OnStrengthClassChanged(s, e); };
+			optionThreeCombo.SelectedIndexChanged += (s, e) => { if (!isCheckingInput) { OnStrengthClassChanged(s, e); OnSectionRefresh(s, e); UpdateSectionReport(); } };
 			optionCheck.CheckedChanged += (s, e) => { if (!isCheckingInput) OnOverrideChanged(s, e); };
 			foreach (ComboBoxEdit combo in new ComboBoxEdit[] { materialCombo, languageCombo, notesCombo, finalCombo })
 				combo.SelectedIndexChanged += (s, e) => { if (!isCheckingInput) OnSteelTabClick(s, e); };

@@ -211,12 +211,14 @@ namespace ConcreteDesign
 
         /// <summary>
         /// Shared TextChanged handler for the free-text fields, status, date and structural class.
-        /// It only flags the project as modified and never recomputes factors.
+        /// It writes the form into the project, as a module panel's edit does, and flags the
+        /// project as modified; it never recomputes factors.
         /// </summary>
         private void OnValueChanged(object sender, EventArgs e)
         {
             if (isUpdating)
                 return;
+            AppConstants.Services.SetPanelActive(true);
             AppConstants.Services.MarkModified();
         }
 

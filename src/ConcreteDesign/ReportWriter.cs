@@ -75,6 +75,8 @@ namespace ConcreteDesign
 			public bool IsComplete;
 
 			int page;
+			/// <summary>Whether anything has been drawn on the current page.</summary>
+			bool pageWritten;
 			float y;
 			float x;
 			float lineStart;
@@ -131,6 +133,7 @@ namespace ConcreteDesign
 			public void Reset()
 			{
 				page = 0;
+				pageWritten = false;
 				y = 0f;
 				lineStart = 0f;
 				x = 0f;
@@ -306,11 +309,14 @@ namespace ConcreteDesign
 				if (y > 0f && y + count * LineHeight > PageSize.Height) NewPage();
 			}
 
+			/// <summary>Goes on at the top of a new page; a page with nothing drawn on it yet is used as it is.</summary>
 			public void NewPage()
 			{
-				page++;
 				y = 0f;
 				x = lineStart;
+				if (!pageWritten) return;
+				page++;
+				pageWritten = false;
 				current.InsertPageBreak(PageTop);
 			}
 
@@ -503,6 +509,7 @@ namespace ConcreteDesign
 			void DrawText(string text, float left, float width, StringAlignment alignment, BorderSide borders, Color back, StringFormatFlags flags = 0)
 			{
 				if (width <= 0f) return;
+				pageWritten = true;
 				current.Font = font;
 				current.BackColor = back;
 				current.StringFormat = new BrickStringFormat(alignment, StringAlignment.Center) { FormatFlags = flags };
@@ -513,6 +520,7 @@ namespace ConcreteDesign
 			public void DrawRule(bool thick)
 			{
 				float top = PageTop + y + LineHeight / 2f;
+				pageWritten = true;
 				current.DrawLine(new PointF(lineStart, top), new PointF(ClientWidth, top), foreColor, thick ? 2f : 0.5f);
 			}
 			#endregion
@@ -537,6 +545,7 @@ namespace ConcreteDesign
 					width = ClientWidth - left;
 				}
 				if (y > 0f && y + height > PageSize.Height) NewPage();
+				pageWritten = true;
 				LastImageBrick = current.DrawPageImage(image, new RectangleF(left, PageTop + y, width, height), BorderSide.None, Color.Transparent);
 				LastImageBrick.Alignment = BrickAlignment.Near;
 				if (lineFeed)

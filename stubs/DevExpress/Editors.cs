@@ -265,7 +265,8 @@ namespace DevExpress.XtraEditors
 				var face = new Button { Text = b.Face, Tag = b, Width = 20, Dock = DockStyle.Right, Margin = Padding.Empty, Padding = Padding.Empty, FlatStyle = FlatStyle.Flat, TabStop = false, Font = new Font(FontFamily.GenericSansSerif, 7f) };
 				face.Height = Math.Max(16, Height);
 				face.FlatAppearance.BorderSize = 1;
-				face.Click += (s, e) => { if (!ReadOnly) PerformClick(b); };
+				// The buttons are part of the editor: a click on one is a click on the editor too.
+				face.Click += (s, e) => { if (!ReadOnly) PerformClick(b); OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, face.Left + buttonPanel.Left, face.Top, 0)); };
 				buttonPanel.Controls.Add(face);
 			}
 		}

@@ -57,6 +57,26 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // Issue 23: a text typed on the project page goes into the project at once, as a module panel's input does: it
+        // was only marked as a change, so showing another node and coming back emptied the box, and Save as wrote none.
+        [Fact]
+        public void ATextTypedOnTheProjectPageIsShownAgainAfterAnotherNodeAndIsSaved()
+        {
+            MainForm form = Window.Start();
+            TextEdit client = ConcretePanels.Field<TextEdit>(ConcretePanels.Panel<ProjectInfoControl>(form, "generalView"), "tbOpdrachtgever");
+            client.Text = "Harbour board";
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0]);
+            Assert.Equal("Harbour board", client.Text);
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
+            Window.Set(form, "CurrentFilePath", path);
+            Window.Call(form, "SaveDocument");
+            Window.Call(form, "OnNewDocumentClick", null, null);
+            Window.Call(form, "LoadDocument", path);
+            Assert.Equal("Harbour board", ((Berekening_Project)form.ProjectTree.Nodes[0].Tag).project.m_opdrachtgever);
+            Window.Close(form);
+        }
+
         [Fact]
         public void TheDraftEditionRefusesToExportAPdf()
         {
@@ -99,17 +119,22 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // Issue 19: 102 and 106 with their defaults in one project, the whole report with the dialog's defaults (each
+        // Issue 19: 101-106 with their defaults in one project, the whole report with the dialog's defaults (each
         // calculation on a new page). 106 asked for its new page through a name that rebuilt the embedded preview and
-        // so put the report's position back to the top of its first page: 106's lines were drawn over 102's.
+        // so put the report's position back to the top of its first page: 106's lines were drawn over the first ones.
+        // Issue 23: a calculation's new page is no page break while nothing is drawn on the current page.
         [Fact]
-        public void TheWholeReportOfTwoCalculationsDrawsNoLineOverAnother()
+        public void TheWholeReportOfTheConcreteCalculationsDrawsNoLineOverAnotherAndLeavesNoPageEmpty()
         {
             MainForm form = LicensedStart();
-            ConcretePanels.Add<Berekening_Module102>(form, CalcKind.Module102);
-            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
-            Window.Call(form, "SelectModule", CalcKind.Module106);
-            ExportPdf(form, null);
+            ConcretePanels.Add<Berekening_Module101>(form, CalcKind.Module101);
+            foreach (CalcKind kind in new[] { CalcKind.Module102, CalcKind.Module103, CalcKind.Module104, CalcKind.Module105, CalcKind.Module106 })
+            {
+                form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+                Window.Call(form, "SelectModule", kind);
+            }
+            // Two calculations' closing blank lines spill onto a new page: the next calculation starts on that page.
+            Assert.DoesNotContain(ExportPdf(form, null), page => page.Trim().Length == 0);
             var texts = TextBricks(form.Builder.ReportSystem).FindAll(t => t.Key.Text.Trim().Length > 0).ConvertAll(t => Ink(form, t.Key));
             Assert.Contains(texts, t => t.Key.Contains("106"));
             // Lines set at least three quarters of a line apart, or side by side, are not drawn over each other.

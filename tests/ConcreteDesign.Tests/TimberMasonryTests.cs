@@ -140,40 +140,24 @@ namespace ConcreteDesign.Tests
         }
 
         // 302 with the joist chosen in the profile dialog that the profile box's button opens: 75 x 225 typed in the
-        // dialog's section picker, C24 picked (the default is 70 x 150 C14); then the floor above, imposed 1.75 kN/m²:
-        // M_d = 3.225 kNm, W = 75 x 225² / 6 = 632 813 mm³, sigma = 5.10, f_m,d = 16.62: 0.307;
-        // V_d = 3.6 kN: tau = 1.5 x 3600 / (0.67 x 75 x 225) = 0.478, f_v,d = 2.769: 0.172.
-        // The box had no button, so the dialog could not be opened from the panel.
+        // dialog's section picker, C24 picked last (the default is 70 x 150 C14); then the floor above, imposed 1.75 kN/m²,
+        // and the joist's own weight 16 875 mm² x 420 kg/m³ = 7.09 kg/m: 0.0709 kN/m, x 1.2 = 0.085 kN/m:
+        // M_d = 3.225 + 0.085 x 4² / 8 = 3.395 kNm, W = 75 x 225² / 6 = 632 813 mm³, sigma = 5.365, f_m,d = 16.62: 0.323;
+        // V_d = 3.6 + 0.085 x 4 / 2 = 3.770 kN: tau = 1.5 x 3770 / (0.67 x 75 x 225) = 0.500, f_v,d = 2.769: 0.181.
+        // The box had no button, so the dialog could not be opened from the panel; a class picked after the sizes
+        // left the weight per metre 0.
         [Fact]
         public void AJoistChosenInTheProfileDialogOfThePanelIsChecked()
         {
             var panel = Open<SetupPanel>(CalcKind.Module302, out MainForm form, out Berekening calc);
             form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
             Module302 module = ((Berekening_Module302)calc).module;
-            ConcreteCoverForm editor = form.CurrentProfile;
-            var picker = new Timer { Interval = 100 };
-            picker.Tick += (s, e) =>
-            {
-                foreach (ItemEditorForm open in Application.OpenForms.OfType<ItemEditorForm>().ToList())
-                {
-                    open.SelectedName = "75x225";
-                    open.DialogResult = DialogResult.OK;
-                }
-            };
-            editor.Shown += (s, e) =>
-            {
-                picker.Start();
-                editor.ProfilePathEdit.PerformClick(editor.ProfilePathEdit.Properties.Buttons[0]);
-                picker.Dispose();
-                Field<DevExpress.XtraEditors.ComboBoxEdit>(editor, "optionThreeCombo").Text = "C24";
-                Field<DevExpress.XtraEditors.SimpleButton>(editor, "PrimaryButton").PerformClick();
-            };
             var box = Field<DevExpress.XtraEditors.ButtonEdit>(panel, "profileEdit");
-            box.PerformClick(box.Properties.Buttons[0]);
+            ChooseTimberSection(form, "75x225", "C24", () => box.PerformClick(box.Properties.Buttons[0]));
             Assert.Equal("75x225", box.Text);
             FloorLoads(form, panel, module, "1.75");
-            Assert.Equal(0.307, Uc(module.Res, "6.1.6"), 3);
-            Assert.Equal(0.172, Uc(module.Res, "6.1.7"), 3);
+            Assert.Equal(0.323, Uc(module.Res, "6.1.6"), 3);
+            Assert.Equal(0.181, Uc(module.Res, "6.1.7"), 3);
             Window.Close(form);
         }
 
@@ -218,6 +202,66 @@ namespace ConcreteDesign.Tests
             Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
             Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
             Window.Close(form);
+        }
+
+        // 303 with the purlin chosen in the profile dialog that the "..." button of the profile box opens: 75 x 200 typed
+        // first, C18 picked last (the default is C24); the flat roof above with snow 2.0. Its own weight
+        // 15 000 mm² x 380 kg/m³ = 5.7 kg/m: 0.057 kN/m x 1.2, M_d = 3.660 + 0.0684 x 4² / 8 = 3.797 kNm,
+        // sigma = 7.594 N/mm², f_m,d = 0.9 x 18 / 1.3 = 12.46: 0.609.
+        // A click on the button opened nothing (only a click on the box's text raised the panel's MouseClick).
+        [Fact]
+        public void APurlinChosenThroughTheButtonOfTheProfileBoxIsCheckedWithItsOwnWeight()
+        {
+            var panel = Open<ItemListControl>(CalcKind.Module303, out MainForm form, out Berekening calc);
+            form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
+            Module303 module = ((Berekening_Module303)calc).module;
+            var box = Field<DevExpress.XtraEditors.ButtonEdit>(panel, "ProfileEdit");
+            ChooseTimberSection(form, "75x200", "C18", () => box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single().PerformClick());
+            Assert.Equal("75x200", box.Text);
+            Field<DevExpress.XtraEditors.RadioGroup>(panel, "RoofTypeGroup").SelectedIndex = (int)RoofType.Flat;
+            Type(panel, "RoofDimensionBox", "3925");
+            Type(panel, "SupportLengthBox", "75");
+            Type(panel, "SpacingBox", "610");
+            Tick(panel, "CoveringCheck", false);
+            Tick(panel, "DeflectionCheck", false);
+            Tick(panel, "DoubleBendCheck", false);
+            Type(panel, "HeightBox", "10");
+            Tick(panel, "SnowCheck", true);
+            Type(panel, "SnowLoadBox", "2");
+            Type(panel, "TileLoadBox", "0.3");
+            Type(panel, "BatteningLoadBox", "0.05");
+            Type(panel, "RoofPanelLoadBox", "0.1");
+            Type(panel, "CeilingLoadBox", "0.05");
+            Handler(panel, "OnCalculateButtonClick");
+            Assert.Equal(0.609, Uc(module.Res, "6.1.6"), 3);
+            Window.Close(form);
+        }
+
+        /// <summary>
+        /// Picks a timber section in the profile dialog that open shows: the size typed in the dialog's section picker
+        /// first, the strength class last, then OK.
+        /// </summary>
+        static void ChooseTimberSection(MainForm form, string size, string strengthClass, Action open)
+        {
+            ConcreteCoverForm editor = form.CurrentProfile;
+            var picker = new Timer { Interval = 100 };
+            picker.Tick += (s, e) =>
+            {
+                foreach (ItemEditorForm list in Application.OpenForms.OfType<ItemEditorForm>().ToList())
+                {
+                    list.SelectedName = size;
+                    list.DialogResult = DialogResult.OK;
+                }
+            };
+            editor.Shown += (s, e) =>
+            {
+                picker.Start();
+                editor.ProfilePathEdit.PerformClick(editor.ProfilePathEdit.Properties.Buttons[0]);
+                picker.Dispose();
+                Field<DevExpress.XtraEditors.ComboBoxEdit>(editor, "optionThreeCombo").Text = strengthClass;
+                Field<DevExpress.XtraEditors.SimpleButton>(editor, "PrimaryButton").PerformClick();
+            };
+            open();
         }
 
         // 303, pitched roof: the rafters sit on the slope, ls = sqrt(3000² + 4500²) = 5408.3 mm; the count typed in
