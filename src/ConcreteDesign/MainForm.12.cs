@@ -503,8 +503,8 @@ namespace ConcreteDesign
             }
         }
 
-        // vullen elementenlijst met informatie uit stree
-        private void RebuildTreeView()
+        // vullen elementenlijst met informatie uit stree; focused: the index in stree of the node that gets the focus
+        private void RebuildTreeView(int focused = 0)
         {
             // alle events worden genegeerd
             eventsEnabled = false;
@@ -561,11 +561,13 @@ namespace ConcreteDesign
             }
 
             ProjectTree.ExpandAll();
-            isUpdatingTree = false;
 
-            // select root
+            // select root (or the node at index focused); the loop may have focused that node
+            // already, so its panel is opened here and not by the focus change
             if (CalculationData.stree.Count > 0)
-                ProjectTree.SetFocusedNode(_tree_node[0]);
+                ProjectTree.SetFocusedNode(_tree_node[focused]);
+            isUpdatingTree = false;
+            OnFocusedNodeChanged(ProjectTree, null);
 
             // eerst is gestopt met updaten
             eventsEnabled = true;

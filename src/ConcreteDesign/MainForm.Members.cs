@@ -326,12 +326,15 @@ namespace ConcreteDesign
 			}
 		}
 
-		/// <summary>Makes a copy of a kept state the document (the kept one stays as it was).</summary>
+		/// <summary>Makes a copy of a kept state the document (the kept one stays as it was). The node
+		/// focused before stays focused where the state has a node of the same kind in its place.</summary>
 		private void Restore(SData state)
 		{
+			int focused = CalculationData.stree.FindIndex(node => node.berekening == ProjectTree.FocusedNode?.Tag);
+			bool kept = focused >= 0 && focused < state.stree.Count && state.stree[focused].berekening.mod == CalculationData.stree[focused].berekening.mod;
 			CalculationData = (SData)state.DeepCopy();
 			displayedMode = CalcKind.none;
-			LoadExplorer(false);
+			RebuildTreeView(kept ? focused : 0);
 			Modified = true;
 		}
 

@@ -49,7 +49,7 @@ namespace DevExpress.XtraTreeList
 			view.AfterLabelEdit += OnAfterLabelEdit;
 			view.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right) view.SelectedNode = e.Node; };
 			view.NodeMouseDoubleClick += (s, e) => OnDoubleClick(EventArgs.Empty);
-			view.MouseDown += (s, e) => OnMouseDown(e);
+			view.MouseDown += (s, e) => { view.Focus(); OnMouseDown(e); };
 			view.MouseUp += (s, e) => OnMouseUp(e);
 			view.KeyDown += (s, e) => OnKeyDown(e);
 			Controls.Add(view);

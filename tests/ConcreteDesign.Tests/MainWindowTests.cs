@@ -344,7 +344,9 @@ namespace ConcreteDesign.Tests
             cover.Text = "31";
             cover.Text = "32";
             form.Undo();
-            Assert.Equal(31, ((Berekening_Module106)form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag).module.CoverDepth);
+            Assert.Same(form.ProjectTree.Nodes[0].FirstNode.FirstNode, form.ProjectTree.FocusedNode);
+            Assert.Equal(31, ((Berekening_Module106)form.ProjectTree.FocusedNode.Tag).module.CoverDepth);
+            Assert.Equal("31", cover.Text);
             Window.Close(form);
         }
         /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
