@@ -343,7 +343,16 @@ namespace ConcreteDesign
 
 		/// <summary>Writes the tree back into the document before it is saved.</summary>
 		private void UpdateCalculationData(bool beforeSave) => ReloadTree();
-		private void UpdateSystemData(bool beforeReport) => ReloadTree();
+		/// <summary>Before a report, each node is shown once more: a module's panel, which prints its
+		/// calculations, is made when a node of its kind is first shown (an opened document shows none).</summary>
+		private void UpdateSystemData(bool beforeReport)
+		{
+			ReloadTree();
+			TreeListNode focused = ProjectTree.FocusedNode;
+			void Show(IEnumerable<TreeListNode> nodes) { foreach (TreeListNode node in nodes) { ProjectTree.SetFocusedNode(node); Show(node.Nodes); } }
+			Show(ProjectTree.Nodes);
+			ProjectTree.SetFocusedNode(focused);
+		}
 
 		/// <summary>A new or reopened window: an empty document.</summary>
 		private void InitializeData()

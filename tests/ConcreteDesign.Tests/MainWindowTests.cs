@@ -33,10 +33,12 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // The report of a project opened in a new window: its calculation is printed by its module's panel, which no
+        // node had shown yet (the report ended in a NullReferenceException).
         [Fact]
         public void ANewProjectWithACalculationIsSavedAndOpenedAgain()
         {
-            MainForm form = Window.Start();
+            MainForm form = LicensedStart();
             Window.Call(form, "OnNewDocumentClick", null, null);
             form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
             Window.Call(form, "SelectModule", CalcKind.Module102);
@@ -54,6 +56,10 @@ namespace ConcreteDesign.Tests
             Assert.Equal(CalcKind.Module102, loaded.mod);
             Assert.Equal(added.omschrijving, loaded.omschrijving);
             Assert.False(form.Modified);
+            Window.Close(form);
+            form = LicensedStart();
+            Window.Call(form, "LoadDocument", path);
+            Assert.Contains(ExportPdf(form, null), page => page.Contains(added.omschrijving));
             Window.Close(form);
         }
 
