@@ -60,6 +60,7 @@ namespace ConcreteDesign.Tests
             form = LicensedStart();
             Window.Call(form, "LoadDocument", path);
             Assert.Contains(ExportPdf(form, null), page => page.Contains(added.omschrijving));
+            Assert.False(form.Modified);
             Window.Close(form);
         }
 
