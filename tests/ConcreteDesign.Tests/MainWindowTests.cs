@@ -381,7 +381,7 @@ namespace ConcreteDesign.Tests
             Assert.Equal("31", cover.Text);
             Window.Close(form);
         }
-        /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
+
         /// <summary>The print selection dialog's choices: no overview, the start page and the contents as given.</summary>
         private static Action<PrintPagesDialog> Choices(bool startPage, bool contents) => selection =>
         {
@@ -390,6 +390,7 @@ namespace ConcreteDesign.Tests
             selection.optionFiveCheck.Checked = contents;
         };
 
+        /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
         private static MainForm LicensedStart() => Window.Start(form => form.Mode2 = CheckMode.Standard);
 
         /// <summary>

@@ -179,25 +179,7 @@ namespace ConcreteDesign.Tests
             form.Project.m_gevolgklasse = AnnexCodeProvider.ConsequenceClass.CC2;
             Module303 module = ((Berekening_Module303)calc).module;
             C24Beam(module.m_prof);
-            Field<DevExpress.XtraEditors.RadioGroup>(panel, "RoofTypeGroup").SelectedIndex = (int)RoofType.Flat;
-            Type(panel, "RoofDimensionBox", "3925");
-            Type(panel, "SupportLengthBox", "75");
-            Type(panel, "SpacingBox", "610");
-            Type(panel, "CoveringThicknessBox", "18");
-            Type(panel, "CoveringModulusBox", "5000");
-            Tick(panel, "CoveringCheck", false);
-            Tick(panel, "DeflectionCheck", false);
-            Tick(panel, "DoubleBendCheck", false);
-            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "WindAreaCombo").SelectedIndex = 0;
-            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "TerrainCombo").SelectedIndex = 0;
-            Type(panel, "HeightBox", "10");
-            Tick(panel, "SnowCheck", true);
-            Type(panel, "SnowLoadBox", snow);
-            Type(panel, "TileLoadBox", "0.3");
-            Type(panel, "BatteningLoadBox", "0.05");
-            Type(panel, "RoofPanelLoadBox", "0.1");
-            Type(panel, "CeilingLoadBox", "0.05");
-            Handler(panel, "OnCalculateButtonClick");
+            FlatRoofUnderSnow(panel, snow);
             Assert.Equal(0.5, module.PermanentLoad, 6);
             Assert.Equal(expected, Uc(module.Res, "6.1.6"), 3);
             Assert.Equal(verdict, module.Res.Warnings.First(w => w.Name.Contains("6.1.6")).Kind);
@@ -218,23 +200,33 @@ namespace ConcreteDesign.Tests
             var box = Field<DevExpress.XtraEditors.ButtonEdit>(panel, "ProfileEdit");
             ChooseTimberSection(form, "75x200", "C18", () => box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single().PerformClick());
             Assert.Equal("75x200", box.Text);
+            FlatRoofUnderSnow(panel, "2");
+            Assert.Equal(0.609, Uc(module.Res, "6.1.6"), 3);
+            Window.Close(form);
+        }
+
+        /// <summary>The flat roof of the purlin tests typed into the 303 panel, with the snow load given, and calculated.</summary>
+        static void FlatRoofUnderSnow(ItemListControl panel, string snow)
+        {
             Field<DevExpress.XtraEditors.RadioGroup>(panel, "RoofTypeGroup").SelectedIndex = (int)RoofType.Flat;
             Type(panel, "RoofDimensionBox", "3925");
             Type(panel, "SupportLengthBox", "75");
             Type(panel, "SpacingBox", "610");
+            Type(panel, "CoveringThicknessBox", "18");
+            Type(panel, "CoveringModulusBox", "5000");
             Tick(panel, "CoveringCheck", false);
             Tick(panel, "DeflectionCheck", false);
             Tick(panel, "DoubleBendCheck", false);
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "WindAreaCombo").SelectedIndex = 0;
+            Field<DevExpress.XtraEditors.ComboBoxEdit>(panel, "TerrainCombo").SelectedIndex = 0;
             Type(panel, "HeightBox", "10");
             Tick(panel, "SnowCheck", true);
-            Type(panel, "SnowLoadBox", "2");
+            Type(panel, "SnowLoadBox", snow);
             Type(panel, "TileLoadBox", "0.3");
             Type(panel, "BatteningLoadBox", "0.05");
             Type(panel, "RoofPanelLoadBox", "0.1");
             Type(panel, "CeilingLoadBox", "0.05");
             Handler(panel, "OnCalculateButtonClick");
-            Assert.Equal(0.609, Uc(module.Res, "6.1.6"), 3);
-            Window.Close(form);
         }
 
         /// <summary>
