@@ -101,7 +101,10 @@ namespace ConcreteDesign
 
 			// currentMode keeps its previous value when the node has no calculation.
 			if (calculation != null)
+			{
 				currentMode = calculation.mod;
+				shownKinds.Add(calculation.mod);
+			}
 
 			if (calculation != null)
 			{
@@ -440,10 +443,13 @@ namespace ConcreteDesign
 				lastFocusedNode = node;
 			}
 
-			// The panel of a node just shown writes its input back unchanged: that is no undo step.
+			// The panel of a node just shown writes its input back unchanged: that is no undo step and
+			// no change of the document.
+			bool wasModified = Modified;
 			showingNode = true;
 			UpdatePreview();
 			showingNode = false;
+			Modified = wasModified;
 		}
 	}
 }

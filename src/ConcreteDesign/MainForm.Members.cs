@@ -249,6 +249,10 @@ namespace ConcreteDesign
 			{
 				recalculating = false;
 			}
+			if (!isReadOnly)
+			{
+				MarkModified();
+			}
 		}
 		private bool recalculating;
 		public void RecalculateAll() => Recalculate();
@@ -287,10 +291,10 @@ namespace ConcreteDesign
 		public void MarkChanged() => MarkModified();
 
 		/// <summary>Keeps a copy of the project as it is now, after a change, for undo: the top of
-		/// undoStates is the current state.</summary>
+		/// undoStates is the current state. A recalculation keeps its copy once the preview is rebuilt.</summary>
 		public void SaveFocusedNodeAsUndo()
 		{
-			if (CalculationData == null || isUpdatingTree || showingNode)
+			if (CalculationData == null || isUpdatingTree || showingNode || recalculating)
 			{
 				return;
 			}
@@ -343,16 +347,23 @@ namespace ConcreteDesign
 
 		/// <summary>Writes the tree back into the document before it is saved.</summary>
 		private void UpdateCalculationData(bool beforeSave) => ReloadTree();
-		/// <summary>Before a report, each node is shown once more: a module's panel, which prints its
-		/// calculations, is made when a node of its kind is first shown (an opened document shows none).</summary>
+		/// <summary>Before a report, a node is shown once where no node of its kind has been shown in this
+		/// window: a module's panel, which prints its calculations, is made when a node of its kind is
+		/// first shown (an opened document shows none). A panel already made keeps its input.</summary>
 		private void UpdateSystemData(bool beforeReport)
 		{
 			ReloadTree();
 			TreeListNode focused = ProjectTree.FocusedNode;
-			void Show(IEnumerable<TreeListNode> nodes) { foreach (TreeListNode node in nodes) { ProjectTree.SetFocusedNode(node); Show(node.Nodes); } }
+			bool shown = false;
+			void Show(IEnumerable<TreeListNode> nodes) { foreach (TreeListNode node in nodes) { if (node.Tag is Berekening calculation && !shownKinds.Contains(calculation.mod)) { ProjectTree.SetFocusedNode(node); shown = true; } Show(node.Nodes); } }
 			Show(ProjectTree.Nodes);
-			ProjectTree.SetFocusedNode(focused);
+			if (shown)
+			{
+				ProjectTree.SetFocusedNode(focused);
+			}
 		}
+		/// <summary>The kinds of the nodes shown in this window.</summary>
+		private readonly HashSet<CalcKind> shownKinds = new HashSet<CalcKind>();
 
 		/// <summary>A new or reopened window: an empty document.</summary>
 		private void InitializeData()

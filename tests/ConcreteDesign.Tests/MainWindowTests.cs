@@ -34,7 +34,8 @@ namespace ConcreteDesign.Tests
         }
 
         // The report of a project opened in a new window: its calculation is printed by its module's panel, which no
-        // node had shown yet (the report ended in a NullReferenceException).
+        // node had shown yet (the report ended in a NullReferenceException). Showing a node before the report writes
+        // the 101's input back unchanged: that marked the project as changed.
         [Fact]
         public void ANewProjectWithACalculationIsSavedAndOpenedAgain()
         {
@@ -43,6 +44,8 @@ namespace ConcreteDesign.Tests
             form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
             Window.Call(form, "SelectModule", CalcKind.Module102);
             var added = (Berekening_Module102)form.ProjectTree.FocusedNode.Tag;
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+            Window.Call(form, "SelectModule", CalcKind.Module101);
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
             Window.Set(form, "CurrentFilePath", path);
             Window.Call(form, "SaveDocument");
@@ -81,6 +84,39 @@ namespace ConcreteDesign.Tests
             Window.Call(form, "OnNewDocumentClick", null, null);
             Window.Call(form, "LoadDocument", path);
             Assert.Equal("Harbour board", ((Berekening_Project)form.ProjectTree.Nodes[0].Tag).project.m_opdrachtgever);
+            Window.Close(form);
+        }
+
+        // Issue 26: before the whole report every node was shown again, and 303's panel, refilled through its hidden
+        // number formats, wrote 0 into the typed roof: the report printed a 0 mm span and the input was wiped.
+        // The flat roof of the purlin tests on the default 85 x 250 C24 purlin: M_d = 3.660 kNm (see there),
+        // W = 85 x 250² / 6 = 885 417 mm³, sigma = 4.134 N/mm², f_m,d = 16.62: 0.249.
+        [Fact]
+        public void TheWholeReportPrintsATypedPurlinAsItStandsAndKeepsItsInput()
+        {
+            MainForm form = LicensedStart();
+            var calc = ConcretePanels.Add<Berekening_Module303>(form, CalcKind.Module303);
+            TimberMasonryTests.FlatRoofUnderSnow(ConcretePanels.Panel<ItemListControl>(form, "aboutView"), "2");
+            Assert.Contains(ExportPdf(form, null), page => page.Contains(" = 0.249 <= 1"));
+            Assert.Equal(3925, calc.module.m_dagmaat);
+            Window.Close(form);
+        }
+
+        // Issue 26: a value typed in a calculation's panel asked for a recalculation only; the project was not marked
+        // as changed, so Save wrote nothing and closing asked nothing.
+        [Fact]
+        public void AValueTypedInAPanelMarksTheProjectAndIsSaved()
+        {
+            MainForm form = Window.Start();
+            ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
+            Window.Set(form, "CurrentFilePath", path);
+            Window.Call(form, "SaveDocument");
+            ConcretePanels.Field<SpinEdit>(ConcretePanels.Panel<MatrixView>(form, "matrixView"), "diameterEdit").Value = 25;
+            Assert.True(form.Modified);
+            Window.Call(form, "SaveDocument");
+            Window.Call(form, "LoadDocument", path);
+            Assert.Equal(25, ((Berekening_Module105)form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag).module.m_diam);
             Window.Close(form);
         }
 

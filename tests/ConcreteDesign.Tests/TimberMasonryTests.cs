@@ -206,7 +206,7 @@ namespace ConcreteDesign.Tests
         }
 
         /// <summary>The flat roof of the purlin tests typed into the 303 panel, with the snow load given, and calculated.</summary>
-        static void FlatRoofUnderSnow(ItemListControl panel, string snow)
+        internal static void FlatRoofUnderSnow(ItemListControl panel, string snow)
         {
             Field<DevExpress.XtraEditors.RadioGroup>(panel, "RoofTypeGroup").SelectedIndex = (int)RoofType.Flat;
             Type(panel, "RoofDimensionBox", "3925");
