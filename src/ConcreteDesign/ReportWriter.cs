@@ -236,14 +236,14 @@ namespace ConcreteDesign
 			public bool ExportPdf(string path)
 			{
 				layout.ExportToPdf(path);
-				if (owner.Project.m_PdfMerge.Count > 0)
-					using (PdfDocument report = PdfReader.Open(path, PdfDocumentOpenMode.Modify))
-					{
-						foreach (GalveZo.IPdfMerge merge in owner.Project.m_PdfMerge)
-							using (PdfDocument appended = PdfReader.Open(merge.m_file, PdfDocumentOpenMode.Import))
-								foreach (PdfPage page in appended.Pages) report.AddPage(page);
-						report.Save(path);
-					}
+				if (owner.Project.m_PdfMerge.Count == 0) return File.Exists(path);
+				using (PdfDocument report = PdfReader.Open(path, PdfDocumentOpenMode.Modify))
+				{
+					foreach (GalveZo.IPdfMerge merge in owner.Project.m_PdfMerge)
+						using (PdfDocument appended = PdfReader.Open(merge.m_file, PdfDocumentOpenMode.Import))
+							foreach (PdfPage page in appended.Pages) report.AddPage(page);
+					report.Save(path);
+				}
 				return File.Exists(path);
 			}
 
