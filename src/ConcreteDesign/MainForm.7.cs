@@ -92,6 +92,10 @@ namespace ConcreteDesign
 			// The node's Tag is cast straight to a calculation; a node without a Tag yields null
 			// and is then handled like the overview node further down.
 			GalveZo.Berekening calculation = (GalveZo.Berekening)ProjectTree.FocusedNode.Tag;
+			// The panel of a node just shown is made, filled and writes its input back unchanged: that is no
+			// undo step and no change of the document.
+			bool wasModified = Modified;
+			showingNode = true;
 			// isReadOnly stays true while the panel and caption are switched and is reset to false
 			// once that is done.
 			isReadOnly = true;
@@ -443,10 +447,6 @@ namespace ConcreteDesign
 				lastFocusedNode = node;
 			}
 
-			// The panel of a node just shown writes its input back unchanged: that is no undo step and
-			// no change of the document.
-			bool wasModified = Modified;
-			showingNode = true;
 			UpdatePreview();
 			showingNode = false;
 			Modified = wasModified;

@@ -154,6 +154,7 @@ namespace ConcreteDesign
 			newItem = Command(248, OnNewDocumentClick);
 			openItem = Command(249, OnOpenDocumentClick);
 			saveItem = Command(250, OnSaveClick);
+			saveItem.ItemShortcut = new BarShortcut(Keys.Control | Keys.S);
 			saveAsItem = Command(251, OnSaveAsClick);
 			closeItem = Command(252, OnCloseDocumentClick);
 			exitItem = Command(253, OnExitClick);

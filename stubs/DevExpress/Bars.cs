@@ -64,6 +64,13 @@ namespace DevExpress.XtraBars
 		public void AddRange(BarManagerCategory[] categories) { foreach (var c in categories) Add(c); }
 	}
 
+	/// <summary>The key that runs a bar item.</summary>
+	public class BarShortcut
+	{
+		public BarShortcut(Keys key) { Key = key; }
+		public Keys Key { get; }
+	}
+
 	/// <summary>Image settings of a bar item.</summary>
 	public class BarItemImageOptions
 	{
@@ -97,6 +104,7 @@ namespace DevExpress.XtraBars
 		public int ImageIndexDisabled { get => ImageOptions.DisabledImageIndex; set => ImageOptions.DisabledImageIndex = value; }
 		public BarItemImageOptions ImageOptions { get; }
 		public BarManagerCategory Category { get; set; }
+		public BarShortcut ItemShortcut { get; set; }
 		public int Id { get; set; }
 		public string Name { get; set; }
 		public SuperToolTip SuperTip { get; set; }
@@ -473,7 +481,7 @@ namespace DevExpress.XtraBars
 		public BarDockControls DockControls { get; }
 		public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 		public BarManagerCategoryCollection Categories { get; } = new BarManagerCategoryCollection();
-		public Control Form { get => form; set { form = value; RebuildAll(); } }
+		public Control Form { get => form; set { form = value; if (value != null) value.KeyDown += RunShortcut; RebuildAll(); } }
 		public object Images { get => images; set { images = value; RefreshItems(); } }
 		public object LargeImages { get => largeImages; set { largeImages = value; RefreshItems(); } }
 		public Bar MainMenu { get => mainMenu; set { mainMenu = value; RebuildAll(); } }
@@ -489,6 +497,15 @@ namespace DevExpress.XtraBars
 
 		public void BeginInit() => initializing++;
 		public void EndInit() { if (initializing > 0) initializing--; RebuildAll(); }
+
+		/// <summary>Runs the enabled item whose shortcut is the pressed key.</summary>
+		void RunShortcut(object sender, KeyEventArgs e)
+		{
+			BarItem item = Items.FirstOrDefault(i => i.Enabled && i.ItemShortcut?.Key == e.KeyData);
+			if (item == null) return;
+			item.PerformClick();
+			e.Handled = true;
+		}
 
 		internal void RaiseItemClick(BarItem item, BarItemLink link) => ItemClick?.Invoke(this, new ItemClickEventArgs(item, link));
 

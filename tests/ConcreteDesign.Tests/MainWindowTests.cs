@@ -46,6 +46,8 @@ namespace ConcreteDesign.Tests
             var added = (Berekening_Module102)form.ProjectTree.FocusedNode.Tag;
             form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
             Window.Call(form, "SelectModule", CalcKind.Module101);
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+            Window.Call(form, "SelectModule", CalcKind.Module301);
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
             Window.Set(form, "CurrentFilePath", path);
             Window.Call(form, "SaveDocument");
@@ -108,13 +110,24 @@ namespace ConcreteDesign.Tests
         public void AValueTypedInAPanelMarksTheProjectAndIsSaved()
         {
             MainForm form = Window.Start();
-            ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
-            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
-            Window.Set(form, "CurrentFilePath", path);
-            Window.Call(form, "SaveDocument");
-            ConcretePanels.Field<SpinEdit>(ConcretePanels.Panel<MatrixView>(form, "matrixView"), "diameterEdit").Value = 25;
+            TypeADiameterInASavedProject(form, out string path);
             Assert.True(form.Modified);
             Window.Call(form, "SaveDocument");
+            Window.Call(form, "LoadDocument", path);
+            Assert.Equal(25, ((Berekening_Module105)form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag).module.m_diam);
+            Window.Close(form);
+        }
+
+        // Issue 29: the save prompt tells the user to save with Ctrl+S, and the key did nothing. The key press reaches the
+        // window from the panel's box as a typed key does (Ctrl held: the modifier rides in the message's key).
+        [Fact]
+        public void CtrlSInAPanelBoxSavesTheProject()
+        {
+            MainForm form = Window.Start();
+            SpinEdit diameter = TypeADiameterInASavedProject(form, out string path);
+            var key = Message.Create(diameter.Handle, 0x100, (IntPtr)(int)(Keys.Control | Keys.S), IntPtr.Zero);
+            typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(diameter, new object[] { key });
+            Assert.False(form.Modified);
             Window.Call(form, "LoadDocument", path);
             Assert.Equal(25, ((Berekening_Module105)form.ProjectTree.Nodes[0].FirstNode.FirstNode.Tag).module.m_diam);
             Window.Close(form);
@@ -427,6 +440,18 @@ namespace ConcreteDesign.Tests
         };
 
         /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
+        /// <summary>Adds a 105 to a new project, saves it, then types the bar diameter 25 in the 105's panel.</summary>
+        private static SpinEdit TypeADiameterInASavedProject(MainForm form, out string path)
+        {
+            ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
+            path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
+            Window.Set(form, "CurrentFilePath", path);
+            Window.Call(form, "SaveDocument");
+            SpinEdit diameter = ConcretePanels.Field<SpinEdit>(ConcretePanels.Panel<MatrixView>(form, "matrixView"), "diameterEdit");
+            diameter.Value = 25;
+            return diameter;
+        }
+
         private static MainForm LicensedStart() => Window.Start(form => form.Mode2 = CheckMode.Standard);
 
         /// <summary>
