@@ -373,7 +373,7 @@ namespace ConcreteDesign
             }
             if (text.IndexOf(ResourceText.GetFormat(222379)) != -1)
             {
-                index = text.IndexOf(ResourceText.GetFormat(222355));
+                index = text.IndexOf(ResourceText.GetFormat(222379));
                 string part = text.Substring(0, index);
                 graphics.DrawString(part, baseFont, brush, point);
                 point = new System.Drawing.Point(point.X + System.Windows.Forms.TextRenderer.MeasureText(graphics, part, baseFont, maxSize, flags).Width + 2, point.Y - baseFont.Height / 2);
