@@ -120,7 +120,11 @@ namespace ConcreteDesign
                         else if (Module.ConfigType == GalveZo.Module211.ConfigurationType.Level2)
                             Module.RightRowSpacing = Module.LeftRowSpacing;
                         else
+                        {
                             Module.DistanceToFirstRow = (Module.PlateDepth - Module.LeftRowSpacing) / 2;
+                            Module.EdgeDistance11 = Module.LeftEdgeDistance + Module.DistanceToFirstRow;
+                            Module.EdgeDistance12 = Module.RightEdgeDistance + Module.DistanceToFirstRow;
+                        }
                     }
                     else if (m_Def1.HoveredLabel == DragHandle.RightRowSpacing)
                     {
@@ -132,7 +136,11 @@ namespace ConcreteDesign
                         else if (Module.ConfigType == GalveZo.Module211.ConfigurationType.Level2)
                             Module.LeftRowSpacing = Module.RightRowSpacing;
                         else
+                        {
                             Module.DistanceToFirstRow = (Module.PlateDepth - Module.LeftRowSpacing) / 2;
+                            Module.EdgeDistance11 = Module.LeftEdgeDistance + Module.DistanceToFirstRow;
+                            Module.EdgeDistance12 = Module.RightEdgeDistance + Module.DistanceToFirstRow;
+                        }
                     }
                     else if (m_Def1.HoveredLabel == DragHandle.PlateDepth)
                     {
@@ -153,6 +161,8 @@ namespace ConcreteDesign
                         {
                             Module.PlateDepth = Math.Max(Module.PlateDepth, 2 * d8min + d10min);
                             Module.DistanceToFirstRow = (Module.PlateDepth - Module.LeftRowSpacing) / 2;
+                            Module.EdgeDistance11 = Module.LeftEdgeDistance + Module.DistanceToFirstRow;
+                            Module.EdgeDistance12 = Module.RightEdgeDistance + Module.DistanceToFirstRow;
                         }
                     }
                     else if (m_Def1.HoveredLabel == DragHandle.RightEdgeDistance)
@@ -186,6 +196,10 @@ namespace ConcreteDesign
                         // With a bearing limit of 200 and a spacing of 60, the second-row distance
                         // becomes 70.
                         Module.DistanceToSecondRow = (Module.BearingLimit - iCount * Module.AnchorSpacing) / 2;
+                        Module.DistanceToSecondRow = Math.Max(Module.DistanceToSecondRow, d8min);
+                        Module.AnchorSpacing = (Module.BearingLimit - 2 * Module.DistanceToSecondRow) / iCount;
+                        Module.EdgeDistance21 = Module.BearingEdge1 + Module.DistanceToSecondRow;
+                        Module.EdgeDistance22 = Module.BearingEdge2 + Module.DistanceToSecondRow;
                     }
                     else if (m_Def1.HoveredLabel == DragHandle.BearingLimit)
                     {
