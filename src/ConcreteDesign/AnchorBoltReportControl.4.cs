@@ -1064,7 +1064,7 @@ public partial class AnchorBoltReportControl : XtraUserControl
 			string text3 = string.Format(StringTable.GetFormat(279620), Math.Abs(module.BendingMoment));
 			double labelX = 0.0;
 			double labelY = (0.0 - (mainForm.MomentRadius + mainForm.MomentWidth + mainForm.SymbolSize)) / Scale;
-			PointF labelPoint3 = Canvas.ToScreen(labelX, labelY, ChartPainter.DrawMode.Millimeter);
+			PointF labelPoint3 = Canvas.ToScreen(labelX, labelY, ChartPainter.DrawMode.Absolute);
 			textSize = graphics.MeasureString(text3.Replace(StringTable.GetFormat(102423), ""), font);
 			float halfWidthLeft2 = textSize.Width / 2f;
 			float halfWidthRight2 = textSize.Width / 2f;
