@@ -206,20 +206,22 @@ namespace ConcreteDesign
                             // and m_b having been read earlier in this pass.
                             CurrentModule.m_c = (int)AppConstants.MainForm.ReadNumber(CoverEdit, ResourceText.GetFormat(191120), minCover, Math.Min(CurrentModule.m_h, CurrentModule.m_b) / 2, false, myErrorType);
                         }
+                        else if (this.CurrentModule.m_doorsnedevorm == ColumnShape.I_Vorm)
+                        {
+                            CurrentModule.m_c = (int)AppConstants.MainForm.ReadNumber(CoverEdit, ResourceText.GetFormat(191120), minCover, Math.Min(CurrentModule.m_wanddikte, CurrentModule.m_wandlengte) / 2, false, myErrorType);
+                        }
                         else
                         {
-                            // Every shape other than a rectangle, the I-shape included, bounds the
+                            // Every shape other than a rectangle or an I-shape bounds the
                             // cover by half of m_diameter.
                             CurrentModule.m_c = (int)AppConstants.MainForm.ReadNumber(CoverEdit, ResourceText.GetFormat(191120), minCover, CurrentModule.m_diameter / 2, false, myErrorType);
                         }
 
                         try
                         {
-                            // This stores into the same field as the range-checked read of
-                            // BarDiameterCombo above, so the text of the combo decides the final
-                            // value. When the text is not an integer, TryParse sets the field to
-                            // 0.
-                            bool ez = int.TryParse(BarDiameterCombo.Text, out CurrentModule.m_bgldiam);
+                            // This parses the text of BarDiameterCombo again only to report text
+                            // that is not an integer. The range-checked value read above is kept.
+                            int ez = int.Parse(BarDiameterCombo.Text);
                         }
                         catch
                         {
