@@ -77,7 +77,7 @@ namespace ConcreteDesign
             scaleFactor = newxmin;
             offsetX = offsetX + 0.35 * xw;
             threshold = newymin;
-            offsetY = newhmargin;
+            offsetY = offsetY + newhmargin;
 
             // nu schaal uitrekenen, zodat het profiel volledig past in de beschikbare ruimte
             double lspace = 30;
