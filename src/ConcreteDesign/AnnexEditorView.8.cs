@@ -163,8 +163,11 @@ namespace ConcreteDesign
 		mousePosition.X = Math.Min(mousePosition.X, SystemInformation.VirtualScreen.X + SystemInformation.VirtualScreen.Width - 5 - mainForm.LoadFactorForm.Width);
 		mainForm.LoadFactorForm.Location = mousePosition;
 		DialogResult dialogResult = mainForm.LoadFactorForm.ShowDialog();
-		bindingList[focusedRowHandle].m_cases[columnHandle - 3].m_psi = mainForm.LoadFactorForm.Psi;
-		bindingList[focusedRowHandle].m_cases[columnHandle - 3].m_loadfactor = mainForm.LoadFactorForm.LoadFactor;
+		if (dialogResult == DialogResult.OK)
+		{
+			bindingList[focusedRowHandle].m_cases[columnHandle - 3].m_psi = mainForm.LoadFactorForm.Psi;
+			bindingList[focusedRowHandle].m_cases[columnHandle - 3].m_loadfactor = mainForm.LoadFactorForm.LoadFactor;
+		}
 		mainForm.RefreshView();
 			}
 		}
