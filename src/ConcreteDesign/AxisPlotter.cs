@@ -48,14 +48,15 @@ namespace ConcreteDesign
             SizeF pageSize = new SizeF(50, 50);
             PointF p0 = pointTransform.Offset;
             SetOrigin(rangeX, rangeY);
+            x = xf;
+            y = yf;
 
             P = new PointF((float)rangeX[0], y);
             P2 = new PointF((float)rangeX[1], y);
             g.DrawLine(active_p, pointTransform.Apply(P), pointTransform.Apply(P2));
 
-            // The step comes from the upper bound alone, so 0..10 with 5 ticks gives 2. The upper
-            // bound must be positive, otherwise x11 never advances past it.
-            float inc_x = P2.X / numberXYAxes[0];
+            // The step is the range width divided by the tick count, so 0..10 with 5 ticks gives 2.
+            float inc_x = (P2.X - P.X) / numberXYAxes[0];
 
             float x11 = (float)rangeX[0];
 
@@ -84,8 +85,8 @@ namespace ConcreteDesign
 
             P = new PointF(x, y11); P2 = new PointF(x, y22);
             g.DrawLine(active_p, pointTransform.Apply(P), pointTransform.Apply(P2));
-            // Same step rule as the X axis: the upper Y bound divided by the tick count.
-            float inc_y = P2.Y / numberXYAxes[1];
+            // Same step rule as the X axis: the Y range height divided by the tick count.
+            float inc_y = (P2.Y - P.Y) / numberXYAxes[1];
 
             while ((float)y11 <= y22)
             {
