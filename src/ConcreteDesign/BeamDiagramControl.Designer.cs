@@ -65,7 +65,9 @@ namespace ConcreteDesign
             LinearGradientBrush br;
             br = new LinearGradientBrush(recFill, Color.White, Color.LightSteelBlue, 45f);
 
-            if (bFill3d) graphics.DrawPolygon(pen, Points);
+            if (bFill3d) graphics.FillPolygon(br, Points);
+            graphics.DrawPolygon(pen, Points);
+            br.Dispose();
         }
         //---------------------------------------------------------------------
         private void DrawHatchedSupport(double y0, double z0)
