@@ -297,10 +297,10 @@ namespace ConcreteDesign
             coverForm.SumValue = iprof.m_r2;
             coverForm.offsetY = iprof.m_slope1;
             coverForm.unit = iprof.m_process;
-            // Both m_concrete and m_timber are dereferenced here, so neither may be null. This
-            // differs from the sketch code, which tolerates a missing m_concrete.
-            coverForm.ConcreteProfile = (GalveZo.IProfileConcrete)iprof.m_concrete.DeepCopy();
-            coverForm.TimberProfile = (GalveZo.IProfileTimber)iprof.m_timber.DeepCopy();
+            // A missing m_concrete or m_timber is copied as null. Like the sketch code, this
+            // tolerates a missing m_concrete.
+            coverForm.ConcreteProfile = (GalveZo.IProfileConcrete)iprof.m_concrete?.DeepCopy();
+            coverForm.TimberProfile = (GalveZo.IProfileTimber)iprof.m_timber?.DeepCopy();
         }
     }
 }
