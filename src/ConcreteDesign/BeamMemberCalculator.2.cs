@@ -852,7 +852,7 @@ namespace ConcreteDesign
                                             {
                                                 if (Math.Abs(V1List[row]) > 1E-06)
                                                 {
-                                                    value = rigid / V1List[row] / 100.0;
+                                                    value = Math.Abs(rigid / V1List[row] / 100.0);
                                                     U1List[row] = U1List[row] + value * V1List[row];
                                                 }
                                                 else if (nList[row] == 1)
@@ -889,6 +889,10 @@ namespace ConcreteDesign
                                                         value = rigid;
                                                         SupportCheckList[row] = 1;
                                                         supportChanged = 1;
+                                                    }
+                                                    else
+                                                    {
+                                                        value = SupportCheckList[row] == 1 ? rigid : released;
                                                     }
                                                 }
                                             }
