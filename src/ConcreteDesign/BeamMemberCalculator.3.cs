@@ -10,9 +10,9 @@ namespace ConcreteDesign
         //
         public void AddPage(int index, string name)
         {
-            // Accepted indexes run from 0 to pageCapacity inclusive. A duplicate index is logged
+            // Accepted indexes run from 0 to pageCapacity - 1. A duplicate index is logged
             // and not stored.
-            if ((index < 0) || (index > pageCapacity))
+            if ((index < 0) || (index >= pageCapacity))
             {
                 string message = String.Format(StringTable.GetFormat(2788), index);
                 Errors.Add(new ErrorRecord(message, ErrorSeverity.Error));
