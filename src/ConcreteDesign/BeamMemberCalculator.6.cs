@@ -157,6 +157,7 @@ namespace ConcreteDesign {
             resultsTable[2, Zpoints] = s;
             resultsTable[3, Zpoints] = -s1;
             resultsTable[4, Zpoints] = -m1;
+            Zpoints++;
 
             // m now counts segments, each running from b[i] to b[i+1]. loadEnd is the left edge
             // and loadStart the right.
@@ -241,10 +242,10 @@ namespace ConcreteDesign {
                     }
 
                     resultsTable[0, Zpoints] = loadEnd;
-                    resultsTable[1, Zpoints] = r;
+                    resultsTable[1, Zpoints] = -r;
                     resultsTable[2, Zpoints] = r1 + r6;
-                    resultsTable[3, Zpoints] = r7;
-                    resultsTable[4, Zpoints] = r8;
+                    resultsTable[3, Zpoints] = -r7;
+                    resultsTable[4, Zpoints] = -r8;
 
                     Zpoints = Zpoints + 1;
 
@@ -317,8 +318,8 @@ namespace ConcreteDesign {
                 }
 
                 // if there's been a change in sign
-                if ((r1 * s <= 0)) {
-                    double a = r1;
+                if (((r1 + r6) * s <= 0)) {
+                    double a = r1 + r6;
                     double aV = s;
                     double m3 = 0;
                     double v2 = 0;
