@@ -170,7 +170,7 @@ namespace ConcreteDesign {
                     if (cellIndexes[li] != -1) {
                         int lcpno = entries[cellIndexes[li]].PointNo;
                         String lmark = entries[cellIndexes[li]].Mark;
-                        list = entries[cellIndexes[li]].LoadValues;
+                        list = (double[]) entries[cellIndexes[li]].LoadValues.Clone();
                         int lcplan = entries[cellIndexes[li]].PlanFlag;
                         // Rows whose components 0, 2 and 3 sum to less than 1e-8 are skipped, and
                         // that includes any negative sum.
@@ -249,11 +249,10 @@ namespace ConcreteDesign {
                     long ltypekb = nodeRecords[nodeSlot[li]].LeftType;
                     long ltypess = nodeRecords[nodeSlot[li]].RightType;
 
-                    // The station is split with Math.Round, not truncation, so the remainder can
-                    // be negative: 12345 gives 12 and 345, but 12600 gives 13 and -400. Midpoints
-                    // go to even, so 12500 gives 12 and 500 while 13500 gives 14 and -500. Only an
-                    // exact multiple of 1000 uses the short format.
-                    long lhikoji = (long) Math.Round(lsoku / 1000.0);
+                    // The station is split into thousands and a remainder: 12345 gives 12 and
+                    // 345, and 12600 gives 12 and 600. Only an exact multiple of 1000 uses the
+                    // short format.
+                    long lhikoji = lsoku / 1000;
                     long lamari = lsoku - (lhikoji * 1000);
                     String lsk1 = "";
                     if (lamari == 0) {
