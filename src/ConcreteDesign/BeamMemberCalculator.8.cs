@@ -298,9 +298,9 @@ public partial class BeamMemberCalculator
                             ay = nodeRecords[nodeSlot[bv]].m_plMasterSDOF;
                             // Splits the packed node number into thousands and a remainder. 12003
                             // gives bw 12 and bx 3, while 12000 gives bx 0 and the single-number
-                            // format. Math.Round goes to the nearest thousand, so 12600 gives bw
-                            // 13 and bx -400.
-                            long bw = (long)Math.Round(lb / 1000.0);
+                            // format. The division truncates, so 12600 gives bw
+                            // 12 and bx 600.
+                            long bw = lb / 1000;
                             long bx = lb - bw * 1000;
                             string by = "";
                             if (bx == 0)
@@ -472,7 +472,7 @@ public partial class BeamMemberCalculator
                                 cm = cl * elementRecords[elementSlot[ci]].m_dAreaM;
                             }
 
-                            long cn = (long)Math.Round(lc / 1000.0);
+                            long cn = lc / 1000;
                             long co = lc - cn * 1000;
                             string cp = "";
                             if (co == 0)
@@ -549,6 +549,7 @@ public partial class BeamMemberCalculator
                                         break;
                                 }
                                 LogWriter.WriteLine(bh, cp, h[0], h[1]);
+                                az += 1;
                                 if (az > maxIterations)
                                 {
                                     az = 11;
