@@ -343,7 +343,7 @@ namespace ConcreteDesign
             // initialize
 
             iabs = Math.Abs(signedIndex);
-            lim1 = profile.Length;
+            lim1 = profile.GetLength(1);
 
             // A negative signedIndex selects the mirror image of the same member, so every lookup
             // uses its magnitude.
