@@ -463,7 +463,7 @@ namespace ConcreteDesign
             if (form.ShowDialog() == DialogResult.OK)
             {
                 IProfile profile = Module.m_prof;
-                profile.Description = form.displayText;
+                profile.Description = form.ProfilePathEdit.Text;
                 profile.A = Math.Round(form.SectionArea, 0);
                 profile.E = Math.Round(form.ElasticModulus, 0);
                 profile.m_I = Math.Round(form.BendingMoment, 0);
@@ -588,7 +588,7 @@ namespace ConcreteDesign
 
             if (form.ShowDialog() == DialogResult.OK)
             {
-                profile.Description = form.displayText;
+                profile.Description = form.ProfilePathEdit.Text;
                 profile.A = Math.Round(form.SectionArea, 0);
                 profile.E = Math.Round(form.ElasticModulus, 0);
                 profile.m_I = Math.Round(form.BendingMoment, 0);
@@ -628,7 +628,7 @@ namespace ConcreteDesign
 
         /// <summary>
         /// This runs on every text change, including the assignments made by LoadFromModule and
-        /// ProfileEdit_MouseClick, and it does not check loading. For an open shape it derives bolt
+        /// ProfileEdit_MouseClick. Outside loading, for an open shape it derives bolt
         /// size, spacing and edge distances again from flange width m_b1, replacing earlier edits
         /// of those values.
         /// </summary>
@@ -637,7 +637,7 @@ namespace ConcreteDesign
             Module.m_prof.Description = profileEdit.Text;
             AppConstants.MainForm.SaveProfile(Module.m_prof);
 
-            if (Module.m_prof.m_shape == (int)SectionShape.Open)
+            if (!loading && Module.m_prof.m_shape == (int)SectionShape.Open)
             { // open
                 double edge;
                 double edge1;
