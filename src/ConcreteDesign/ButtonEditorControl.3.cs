@@ -105,7 +105,7 @@ namespace ConcreteDesign
                     edgeBottom = Math.Min(Math.Max(edgeFactor * edgeTop, edgeZ), maxEdgeZ);
                     break;
                 case ConcreteCover.EdgesTopRightBottom:
-                    edgeRight = Math.Min(Math.Max(edgeFactor * edgeLeft, edgeY), maxEdgeY);
+                    edgeLeft = Math.Min(Math.Max(edgeFactor * edgeRight, edgeY), maxEdgeY);
                     break;
                 case ConcreteCover.EdgesRightBottomLeft:
                     edgeTop = Math.Min(Math.Max(edgeFactor * edgeBottom, edgeZ), maxEdgeZ);
@@ -529,6 +529,7 @@ namespace ConcreteDesign
             // the head outline inside the column.
             if (CurrentModule.m_Doorsnedevorm == ColumnShape.Rectangular)
             {
+                shape = new PointF[maxp];
                 shapeIndex = 0;
 
                 var clos = (float)(columnWidth * betaFactor / 2);
@@ -1094,7 +1095,7 @@ namespace ConcreteDesign
                     // The top bars are shown as one line whose pen width is the largest diameter
                     // at drawing scale.
                     drawer.SetPen(new System.Drawing.Pen(System.Drawing.Brushes.Black, (float)(topDiameter * betaFactor)));
-                    for (int i = 0; i < bottomBars.Count; i++)
+                    for (int i = 0; bottomBars != null && i < bottomBars.Count; i++)
                     {
                         bottomDiameter = Math.Max(bottomDiameter, bottomBars[i].Diameter);
                     }
