@@ -26,6 +26,8 @@ namespace ConcreteDesign
                 g.DrawPolygon(PenX, pp);
                 
             }
+            PenX.Dispose();
+            g.Dispose();
             // The guide line is drawn even when the profile has no points.
             DrawDashedLine(x_move, y_move);
         }
@@ -44,6 +46,8 @@ namespace ConcreteDesign
             P2.X = (float)(originX2 + offsetX * scale + x_move * scale);
             P2.Y = (float)(originY - offsetY * scale - y_move * scale);
             g.DrawLine(PenX, P1, P2);
+            PenX.Dispose();
+            g.Dispose();
         }
 
         private void DrawDashedBounds(double x_move, double y_move)
@@ -66,6 +70,8 @@ namespace ConcreteDesign
             bounds.Width = (int)Math.Abs(P1.X - P2.X);
             bounds.Height = (int)Math.Abs(P1.Y - P2.Y);
             g.DrawRectangle(PenX, bounds);
+            PenX.Dispose();
+            g.Dispose();
             double fframe_x1 = ((bounds.Left - originX2) / scale); // Afmetingen in echte coordinaten
             double fframe_x2 = ((bounds.Right - originX2) / scale);
             // Screen Bottom is the lower real Y, because the Y axis is flipped.
@@ -85,7 +91,7 @@ namespace ConcreteDesign
             float camsize = 10f;
             Pen PenX = new Pen(Brushes.Red, 2);
             // An unknown state draws nothing and leaves the pen colour unchanged.
-            if (ccameratype == PointState.cameraunknown) { return; }
+            if (ccameratype == PointState.cameraunknown) { PenX.Dispose(); g.Dispose(); return; }
             if (ccameratype == PointState.cameracontrolposition)
             {
                 camsize = (float)(camsize * 0.8);
@@ -116,6 +122,8 @@ namespace ConcreteDesign
             p[i].Y = ymax;
             i++;
             g.DrawPolygon(PenX, p);
+            PenX.Dispose();
+            g.Dispose();
         }
 
         private void DrawDimension(double distance, double x_move, double y_move)
@@ -157,6 +165,8 @@ namespace ConcreteDesign
                 // line between them.
                 DrawArrow(g, PenX, endX, endY, draw_angle - 180.0);
             }
+            PenX.Dispose();
+            g.Dispose();
 
             Point mouse = Control.MousePosition;
             Point location = hostForm.Location;
