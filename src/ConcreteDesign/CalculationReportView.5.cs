@@ -176,7 +176,7 @@ namespace ConcreteDesign
                     if (pef.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         // übernehmen
-                        kpro.Description = pef.displayText;
+                        kpro.Description = pef.ProfilePathEdit.Text;
                         kpro.A = Math.Round(pef.SectionArea, 0);
                         kpro.E = Math.Round(pef.ElasticModulus, 0);
                         kpro.m_I = Math.Round(pef.BendingMoment, 0);
