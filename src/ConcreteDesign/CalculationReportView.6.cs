@@ -196,6 +196,7 @@ namespace ConcreteDesign
             canvas.Invalidate(region);
             canvas.Update();
             Graphics graphics = Graphics.FromHwnd(canvas.Handle);
+            graphics.Dispose();
             lastMouseX = e.X;
             lastMouseY = e.Y;
             // With a zero scale the cursor keeps its previous drawing position. Screen y grows
