@@ -335,12 +335,12 @@ namespace ConcreteDesign
                     {
                         if (GeometryUtil.AreEqual(lowerStrain, upperStrain))
                             break;
-                        // Bisection between lowerStrain and the current strain replaces the
-                        // parabola when points coincide or after 50 iterations.
+                        // Bisection between the current strain and the bracket end with the opposite
+                        // residual sign replaces the parabola when points coincide or after 50 iterations.
                         if (GeometryUtil.AreEqual(lowerResidual, residual) || GeometryUtil.AreEqual(upperResidual, residual)
                             || GeometryUtil.AreEqual(lowerStrain, strain) || GeometryUtil.AreEqual(upperStrain, strain) || iteration > 50)
                         {
-                            nextStrain = (lowerStrain + strain) / 2d;
+                            nextStrain = ((lowerResidual * residual < 0d ? lowerStrain : upperStrain) + strain) / 2d;
                         }
                         else
                         {
