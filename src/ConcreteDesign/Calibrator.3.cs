@@ -75,12 +75,12 @@ namespace ConcreteDesign
             {
               break;
             }
-            // Falls back to halving between low and the current angle when the quadratic fit would
-            // be degenerate: repeated residuals, the angle on a bracket end, or more than 50
-            // passes.
+            // Falls back to halving between the current angle and the bracket end with the opposite
+            // residual sign when the quadratic fit would be degenerate: repeated residuals, the angle
+            // on a bracket end, or more than 50 passes.
             if (GeometryUtil.AreEqual(lowResidual, residual) || GeometryUtil.AreEqual(highResidual, residual) || GeometryUtil.AreEqual(low, angle) || GeometryUtil.AreEqual(high, angle) || iteration > 50)
             {
-              next = (low + angle) / 2.0;
+              next = (lowResidual * residual < 0.0) ? (low + angle) / 2.0 : (angle + high) / 2.0;
             }
             else
             {
