@@ -180,15 +180,15 @@ namespace ConcreteDesign
                     {
                         if (GeometryUtil.NearlyEqual(low, high)) break;
                         // Coinciding values or points, or more than 50 iterations, force halving
-                        // between low and the current point, so the search keeps moving when
-                        // interpolation stalls.
+                        // between the current point and the bracket end it keeps, so the search
+                        // keeps moving when interpolation stalls.
                         if (GeometryUtil.NearlyEqual(lowDiff, diff)
                             || GeometryUtil.NearlyEqual(highDiff, diff)
                             || GeometryUtil.NearlyEqual(low, x)
                             || GeometryUtil.NearlyEqual(high, x)
                             || iteration > 50)
                         {
-                            next = (low + x) / 2d;
+                            next = (lowDiff * diff < 0) ? (low + x) / 2d : (x + high) / 2d;
                         }
                         else
                         {
@@ -348,7 +348,7 @@ namespace ConcreteDesign
                             || GeometryUtil.NearlyEqual(high, x)
                             || iteration > 50)
                         {
-                            next = (low + x) / 2d;
+                            next = (lowDiff * diff < 0) ? (low + x) / 2d : (x + high) / 2d;
                         }
                         else
                         {
