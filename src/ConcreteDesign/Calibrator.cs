@@ -195,7 +195,7 @@ namespace ConcreteDesign
                         else result = new CheckPoint(material, contract, evaluator.Kind, position, EndX, maxEdgeA, EndX, maxEdgeC);
                     }
                 }
-                if (kind == AngleUnit.Start) result.Value = evaluator.Value;
+                if (kind == AngleUnit.Start && result != null) result.Value = evaluator.Value;
                 return result;
             }
             else if (IsCurvedKind(kind))
@@ -234,11 +234,11 @@ namespace ConcreteDesign
                             edgeA = minEdgeA;
                             if (GeometryUtil.NearlyEqual(position, MinBoundB))
                             {
-                                boundB = LowerBound; edgeB = maxEdgeC;
+                                boundB = LowerBound; edgeB = minEdgeC;
                             }
                             else
                             {
-                                boundB = MinBoundB; edgeB = maxEdgeC;
+                                boundB = MinBoundB; edgeB = minEdgeC;
                             }
                         }
                         CheckPoint checkPoint = new CheckPoint(material, contract, kind, position,
