@@ -158,6 +158,7 @@ namespace ConcreteDesign {
                     location.X = Math.Min(location.X, SystemInformation.VirtualScreen.X + SystemInformation.VirtualScreen.Width - 5 - AppConstants.MainForm.CombinationDialog.Width);
                     AppConstants.MainForm.CombinationDialog.Location = location;
                     DialogResult dialogResult = AppConstants.MainForm.CombinationDialog.ShowDialog();
+                    if (dialogResult != DialogResult.OK) return;
                     combinations[rowHandle].m_cases[columnHandle - 3].m_psi = AppConstants.MainForm.CombinationDialog.Psi;
                     combinations[rowHandle].m_cases[columnHandle - 3].m_loadfactor = AppConstants.MainForm.CombinationDialog.LoadFactor;
                     AppConstants.MainForm.MarkChanged();
