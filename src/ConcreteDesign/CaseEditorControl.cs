@@ -154,7 +154,7 @@ namespace ConcreteDesign
 		/// </summary>
 		void LoadSelectedProfile()
 		{
-			Berekening_Module301 calculation = (Berekening_Module301)AppConstants.MainForm.ProjectTree.FocusedNode.Tag;
+			Berekening_Module301 calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module301;
 			if (calculation == null)
 			{
 				return;
@@ -307,6 +307,7 @@ namespace ConcreteDesign
 			// The profile must be synced into the section form before the check runs, and the
 			// report is rendered only after the check.
 			Module301 module = calculation.module;
+			Module = module;
 
 			// update de profielen
 			SyncModuleData();
