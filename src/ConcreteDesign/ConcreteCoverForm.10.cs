@@ -478,7 +478,7 @@ namespace ConcreteDesign
                         break;
 
                     case ProfileShape.TopStep:
-                        hdrlg_h -= dBreedte_Lijf_boven;
+                        hdrlg_h += dBreedte_Lijf_boven;
                         hdrlg_h1 = -dBreedte_Lijf_boven;
                         hdrlg_h2 = dBreedte_Lijf_boven;
                         shear_right = shear_left = dHoogte_Onderflens = dBreedte_Onderflens = 0;
@@ -690,11 +690,11 @@ namespace ConcreteDesign
                 count++;
             }
             yloc_bgl.Sort();
-            double maxdyloc = ConcreteProfile.m_h / 2;
+            double maxdyloc = -ConcreteProfile.m_h / 2;
             double maxdifloc = -999999;
 
             // The stirrup label goes midway into the largest gap between the sorted distinct bar
-            // levels. With fewer than two levels it stays at m_h / 2. Example: levels -460, -400
+            // levels. With fewer than two levels it stays at -m_h / 2. Example: levels -460, -400
             // and -40 give gaps of 60 and 360, so the label sits at -220.
             for (int a = 0; a < yloc_bgl.Count - 1; a++)
             {
