@@ -63,7 +63,7 @@ namespace ConcreteDesign
                 double L = config.Factor2;
                 double t = config.Factor4;
                 double h = config.Factor1-config.Factor4;
-                double d = config.Factor4;
+                double d = config.Factor6;
                 double r = config.Factor8;
                 double It_1 = L*Math.Pow(t,3)*(1.0/3.0-0.21*(t/L)*(1.0-Math.Pow(t,4)/(12.0*Math.Pow(L,4))));
                 double It_2 = h*Math.Pow(d,3)*(1.0/3.0-0.105*(d/h)*(1.0-Math.Pow(d,4)/(192.0*Math.Pow(h,4))));
