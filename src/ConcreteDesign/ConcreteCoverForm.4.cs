@@ -31,7 +31,7 @@ namespace ConcreteDesign
                 SumValue = profile.prof.r;
                 offsetY = profile.prof.slope;
 
-                if (profile.prof.group.code == 2)
+                if (profile.prof.group.code == 1)
                 {
                     unit = BendingAxis.XAxis;
                 }
