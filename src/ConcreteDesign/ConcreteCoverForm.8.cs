@@ -238,17 +238,16 @@ namespace ConcreteDesign
                 {
                     if (side == ConcreteCoverForm.LabelSide.Left)
                     {
-                        labelPt.X = (Single)(this.originX + x2 * this.scale);
+                        labelPt.X = (Single)(this.originX + x1 * this.scale);
                         labelPt.Y = (Single)(this.originY - y1 * this.scale);
 
-                        // The label is moved past the x2 end by 2 * MarkerHeight so it clears the
+                        // The label is moved past the x1 end by 2 * MarkerHeight so it clears the
                         // end marker.
-                        labelPt.X += 2 * this.MarkerHeight;
+                        labelPt.X -= 2 * this.MarkerHeight;
 
                         format.Alignment = StringAlignment.Far;
                         leftExtent = textSize.Width;
                         rightExtent = 0;
-                        labelPt.X -= leftExtent;
 
                     }
                     else
