@@ -67,7 +67,7 @@ namespace ConcreteDesign
 
 		private void SetMemberValues()
 		{
-			Berekening_Module106 calc = (Berekening_Module106)AppConstants.MainForm.ProjectTree.FocusedNode.Tag;
+			Berekening_Module106 calc = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module106;
 			if( calc == null)
 				return;
 
@@ -619,6 +619,7 @@ namespace ConcreteDesign
 
 			if( mod.m_vormondersteuning == ColumnShape.Rectangle)
 			{
+				aPoints = new PointF[nn];
 				nPoint = 0;
 				float dx = (float)(mod.m_Lpaal * m_A / 2.0);
 				float dy = (float)(mod.m_Bpaal * m_A / 2.0);
@@ -689,12 +690,12 @@ namespace ConcreteDesign
 			/////////
 			// Maat lengte stuiter
 			form.DrawLabel( (double)(-mod.m_Lpaal / 2 - mod.SupportDistanceA1), afstrND, (double)(mod.m_Lpaal / 2 - mod.SupportDistanceA1), afstrND,
-				DragHandle.SupportWidth, String.Format( "{0:G}", mod.m_Lpaal));
+				DragHandle.SupportLength, String.Format( "{0:G}", mod.m_Lpaal));
 			if( mod.m_vormondersteuning == ColumnShape.Rectangle)
 			{
 				// Breedte stuiter
 				form.DrawLabel( maal - mod.SupportDistanceA1, -mod.m_Bpaal / 2, maal - mod.SupportDistanceA1, mod.m_Bpaal / 2,
-					DragHandle.ColumnWidth, String.Format( "{0:G}", mod.m_Bpaal));
+					DragHandle.SupportWidth, String.Format( "{0:G}", mod.m_Bpaal));
 			}
 
 			Pen Lin = new Pen( Color.Black, 0);
@@ -793,8 +794,9 @@ namespace ConcreteDesign
 						dsY = Math.Max( dsY, (double)m_liWapX[i].Diameter);
 					Canvas.SetPen( new Pen( Brushes.Black, (float)(dsY * m_A)));
 
-					for( int i = 0; i < m_liWapZ.Count; i++)
-						dsZ = Math.Max( dsZ, (double)m_liWapZ[i].Diameter);
+					if( m_liWapZ != null)
+						for( int i = 0; i < m_liWapZ.Count; i++)
+							dsZ = Math.Max( dsZ, (double)m_liWapZ[i].Diameter);
 
 					if( mod.m_laag == 0)
 						yStaaf = mod.CoverDepth + dsY / 2;
