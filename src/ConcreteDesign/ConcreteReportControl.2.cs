@@ -213,6 +213,7 @@ namespace ConcreteDesign
 			Calibrator calc = coverForm.TopLoads;
 			Boolean bQuickSelect = AppConstants.MainForm.OptionCheckItem.Checked;
 
+			calc.SetAxialForce(NEd);
 			double[] capacities = calc.CalculatePrices(MEd >= 0 ? Calibrator.OptionKind.Positive : Calibrator.OptionKind.Negative);
 			// Moments of 10 or less (after scaling) skip the bending check altogether. The same
 			// threshold applies to Mk below, and shear and torsion use 1.
@@ -755,6 +756,7 @@ namespace ConcreteDesign
 
 				for (int c = 0; c < CurrentModule.m_en1992_1_1.Checks.Count; c++)
 					AppConstants.MainForm.BuildReportPages(CurrentModule.m_en1992_1_1.Checks[c].m_stresult);
+				CurrentModule.CollectResults(bQuickSelect);
 				CurrentModule.m_en1992_1_1.ClearChecks();
 
 				for (int c = 0; c < calc.Curves.Count; c++)
@@ -779,8 +781,8 @@ namespace ConcreteDesign
 			CurrentModule.CollectResults(bQuickSelect);
 			if (CurrentModule.Res.Items.Count > 0)
 			{
-				// Sorted ascending, so item 0 is the one shown in the status bar and judged below.
-				CurrentModule.Res.Items.Sort((left, right) => left.Value.CompareTo(right.Value));
+				// Sorted descending, so item 0 is the one shown in the status bar and judged below.
+				CurrentModule.Res.Items.Sort((left, right) => right.Value.CompareTo(left.Value));
 
 				String ucd = "";
 				// An entry valued 99999.0 shows only its name, with no ratio.
