@@ -46,7 +46,7 @@ namespace ConcreteDesign
 			// same pairing.
 			double PosX = Struct.CentroidY, PosY = Struct.CentroidX2, deg = System.Math.Cos(Design.PlatenAngle*3.141592653589793/180.0), rad = System.Math.Sin(Design.PlatenAngle*3.141592653589793/180.0);
 			// With PlatenAngle 90, cos is 0 and sin is 1, so tmp1 becomes -PosY.
-			double tmp1 = PosX * deg - PosY * rad, tmp2 = PosY * rad + PosX * deg;
+			double tmp1 = PosX * deg - PosY * rad, tmp2 = PosX * rad + PosY * deg;
 			line2 = string.Format( StringTable.GetFormat(242458), L1.GetString( 465 ), PosX,PosY,tmp1,tmp2 );
 			C1.WriteText( line2, false, "" );
 			C1.LineFeed( 1 );
