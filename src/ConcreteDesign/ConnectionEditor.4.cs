@@ -93,6 +93,8 @@ namespace ConcreteDesign
             if (bounds.Width < 1 || bounds.Height < 1) return;
 
             LinearGradientBrush brush = new LinearGradientBrush(bounds, Color.White, Color.LightSteelBlue, 45);
+            graphics.FillPolygon(brush, points);
+            brush.Dispose();
             
             if (drawOutline) graphics.DrawPolygon(pen, points);
         }
