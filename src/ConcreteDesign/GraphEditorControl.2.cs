@@ -34,7 +34,8 @@ namespace ConcreteDesign
                         gefy = svgxy.Y;
                         // These tests run in order and are not exclusive, so when levels lie
                         // within tolerance of each other the later one wins: 3 over 2 over 1.
-                        if (svgxy.Y - toleD < double.Parse(referenceBox.Text) && svgxy.Y + toleD > double.Parse(referenceBox.Text)) { m_gefsel = 1; Cursor = Cursors.SizeNS; }
+                        double refLevel;
+                        if (double.TryParse(referenceBox.Text, out refLevel) && svgxy.Y - toleD < refLevel && svgxy.Y + toleD > refLevel) { m_gefsel = 1; Cursor = Cursors.SizeNS; }
                         if (gefy - toleD < pileRecords[wwaIndex].m_ontgraving && gefy + toleD > pileRecords[wwaIndex].m_ontgraving) { m_gefsel = 2; Cursor = Cursors.SizeNS; }
                         if (gefy - toleD < pileRecords[wwaIndex].m_posneg && gefy + toleD > pileRecords[wwaIndex].m_posneg) { m_gefsel = 3; Cursor = Cursors.SizeNS; }
 
@@ -119,7 +120,7 @@ namespace ConcreteDesign
                 // stale point.
                 pt_muis = (PointF)e.Location;
 
-                ProcessCheckedSoundings();
+                if (double.TryParse(referenceBox.Text, out _)) ProcessCheckedSoundings();
                 PreviewPicture.Refresh();
             }
         }
@@ -231,7 +232,7 @@ namespace ConcreteDesign
             }
 
             // loc must be at least 3 characters long for this test.
-            if (loc.Substring(1, 2) == ResourceText.GetFormat(274527))
+            if (loc.Length >= 3 && loc.Substring(1, 2) == ResourceText.GetFormat(274527))
             {
                 tbx_paal.Visible = true;
                 tbx_paal.Text = loc;
