@@ -111,6 +111,7 @@ namespace ConcreteDesign
 			// Text up to the first double space is split into stops. With no double space the
 			// limit is -1 and only the zero stop is added.
 			int limit = text.IndexOf("  ");
+			this.columnBounds.Clear();
 			this.columnBounds.Add(0);
 			try
 			{
@@ -218,6 +219,7 @@ namespace ConcreteDesign
 				}
 				else
 				{
+					if (!double.TryParse(this.referenceBox.Text, out _)) return;
 					// Shifts each sounding so its m_Z lines up with the chart start depth: 4.5 and
 					// 2.0 give 2.5.
 					this.chart.DepthOffset = this.chart.ChartStartDepth - (float)this.pileRecords[this.checkedIndexes[i]].m_Z;
