@@ -491,7 +491,8 @@ namespace ConcreteDesign
             // The text is split at the first two occurrences of the marker. The marker must occur
             // at least twice, and the +1 offsets skip exactly one character, so it is taken as one
             // character long.
-            if (text.Contains(StringTable.GetFormat(102423)))
+            if (text.Contains(StringTable.GetFormat(102423)) &&
+                text.IndexOf(StringTable.GetFormat(102423), text.IndexOf(StringTable.GetFormat(102423), 0) + 1) >= 0)
             {
                 int first = text.IndexOf(StringTable.GetFormat(102423), 0);
                 int second = text.IndexOf(StringTable.GetFormat(102423), first + 1);
