@@ -399,6 +399,8 @@ namespace ConcreteDesign
 
         private bool LoadDocument(string fileName)
         {
+            string _previousPath = CurrentFilePath;
+            bool _previousOpen = IsDocumentOpen;
             IsDocumentOpen = true;
             SetWaitCursor(true);
 
@@ -444,9 +446,13 @@ namespace ConcreteDesign
 
                 SetWaitCursor(false);
             }
-            catch (IOException ex)
+            catch (Exception ex)
             {
+                SetWaitCursor(false);
+                IsDocumentOpen = _previousOpen;
+                CurrentFilePath = _previousPath;
                 DialogResult _dummy = XtraMessageBox.Show(ex.Message, StringTable.GetFormat(35030), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
             return true;
