@@ -62,8 +62,9 @@ namespace ConcreteDesign {
 		}
 
 		private void OnSaveAsClick( object sender , ItemClickEventArgs e) {
+			string previousPath = CurrentFilePath;
 			SaveFileAs( this, e );
-			if ( Modified ) {
+			if ( Modified && CurrentFilePath != previousPath ) {
 				SaveDocument();
 			}
 		}
@@ -107,6 +108,9 @@ namespace ConcreteDesign {
 					switch ( DevExpress.XtraEditors.XtraMessageBox.Show( translator.GetText( 40 ) + " " + CurrentFilePath + " is niet opgeslagen\n\nNu opslaan met Ctrl-S ?", AppTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question ) ) {
 						case DialogResult.Yes:
 							OnSaveClick( null, null );
+							if ( Modified ) {
+								return false;
+							}
 							break;
 
 						case DialogResult.Cancel:
