@@ -50,12 +50,12 @@ namespace ConcreteDesign {
             int loadIndex = SelectedLoad;
             int caseIndex = SelectedCase;
             if (caseIndex != -1 && loadIndex != -1) {
-                if (Frame.ICase[caseIndex].IBeamLoad.Count > 0) {
+                if (loadIndex < Frame.ICase[caseIndex].IBeamLoad.Count) {
                     if (editor == null) {
                         editor = new BeamLoadDialog(this);
                     }
-					// loadIndex must be below this case's load count. The check above only rules
-					// out an empty list.
+					// loadIndex must be below this case's load count. The check above makes sure
+					// of that.
 					GalveZo.IBeamLoad load = Frame.ICase[caseIndex].IBeamLoad[loadIndex];
 					int originalCase = caseIndex;
                     editor.BeamIndex = FindBeamIndex(load.m_beam_nr);
