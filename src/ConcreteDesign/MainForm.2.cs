@@ -273,7 +273,7 @@ namespace ConcreteDesign
 									double sin = Math.Cos(ao.Angle * Math.PI / 180d);
 									double cos = Math.Sin(ao.Angle * Math.PI / 180d);
 									double x1 = r_out*sin - z*cos;
-									double y1 = z*cos + r_out*sin;
+									double y1 = z*sin + r_out*cos;
 
 									strout = string.Format(StringTable.GetFormat(242458), 
 										translator.Text(5389),
