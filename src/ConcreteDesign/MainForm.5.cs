@@ -130,18 +130,20 @@ namespace ConcreteDesign {
                 Builder.AddCell(c2, string.Format(StringTable.GetFormat(41698), co.m_desc), System.Drawing.StringAlignment.Near);
                 Builder.AddCell(c3, string.Format(StringTable.GetFormat(41698), GetMessageText(co.m_comtype)), System.Drawing.StringAlignment.Near);
                 
-                for (int j = 0; j < co.m_cases.Count; j++)
+                for (int j = 0; j < module.m_case.Count; j++)
                 {
-                    GalveZo.ICombinationCases cc = co.m_cases[j];
-                    double psi = cc.m_psi;
-                    double loadfactor = cc.m_loadfactor;
+                    double psi = 0;
+                    double loadfactor = 0;
                     bool b = false;
-                    // A combination entry adds a cell only when its number matches a load case.
-                    // Entries without a match add nothing to the row.
-                    for (int k = 0; k < module.m_case.Count; k++)
+                    // Each load case column looks up the combination entry with its number.
+                    // A case without a matching entry gets an empty cell.
+                    for (int k = 0; k < co.m_cases.Count; k++)
                     {
-                        if (module.m_case[k].m_nr == cc.m_nr)
+                        GalveZo.ICombinationCases cc = co.m_cases[k];
+                        if (module.m_case[j].m_nr == cc.m_nr)
                         {
+                            psi = cc.m_psi;
+                            loadfactor = cc.m_loadfactor;
                             b = true;
                             break;
                         }
@@ -166,6 +168,10 @@ namespace ConcreteDesign {
                         {
                             Builder.AddCell(totaal / module.m_case.Count, ""); // explicit lege cel
                         }
+                    }
+                    else
+                    {
+                        Builder.AddCell(totaal / module.m_case.Count, "");
                     }
                 }
                 Builder.NextRow(1f);
