@@ -188,8 +188,8 @@ namespace ConcreteDesign
                     case ModuleKind.Module504: module504Panel.Render((Berekening_Module504) node.Tag); break;
                     case ModuleKind.Module505: module505Panel.Render((Berekening_Module505) node.Tag); break;
                     case ModuleKind.Module901: budgetView.Render((Berekening_Module901) node.Tag); break;
-                    // Kinds with no render case, Module208 among them, leave here after Begin.
-                    default: return;
+                    // Kinds with no render case, Module208 among them, render nothing.
+                    default: break;
                 }
                     
 
