@@ -508,7 +508,7 @@ namespace ConcreteDesign
 			{
 				mainForm.SetNote(string.Format(Lng.S("Параметр A0 в формуле 48871 менее: {0} (не показывается).", "The parameter A0 in the ComputeBendingMomentAndNormalForce is less {0}."), a0ax));
 			}
-			mainForm.DrawLabel(xxax0, yyax0, xxax1, yyax1, DragHandle.DimensionBottom, ArrowKind.Right2, string.Format(Lng.S("A0 = {0} мм", "A0 = {0} mm"), CurrentModule.m_bi));
+			mainForm.DrawLabel(xxax0, yyax0, xxax1, yyax1, DragHandle.DimensionBottom, ArrowKind.Right2, string.Format(Lng.S("A0 = {0} мм", "A0 = {0} mm"), Bh));
 
 			xxax0 = -Bh / 2 + CurrentModule.m_bs1 / 2;
 			yyax0 = CurrentModule.m_hi / 2 / defaultScale;
@@ -534,7 +534,7 @@ namespace ConcreteDesign
 			{
 				mainForm.SetNote(string.Format(Lng.S("Параметр A0 в формуле 48871 менее: {0} (не показывается).", "The parameter A0 in the ComputeBendingMomentAndNormalForce is less {0}."), a2aa));
 			}
-			mainForm.DrawLabel(xxax0, yyax0, xxax0, yyax1, DragHandle.DimensionSide, ArrowKind.Right2, string.Format(Lng.S("A2 = {0} мм", "A2 = {0} mm"), CurrentModule.m_hi));
+			mainForm.DrawLabel(xxax0, yyax0, xxax0, yyax1, DragHandle.DimensionSide, ArrowKind.Right2, string.Format(Lng.S("A2 = {0} мм", "A2 = {0} mm"), Hh));
 
 			SizeF pBb = canvas.MeasureString(Lng.S("привилегированное"), fArial8);
 			float psPile = pBb.Height;
