@@ -265,8 +265,10 @@ namespace ConcreteDesign {
         }
 
         private void treeView_DoubleClick(object sender, EventArgs e) {
-            // This accepts with OK whichever node is selected, including a group header.
-            // selectedIndex then keeps whatever the last FindEntry left.
+            // This accepts with OK only when the selected node is a page entry; a group header
+            // is ignored. selectedIndex then keeps whatever the last FindEntry left.
+            if (treeView.SelectedNode == null || FindEntry(treeView.SelectedNode.Name) == -1)
+                return;
             DialogResult = DialogResult.OK;
             Close();
         }
