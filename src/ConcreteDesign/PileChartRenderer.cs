@@ -578,7 +578,7 @@ namespace ConcreteDesign
 
 			points.Clear();
 			points.Add(Projector.Apply(new PointF(0, (float)data.sond[last].diepte + DepthOffset)));
-			points.Add(Projector.Apply(new PointF((float)data.sond[toe].m_sondw, (float)data.sond[last].diepte + DepthOffset)));
+			points.Add(Projector.Apply(new PointF((float)value, (float)data.sond[last].diepte + DepthOffset)));
 			// Walking upward from last keeps a running minimum, so each point is the smallest
 			// m_sondw between that row and last.
 			for (index = last - 1; index >= toe; index--)
