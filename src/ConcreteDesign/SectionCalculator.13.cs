@@ -280,6 +280,7 @@ namespace ConcreteDesign
 
 			double eccentricityZ = directions[1].WarpingConstant;
 			double eccentricityY = directions[0].WarpingConstant;
+			bool slendernessOk = result;
 			ratio = eccentricityZ / equivalentZ / (eccentricityY / equivalentY);
 			text = string.Format(ResourceText.GetFormat(149809), eccentricityZ, equivalentZ, eccentricityY, equivalentY, ratio);
 			if (ratio <= 0.2)
@@ -304,6 +305,7 @@ namespace ConcreteDesign
 			}
 
 
+			result = slendernessOk;
 			ratio = eccentricityY / equivalentY / (eccentricityZ / equivalentZ);
 			text += string.Format(ResourceText.GetFormat(150030), eccentricityY, equivalentY, eccentricityZ, equivalentZ, ratio);
 			if (ratio <= 0.2)
@@ -441,9 +443,9 @@ namespace ConcreteDesign
 
 			if (Math.Abs(axialForce) > 1.0)
 			{
-				if (moment / axialForce * 1000.0 < minEccentricity)
+				if (Math.Abs(moment / axialForce * 1000.0) < minEccentricity)
 				{
-					moment = minEccentricity * axialForce / 1000.0;
+					moment = (moment < 0.0 ? -1.0 : 1.0) * minEccentricity * Math.Abs(axialForce) / 1000.0;
 					text = string.Format(ResourceText.GetFormat(151573), axialForce, minEccentricity,
 							moment);
 					check.AddResultLine(text);
