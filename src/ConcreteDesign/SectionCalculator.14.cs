@@ -310,6 +310,7 @@ namespace ConcreteDesign
 			}
 
 			// Example: 1·300·450·0.6·20/(2.5+0.4) ≈ 558 600 N, about 558.6 kN.
+			tanTetta = 1.0 / cotTetta;
 			VRdMax = alphaCw * bw * z * nu1 * fcd / (cotTetta + tanTetta);
 
 			ec.AddLine("");
@@ -472,6 +473,7 @@ namespace ConcreteDesign
 				ec.AddLine(s);
 			}
 
+			tanTetta = 1.0 / cotTetta;
 			VRdMax = alphaCw * bw * z * nu1 * fcd / (cotTetta + tanTetta);
 
 			ec.AddLine("");
