@@ -172,6 +172,7 @@ namespace ConcreteDesign
 
             // Recording is off while the reference material is built, so building it adds no
             // report entries.
+            bool wasRecording = RecordChecks;
             SetRecording(false);
 
             var limitValue = 2.7;
@@ -184,8 +185,8 @@ namespace ConcreteDesign
             if (reference.StrengthMpa > 0) tensileStrength = Min(tensileStrength,
                 reference.ShearStress);
 
-            // Recording is switched on here, whatever its state was before the call.
-            SetRecording(true);
+            // Recording is set back here to its state before the call.
+            SetRecording(wasRecording);
 
 
             double eta1 = cementClass == 0 ? 1.0 : 0.7;
