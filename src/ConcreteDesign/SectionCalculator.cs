@@ -219,8 +219,10 @@ namespace ConcreteDesign
             }
             check.AddLine(value);
             double stress = data.ConcreteStress;
-            // Sine and cosine come from the unclamped theta, so the cot limits above do not reach
+            // Sine and cosine are taken from the limited cot, so the cot limits above reach
             // this product. At 45 degrees, sin x cos = 0.5.
+            sin = 1d / Math.Sqrt(1d + cot * cot);
+            cos = cot * sin;
             double result = 2d * nu * alphaCw * stress * this.ConcreteArea * this.HydraulicRadius * sin * cos;
             check.AddLine("");
             value = string.Format(ResourceText.GetFormat(128322));
@@ -280,8 +282,9 @@ namespace ConcreteDesign
                     cot = Math.Min(cot, 2.5);
                     break;
             }
-            // This uses tan of the raw theta, not the clamped cot. For theta 45, tan is 1, so
+            // This uses tan taken from the clamped cot. For theta 45, tan is 1, so
             // torque 30e6 over 2 x 206.25 x 406.25 x 435 gives about 0.41.
+            tan = 1d / cot;
             double result = torque * tan / (2d * coreWidth * coreHeight * strength);
             check.AddLine("");
             string text = string.Format(ResourceText.GetFormat(128854), torque / 1000000.0, tan, coreWidth, coreHeight, strength, result);
