@@ -222,7 +222,8 @@ namespace ConcreteDesign {
 			// Layout, one fixed-length record each: material count, materials, group count,
 			// groups, profile count, profiles. LoadBinary and the searches rely on this order.
 			int record = 0;	//record position
-			OpenBinary();
+			if (binaryFile != null) CloseBinary();
+			binaryFile = new BinaryCursor(binaryPath, FileMode.Create, FileAccess.ReadWrite, 200);
 			binaryFile.Seek(record);
 			binaryFile.Write(materials.Count);
 			record++;
@@ -328,7 +329,8 @@ namespace ConcreteDesign {
 				binaryFile.Read(longDesc);
 				for (int i = 0; i < bytes.Length; i++) bytes[i] = Convert.ToByte(longDesc[i]);
 				string longText = System.Text.Encoding.ASCII.GetString(bytes);
-				group.desc_long = longText.Substring(0, longText.IndexOf('\0'));
+				int longEnd = longText.IndexOf('\0');
+				group.desc_long = longEnd < 0 ? longText : longText.Substring(0, longEnd);
 				binaryFile.Read(ref group.code);
 				binaryFile.Read(ref group.material);
 				int shapeValue = 0;
@@ -1035,7 +1037,7 @@ namespace ConcreteDesign {
 					pts[8].Y = pts[0].Y;
 					vertexCount = 9;
 					segments[segmentCount++] = new Arc(SegmentKind.Flange, tw, tw / 2.0, tf2 + r2, tw / 2.0, height);
-					segments[segmentCount++] = new Arc(SegmentKind.Flange, tf2, tw + r2, tf / 2.0, width, tf / 2.0);
+					segments[segmentCount++] = new Arc(SegmentKind.Flange, tf2, tw + r2, tf2 / 2.0, width2, tf2 / 2.0);
 				}
 				else if (shape == SectionShape.Channel) {
 					pts[0].X = 0;
