@@ -414,7 +414,7 @@ namespace ConcreteDesign
             // labelControl21
             // 
             this.labelControl21.AutoSize = true;
-            this.labelControl21.Location = new System.Drawing.Point(16, 67);
+            this.labelControl21.Location = new System.Drawing.Point(16, 94);
             this.labelControl21.Name = "labelControl21";
             this.labelControl21.Size = new System.Drawing.Size(79, 13);
             this.labelControl21.TabIndex = 190;
@@ -432,7 +432,7 @@ namespace ConcreteDesign
             // labelControl19
             // 
             this.labelControl19.AutoSize = true;
-            this.labelControl19.Location = new System.Drawing.Point(16, 94);
+            this.labelControl19.Location = new System.Drawing.Point(16, 67);
             this.labelControl19.Name = "labelControl19";
             this.labelControl19.Size = new System.Drawing.Size(145, 13);
             this.labelControl19.TabIndex = 195;
