@@ -310,7 +310,7 @@ tipLoad, shaftLoad };
             rightCoefficients = matrixMath.Slice(rightSoilTable, section.Stages - 1, -1);
             mobilisationLimits = matrixMath.Slice(anchorTable, -1, section.Stages - 1);
             // Tip limit is scaled by the diameter. Shaft limit stays as taken from the table.
-            mobilisationLimits[0] = mobilisationLimits[0] * section.Diameter;
+            mobilisationLimits[0] = mobilisationLimits[0] * section.Diameter / 100.0;
 
             double maxSettlement, settlementStep;
 
@@ -467,11 +467,10 @@ tipLoad, shaftLoad };
             plot.pointTransform.Origin = savedOrigin;
             plot.pointTransform.Scale = savedScale;
 
-            // Needs lastBelowIndex of at least 1. If no point stays at or below the threshold, the
-            // index becomes -1 and throws IndexOutOfRangeException. zett1 and zett2 take the tip
-            // load and shortening of the point just before lastBelowIndex.
-            input.sond[soundingIndex].zett1 = curve[lastBelowIndex - 1, 1];
-            input.sond[soundingIndex].zett2 = curve[lastBelowIndex - 1, 3];
+            // If no point stays at or below the threshold, row 0 is used. Otherwise zett1 and
+            // zett2 take the tip load and shortening of the point just before lastBelowIndex.
+            input.sond[soundingIndex].zett1 = curve[Math.Max(lastBelowIndex - 1, 0), 1];
+            input.sond[soundingIndex].zett2 = curve[Math.Max(lastBelowIndex - 1, 0), 3];
             input.sond[soundingIndex].veer = slope * 1000.0;
         }
         private void DrawWaterLevel(Graphics graphics, inlgefformat input)
