@@ -1180,7 +1180,7 @@ namespace GalveZo
                 if (tparts[i].Contains("x"))
                 {
                     string[] tpart = tparts[i].Split('x');
-                    if (tpart.Length == 2)
+                    if (tpart.Length == 2 && tpart[0].Length > 0)
                     {
                         int cnt; int diam;
                         if (int.TryParse(tpart[0], out cnt) && int.TryParse(tpart[1], out diam))
