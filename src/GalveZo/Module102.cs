@@ -338,7 +338,7 @@ namespace GalveZo
 		public List<ReinforcementBar> ParseBarSpacings(string sWaarden)
 		{
 			List<ReinforcementBar> Rebars = new List<ReinforcementBar>();
-			string[] sTokens = sWaarden.Replace(diam_symbol.ToString(), "").Replace (" ","x").Replace(DotNetHelper.Backslash,"x").Split(new char[] { '+' });
+			string[] sTokens = sWaarden.Replace(diam_symbol.ToString(), "x").Replace (" ","x").Replace(DotNetHelper.Backslash,"x").Split(new char[] { '+' });
 			for (int i = 0; i < sTokens.Length; i++)
 			{
 				if (sTokens[i].Contains("x"))
