@@ -65,8 +65,9 @@ namespace GalveZo
         public Module201(SerializationInfo info, StreamingContext ctxt)
         // deserializeren
         {       
-            // Any missing key ends the reads at that point. Fields not yet read keep their
-            // language defaults (null or 0), not the values from ResetDefaults.
+            // Any missing key ends the reads at that point. Fields not yet read keep the values
+            // from ResetDefaults.
+            ResetDefaults();
             try
             {
                 m_staalkwaliteit = (string)info.GetValue("staalkwaliteit", typeof(string));
@@ -353,7 +354,7 @@ namespace GalveZo
 				    }
 
                     double maxUC = 0;
-                    for (int fieldways = 0; fieldways < 1; fieldways++)
+                    for (int fieldways = 0; fieldways < STRESS.Count; fieldways++)
 				    {
 					    double taux = 0.0;
 					    double tauz = 0.0;
@@ -439,7 +440,7 @@ namespace GalveZo
 						    lcur.NewLine(s);
 					    }
 
-					    calculator.sessionbuffer.Add(lcur);
+					    if (fieldways == 0) calculator.sessionbuffer.Add(lcur);
 
 					    // Without any stress the calculator is not run, and maxUC stays 0 for this
 					    // thickness.
