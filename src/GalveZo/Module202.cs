@@ -73,7 +73,8 @@ namespace GalveZo
         public Module202(SerializationInfo info, StreamingContext ctxt)
         {
             // Any read failure is swallowed. Fields read before the failure keep their values, and
-            // the rest stay null or 0 rather than the ResetDefaults values.
+            // the rest keep the ResetDefaults values.
+            this.ResetDefaults();
             try
             {
                 this.m_staalkwaliteit = (string)info.GetValue("m_staalkwaliteit", typeof(string));
