@@ -88,7 +88,7 @@ namespace GalveZo
             // With m = 1 this term is 1 whatever sX is, which is why sX can stay 0 for the Third
             // and Fourth edges.
             double m6 = Math.Sqrt(m) + (1-Math.Sqrt(m))* sX / (4 * C1); 
-            m6 = Math.Min(m6, 1);
+            m6 = Math.Max(m6, 1);
 
             if (m == 2)
             {
