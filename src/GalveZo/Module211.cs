@@ -135,7 +135,8 @@ namespace GalveZo
 			StreamingContext ctxt)
 		{
 			// All stored values are read in one block, so a missing or mistyped entry ends it.
-			// Every field after that point keeps its type default.
+			// Every field after that point keeps the value set by ResetDefaults.
+			ResetDefaults();
 			try
 			{
                 // Enums are stored as int, so each is read back as int and then cast.
