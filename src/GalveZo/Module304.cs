@@ -57,11 +57,12 @@ namespace GalveZo
         }
         /// <summary>
         /// Any missing or mistyped key ends the reads at that point, and the fields after it keep
-        /// their type defaults (0 or null), because SetDefaults is not called on this path. Res is
-        /// always recreated, so stored results are never restored.
+        /// the values from SetDefaults. Res is always recreated, so stored results are never
+        /// restored.
         /// </summary>
         public Module304(SerializationInfo info, StreamingContext ctxt)
         {
+            SetDefaults();
             try
             {
                 DesignForce1 = (double)Convert.ChangeType(info.GetValue("m_F1Ed", typeof(double)), typeof(double));
@@ -356,7 +357,6 @@ namespace GalveZo
             cc.Add_Result("");
 
             cc.m_msg = language.Get_Text(1030076);
-            cc.m_uc = slender;
             cc.m_uc = Math.Max(slender, cc.m_uc);
             cc.m_info = (cc.m_uc > 1) ? ResultStatus.Failed : ResultStatus.Ok;
 
@@ -370,7 +370,6 @@ namespace GalveZo
             cc.Add_Result("");
 
             cc.m_msg = AppConstants.MainForm.translator.Get_Text(1030090);
-            cc.m_uc = zui;
             cc.m_uc = Math.Max(zui, cc.m_uc);
             cc.m_info = (cc.m_uc > 1) ? ResultStatus.Failed : ResultStatus.Ok;
 

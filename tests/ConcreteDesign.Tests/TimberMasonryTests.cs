@@ -331,12 +331,13 @@ namespace ConcreteDesign.Tests
         // 304, wall racking: the sheathing fasteners resist F1i,Rd = ff,Rd bi 1000 chi_b n / s, bi = 7.2 > hi / 2 = 1.3 so chi_b = 1:
         // s = 150: 0.42 x 7.2 x 1000 x 2 / 150 = 40.32 N/m, F_iv,Ed = 20: 20 / 40.32 = 0.496;
         // s = 400: 0.42 x 7.2 x 1000 x 2 / 400 = 15.12 N/m: 20 / 15.12 = 1.323 (fails).
+        // The spacing limit s / 150 governs both: 150 / 150 = 1.000 (passes), 400 / 150 = 2.667 (fails).
         // Bending of the studs stays small: W_Ed = 20 x 2.6 / 7.2 + 5 = 12.2, 12.2 x 1000 / (76 x 184) = 0.87 N/mm².
         [Theory]
         // The panel's boxes are refilled through number formats that are hidden-string markers, so each
         // stored edit (and the store on opening) reads them back as 0: the input goes into the module, the panel calculates.
-        [InlineData(150, 0.496, ResultInfo.Pass)]
-        [InlineData(400, 1.323, ResultInfo.Fail)]
+        [InlineData(150, 1.000, ResultInfo.Pass)]
+        [InlineData(400, 2.667, ResultInfo.Fail)]
         public void WallRackingIsCheckedFromItsPanel(double spacing, double expected, ResultInfo verdict)
         {
             var panel = Open<OptionsPanel>(CalcKind.Module304, out MainForm form, out Berekening calc);
