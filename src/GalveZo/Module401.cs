@@ -54,11 +54,12 @@ namespace GalveZo
 
         /// <summary>
         /// Restores fields in the order they were written. A missing or mistyped key is swallowed
-        /// by the catch, so fields read before it keep their values and later ones stay at zero or
-        /// false. Res is not stored and is always recreated.
+        /// by the catch, so fields read before it keep their values and later ones keep the values
+        /// from ResetDefaults. Res is not stored and is always recreated.
         /// </summary>
         public Module401(SerializationInfo info, StreamingContext ctxt)
         {
+            ResetDefaults();
             try
             {
                 WallThickness = (double)info.GetValue("m_t", typeof(double));
@@ -778,14 +779,14 @@ namespace GalveZo
                 ez_max, WallThickness, taza1);
             ci.AddResult(s);
 
-            tvr = d1 / WallThickness * Math.Sqrt(xi3 / xi4);
+            tvr = d1 / t1 * Math.Sqrt(xi3 / xi4);
             s = string.Format("vt = {0:F2}/{1:F2} \x2E \x221A(\x3A7w / \x3A7p,0) = {0:F2}/{1:F2} \x2E \x221A({2:F3} / {3:F3}) = {4:F3}",
-                d1, WallThickness, xi3, xi4, tvr);
+                d1, t1, xi3, xi4, tvr);
             ci.AddResult(s);
 
-            xi =(tvr - 0.063) / (0.73 - 1.17 * ez_max / WallThickness);
+            xi =(tvr - 0.063) / (0.73 - 1.17 * ez_max / t1);
             s = string.Format("\x3A6Vd = (vt-0.063) / (0.73 - 1.17 \x2E eZ2,max / t1) = ({0:F3} - 0.063) / (0.73 - 1.17 \x2E {1:F1}/{2:F1}) = {3:F3}",
-                tvr, ez_max, WallThickness, xi);
+                tvr, ez_max, t1, xi);
             ci.AddResult(s);
             ci.AddResult("");
             taza2 = taza1 * Math.Pow(2.718281828459045, -Math.Pow(xi, 2) / 2);
