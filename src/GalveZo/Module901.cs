@@ -54,11 +54,12 @@ namespace GalveZo
         public Module901() { this.InitializeDefaults(); }
         /// <summary>
         /// Several stored keys differ from the field names (m_A, m_n, m_hnd, m_ir). Any failed read
-        /// is swallowed, so fields read before the failure keep their values and the rest stay at
-        /// their type defaults.
+        /// is swallowed, so fields read before the failure keep their values and the rest keep the
+        /// values from InitializeDefaults.
         /// </summary>
         public Module901(System.Runtime.Serialization.SerializationInfo ser, System.Runtime.Serialization.StreamingContext ctx)
         {
+            this.InitializeDefaults();
             try
             {
                 Load = (double)ser.GetValue("m_A", typeof(double));
@@ -267,9 +268,9 @@ namespace GalveZo
             double h2 = d_hb / 100.0;
             s = string.Format(
 
-                parent.translator.GetText(1762)  + " =" + "{0:0.###}",
+                parent.translator.GetText(1762)  + " =" +
 
-            "h\u00b2" + " =" + "{1:0.###} " + "[m]", h2);
+            "h\u00b2" + " =" + "{0:0.###} " + "[m]", h2);
             en1993.AddLine(s);
             
 
@@ -310,7 +311,7 @@ namespace GalveZo
             en1993.AddLine("");
 
 
-            s = string.Format(parent.translator.GetText(1768) +"hb = " + "{0:0.###}" + " mm" + " \r\nmax_sigma =((Mbx hb)/(4 4 I µ (3/2) ((" + "{0:0.###} " + "* " + "{1}" + " * " + "(hb/1000)" + "/" + "(hb-30))^3)^(1/6)" + " = " + "{3:0.###}" + " [kN/m\u00b2]"
+            s = string.Format(parent.translator.GetText(1768) +"hb = " + "{2:0.###}" + " mm" + " \r\nmax_sigma =((Mbx hb)/(4 4 I µ (3/2) ((" + "{0:0.###} " + "* " + "{1}" + " * " + "(hb/1000)" + "/" + "(hb-30))^3)^(1/6)" + " = " + "{3:0.###}" + " [kN/m\u00b2]"
                 , A1, SectionCount, pddtu, sigma, 0.290, 1.5);
 
             en1993.AddLine(s);
