@@ -103,7 +103,8 @@ namespace GalveZo
             }
 
             // One try block covers all five entries. If any of them fails to read, m_NEN8700
-            // becomes Default and m_gammaGgunstig becomes 0.9.
+            // becomes Default, the load factors are looked up as for a new project and
+            // m_gammaGgunstig becomes 0.9.
             try
             {
 
@@ -118,6 +119,8 @@ namespace GalveZo
             catch
             {
                 m_NEN8700 = AnnexCodeProvider.Nen8700Class.Default;
+                AnnexCodeProvider stringsB = new AnnexCodeProvider(null, m_AnnexCode);
+                stringsB.GetLoadFactors(m_gevolgklasse, m_NEN8700, out m_gammaG135, out m_gammaG120, out m_gammaGgunstig, out m_gammaQ);
                 m_gammaGgunstig = 0.9;
             }
         }
