@@ -89,6 +89,8 @@ namespace UtlLibrary
                     // Welded materials ignore value and scale; the modulus is taken from the
                     // reinforcement pitch.
                     material = reinforcement; material.ElasticModulus = reinforcement.Pitch; break;
+                case Material.MaterialType.Unspecified:
+                    material = new Material(); break;
             }
             ;
             // Type and description are set after the switch, so the passed description replaces
