@@ -109,8 +109,8 @@ namespace ConcreteDesign {
 		public void PrintForm() { ShowModule(AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module204); }
 
 		private void LoadInputs() {
-			// A null Tag returns early. A Tag of any other type makes this cast throw.
-			GalveZo.Berekening_Module204 calculation = (GalveZo.Berekening_Module204)AppConstants.MainForm.ProjectTree.FocusedNode.Tag;
+			// A null Tag, or a Tag of any other type, returns early.
+			GalveZo.Berekening_Module204 calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as GalveZo.Berekening_Module204;
 			if (calculation == null) {
 				return;
 			}
@@ -569,7 +569,7 @@ namespace ConcreteDesign {
 			// Cancelling leaves it as it was.
 			if (d.ShowDialog() == DialogResult.OK) {
 				GalveZo.IProfile prof = CurrentModule.m_prof;
-				prof.Description = d.displayText;
+				prof.Description = d.ProfilePathEdit.Text;
                 // Area, modulus, inertia, both elastic moduli and the angle are rounded to whole
                 // numbers. All other values are copied as returned. Math.Round uses banker's
                 // rounding by default, so 2.5 becomes 2.
