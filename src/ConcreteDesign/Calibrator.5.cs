@@ -265,7 +265,7 @@ namespace ConcreteDesign
 							Geometry.AreEqual(upper, current) ||
 							iteration > 50)
 						{
-							next = (lower + current) / 2.0;
+							next = (lowerResidual * residual < 0.0) ? (lower + current) / 2.0 : (current + upper) / 2.0;
 						}
 						else
 						{
