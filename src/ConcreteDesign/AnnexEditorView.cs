@@ -15,8 +15,8 @@ namespace ConcreteDesign
     {
         private void PopulateFromSelectedNode()
         {
-            // A null Tag leaves the panel as it is. A Tag of any other type makes this cast throw.
-            Berekening_Module104 calculation = (Berekening_Module104)AppConstants.MainForm.ProjectTree.FocusedNode.Tag;
+            // A null Tag, or a Tag of any other type, leaves the panel as it is.
+            Berekening_Module104 calculation = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module104;
             if (calculation == null) return;
             CurrentModule = calculation.module;
 
