@@ -144,9 +144,9 @@ namespace ConcreteDesign
 
 		private void UpdateCaseColumns()
 		{
-			// The focused node's Tag must be a Berekening_Module104 or null; null leaves the
-			// columns and CurrentModule unchanged.
-			Berekening_Module104 berekening_Module = (Berekening_Module104)AppConstants.MainForm.ProjectTree.FocusedNode.Tag;
+			// A focused node's Tag that is not a Berekening_Module104 leaves the columns and
+			// CurrentModule unchanged.
+			Berekening_Module104 berekening_Module = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module104;
 			if (berekening_Module == null)
 			{
 				return;
