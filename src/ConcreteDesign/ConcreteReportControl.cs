@@ -73,7 +73,7 @@ namespace ConcreteDesign
 
         private void LoadModuleValues()
         {
-            Berekening_Module101 tag = (Berekening_Module101) AppConstants.MainForm.ProjectTree.FocusedNode.Tag;
+            Berekening_Module101 tag = AppConstants.MainForm.ProjectTree.FocusedNode.Tag as Berekening_Module101;
             if (tag != null)
             {
                 this.RefreshLabels();
