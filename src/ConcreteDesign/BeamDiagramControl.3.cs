@@ -51,7 +51,7 @@ namespace ConcreteDesign {
             fr_sectionEditor.TimberProfile = (IProfileTimber)profile.m_timber.Duplicate();
             // Only OK writes back; on any other result the profile keeps its values.
             if (fr_sectionEditor.ShowDialog() == DialogResult.OK) {
-                profile.Description = fr_sectionEditor.displayText;
+                profile.Description = fr_sectionEditor.ProfilePathEdit.Text;
                 // Math.Round rounds to a whole number with midpoint-to-even, so 2.5 becomes 2 and
                 // 3.5 becomes 4. Density, ScaledLoad and the dimension fields below are stored
                 // unrounded.
