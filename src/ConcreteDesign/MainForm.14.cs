@@ -236,7 +236,7 @@ namespace ConcreteDesign
 			DialogResult dialogResult = this.CurrentProfile.ShowDialog();
 			if (dialogResult == DialogResult.OK)
 			{
-				profile.Description = this.CurrentProfile.displayText;
+				profile.Description = this.CurrentProfile.ProfilePathEdit.Text;
 				// Section values are rounded to whole numbers on save, for example 1234.56 becomes
 				// 1235. Math.Round rounds halves to even, so 1234.5 becomes 1234. ScaledLoad and
 				// Density are stored unrounded.
