@@ -92,6 +92,18 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // The new column's base bars "4Ø16+Ø12+++" hold one group with a count, 4Ø16; the group without a count is left out.
+        [Fact]
+        public void TheDefaultColumnHasItsBaseBars()
+        {
+            MainForm form = Window.Start();
+            Module104 m = ConcretePanels.Add<Berekening_Module104>(form, CalcKind.Module104).module;
+            ReinforcementBar bar = Assert.Single(m.wapdiam_basis);
+            Assert.Equal(4, bar.Count);
+            Assert.Equal(16, bar.Diameter);
+            Window.Close(form);
+        }
+
         /// <summary>The short column above, typed into the 104 panel as a user does.</summary>
         private static Berekening_Module104 ShortColumn(MainForm form, out AnnexEditorView panel)
         {

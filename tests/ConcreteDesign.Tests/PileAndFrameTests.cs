@@ -122,6 +122,18 @@ namespace ConcreteDesign.Tests
             Assert.Equal(5.938, toe.treklast, 2);
             Assert.Equal(5.164, toe.klfneg, 2);
             Assert.Equal(67.052, toe.Fdkar, 2);
+
+            // Settlement curve of this pile (factors 1, stage 1: tip fully mobilised at 10 % of D = 9 mm, shaft at
+            // 10 mm) with the level moved to 20 mm, past both limits: the load at the level is the whole
+            // 63.734 + 8.482 kN, every point of the curve (steps of 9 / 20 = 0.45 mm) lies under it, and zett1 is the
+            // tip load of the last point but one, s = 19 * 0.45 = 8.55 mm = 9.5 % of D:
+            // (0.013 ln 9.5 + 0.384 sqrt 9.5 - 0.002493 * 9.5^2) * 63.734 = 0.98786 * 63.734 = 62.960 kN.
+            record.m_paalvoet = -11.28;
+            var analysis = new SheetPileAnalysis { Level = 20 };
+            using (var bitmap = new Bitmap(800, 600))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+                analysis.RunAnalysis(graphics, record, new PipeSection { Diameter = 90, Stages = 1 }, new List<double> { 1, 1, 1, 1 });
+            Assert.Equal(62.960, toe.zett1, 2);
             Window.Close(form);
         }
 

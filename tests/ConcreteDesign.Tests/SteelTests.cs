@@ -38,14 +38,18 @@ namespace ConcreteDesign.Tests
 		// l = 200 - 2·6 = 188; Fx = 100 kN: σ⊥ = τ⊥ = √2·100000/(4·6·188) = 31.34 N/mm².
 		// √(σ⊥² + 3τ⊥²) = 2·31.34 = 62.69 ≤ fu/(βw·γM2) = 360/(0.8·1.25) = 360 ⇒ UC = 0.174;
 		// σ⊥ ≤ 0.9·360/1.25 = 259.2 ⇒ 0.121. Fx = 600 kN: 6·0.1741 = 1.045 > 1 ⇒ fails.
+		// Fx = Fy = 100 kN: the first stress set gives σ⊥ = 2·31.34 = 62.69, τ⊥ = 0 (0.174; 62.69/259.2 = 0.242),
+		// the second τ⊥ = 62.69, σ⊥ = 0: √3·62.69 = 108.58 ⇒ 108.58/360 = 0.3016, which governs.
 		[Theory]
-		[InlineData(100.0, 0.1741, ResultInfo.Pass)]
-		[InlineData(600.0, 1.0447, ResultInfo.Fail)]
-		public void FilletWeldByTheDirectionalMethod(double fx, double uc, ResultInfo verdict)
+		[InlineData(100.0, 0.0, 0.1741, ResultInfo.Pass)]
+		[InlineData(600.0, 0.0, 1.0447, ResultInfo.Fail)]
+		[InlineData(100.0, 100.0, 0.3016, ResultInfo.Pass)]
+		public void FilletWeldByTheDirectionalMethod(double fx, double fy, double uc, ResultInfo verdict)
 		{
 			MainForm form = Window.Start();
 			Module201 m = ConcretePanels.Add<Berekening_Module201>(form, CalcKind.Module201).module;
 			m.DesignForceX = fx;
+			m.DesignForceY = fy;
 			m.RunCalculation(false);
 			NamedValue w = Governing(m.Res);
 			Assert.Equal(uc, w.Value, 3);
