@@ -47,7 +47,7 @@ namespace ConcreteDesign
             drawingPanel.Invalidate();
         }
 
-        // MainForm's panel contract (MainForm.9/.10) onto this panel's own methods.
+        // MainForm's panel contract (MainForm.Preview/.ModulePrint) onto this panel's own methods.
         public void RefreshView() { RefreshDrawing(); }
         public void Render(GalveZo.Berekening_Module206 calculation) { ShowModule(calculation); }
         public void Print(GalveZo.Berekening_Module206 calculation) { ShowModule(calculation); }

@@ -32,7 +32,7 @@ namespace ConcreteDesign
 			ShowDisplayChoice();
 		}
 
-		/// <summary>MainForm.8 calls this when the panel is shown (false) or its input stored (true).</summary>
+		/// <summary>MainForm.ModuleDispatch calls this when the panel is shown (false) or its input stored (true).</summary>
 		public void SetEditMode(bool store)
 		{
 			if (store) return;

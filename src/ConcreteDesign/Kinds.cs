@@ -25,7 +25,7 @@ namespace ConcreteDesign
         module501 = Module501, module502 = Module502, module503 = Module503, module504 = Module504, module505 = Module505,
         module901 = Module901,
         // The precast column sheet (AnnexEditorView) is the Module104 kind; the nodes that are no
-        // structure of the report (MainForm.21) are the project root and the program group.
+        // structure of the report (MainForm.Printing) are the project root and the program group.
         m_Precast_Wall = Module104, STR_GEEFT_WEER = Project, STR_VERWIJDER = Program,
     }
 

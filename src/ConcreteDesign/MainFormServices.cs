@@ -13,7 +13,7 @@ namespace ConcreteDesign
 	/// <summary>Start-up check result (MainForm.CheckSystemRequirements).</summary>
 	public enum SystemStatus { Ok, RequirementsNotMet, WrongPlatform }
 
-	/// <summary>Support kinds of a frame node, by its restraint codes (MainForm.20 DrawNode).</summary>
+	/// <summary>Support kinds of a frame node, by its restraint codes (MainForm.Nodes DrawNode).</summary>
 	public enum Phase { Slot0, Slot1, Slot2, Slot3, Slot4, Slot5, Slot6, Slot7 }
 
 	/// <summary>Which load of a stack carries the label: the first (Mode0) or the last (Mode1).</summary>

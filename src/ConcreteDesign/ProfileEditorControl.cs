@@ -102,7 +102,7 @@ namespace ConcreteDesign {
 			previewBox.Invalidate();
 		}
 
-		// MainForm's panel contract (MainForm.9/.10) onto this panel's own methods.
+		// MainForm's panel contract (MainForm.Preview/.ModulePrint) onto this panel's own methods.
 		public void RefreshView() { RefreshPreview(); }
 		public void Render(GalveZo.Berekening_Module204 calculation) { ShowModule(calculation); }
 		public void Print(GalveZo.Berekening_Module204 calculation) { ShowModule(calculation); }

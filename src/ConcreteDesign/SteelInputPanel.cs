@@ -15,7 +15,7 @@ namespace ConcreteDesign
 		/// <summary>True while LoadFromModule fills the editors, so that is not taken as a user edit.</summary>
 		protected bool loading;
 
-		/// <summary>Set by MainForm when it shows the 207 or 209 panel (MainForm.7).</summary>
+		/// <summary>Set by MainForm when it shows the 207 or 209 panel (MainForm.ModulePanels).</summary>
 		public bool KeepTooltipItems;
 
 		readonly TextEdit DescriptionEdit = new TextEdit();
