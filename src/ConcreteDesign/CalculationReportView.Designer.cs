@@ -2,7 +2,7 @@ namespace ConcreteDesign
 {
     public partial class CalculationReportView
     {
-        // Controls created by InitializeComponent (CalculationReportView.7.cs).
+        // Controls created by InitializeComponent (CalculationReportView.Layout.cs).
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.SimpleButton applyButton;
         private DevExpress.XtraBars.BarAndDockingController barAndDockingController;
