@@ -6,7 +6,7 @@ using GalveZo;
 namespace ConcreteDesign
 {
     /// <summary>
-    /// The controls InitializeComponent (AnchorBoltReportControl.6.cs) creates, the drawing state
+    /// The controls InitializeComponent (AnchorBoltReportControl.Layout.cs) creates, the drawing state
     /// of DrawAnchorPlate, and the joining of the panel to the module (Module211) and MainForm.
     /// </summary>
     public partial class AnchorBoltReportControl : DevExpress.XtraEditors.XtraUserControl
@@ -65,7 +65,7 @@ namespace ConcreteDesign
         private System.Windows.Forms.PictureBox previewBox;
         private DevExpress.Utils.ToolTipController toolTip;
 
-        // Captions of an earlier layout that ApplyLocalizedTexts (AnchorBoltReportControl.2.cs)
+        // Captions of an earlier layout that ApplyLocalizedTexts (AnchorBoltReportControl.ClickEdit.cs)
         // still names; this layout creates none of them, and nothing calls that method.
         private DevExpress.XtraEditors.LabelControl labelControlTitle, labelControlHeader, labelControlSubHeader, labelControlReference;
         private DevExpress.XtraEditors.LabelControl laBezAs, laKnaapAs, laMateriaal, c1dw, c2dw, u1dw, u2dw;
