@@ -5,7 +5,7 @@ using GalveZo;
 namespace ConcreteDesign
 {
     /// <summary>
-    /// The controls InitializeComponent (BeamDiagramControl.5.cs) creates, the drawing state of
+    /// The controls InitializeComponent (BeamDiagramControl.Layout.cs) creates, the drawing state of
     /// DrawConnection, and the joining of the panel to the module (Module210) and to MainForm.
     /// </summary>
     public partial class BeamDiagramControl : DevExpress.XtraEditors.XtraUserControl
