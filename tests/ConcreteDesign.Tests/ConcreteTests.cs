@@ -69,7 +69,7 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        /// <summary>Issue 4: the 102 panel's own report method fills the printing system's pages.</summary>
+        /// <summary>The 102 panel's own report method fills the printing system's pages.</summary>
         [Fact]
         public void ThePunchingReportBuiltByItsPanelHoldsTheVerdictLineOnItsPages()
         {

@@ -69,7 +69,7 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // Issue 23: a text typed on the project page goes into the project at once, as a module panel's input does: it
+        // A text typed on the project page goes into the project at once, as a module panel's input does: it
         // was only marked as a change, so showing another node and coming back emptied the box, and Save as wrote none.
         [Fact]
         public void ATextTypedOnTheProjectPageIsShownAgainAfterAnotherNodeAndIsSaved()
@@ -89,7 +89,7 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // Issue 26: before the whole report every node was shown again, and 303's panel, refilled through its hidden
+        // Before the whole report every node was shown again, and 303's panel, refilled through its hidden
         // number formats, wrote 0 into the typed roof: the report printed a 0 mm span and the input was wiped.
         // The flat roof of the purlin tests on the default 85 x 250 C24 purlin: M_d = 3.660 kNm (see there),
         // W = 85 x 250² / 6 = 885 417 mm³, sigma = 4.134 N/mm², f_m,d = 16.62: 0.249.
@@ -104,7 +104,7 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // Issue 26: a value typed in a calculation's panel asked for a recalculation only; the project was not marked
+        // A value typed in a calculation's panel asked for a recalculation only; the project was not marked
         // as changed, so Save wrote nothing and closing asked nothing.
         [Fact]
         public void AValueTypedInAPanelMarksTheProjectAndIsSaved()
@@ -118,7 +118,7 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // Issue 29: the save prompt tells the user to save with Ctrl+S, and the key did nothing. The key press reaches the
+        // The save prompt tells the user to save with Ctrl+S, and the key did nothing. The key press reaches the
         // window from the panel's box as a typed key does (Ctrl held: the modifier rides in the message's key).
         [Fact]
         public void CtrlSInAPanelBoxSavesTheProject()
@@ -143,7 +143,7 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // Issue 4: the PDF export of the full report through RunAction, in a licensed edition set in this
+        // The PDF export of the full report through RunAction, in a licensed edition set in this
         // call only (the program itself keeps Draft). Module 105 as in ConcreteTests (C30/37, B500B,
         // bar 16, cover 30): sigma_sd = 500/1.15 = 434.8 N/mm2, lbd = 496.7 mm by hand.
         [Fact]
@@ -175,10 +175,10 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
-        // Issue 19: 101-106 with their defaults in one project, the whole report with the dialog's defaults (each
+        // 101-106 with their defaults in one project, the whole report with the dialog's defaults (each
         // calculation on a new page). 106 asked for its new page through a name that rebuilt the embedded preview and
         // so put the report's position back to the top of its first page: 106's lines were drawn over the first ones.
-        // Issue 23: a calculation's new page is no page break while nothing is drawn on the current page.
+        // A calculation's new page is no page break while nothing is drawn on the current page.
         [Fact]
         public void TheWholeReportOfTheConcreteCalculationsDrawsNoLineOverAnotherAndLeavesNoPageEmpty()
         {
@@ -213,7 +213,7 @@ namespace ConcreteDesign.Tests
             return new KeyValuePair<string, System.Drawing.RectangleF>(text.Text, new System.Drawing.RectangleF(left, box.Top, width, box.Height));
         }
 
-        // Issue 19: the project's merge list (the merge dialog fills it) is appended to the exported report: the two
+        // The project's merge list (the merge dialog fills it) is appended to the exported report: the two
         // pages of a merge file follow the report's pages in their order.
         [Fact]
         public void TheExportedReportEndsWithThePagesOfTheProjectsMergeFile()

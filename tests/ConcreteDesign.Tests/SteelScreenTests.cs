@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ConcreteDesign.Tests
 {
-	/// <summary>Steel screens 203-211 (issue 12), each driven as MainForm drives it.</summary>
+	/// <summary>Steel screens 203-211, each driven as MainForm drives it.</summary>
 	public class SteelScreenTests
 	{
 		/// <summary>An angle 70 x 20, stored as the profile editor stores it (Module207 reads shape 8 as an angle), on a
