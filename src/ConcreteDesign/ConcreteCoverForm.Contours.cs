@@ -232,20 +232,20 @@ namespace ConcreteDesign
 			{
 				ContourOffsetter FigParams = new ContourOffsetter();
 
-				double dummy = -(ConcreteProfile.m_hDruklaag);
+				double splitLevel = -(ConcreteProfile.m_hDruklaag);
 
 				Material2 = Material2.Create(UtlLibrary.Material.MaterialType.Rolled, ConcreteProfile.m_betonkwaliteitDruklaag, ConcreteProfile.m_kruip, annexCode, false);
 
 				if (!bHstrip)
 				{
-					FigParams.SplitContour(profileData.Contour, profileData.n_Contour, dummy, out contourPartsA, out contourPartsACount, out contourPartsB, out contourPartsBCount);
+					FigParams.SplitContour(profileData.Contour, profileData.n_Contour, splitLevel, out contourPartsA, out contourPartsACount, out contourPartsB, out contourPartsBCount);
 
 					TopLoads.AddLayer(new ContourLayer(Material2, contourPartsACount, contourPartsA));
 					TopLoads.AddLayer(new ContourLayer(Material1, contourPartsBCount, contourPartsB));
 				}
 				else
 				{
-					FigParams.SplitContour(profileData.Contour, profileData.n_Contour, dummy, out contourPartsC, out contourPartsCCount, out bottomPoints, out bottomCount);
+					FigParams.SplitContour(profileData.Contour, profileData.n_Contour, splitLevel, out contourPartsC, out contourPartsCCount, out bottomPoints, out bottomCount);
 
 					BottomLoads.AddLayer(new ContourLayer(Material2, contourPartsCCount, contourPartsC));
 					BottomLoads.AddLayer(new ContourLayer(Material1, bottomCount, bottomPoints));
