@@ -451,7 +451,7 @@ namespace ConcreteDesign
                 SetWaitCursor(false);
                 IsDocumentOpen = _previousOpen;
                 CurrentFilePath = _previousPath;
-                DialogResult _dummy = XtraMessageBox.Show(ex.Message, StringTable.GetFormat(35030), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                XtraMessageBox.Show(ex.Message, StringTable.GetFormat(35030), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
