@@ -399,8 +399,8 @@ namespace ConcreteDesign
 
         private bool LoadDocument(string fileName)
         {
-            string _previousPath = CurrentFilePath;
-            bool _previousOpen = IsDocumentOpen;
+            string previousPath = CurrentFilePath;
+            bool previousOpen = IsDocumentOpen;
             IsDocumentOpen = true;
             SetWaitCursor(true);
 
@@ -449,8 +449,8 @@ namespace ConcreteDesign
             catch (Exception ex)
             {
                 SetWaitCursor(false);
-                IsDocumentOpen = _previousOpen;
-                CurrentFilePath = _previousPath;
+                IsDocumentOpen = previousOpen;
+                CurrentFilePath = previousPath;
                 XtraMessageBox.Show(ex.Message, StringTable.GetFormat(35030), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
