@@ -83,29 +83,29 @@ namespace ConcreteDesign
             maxY = Math.Max(fframe_y1, fframe_y2);
         }
 
-        private void DrawMarker(float xcenter, float ycenter, PointState ccameratype)
+        private void DrawMarker(float xcenter, float ycenter, PointState state)
         {
             Graphics g = Graphics.FromHwnd(canvas.Handle);
             PointF[] p = new PointF[5];
             int i = 0;
-            float camsize = 10f;
+            float markerSize = 10f;
             Pen PenX = new Pen(Brushes.Red, 2);
             // An unknown state draws nothing and leaves the pen colour unchanged.
-            if (ccameratype == PointState.cameraunknown) { PenX.Dispose(); g.Dispose(); return; }
-            if (ccameratype == PointState.cameracontrolposition)
+            if (state == PointState.None) { PenX.Dispose(); g.Dispose(); return; }
+            if (state == PointState.Midpoint)
             {
-                camsize = (float)(camsize * 0.8);
+                markerSize = (float)(markerSize * 0.8);
                 PenX.Color = Color.Blue;
             }
             
-            // The centre is given in real coordinates, but camsize stays in pixels, so the marker
+            // The centre is given in real coordinates, but markerSize stays in pixels, so the marker
             // keeps one size at every zoom.
             xcenter = (float)(originX2 + xcenter * scale);
             ycenter = (float)(originY - ycenter * scale);
-            float xmin = xcenter - camsize / 2F;
-            float xmax = xcenter + camsize / 2F;
-            float ymin = ycenter - camsize / 2F;
-            float ymax = ycenter + camsize / 2F;
+            float xmin = xcenter - markerSize / 2F;
+            float xmax = xcenter + markerSize / 2F;
+            float ymin = ycenter - markerSize / 2F;
+            float ymax = ycenter + markerSize / 2F;
             p[i].X = xmin;
             p[i].Y = ymax;
             i++;

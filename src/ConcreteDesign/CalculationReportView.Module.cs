@@ -19,7 +19,7 @@ namespace ConcreteDesign
         private enum EditTool { Select, EditMat, EditMatPoint, EditMatMirror, EditMatMove, EditMatPoly }
 
         /// <summary>What the cursor snapped to. DrawMarker draws nothing for None and a smaller blue box for a midpoint.</summary>
-        public enum PointState { None, Vertex, Midpoint, Edge, cameraunknown = None, cameracontrolposition = Midpoint }
+        public enum PointState { None, Vertex, Midpoint, Edge }
 
         // Extent of the section as last drawn (DrawSection), and the one before it.
         private double max_sec_x, max_sec_z, min_sec_x, min_sec_z;
