@@ -327,7 +327,7 @@ namespace ConcreteDesign
                     //'Uniform load
                     if (loadType == 1)
                     {
-                        //'Student forces
+                        //'Shear force
                         endShear = load;
 
                         //'Moment at point a
@@ -338,7 +338,7 @@ namespace ConcreteDesign
                         //'Trapezoidal load
                         if (loadType == 2)
                         {
-                            //'Student forces
+                            //'Shear force
                             startIntensity = load;
                             endIntensity = load;
                             // This gives the shear and moment at the span end from a linear load
@@ -357,7 +357,7 @@ namespace ConcreteDesign
                             startIntensity = -load;
                             endIntensity = -load;
 
-                            //'Student forces: step2
+                            //'Shear force: step2
                             endShear = (startIntensity + endIntensity) * (span - startDistance) / 2d + endShear;
 
                             //'Moment at point a: step 2
@@ -489,7 +489,7 @@ namespace ConcreteDesign
                         //'Uniform LOad
                         if (loadType == 1)
                         {
-                            //'Student forces
+                            //'Shear force
                             endShear = load;
 
                             //'Moment at point a
@@ -507,7 +507,7 @@ namespace ConcreteDesign
                             //'Trapezoidal loading
                             if (loadType == 2)
                             {
-                                //'Student forces
+                                //'Shear force
                                 startIntensity = load;
                                 endIntensity = load;
                                 endShear = (startIntensity + endIntensity) * (span - startDistance) / 2d;
@@ -526,7 +526,7 @@ namespace ConcreteDesign
                                 startIntensity = -load;
                                 endIntensity = -load;
 
-                                //'Student forces: step 2
+                                //'Shear force: step 2
                                 endShear = (startIntensity + endIntensity) * (span - startDistance) / 2d + endShear;
 
                                 //'Moment at point a: step 2
@@ -680,7 +680,7 @@ namespace ConcreteDesign
                             //'Uniform Load
                             if (loadType == 1)
                             {
-                                //'Student forces
+                                //'Shear force
                                 endShear = load;
 
                                 //'Moment at point a
@@ -691,7 +691,7 @@ namespace ConcreteDesign
                                 //'Trapezoidal loading
                                 if (loadType == 2)
                                 {
-                                    //'Student forces
+                                    //'Shear force
                                     startIntensity = load;
                                     endIntensity = load;
                                     endShear = (startIntensity + endIntensity) * (span - startDistance) / 2d;
@@ -705,7 +705,7 @@ namespace ConcreteDesign
                                     startIntensity = -load;
                                     endIntensity = -load;
 
-                                    //'Student forces: step 2
+                                    //'Shear force: step 2
                                     endShear = (startIntensity + endIntensity) * (span - startDistance) / 2d + endShear;
 
                                     //'Moment at point a: step 2
