@@ -93,7 +93,7 @@ namespace ConcreteDesign
 		private Module503Panel module503Panel;
 		private Module504Panel module504Panel;
 		private Module505Panel module505Panel;
-		private BudgetView budgetView;
+		private Module901Panel budgetView;
 
 		// Plain state of the window.
 		private string AppTitle = Application.ProductName;

@@ -373,7 +373,7 @@ namespace ConcreteDesign
 							case CalcKind.Module901:
 								if (budgetView == null)
 								{
-									budgetView = new BudgetView();
+									budgetView = new Module901Panel();
 								}
 								splitContainer.Panel1.Controls.Add(budgetView);
 								break;

@@ -55,7 +55,7 @@ namespace ConcreteDesign.Tests
         {
             MainForm form = Window.Start();
             var calc = ConcretePanels.Add<Berekening_Module901>(form, CalcKind.Module901);
-            var panel = ConcretePanels.Panel<BudgetView>(form, "budgetView");
+            var panel = ConcretePanels.Panel<Module901Panel>(form, "budgetView");
             var spin = ConcretePanels.Field<DevExpress.XtraEditors.SpinEdit>(panel, "sectionCountSpin");
             Assert.Equal(3, calc.module.SectionCount);
             double before = H3(form);

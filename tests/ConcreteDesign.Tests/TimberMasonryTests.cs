@@ -422,7 +422,7 @@ namespace ConcreteDesign.Tests
         [InlineData("120", 5.61e-5)]
         public void Module901IsCalculatedFromItsPanel(string period, double rate)
         {
-            var panel = Open<BudgetView>(CalcKind.Module901, out MainForm form, out Berekening calc);
+            var panel = Open<Module901Panel>(CalcKind.Module901, out MainForm form, out Berekening calc);
             Module901 module = ((Berekening_Module901)calc).module;
             form.Project.m_referentieperiode = period;
             Type(panel, "loadBox", "10");

@@ -11,7 +11,7 @@ namespace ConcreteDesign
     /// Input panel of Module901: load, number of sections, section width and height, clearance;
     /// the module's calculation and its report.
     /// </summary>
-    public partial class BudgetView : DevExpress.XtraEditors.XtraUserControl
+    public partial class Module901Panel : DevExpress.XtraEditors.XtraUserControl
     {
         public GalveZo.Module901 CurrentModule;
 
@@ -28,7 +28,7 @@ namespace ConcreteDesign
         private TextEdit clearanceBox;
         private LabelControl[] captions;
 
-        public BudgetView()
+        public Module901Panel()
         {
             InitializeComponent();
         }
@@ -68,7 +68,7 @@ namespace ConcreteDesign
             this.sectionCountSpin.EditValueChanged += new EventHandler(this.OnInputChanged);
 
             this.Controls.Add(this.inputTable);
-            this.Name = "BudgetView";
+            this.Name = "Module901Panel";
             this.Size = new Size(600, 400);
             this.inputTable.ResumeLayout(false);
             this.ResumeLayout(false);
