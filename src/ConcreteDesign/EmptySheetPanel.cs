@@ -92,7 +92,7 @@ namespace ConcreteDesign
     public class Module306Panel : EmptySheetPanel<GalveZo.Berekening_Module306> { public Module306Panel() : base(306) { } }
     public class Module403Panel : EmptySheetPanel<GalveZo.Berekening_Module403> { public Module403Panel() : base(403) { } }
     public class Module404Panel : EmptySheetPanel<GalveZo.Berekening_Module404> { public Module404Panel() : base(404) { } }
-    public class CostView : EmptySheetPanel<GalveZo.Berekening_Module502> { public CostView() : base(502) { } }
+    public class Module502Panel : EmptySheetPanel<GalveZo.Berekening_Module502> { public Module502Panel() : base(502) { } }
     public class Module503Panel : EmptySheetPanel<GalveZo.Berekening_Module503> { public Module503Panel() : base(503) { } }
     public class Module504Panel : EmptySheetPanel<GalveZo.Berekening_Module504> { public Module504Panel() : base(504) { } }
     public class Module505Panel : EmptySheetPanel<GalveZo.Berekening_Module505> { public Module505Panel() : base(505) { } }

@@ -89,7 +89,7 @@ namespace ConcreteDesign
 		private Module403Panel module403Panel;
 		private Module404Panel module404Panel;
 		private GraphEditorControl module501Panel;
-		private CostView costView;
+		private Module502Panel module502Panel;
 		private Module503Panel module503Panel;
 		private Module504Panel module504Panel;
 		private Module505Panel module505Panel;

@@ -120,7 +120,7 @@ public partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             case CalcKind.Module403: module403Panel.SetEditMode(fromUserControlValueChanged); return;
             case CalcKind.Module404: module404Panel.SetEditMode(fromUserControlValueChanged); return;
             case CalcKind.Module501: module501Panel.SetEditMode(fromUserControlValueChanged); return;
-            case CalcKind.Module502: costView.SetEditMode(fromUserControlValueChanged); return;
+            case CalcKind.Module502: module502Panel.SetEditMode(fromUserControlValueChanged); return;
             case CalcKind.Module503: module503Panel.SetEditMode(fromUserControlValueChanged); return;
             case CalcKind.Module504: module504Panel.SetEditMode(fromUserControlValueChanged); return;
             case CalcKind.Module505: module505Panel.SetEditMode(fromUserControlValueChanged); return;

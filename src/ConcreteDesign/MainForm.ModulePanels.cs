@@ -343,11 +343,11 @@ namespace ConcreteDesign
 								splitContainer.Panel1.Controls.Add(module501Panel);
 								break;
 							case CalcKind.Module502:
-								if (costView == null)
+								if (module502Panel == null)
 								{
-									costView = new CostView();
+									module502Panel = new Module502Panel();
 								}
-								splitContainer.Panel1.Controls.Add(costView);
+								splitContainer.Panel1.Controls.Add(module502Panel);
 								break;
 							case CalcKind.Module503:
 								if (module503Panel == null)

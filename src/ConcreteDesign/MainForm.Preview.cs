@@ -63,7 +63,7 @@ namespace ConcreteDesign
                 case ModuleKind.Module403: module403Panel.RefreshView(); break;
                 case ModuleKind.Module404: module404Panel.RefreshView(); break;
                 case ModuleKind.Module501: module501Panel.RefreshView(); break;
-                case ModuleKind.Module502: costView.RefreshView(); break;
+                case ModuleKind.Module502: module502Panel.RefreshView(); break;
                 case ModuleKind.Module503: module503Panel.RefreshView(); break;
                 case ModuleKind.Module504: module504Panel.RefreshView(); break;
                 case ModuleKind.Module505: module505Panel.RefreshView(); break;
@@ -183,7 +183,7 @@ namespace ConcreteDesign
                     case ModuleKind.Module403: module403Panel.Render((Berekening_Module403) node.Tag); break;
                     case ModuleKind.Module404: module404Panel.Render((Berekening_Module404) node.Tag); break;
                     case ModuleKind.Module501: module501Panel.Render((Berekening_Module501) node.Tag); break;
-                    case ModuleKind.Module502: costView.Render((Berekening_Module502) node.Tag); break;
+                    case ModuleKind.Module502: module502Panel.Render((Berekening_Module502) node.Tag); break;
                     case ModuleKind.Module503: module503Panel.Render((Berekening_Module503) node.Tag); break;
                     case ModuleKind.Module504: module504Panel.Render((Berekening_Module504) node.Tag); break;
                     case ModuleKind.Module505: module505Panel.Render((Berekening_Module505) node.Tag); break;
