@@ -441,8 +441,8 @@ namespace GalveZo
                 calcLog(str);
                 calcLog("");
 
-                double shoppedN = N_Rd;
-                str = string.Format(language.Translate(4979) + StringTable.Get(314192), shoppedN / 1e6);
+                double loggedNRd = N_Rd;
+                str = string.Format(language.Translate(4979) + StringTable.Get(314192), loggedNRd / 1e6);
                 calcLog(str);
                 calcLog(language.Translate(4979));
 
@@ -455,8 +455,8 @@ namespace GalveZo
                 calcLog("");
 
                 k = 3.0;
-                shoppedN = N_Rd / k;
-                str = string.Format(language.Translate(4979) + StringTable.Get(314231), N_Rd / 1e6, k, shoppedN / 1e6);
+                loggedNRd = N_Rd / k;
+                str = string.Format(language.Translate(4979) + StringTable.Get(314231), N_Rd / 1e6, k, loggedNRd / 1e6);
                 calcLog(str);
             }
         }
