@@ -15,7 +15,7 @@ namespace ConcreteDesign
 		private List<GalveZo.inlgefformat> pileRecords = new List<GalveZo.inlgefformat>();
 		private List<int> checkedIndexes = new List<int>();
 		private PipeSection calculationSettings = new PipeSection();
-		private CalibrationEntry numberParser = new CalibrationEntry();
+		private SoilTypeEntry numberParser = new SoilTypeEntry();
 		/// <summary>Factors of the pile analysis: [1] and [3] divide the tip and shaft loads (SheetPileAnalysis.RunAnalysis).</summary>
 		private List<double> coefficients = new List<double>() { 0, 0, 0, 0, 0 };
 		private List<int> columnBounds = new List<int>();

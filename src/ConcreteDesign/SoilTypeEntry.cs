@@ -5,10 +5,10 @@ using System.Linq;
 namespace ConcreteDesign
 {
     /// <summary>
-    /// One calibration row with ranges for two measured values, a fallback threshold and an anchor
+    /// One soil-type row with ranges for two measured values, a fallback threshold and an anchor
     /// code pair. The parameterless instance also holds the full table.
     /// </summary>
-    public class CalibrationEntry
+    public class SoilTypeEntry
     {
         public double LowerBoundValue;
 
@@ -26,9 +26,9 @@ namespace ConcreteDesign
 
         public bool UsesCommaDecimal;
 
-        public List<CalibrationEntry> Entries = new List<CalibrationEntry>();
+        public List<SoilTypeEntry> Entries = new List<SoilTypeEntry>();
 
-        public CalibrationEntry(string label, double lowerBound, double upperBound, double minOffset, double maxOffset, double threshold, System.Drawing.Point anchor)
+        public SoilTypeEntry(string label, double lowerBound, double upperBound, double minOffset, double maxOffset, double threshold, System.Drawing.Point anchor)
         {
             this.LabelValue = label;
             LowerBoundValue = lowerBound;
@@ -44,20 +44,20 @@ namespace ConcreteDesign
         /// separator. Only this table-holding instance has a populated list and a set
         /// UsesCommaDecimal.
         /// </summary>
-        public CalibrationEntry()
+        public SoilTypeEntry()
         {
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(210509), 4, 30, 0.2, 0.5, 0, new System.Drawing.Point(0, 5)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222193), 2, 45, 0.4, 0.6, 0.6, new System.Drawing.Point(6, 6)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(211048), 1, 25, 0.9, 1, 0.8, new System.Drawing.Point(7, 8)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222212), 1.5, 4, 0.8, 1.4, 1.1, new System.Drawing.Point(9, 9)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222235), 1, 2, 1, 2, 1.8, new System.Drawing.Point(10, 10)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(211360), 1, 3, 2, 4, 2.2, new System.Drawing.Point(11, 14)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222258), 2, 4, 2, 4, 2.2, new System.Drawing.Point(15, 15)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222277), 1, 2, 3, 5, 3.3, new System.Drawing.Point(16, 16)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222298), 0.5, 1, 4, 6, 4, new System.Drawing.Point(17, 17)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222317), 2, 5, 5, 7, 5, new System.Drawing.Point(17, 17)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(222332), 0.1, 0.5, 5, 8, 8.1, new System.Drawing.Point(22, 23)));
-            Entries.Add(new CalibrationEntry(ResourceText.GetFormat(212700), 0.1, 2, 5, 10, 10, new System.Drawing.Point(24, 24)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(210509), 4, 30, 0.2, 0.5, 0, new System.Drawing.Point(0, 5)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222193), 2, 45, 0.4, 0.6, 0.6, new System.Drawing.Point(6, 6)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(211048), 1, 25, 0.9, 1, 0.8, new System.Drawing.Point(7, 8)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222212), 1.5, 4, 0.8, 1.4, 1.1, new System.Drawing.Point(9, 9)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222235), 1, 2, 1, 2, 1.8, new System.Drawing.Point(10, 10)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(211360), 1, 3, 2, 4, 2.2, new System.Drawing.Point(11, 14)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222258), 2, 4, 2, 4, 2.2, new System.Drawing.Point(15, 15)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222277), 1, 2, 3, 5, 3.3, new System.Drawing.Point(16, 16)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222298), 0.5, 1, 4, 6, 4, new System.Drawing.Point(17, 17)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222317), 2, 5, 5, 7, 5, new System.Drawing.Point(17, 17)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(222332), 0.1, 0.5, 5, 8, 8.1, new System.Drawing.Point(22, 23)));
+            Entries.Add(new SoilTypeEntry(ResourceText.GetFormat(212700), 0.1, 2, 5, 10, 10, new System.Drawing.Point(24, 24)));
             DetectDecimalSeparator();
         }
 
