@@ -6,7 +6,7 @@ namespace ConcreteDesign
 {
     public partial class Calibrator
     {
-        public double[] CalculatePrices(OptionKind optionKind)
+        public double[] CalculateMomentCapacities(OptionKind optionKind)
         {
             // Slot 0 holds the Call result and slot 1 the Put result; a kind that is neither
             // leaves both at zero.

@@ -101,7 +101,7 @@ namespace ConcreteDesign
 
         public double SolveForRate(double load, double target, int group, double lowerBound, double upperBound)
         {
-            // The sign of target selects Call or Put and which entry of the priced values is
+            // The sign of target selects Call or Put and which entry of the moment capacities is
             // compared.
             OptionKind kind = (target > 0) ? OptionKind.Call : OptionKind.Put;
 
@@ -140,10 +140,10 @@ namespace ConcreteDesign
                 var ratio = x / totalWeight;
                 SetOffset(ratio, group);
                 Context.SetRecording(false);
-                var values = CalculatePrices(kind);
+                var values = CalculateMomentCapacities(kind);
                 Context.SetRecording(Context.RecordChecks);
                 double value = values[index];
-                // A priced value under 0.1 in magnitude ends the search as not converged, so the
+                // A moment capacity under 0.1 in magnitude ends the search as not converged, so the
                 // method returns 0.
                 if (Math.Abs(value) < 0.1) { converged = false; break; }
                 diff = value - target;
@@ -308,7 +308,7 @@ namespace ConcreteDesign
                 var ratio = x / totalWeight;
                 SetOffset(ratio, group);
                 Context.SetRecording(false);
-                var values = CalculatePrices(kind);
+                var values = CalculateMomentCapacities(kind);
                 Context.SetRecording(Context.RecordChecks);
                 price = values[index];
                 if (Math.Abs(price) < 0.1) { converged = false; break; }

@@ -214,7 +214,7 @@ namespace ConcreteDesign
 			Boolean bQuickSelect = AppConstants.MainForm.OptionCheckItem.Checked;
 
 			calc.SetAxialForce(NEd);
-			double[] capacities = calc.CalculatePrices(MEd >= 0 ? Calibrator.OptionKind.Positive : Calibrator.OptionKind.Negative);
+			double[] capacities = calc.CalculateMomentCapacities(MEd >= 0 ? Calibrator.OptionKind.Positive : Calibrator.OptionKind.Negative);
 			// Moments of 10 or less (after scaling) skip the bending check altogether. The same
 			// threshold applies to Mk below, and shear and torsion use 1.
 			if (Math.Abs(MEd) > 10)
