@@ -171,8 +171,8 @@ namespace ConcreteDesign
 			}
 			if (curve == null)
 			{
-				BuildRiskGrid(ExerciseStyle.Standard);
-				// Relies on BuildRiskGrid appending the new curve at the end.
+				BuildMomentCurvatureLine(ExerciseStyle.Standard);
+				// Relies on BuildMomentCurvatureLine appending the new curve at the end.
 				curve = Curves[Curves.Count - 1];
 			}
 

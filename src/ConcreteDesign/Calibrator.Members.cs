@@ -197,7 +197,7 @@ namespace ConcreteDesign
         /// <summary>Builds the M-kappa line of the selected style again.</summary>
         public void Recalculate()
         {
-            BuildRiskGrid(exerciseStyle);
+            BuildMomentCurvatureLine(exerciseStyle);
         }
         public void prepare_result() => Recalculate();
 

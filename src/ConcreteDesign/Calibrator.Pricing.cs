@@ -133,7 +133,7 @@ namespace ConcreteDesign
             return num * num5 + (1.0 - num) * num3;
         }
 
-        public void BuildRiskGrid(ExerciseStyle style)
+        public void BuildMomentCurvatureLine(ExerciseStyle style)
         {
             this.ApplyStyle(style);
             this.ResetCurves(false);
@@ -296,7 +296,7 @@ namespace ConcreteDesign
                 while (num4 >= dignorewidth)
                 {
                     ChartData state = this.SolveEquilibrium(evaluator, -num4, num4);
-                    // Unlike BuildRiskGrid, any non-null result is accepted. If nothing is found,
+                    // Unlike BuildMomentCurvatureLine, any non-null result is accepted. If nothing is found,
                     // 0 is returned.
                     if (state != null)
                     {

@@ -291,7 +291,7 @@ namespace ConcreteDesign
 			#region Mkappa
 			if (CurrentModule.m_bMNkappa)
 			{
-				calc.BuildRiskGrid(ExerciseStyle.Ultimate);
+				calc.BuildMomentCurvatureLine(ExerciseStyle.Ultimate);
 				// These are class fields, so they are reset on every call. Otherwise values from
 				// an earlier section could be printed.
 				savedValueTwo = 0;
