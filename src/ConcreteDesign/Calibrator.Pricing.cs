@@ -51,7 +51,7 @@ namespace ConcreteDesign
         /// if there is none. Returns the first point with a matching unit whose sign fits the kind
         /// (positive for Call, negative for Put), or -1. A zero value never matches.
         /// </summary>
-        private int FindSensitivityIndex(ExerciseStyle style, AngleUnit unit, OptionKind optionKind)
+        private int FindCurvePointIndex(ExerciseStyle style, AngleUnit unit, OptionKind optionKind)
         {
             bool flag = false;
             for (int i = 0; i < this.Curves.Count; i++)
@@ -90,7 +90,7 @@ namespace ConcreteDesign
             OptionKind kind = (load <= 0.0) ? Calibrator.OptionKind.Put : Calibrator.OptionKind.Call;
             double num2 = 0.0;
             double num3 = 0.0;
-            int num4 = this.FindSensitivityIndex(style, AngleUnit.Bounded, kind);
+            int num4 = this.FindCurvePointIndex(style, AngleUnit.Bounded, kind);
             if (num4 != -1)
             {
                 num2 = this.ActiveCurve.Points[num4].Value;
@@ -103,7 +103,7 @@ namespace ConcreteDesign
                 return num3;
             }
             double num5 = 0.0;
-            num4 = this.FindSensitivityIndex(style, AngleUnit.Unbounded, kind);
+            num4 = this.FindCurvePointIndex(style, AngleUnit.Unbounded, kind);
             if (num4 != -1)
             {
                 double num6 = this.ActiveCurve.Points[num4].Value;
