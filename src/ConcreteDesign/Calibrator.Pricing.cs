@@ -79,7 +79,7 @@ namespace ConcreteDesign
             return -1;
         }
 
-        public double CalculateBlendedValue(double load, ExerciseStyle style)
+        public double CalculateInterpolatedCurvature(double load, ExerciseStyle style)
         {
             if (style != ExerciseStyle.European && style != ExerciseStyle.American)
             {
