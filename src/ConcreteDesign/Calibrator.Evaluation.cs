@@ -131,7 +131,7 @@ namespace ConcreteDesign
 			}
 			depth = 0.0;
 			bool depthFound = DepthLookup.TryGetDepth(contract, spacing, out depth);
-			double criticalValue = FindCriticalSpot(kind, depth, ExerciseStyle.Standard);
+			double criticalValue = FindMomentAtBarStrain(kind, depth, ExerciseStyle.Standard);
 
 			bool sectionAccepted = Context.CheckSection(tensileStrength, stressFactor, offset, span, clearDistance, spacing, coverFactor, meanSize, maxGap);
 			width = Context.Geometry.Width;

@@ -268,7 +268,7 @@ namespace ConcreteDesign
             this.ActiveCurve.Points.Sort(Calibrator.Comparers.CachedComparison ?? (Calibrator.Comparers.CachedComparison = new Comparison<ChartData>(Calibrator.Comparers.Instance.ComparePoints)));
         }
 
-        public double FindCriticalSpot(OptionKind optionKind, double value, ExerciseStyle style)
+        public double FindMomentAtBarStrain(OptionKind optionKind, double value, ExerciseStyle style)
         {
             double num = 0.0;
             this.ApplyStyle(style);
