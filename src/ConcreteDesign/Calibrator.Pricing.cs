@@ -311,7 +311,7 @@ namespace ConcreteDesign
             return num;
         }
 
-        public void SetPricingEngine(SectionCalculator calculator)
+        public void SetSectionCalculator(SectionCalculator calculator)
         {
             this.Context = calculator;
         }
@@ -323,7 +323,7 @@ namespace ConcreteDesign
 
         public double PriceWithEngine(OptionKind optionKind, double first, double second, SectionCalculator.Category2 category)
         {
-            // Context must be set through SetPricingEngine first. The kind is passed as +1 for
+            // Context must be set through SetSectionCalculator first. The kind is passed as +1 for
             // Call and -1 otherwise.
             return this.Context.ComputeCrackWidth(this, 0.0, (optionKind != Calibrator.OptionKind.Call) ? -1 : 1, first, second, category);
         }

@@ -402,7 +402,7 @@ namespace GalveZo
             }
 
             // The pricing engine is assigned before the layers are built from grps.
-            sect.SetPricingEngine(PrimaryEc2Check);
+            sect.SetSectionCalculator(PrimaryEc2Check);
             _prof.BuildLayers(sect, grps);
 
             sect = _prof.TopLoads;
