@@ -316,7 +316,7 @@ namespace ConcreteDesign
             this.Context = calculator;
         }
 
-        public void SetMarketData(CoefficientTable table)
+        public void SetFireTable(CoefficientTable table)
         {
             this.Forces = table;
         }
