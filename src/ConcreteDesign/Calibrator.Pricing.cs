@@ -321,7 +321,7 @@ namespace ConcreteDesign
             this.Forces = table;
         }
 
-        public double PriceWithEngine(OptionKind optionKind, double first, double second, SectionCalculator.Category2 category)
+        public double ComputeCrackControlSteelArea(OptionKind optionKind, double first, double second, SectionCalculator.Category2 category)
         {
             // Context must be set through SetSectionCalculator first. The kind is passed as +1 for
             // Call and -1 otherwise.
