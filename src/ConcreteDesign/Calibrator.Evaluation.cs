@@ -461,7 +461,7 @@ namespace ConcreteDesign
 		{
 			double instrumentValue;
 			// The out value is discarded, and only the returned value reaches the caller.
-			return ComputeInstrumentValue(kind, load, length, minimum, maximum, inclusive, force, factor, out instrumentValue);
+			return ComputeStirrupShearResistance(kind, load, length, minimum, maximum, inclusive, force, factor, out instrumentValue);
 		}
 	}
 }

@@ -55,7 +55,7 @@ namespace ConcreteDesign
         /// Returns 0 when demand is below the minimum, when the limit is not positive, or when
         /// thickness exceeds 75% of the limit. Requires Samples[0].Data to be a Reinforcement.
         /// </summary>
-        public double ComputeInstrumentValue(OptionKind kind, double span, double force, double demand, double thickness, bool checkMinimum, double coefficient1, double coefficient2, out double stress)
+        public double ComputeStirrupShearResistance(OptionKind kind, double span, double force, double demand, double thickness, bool checkMinimum, double coefficient1, double coefficient2, out double stress)
         {
             stress = 0;
 
