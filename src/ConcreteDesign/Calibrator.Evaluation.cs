@@ -459,9 +459,9 @@ namespace ConcreteDesign
 
 		public double ComputeTarget(OptionKind kind, double load, double length, double minimum, double maximum, bool inclusive, double force, double factor)
 		{
-			double instrumentValue;
+			double maxShearResistance;
 			// The out value is discarded, and only the returned value reaches the caller.
-			return ComputeStirrupShearResistance(kind, load, length, minimum, maximum, inclusive, force, factor, out instrumentValue);
+			return ComputeStirrupShearResistance(kind, load, length, minimum, maximum, inclusive, force, factor, out maxShearResistance);
 		}
 	}
 }
