@@ -457,7 +457,7 @@ namespace ConcreteDesign
 			return (SectionCalculator.Reinforcement)Samples[0].Item;
 		}
 
-		public double ComputeTarget(OptionKind kind, double load, double length, double minimum, double maximum, bool inclusive, double force, double factor)
+		public double ComputeStirrupShearResistance(OptionKind kind, double load, double length, double minimum, double maximum, bool inclusive, double force, double factor)
 		{
 			double maxShearResistance;
 			// The out value is discarded, and only the returned value reaches the caller.
