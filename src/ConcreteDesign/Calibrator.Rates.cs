@@ -274,7 +274,7 @@ namespace ConcreteDesign
             return 0;
         }
 
-        public bool TrySolveForRate(double load, double target, int group, double lowerBound, double upperBound, double targetValue, out double price, out double total)
+        public bool TrySolveRequiredBarArea(double load, double target, int group, double lowerBound, double upperBound, double targetValue, out double price, out double total)
         {
             OptionKind kind = (target > 0) ? OptionKind.Call : OptionKind.Put;
 
