@@ -94,12 +94,12 @@ namespace ConcreteDesign
             return 0;
         }
 
-        public double SolveForRate(double load, double target, double lowerBound, double upperBound)
+        public double SolveRequiredBarArea(double load, double target, double lowerBound, double upperBound)
         {
-            return SolveForRate(load, target, 0, lowerBound, upperBound);
+            return SolveRequiredBarArea(load, target, 0, lowerBound, upperBound);
         }
 
-        public double SolveForRate(double load, double target, int group, double lowerBound, double upperBound)
+        public double SolveRequiredBarArea(double load, double target, int group, double lowerBound, double upperBound)
         {
             // The sign of target selects Call or Put and which entry of the moment capacities is
             // compared.
