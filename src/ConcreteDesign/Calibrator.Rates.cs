@@ -274,11 +274,11 @@ namespace ConcreteDesign
             return 0;
         }
 
-        public bool TrySolveRequiredBarArea(double load, double target, int group, double lowerBound, double upperBound, double targetValue, out double price, out double total)
+        public bool TrySolveRequiredBarArea(double load, double target, int group, double lowerBound, double upperBound, double targetValue, out double capacity, out double total)
         {
             OptionKind kind = (target > 0) ? OptionKind.Call : OptionKind.Put;
 
-            price = 0;
+            capacity = 0;
             total = 0;
             var index = (target > 0) ? 0 : 1;
             SelectCurve(ExerciseStyle.Standard);
@@ -310,8 +310,8 @@ namespace ConcreteDesign
                 Context.SetRecording(false);
                 var values = CalculateMomentCapacities(kind);
                 Context.SetRecording(Context.RecordChecks);
-                price = values[index];
-                if (Math.Abs(price) < 0.1) { converged = false; break; }
+                capacity = values[index];
+                if (Math.Abs(capacity) < 0.1) { converged = false; break; }
                 // Here the match is on GetResult(kind).Total against targetValue, with a fixed
                 // absolute tolerance of 0.1.
                 diff = GetResult(kind).Total - targetValue;
