@@ -429,7 +429,7 @@ namespace ConcreteDesign
 
 		}
 
-		public double ComputeRate(OptionKind kind, double spanX, double spanY, double length)
+		public double ComputeMaxTorsionResistance(OptionKind kind, double spanX, double spanY, double length)
 		{
 			SectionCalculator.SectionData section = FindLowestPoint();
 			double depth = GetDepth(kind);
