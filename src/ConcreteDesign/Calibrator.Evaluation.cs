@@ -377,7 +377,7 @@ namespace ConcreteDesign
 			double depth = GetDepth(kind);
 			return Context.CalculateShearResistance(section, load, depth, length);
 		}
-		public double EvaluateSensitivity(OptionKind kind, double force, double length, double factor)
+		public double ComputeRequiredShearArea(OptionKind kind, double force, double length, double factor)
 		{
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
 			{

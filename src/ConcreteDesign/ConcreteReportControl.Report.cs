@@ -643,7 +643,7 @@ namespace ConcreteDesign
 				double requiredArea = 0;
 				if (ucShearTorsion > 1 && ucReinforced < 1)
 				{
-					double shearArea = calc.EvaluateSensitivity(kind, VEd, Teta, Ap);
+					double shearArea = calc.ComputeRequiredShearArea(kind, VEd, Teta, Ap);
 					if (bMinDwarskracht)
 					{
 						double minimumArea = calc.EvaluateAt(b_equiv);
