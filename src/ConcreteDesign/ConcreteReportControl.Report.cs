@@ -634,8 +634,8 @@ namespace ConcreteDesign
 				if (ucShearTorsion > 1)
 				{
 					double shearSlope = calc.EvaluateSlope(kind, b_equiv, Teta);
-					double torsionRate = calc.ComputeMaxTorsionResistance(kind, b, h, Teta);
-					ucReinforced = CurrentModule.m_en1992_1_1.CheckShearTorsionReinforced(VEd, TEd, shearSlope, torsionRate);
+					double maxTorsionResistance = calc.ComputeMaxTorsionResistance(kind, b, h, Teta);
+					ucReinforced = CurrentModule.m_en1992_1_1.CheckShearTorsionReinforced(VEd, TEd, shearSlope, maxTorsionResistance);
 					fUC_ULS_VM = Math.Max(fUC_ULS_VM, ucReinforced);
 				}
 
