@@ -11,7 +11,7 @@ using System.Drawing.Drawing2D;
 namespace ConcreteDesign {
     public partial class Calibrator {
         private string fileNamePrefix;
-        private double rightBias;
+        private double appliedAxialForce;
         public double CentroidX2;
         private double Scale;
         private System.Drawing.Graphics graphics;

@@ -154,11 +154,11 @@ namespace ConcreteDesign
         /// <summary>Design axial force N (N, tension positive) the section states are in equilibrium with.</summary>
         public void SetLoad(double axialForce)
         {
-            rightBias = axialForce;
+            appliedAxialForce = axialForce;
         }
         public void SetAxialForce(double axialForce) => SetLoad(axialForce);
         public void Set_N(double axialForce) => SetLoad(axialForce);
-        public double GetAxialForce() => rightBias;
+        public double GetAxialForce() => appliedAxialForce;
 
         /// <summary>Whether the moment direction is searched (biaxial bending) or the section bends about its X axis.</summary>
         public void SetUseMoment(bool searchDirection)

@@ -80,8 +80,8 @@ namespace ConcreteDesign
                 {
                     bool clipped = false;
                     // The residual starts from both bias terms, so balance means the internal
-                    // forces sum to rightBias + leftBias.
-                    residual = -rightBias - leftBias;
+                    // forces sum to appliedAxialForce + leftBias.
+                    residual = -appliedAxialForce - leftBias;
                     momentX = 0d;
                     momentY = 0d;
                     tensionForce = 0d;
@@ -497,7 +497,7 @@ namespace ConcreteDesign
                 result.Stiffness = stiffness;
                 result.LeverArm = leverArm;
                 result.Iterations = iteration + 1;
-                result.RightBias = rightBias;
+                result.RightBias = appliedAxialForce;
                 result.LeftBias = leftBias;
                 result.CompressionForce = compressionForce;
                 // Centroids are set only for non-zero force; otherwise they keep their ChartData
