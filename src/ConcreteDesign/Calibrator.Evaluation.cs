@@ -422,7 +422,7 @@ namespace ConcreteDesign
 			return Context.CalculateTorsionStrength(reinforcement, spanX, spanY, length, load, factor);
 		}
 
-		public double ComputeCurvature(double spanX, double spanY, double thickness, double cover, double load, double factor)
+		public double ComputeTorsionResistance(double spanX, double spanY, double thickness, double cover, double load, double factor)
 		{
 			SectionCalculator.SectionData section = FindLowestPoint();
 			return Context.CalculateTorsionCapacity(section, spanX, spanY, thickness, cover, load, factor);

@@ -624,7 +624,7 @@ namespace ConcreteDesign
 				}
 
 				double shearResistance = calc.Evaluate(kind, b_equiv, NEd, wap_area);
-				double torsionResistance = calc.ComputeCurvature(b, h, cmin, cmin_onder, cmin_side, cmax);
+				double torsionResistance = calc.ComputeTorsionResistance(b, h, cmin, cmin_onder, cmin_side, cmax);
 				double ucShearTorsion = CurrentModule.m_en1992_1_1.CheckShearTorsion(VEd, TEd, shearResistance, torsionResistance);
 				fUC_ULS_VM = Math.Max(fUC_ULS_VM, ucShearTorsion);
 
