@@ -362,7 +362,7 @@ namespace ConcreteDesign
 			double barSpacing = GetBarSpacing();
 			return Context.CalculateCrackWidth(section, load, effectiveDepth, limit, factor, barSpacing);
 		}
-		public double EvaluateSlope(OptionKind kind, double load, double length)
+		public double ComputeMaxShearResistance(OptionKind kind, double load, double length)
 		{
 			// get the member
 			for (int iteration = 0; iteration < Curves.Count; iteration++)

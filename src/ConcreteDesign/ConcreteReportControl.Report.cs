@@ -633,7 +633,7 @@ namespace ConcreteDesign
 				// reinforcement.
 				if (ucShearTorsion > 1)
 				{
-					double shearSlope = calc.EvaluateSlope(kind, b_equiv, Teta);
+					double shearSlope = calc.ComputeMaxShearResistance(kind, b_equiv, Teta);
 					double maxTorsionResistance = calc.ComputeMaxTorsionResistance(kind, b, h, Teta);
 					ucReinforced = CurrentModule.m_en1992_1_1.CheckShearTorsionReinforced(VEd, TEd, shearSlope, maxTorsionResistance);
 					fUC_ULS_VM = Math.Max(fUC_ULS_VM, ucReinforced);
