@@ -633,9 +633,9 @@ namespace ConcreteDesign
 				// reinforcement.
 				if (ucShearTorsion > 1)
 				{
-					double shearSlope = calc.ComputeMaxShearResistance(kind, b_equiv, Teta);
+					double maxShearResistance = calc.ComputeMaxShearResistance(kind, b_equiv, Teta);
 					double maxTorsionResistance = calc.ComputeMaxTorsionResistance(kind, b, h, Teta);
-					ucReinforced = CurrentModule.m_en1992_1_1.CheckShearTorsionReinforced(VEd, TEd, shearSlope, maxTorsionResistance);
+					ucReinforced = CurrentModule.m_en1992_1_1.CheckShearTorsionReinforced(VEd, TEd, maxShearResistance, maxTorsionResistance);
 					fUC_ULS_VM = Math.Max(fUC_ULS_VM, ucReinforced);
 				}
 
