@@ -401,7 +401,7 @@ namespace GalveZo
                 grps.Add(new BarGroupEntry(con.m_wap_onder2de, bottomLevel + maxBottom / 2.0 + con.m_afst_onder2de, BarPosition.Bottom, BarKind.Longitudinal));
             }
 
-            // The pricing engine is assigned before the layers are built from grps.
+            // The section calculator is assigned before the layers are built from grps.
             sect.SetSectionCalculator(PrimaryEc2Check);
             _prof.BuildLayers(sect, grps);
 
