@@ -132,10 +132,10 @@ namespace ConcreteDesign
                 }
                     System.Drawing.Graphics grfePdf = System.Drawing.Graphics.FromImage(mf);
                 grfePdf.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-                // Every tab other than Concrete is sketched with DrawMohrCircle.
+                // Every tab other than Concrete is sketched with DrawProfileOutline.
                 if(coverForm.ActiveTab != MaterialType.Concrete)
                 { 
-                    coverForm.DrawMohrCircle(grfePdf, dbreedtemm, dhoogtemm, DrawMode.Refresh, false);
+                    coverForm.DrawProfileOutline(grfePdf, dbreedtemm, dhoogtemm, DrawMode.Refresh, false);
                 }
                 else
                 {

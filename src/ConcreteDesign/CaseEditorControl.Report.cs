@@ -135,7 +135,7 @@ namespace ConcreteDesign
                 // skipped.
                 if (curve.ActiveTab != MaterialType.None)
                 {
-                    curve.DrawMohrCircle(g, width1, heigth1, DrawMode.Refresh, true);
+                    curve.DrawProfileOutline(g, width1, heigth1, DrawMode.Refresh, true);
                 }
                 else
                 {

@@ -17,7 +17,7 @@ namespace ConcreteDesign
         /// draft watermark. The method returns before drawing anything when the combined width is
         /// near zero.
         /// </summary>
-        public void DrawMohrCircle(Graphics graphics, float areaWidth, float areaHeight, DrawMode drawOptions, bool showAxes = true)
+        public void DrawProfileOutline(Graphics graphics, float areaWidth, float areaHeight, DrawMode drawOptions, bool showAxes = true)
         {
             SolidBrush brush = new SolidBrush(Color.DarkBlue);
 

@@ -242,7 +242,7 @@ namespace ConcreteDesign
             float h = ((Control)Preview).Size.Height;
 
             graphics = e.Graphics;
-            DrawMohrCircle(graphics, w, h, DrawMode.Active, true);
+            DrawProfileOutline(graphics, w, h, DrawMode.Active, true);
         }
 
         private void OnCanvasMouseMove(object sender, MouseEventArgs e)

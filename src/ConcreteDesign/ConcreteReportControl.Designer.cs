@@ -80,7 +80,7 @@ namespace ConcreteDesign
             ConcreteCoverForm dialog = AppConstants.MainForm.ValueParser;
             if (dialog.ActiveTab != MaterialType.Concrete)
             {
-                dialog.DrawMohrCircle(graphics, width, height, DrawMode.Refresh, true);
+                dialog.DrawProfileOutline(graphics, width, height, DrawMode.Refresh, true);
             }
             else
             {

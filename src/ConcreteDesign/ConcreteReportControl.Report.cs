@@ -81,7 +81,7 @@ namespace ConcreteDesign
 
 				if (coverForm.ActiveTab != MaterialType.Section)
 				{
-					coverForm.DrawMohrCircle(tfg, PW_, PH_, DrawMode.Refresh, true);
+					coverForm.DrawProfileOutline(tfg, PW_, PH_, DrawMode.Refresh, true);
 				}
 				else
 				{

@@ -142,11 +142,11 @@ namespace ConcreteDesign
                     System.Drawing.Graphics gfx2 = System.Drawing.Graphics.FromImage(mf);
                     gfx2.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 
-                    // Any tab other than timber draws through DrawMohrCircle. The timber tab draws
+                    // Any tab other than timber draws through DrawProfileOutline. The timber tab draws
                     // the cross-section.
                     if (g.ActiveTab != MaterialType.Timber)
                     {
-                        g.DrawMohrCircle(gfx2, wspec_2, hspec_2, DrawMode.Refresh, true);
+                        g.DrawProfileOutline(gfx2, wspec_2, hspec_2, DrawMode.Refresh, true);
                     }
                     else
                     {

@@ -269,7 +269,7 @@ namespace ConcreteDesign {
 				writer.LineFeed(1f);
 				// If the metafile cannot be created, the report stops here. The heading and title
 				// lines already written stay in place.
-				if (!RenderMetafile(g => form.DrawMohrCircle(g, sectionWidth, sectionHeight, DrawMode.Refresh, true))) {
+				if (!RenderMetafile(g => form.DrawProfileOutline(g, sectionWidth, sectionHeight, DrawMode.Refresh, true))) {
 					return;
 				}
 				writer.InsertMetafile(AppConstants.MainForm.MetafilePath);

@@ -142,7 +142,7 @@ namespace ConcreteDesign
 
                 if (h.ActiveTab != MaterialType.Timber)
                 {
-                    h.DrawMohrCircle(G, w_1_dpi, h_1_dpi, DrawMode.Refresh, true);
+                    h.DrawProfileOutline(G, w_1_dpi, h_1_dpi, DrawMode.Refresh, true);
                 }
                 else
                 {

@@ -327,7 +327,7 @@ namespace ConcreteDesign.Tests
 				editor.IsDirty = false;
 				// The editor's drawings: its section drawing, then the steel outline with its report.
 				editor.DrawSection(g, 400, 400, DrawMode.Active, true, true);
-				editor.DrawMohrCircle(g, 400, 400, DrawMode.Active, true);
+				editor.DrawProfileOutline(g, 400, 400, DrawMode.Active, true);
 			}
 			Assert.InRange(editor.SectionArea, 6260.7 * 0.998, 6260.7 * 1.002);
 			Assert.InRange(editor.BendingMoment, 117.67e6 * 0.998, 117.67e6 * 1.002);
