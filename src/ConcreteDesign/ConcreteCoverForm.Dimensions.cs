@@ -295,7 +295,7 @@ namespace ConcreteDesign
                 labelPt.Y -= font.Height / 2;
             }
 
-            if (this.listBuilder == DrawMode.Active)
+            if (this.currentDrawMode == DrawMode.Active)
             {
                 // The hit box must agree with the alignment chosen above. leftExtent and
                 // rightExtent give how far the text reaches on each side of labelPt.

@@ -24,7 +24,7 @@ namespace ConcreteDesign
             // Kept in fields because DrawDimension and DrawArrowOutline take no Graphics or mode
             // argument.
             this.graphics = graphics;
-            this.listBuilder = drawOptions;
+            this.currentDrawMode = drawOptions;
             Color fillColor = default(Color);
             // Any tab not listed leaves fillColor as Color.Empty, whose alpha is 0.
             switch (ActiveTab)

@@ -30,7 +30,7 @@ namespace ConcreteDesign
             margin = -999999;
             dragOffset = 999999;
             gridStep = -999999;
-            listBuilder = drawMode;
+            currentDrawMode = drawMode;
             scale = 9E10;
 
             // The topping height never exceeds m_h - 10; the clamp writes back into
@@ -833,7 +833,7 @@ namespace ConcreteDesign
 
             // The watermark appears only on draft prints outside Active mode, centred on the
             // repurposed extents. Alpha 75 keeps it translucent.
-            if (listBuilder != DrawMode.Active
+            if (currentDrawMode != DrawMode.Active
                 && AppConstants.Services.ActiveCheckMode == CheckMode.Draft)
             {
                 PointF startPoint = new PointF();

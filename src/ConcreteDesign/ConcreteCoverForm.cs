@@ -227,7 +227,7 @@ namespace ConcreteDesign
         public GalveZo.IProfileConcrete ConcreteProfile = new GalveZo.IProfileConcrete();
 
         private HelperInfo helper = new HelperInfo();
-        private DrawMode listBuilder;
+        private DrawMode currentDrawMode;
         private CProfdata profileData;
 
         private ContourPoint[] contourPartsA;
