@@ -309,7 +309,7 @@ namespace ConcreteDesign
                     graphics.DrawString(text, boldFont, Brushes.Black, labelPt, format);
                     // The hovered handle is remembered here; EditDimension reads it on the next
                     // click.
-                    this.calculator = handle;
+                    this.hoveredHandle = handle;
                 }
                 else
                 {
@@ -338,14 +338,14 @@ namespace ConcreteDesign
         public void EditDimension()
         {
             // No label was hovered, so there is nothing to edit.
-            if (this.calculator == DragHandle.None)
+            if (this.hoveredHandle == DragHandle.None)
             {
                 return;
             }
 
             // The dialog is preloaded with the current value. An unmatched handle leaves the
             // dialog's previous value in place.
-            switch (this.calculator)
+            switch (this.hoveredHandle)
             {
                 case DragHandle.Elevation: 
                     this.inputDialog.Value = this.PrimaryValue;
@@ -381,7 +381,7 @@ namespace ConcreteDesign
                         this.ProfilePathEdit.Text = this.displayText = localizer.translator.GetText(430) + this.displayText;
                     }
 
-                    switch (this.calculator)
+                    switch (this.hoveredHandle)
                     {
                         case DragHandle.Elevation:
                             this.PrimaryValue = this.inputDialog.Value;

@@ -118,7 +118,7 @@ namespace ConcreteDesign
 		{
 			lastValues.Clear();
 			ResetEditFlags();
-			calculator = DragHandle.None;
+			hoveredHandle = DragHandle.None;
 			IsDirty = false;
 		}
 

@@ -51,7 +51,7 @@ namespace ConcreteDesign
             StringFormat format = new StringFormat();
             // Reset before drawing, so only a label found under the mouse in this pass leaves a
             // handle. If two labels are hit, the one drawn later wins.
-            calculator = DragHandle.None;
+            hoveredHandle = DragHandle.None;
             UpdateSectionReport();
 
             //find the max and min values for x and y
@@ -185,7 +185,7 @@ namespace ConcreteDesign
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
                                 // The e1 label reports FirstCover and the e2 label reports
                                 // SecondCover.
-                                calculator = DragHandle.FirstCover;
+                                hoveredHandle = DragHandle.FirstCover;
                             }
                             else
                             {
@@ -230,7 +230,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.SecondCover;
+                                hoveredHandle = DragHandle.SecondCover;
                             }
                             else
                             {
@@ -278,7 +278,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.FirstCover;
+                                hoveredHandle = DragHandle.FirstCover;
                             }
                             else
                             {
@@ -319,7 +319,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.SecondCover;
+                                hoveredHandle = DragHandle.SecondCover;
                             }
                             else
                             {
@@ -366,7 +366,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.SecondCover;
+                                hoveredHandle = DragHandle.SecondCover;
                             }
                             else
                             {
@@ -425,7 +425,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.FirstCover;
+                                hoveredHandle = DragHandle.FirstCover;
                             }
                             else
                             {
@@ -463,7 +463,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.SecondCover;
+                                hoveredHandle = DragHandle.SecondCover;
                             }
                             else
                             {
@@ -529,7 +529,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.SecondCover;
+                                hoveredHandle = DragHandle.SecondCover;
                             }
                             else
                             {
@@ -576,7 +576,7 @@ namespace ConcreteDesign
                             {
                                 arrowPen = new Pen(Brushes.Black, 0);
                                 graphics.DrawString(text, boldFont, Brushes.Black, labelPoint, format);
-                                calculator = DragHandle.FirstCover;
+                                hoveredHandle = DragHandle.FirstCover;
                             }
                             else
                             {

@@ -303,7 +303,7 @@ namespace ConcreteDesign
             shear_right = ConcreteProfile.m_b4;
             hdruklaag = ConcreteProfile.m_hDruklaag;
 
-            calculator = DragHandle.None;
+            hoveredHandle = DragHandle.None;
 
             // Dimensions of corners a shape lacks are zeroed, so they add no notch and no
             // dimension line. The Inner cases flip the sign of one value, and that signed value

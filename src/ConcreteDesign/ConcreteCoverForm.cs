@@ -63,7 +63,7 @@ namespace ConcreteDesign
         public int mouseY;
         public bool IsDirty;
 
-        private DragHandle calculator;
+        private DragHandle hoveredHandle;
 
 		public En1995Model SteelCatalog;
 		private Boolean isReadOnly;

@@ -25,21 +25,21 @@ bars.Add(new ReinforcementBar(amount));}}return bars;}private string FormatBarGr
 // The separator goes only between groups, never after the last one.
 int i=0;while(i<bars.Count){result+=string.Format(StringTable.Get(186372),bars[i].Count,'Ø',bars[i].Diameter);
 // The value -99999 stays in the dialog when no case below matches, and then OK stores nothing.
-if(i<bars.Count-1){result+=StringTable.Get(41730);}i++;}return result;}private void ShowValueEditor(){if(calculator==DragHandle.None){return;}inputDialog.Value=-99999;
-switch(calculator){case DragHandle.Width:inputDialog.Value=ConcreteProfile.m_b;break;case DragHandle.Height:inputDialog.Value=ConcreteProfile.m_h;break;case DragHandle.Width1:inputDialog.Value=ConcreteProfile.m_b1;break;case DragHandle.Height1:inputDialog.Value=ConcreteProfile.m_h1;break;case DragHandle.Width2:inputDialog.Value=ConcreteProfile.m_b2;break;case DragHandle.Height2:inputDialog.Value=ConcreteProfile.m_h2;break;case DragHandle.Width3:inputDialog.Value=ConcreteProfile.m_b3;
+if(i<bars.Count-1){result+=StringTable.Get(41730);}i++;}return result;}private void ShowValueEditor(){if(hoveredHandle==DragHandle.None){return;}inputDialog.Value=-99999;
+switch(hoveredHandle){case DragHandle.Width:inputDialog.Value=ConcreteProfile.m_b;break;case DragHandle.Height:inputDialog.Value=ConcreteProfile.m_h;break;case DragHandle.Width1:inputDialog.Value=ConcreteProfile.m_b1;break;case DragHandle.Height1:inputDialog.Value=ConcreteProfile.m_h1;break;case DragHandle.Width2:inputDialog.Value=ConcreteProfile.m_b2;break;case DragHandle.Height2:inputDialog.Value=ConcreteProfile.m_h2;break;case DragHandle.Width3:inputDialog.Value=ConcreteProfile.m_b3;
 break;case DragHandle.Height3:inputDialog.Value=ConcreteProfile.m_h3;break;case DragHandle.Width4:
 inputDialog.Value=ConcreteProfile.m_b4;break;case DragHandle.Height4:inputDialog.Value=ConcreteProfile.m_h4;
 break;case DragHandle.CompressionLayer:inputDialog.Value=ConcreteProfile.m_hDruklaag;break;
 case DragHandle.TopSecondSpacing:inputDialog.Value=ConcreteProfile.m_afst_boven2de;break;case DragHandle.BottomSecondSpacing:inputDialog.Value=ConcreteProfile.m_afst_onder2de;break;}
 // Width, Height and both spacings need a value above 0, heights and the compression layer accept
 // 0, and Width1 to Width4 accept any value. The cast truncates, so 12.7 becomes 12.
-if(inputDialog.ShowDialog()==DialogResult.OK){if(inputDialog.Value!=-99999){if(inputDialog.Value>0){switch(calculator){case DragHandle.Width:ConcreteProfile.m_b=(int)inputDialog.Value;break;
+if(inputDialog.ShowDialog()==DialogResult.OK){if(inputDialog.Value!=-99999){if(inputDialog.Value>0){switch(hoveredHandle){case DragHandle.Width:ConcreteProfile.m_b=(int)inputDialog.Value;break;
 case DragHandle.Height:ConcreteProfile.m_h=(int)inputDialog.Value;break;case DragHandle.TopSecondSpacing:
-ConcreteProfile.m_afst_boven2de=(int)inputDialog.Value;break;case DragHandle.BottomSecondSpacing:ConcreteProfile.m_afst_onder2de=(int)inputDialog.Value;break;}}if(inputDialog.Value>=0){switch(calculator){case DragHandle.Height1:
+ConcreteProfile.m_afst_boven2de=(int)inputDialog.Value;break;case DragHandle.BottomSecondSpacing:ConcreteProfile.m_afst_onder2de=(int)inputDialog.Value;break;}}if(inputDialog.Value>=0){switch(hoveredHandle){case DragHandle.Height1:
 ConcreteProfile.m_h1=(int)inputDialog.Value;break;case DragHandle.Height2:ConcreteProfile.m_h2=(int)inputDialog.Value;break;
 case DragHandle.Height3:ConcreteProfile.m_h3=(int)inputDialog.Value;break;case DragHandle.Height4:
 ConcreteProfile.m_h4=(int)inputDialog.Value;break;case DragHandle.CompressionLayer:
-ConcreteProfile.m_hDruklaag=(int)inputDialog.Value;break;}}switch(calculator){case DragHandle.Width1:
+ConcreteProfile.m_hDruklaag=(int)inputDialog.Value;break;}}switch(hoveredHandle){case DragHandle.Width1:
 ConcreteProfile.m_b1=(int)inputDialog.Value;break;case DragHandle.Width2:ConcreteProfile.m_b2=(int)inputDialog.Value;break;case DragHandle.Width3:
 ConcreteProfile.m_b3=(int)inputDialog.Value;break;case DragHandle.Width4:ConcreteProfile.m_b4=(int)inputDialog.Value;break;}
 }AppConstants.MainForm.Modified=true;IsDirty=false;coverPicture.Invalidate();}}public void BuildLayers(Calibrator section){List<ReinforcementBar> bars;

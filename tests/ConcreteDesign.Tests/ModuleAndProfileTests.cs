@@ -272,7 +272,7 @@ namespace ConcreteDesign.Tests
 			editor.plotType = SectionShape.Standard;
 			editor.PrimaryValue = 200;
 			// The height dimension of the drawing is the one under the mouse.
-			typeof(ConcreteCoverForm).GetField("calculator", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, DragHandle.Elevation);
+			typeof(ConcreteCoverForm).GetField("hoveredHandle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, DragHandle.Elevation);
 			var dialog = (InputDialog)typeof(ConcreteCoverForm).GetField("inputDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
 			dialog.Shown += (s, e) => { dialog.Value = 300; dialog.DialogResult = System.Windows.Forms.DialogResult.OK; };
 			editor.EditDimension();
