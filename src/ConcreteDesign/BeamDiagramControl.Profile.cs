@@ -35,7 +35,7 @@ namespace ConcreteDesign {
             fr_sectionEditor.plotType = (SectionShape)profile.m_shape;
             fr_sectionEditor.ActiveTab = (MaterialType)profile.m_materialtype;
             fr_sectionEditor.SelectedProduct = profile.m_materialname;
-            fr_sectionEditor.PrimaryValue = profile.m_h;
+            fr_sectionEditor.ProfileHeight = profile.m_h;
             fr_sectionEditor.SecondaryValue = profile.m_b1;
             fr_sectionEditor.SecondaryTarget = profile.m_b2;
             fr_sectionEditor.TertiaryValue = profile.m_tf1;
@@ -66,7 +66,7 @@ namespace ConcreteDesign {
                 profile.m_shape = (int)fr_sectionEditor.plotType;
                 profile.m_materialtype = (int)fr_sectionEditor.ActiveTab;
                 profile.m_materialname = fr_sectionEditor.SelectedProduct;
-                profile.m_h = fr_sectionEditor.PrimaryValue;
+                profile.m_h = fr_sectionEditor.ProfileHeight;
                 profile.m_b1 = fr_sectionEditor.SecondaryValue;
                 profile.m_b2 = fr_sectionEditor.SecondaryTarget;
                 profile.m_tf1 = fr_sectionEditor.TertiaryValue;

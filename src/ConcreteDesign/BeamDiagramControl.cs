@@ -287,7 +287,7 @@ namespace ConcreteDesign
 
             coverForm.baseAngle = iprof.m_angle;
             coverForm.plotType = (SectionShape)iprof.m_shape;
-            coverForm.PrimaryValue = iprof.m_h;
+            coverForm.ProfileHeight = iprof.m_h;
             coverForm.SecondaryValue = iprof.m_b1;
             coverForm.SecondaryTarget = iprof.m_b2;
             coverForm.TertiaryValue = iprof.m_tf1;

@@ -437,7 +437,7 @@ namespace ConcreteDesign
             form.RefreshMaterial();
             form.baseAngle = profile.m_angle;
             form.plotType = (SectionShape)profile.m_shape;
-            form.PrimaryValue = profile.m_h;
+            form.ProfileHeight = profile.m_h;
             form.SecondaryValue = profile.m_b1;
             form.SecondaryTarget = profile.m_b2;
             form.TertiaryValue = profile.m_tf1;
@@ -475,7 +475,7 @@ namespace ConcreteDesign
                 profile.m_shape = (int)form.plotType;
                 profile.m_materialtype = (int)form.ActiveTab;
                 profile.m_materialname = form.SelectedProduct;
-                profile.m_h = form.PrimaryValue;
+                profile.m_h = form.ProfileHeight;
                 profile.m_b1 = form.SecondaryValue;
                 profile.m_b2 = form.SecondaryTarget;
                 profile.m_tf1 = form.TertiaryValue;
@@ -572,7 +572,7 @@ namespace ConcreteDesign
             form.plotType = (SectionShape)profile.m_shape;
             form.ActiveTab = (MaterialType)profile.m_materialtype;
             form.SelectedProduct = profile.m_materialname;
-            form.PrimaryValue = profile.m_h;
+            form.ProfileHeight = profile.m_h;
             form.SecondaryValue = profile.m_b1;
             form.SecondaryTarget = profile.m_b2;
             form.TertiaryValue = profile.m_tf1;
@@ -600,7 +600,7 @@ namespace ConcreteDesign
                 profile.m_shape = (int)form.plotType;
                 profile.m_materialtype = (int)form.ActiveTab;
                 profile.m_materialname = form.SelectedProduct;
-                profile.m_h = form.PrimaryValue;
+                profile.m_h = form.ProfileHeight;
                 profile.m_b1 = form.SecondaryValue;
                 profile.m_b2 = form.SecondaryTarget;
                 profile.m_tf1 = form.TertiaryValue;

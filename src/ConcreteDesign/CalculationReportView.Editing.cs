@@ -33,7 +33,7 @@ namespace ConcreteDesign
             if (pef.ActiveTab == MaterialType.mmatStahlblech)
             {
                 pef.plotType = ProfileShape.Standard;
-                pef.PrimaryValue = 300;
+                pef.ProfileHeight = 300;
                 pef.SecondaryValue = 200;
                 pef.SecondaryTarget = 200;
                 pef.TertiaryValue = 15;
@@ -82,7 +82,7 @@ namespace ConcreteDesign
                 sprof.m_shape = (int)pef.plotType;
                 sprof.m_materialtype = (int)pef.ActiveTab;
                 sprof.m_materialname = pef.SelectedProduct;
-                sprof.m_h = pef.PrimaryValue;
+                sprof.m_h = pef.ProfileHeight;
                 sprof.m_b1 = pef.SecondaryValue;
                 sprof.m_b2 = pef.SecondaryTarget;
                 sprof.m_tf1 = pef.TertiaryValue;
@@ -152,7 +152,7 @@ namespace ConcreteDesign
 
                     pef.baseAngle = kpro.m_angle;
                     pef.plotType = (ProfileShape)kpro.m_shape;
-                    pef.PrimaryValue = kpro.m_h;
+                    pef.ProfileHeight = kpro.m_h;
                     pef.SecondaryValue = kpro.m_b1;
                     pef.SecondaryTarget = kpro.m_b2;
                     pef.TertiaryValue = kpro.m_tf1;
@@ -188,7 +188,7 @@ namespace ConcreteDesign
                         kpro.m_shape = (int)pef.plotType;
                         kpro.m_materialtype = (int)pef.ActiveTab;
                         kpro.m_materialname = pef.SelectedProduct;
-                        kpro.m_h = pef.PrimaryValue;
+                        kpro.m_h = pef.ProfileHeight;
                         kpro.m_b1 = pef.SecondaryValue;
                         kpro.m_b2 = pef.SecondaryTarget;
                         kpro.m_tf1 = pef.TertiaryValue;

@@ -356,7 +356,7 @@ namespace ConcreteDesign
 			coverForm.plotType = (ProfileShape) profile.m_shape;
 			coverForm.ActiveTab = (MaterialType) profile.m_materialtype;
 			coverForm.SelectedProduct = profile.m_materialname;
-			coverForm.PrimaryValue = profile.m_h;
+			coverForm.ProfileHeight = profile.m_h;
 			coverForm.SecondaryValue = profile.m_b1;
 			coverForm.SecondaryTarget = profile.m_b2;
 			coverForm.TertiaryValue = profile.m_tf1;

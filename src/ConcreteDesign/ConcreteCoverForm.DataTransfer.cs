@@ -159,8 +159,8 @@ namespace ConcreteDesign
                     ConcreteProfile.m_b_equiv = (int)ReadCheckedValue(weldEdit, StringTable.GetFormat(46089), 0, (double)ConcreteProfile.m_b, false, ErrorLevelPrimary);
                     ConcreteProfile.m_betonkwaliteit_element = (int)weldModeGroup.SelectedIndex;
                     // Height and width have a lower bound of 50. The same value is also pushed
-                    // into PrimaryValue, SecondaryValue and SecondaryTarget.
-                    PrimaryValue = ConcreteProfile.m_h = (int)ReadCheckedValue(plateLengthEdit, StringTable.GetFormat(60732), 50, maxLimit, false, ErrorLevelPrimary);
+                    // into ProfileHeight, SecondaryValue and SecondaryTarget.
+                    ProfileHeight = ConcreteProfile.m_h = (int)ReadCheckedValue(plateLengthEdit, StringTable.GetFormat(60732), 50, maxLimit, false, ErrorLevelPrimary);
                     SecondaryValue = SecondaryTarget = ConcreteProfile.m_b = (int)ReadCheckedValue(plateNoteEdit, StringTable.GetFormat(46089), 50, maxLimit, false, ErrorLevelPrimary);
 
 

@@ -348,7 +348,7 @@ namespace ConcreteDesign
             switch (this.hoveredHandle)
             {
                 case DragHandle.Elevation: 
-                    this.inputDialog.Value = this.PrimaryValue;
+                    this.inputDialog.Value = this.ProfileHeight;
                     break;
                 case DragHandle.Width:
                     this.inputDialog.Value = this.SecondaryValue;
@@ -384,7 +384,7 @@ namespace ConcreteDesign
                     switch (this.hoveredHandle)
                     {
                         case DragHandle.Elevation:
-                            this.PrimaryValue = this.inputDialog.Value;
+                            this.ProfileHeight = this.inputDialog.Value;
                             break;
                         case DragHandle.Width:
                             // The target is kept equal to the edited value.
@@ -420,7 +420,7 @@ namespace ConcreteDesign
                         // prefixed text set above.
                         this.ProfilePathEdit.Text = this.displayText = string.Format(Utl.getTxt("nrb"), this.SecondaryValue, this.TertiaryValue);
                         // The modules read the height of the timber section as m_h.
-                        this.PrimaryValue = this.TertiaryValue;
+                        this.ProfileHeight = this.TertiaryValue;
                     }
 
                     // The repaint redraws the preview and reruns label hit testing with the new

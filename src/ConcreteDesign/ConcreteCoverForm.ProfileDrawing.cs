@@ -148,8 +148,8 @@ namespace ConcreteDesign
                 {
                     // The horizontal dimension is centred on x = 0. Edge and Channel start it at
                     // 0, and Eccentric starts it at -SecondaryValue / 2.
-                    DrawDimension(SecondaryTarget / 4f, -PrimaryValue / 2f, SecondaryTarget / 4f, -PrimaryValue / 2f + TertiaryTarget, DragHandle.Vertical);//top                  
-                    DrawDimension(-QuaternaryValue / 2f, PrimaryValue / 4f, QuaternaryValue / 2f, PrimaryValue / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(SecondaryTarget / 4f, -ProfileHeight / 2f, SecondaryTarget / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top                  
+                    DrawDimension(-QuaternaryValue / 2f, ProfileHeight / 4f, QuaternaryValue / 2f, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {
                         Pen arrowPen = new Pen(Brushes.Black, 0);
@@ -161,7 +161,7 @@ namespace ConcreteDesign
                                     (-QuaternaryValue / 2f - SumValue * 0.707) * scale -
                                     2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-PrimaryValue / 2f + TertiaryTarget + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.707) *
                                     scale - MarkerWidth);
                         // Lifts the label by one text line above the computed point.
                         labelPoint.Y = labelPoint.Y - font.Height;
@@ -203,7 +203,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (-QuaternaryValue / 2f - SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (-PrimaryValue / 2f + TertiaryTarget + SumValue * 0.2929) * scale,
+                                                            (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.2929) * scale,
                                                             135, arrowPen);
                     }
                     if (Math.Abs(QuinaryValue) > 0)
@@ -217,7 +217,7 @@ namespace ConcreteDesign
                         // percentage. Example: SecondaryValue 400 and offsetY 50 give 400 / 4 * 50
                         // / 100 = 50 units.
                         labelPoint.Y = (float)(originY -
-                                    (PrimaryValue / 2f - TertiaryTarget + SecondaryValue / 4d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - TertiaryTarget + SecondaryValue / 4d * offsetY / 100d) *
                                     scale + 2 * 2 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -247,7 +247,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (SecondaryValue / 2f - QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (PrimaryValue / 2f - TertiaryTarget +
+                                                            (ProfileHeight / 2f - TertiaryTarget +
                                                                 (SecondaryValue / 4d * offsetY / 100d + QuinaryValue * 0.2929)) * scale,
                                                             305, arrowPen);
 
@@ -255,8 +255,8 @@ namespace ConcreteDesign
                 }
                 else if (plotType == SectionShape.Edge)
                 {
-                    DrawDimension(SecondaryTarget / 2f, -PrimaryValue / 2f, SecondaryTarget / 2f, -PrimaryValue / 2f + TertiaryTarget, DragHandle.Vertical);//top
-                    DrawDimension(0, PrimaryValue / 4f, QuaternaryValue, PrimaryValue / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(SecondaryTarget / 2f, -ProfileHeight / 2f, SecondaryTarget / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
@@ -265,7 +265,7 @@ namespace ConcreteDesign
                                     (QuaternaryValue + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-PrimaryValue / 2f + TertiaryTarget + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -295,7 +295,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue + SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (-PrimaryValue / 2f + TertiaryTarget + SumValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.2929) *
                                                             scale, 45, arrowPen);
                     }
                     if (Math.Abs(QuinaryValue) > 0)
@@ -306,7 +306,7 @@ namespace ConcreteDesign
                                     (SecondaryValue - QuinaryValue * 0.707) * scale +
                                     1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (PrimaryValue / 2f - TertiaryTarget + SecondaryValue / 2d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - TertiaryTarget + SecondaryValue / 2d * offsetY / 100d) *
                                     scale + 4 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -336,15 +336,15 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (SecondaryValue - QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (PrimaryValue / 2f - TertiaryTarget + SecondaryValue / 2d * offsetY / 100d +
+                                                            (ProfileHeight / 2f - TertiaryTarget + SecondaryValue / 2d * offsetY / 100d +
                                                                 QuinaryValue * 0.2929) * scale,
                                                             305, arrowPen);
                     }
                 }
                 else if (plotType == SectionShape.Eccentric)
                 {
-                    DrawDimension(SecondaryTarget / 4f, -PrimaryValue / 2f, SecondaryTarget / 4f, -PrimaryValue / 2f + TertiaryTarget, DragHandle.Vertical);//top
-                    DrawDimension(-SecondaryValue / 2f, PrimaryValue / 4f, -SecondaryValue / 2f + QuaternaryValue, PrimaryValue / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(SecondaryTarget / 4f, -ProfileHeight / 2f, SecondaryTarget / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(-SecondaryValue / 2f, ProfileHeight / 4f, -SecondaryValue / 2f + QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(QuinaryValue) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
@@ -353,7 +353,7 @@ namespace ConcreteDesign
                                     (-SecondaryValue / 2f + QuaternaryValue + QuinaryValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-PrimaryValue / 2f + TertiaryTarget + QuinaryValue * 0.707) *
+                                    (-ProfileHeight / 2f + TertiaryTarget + QuinaryValue * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -383,26 +383,26 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (-SecondaryValue / 2f + QuaternaryValue + QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (-PrimaryValue / 2f + TertiaryTarget + QuinaryValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + TertiaryTarget + QuinaryValue * 0.2929) *
                                                             scale, 45, arrowPen);
 
                     }
                 }
                 else if (plotType == SectionShape.Circular)
                 {
-                    // A single diagonal dimension from radius PrimaryValue / 2 - TertiaryValue out
-                    // to PrimaryValue / 2. Example: PrimaryValue 400, TertiaryValue 50 runs from
+                    // A single diagonal dimension from radius ProfileHeight / 2 - TertiaryValue out
+                    // to ProfileHeight / 2. Example: ProfileHeight 400, TertiaryValue 50 runs from
                     // (106.07, 106.07) to (141.42, 141.42).
-                    DrawDimension((PrimaryValue / 2f - TertiaryValue) * 0.7071,
-                                                        (PrimaryValue / 2f - TertiaryValue) * 0.7071,
-                                                        PrimaryValue / 2f * 0.7071, PrimaryValue / 2f * 0.7071,
+                    DrawDimension((ProfileHeight / 2f - TertiaryValue) * 0.7071,
+                                                        (ProfileHeight / 2f - TertiaryValue) * 0.7071,
+                                                        ProfileHeight / 2f * 0.7071, ProfileHeight / 2f * 0.7071,
                                                         DragHandle.Vertical);
                 }
                 else if (plotType == SectionShape.Corner)
                 {
                     DrawDimension(SecondaryTarget / 2f, 0, SecondaryTarget / 2f, TertiaryTarget,
                                                         DragHandle.Vertical);//top
-                    DrawDimension(0, 3 * PrimaryValue / 4f, QuaternaryValue, 3 * PrimaryValue / 4f,
+                    DrawDimension(0, 3 * ProfileHeight / 4f, QuaternaryValue, 3 * ProfileHeight / 4f,
                                                         DragHandle.Horizontal);//bottom
 
                     if (Math.Abs(SumValue) > 0)
@@ -451,7 +451,7 @@ namespace ConcreteDesign
                         // Unlike e1, the e2 label here has a fixed pixel offset from the corner,
                         // not a diagonal one.
                         labelPoint.X = (float)(originX + (QuaternaryValue) * scale + 1 * 2 * MarkerWidth);
-                        labelPoint.Y = (float)(originY - (PrimaryValue) * scale + MarkerWidth);
+                        labelPoint.Y = (float)(originY - (ProfileHeight) * scale + MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
                         SizeF size = graphics.MeasureString(text, font);
@@ -480,7 +480,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue - QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (PrimaryValue - QuinaryValue * 0.2929) * scale,
+                                                            (ProfileHeight - QuinaryValue * 0.2929) * scale,
                                                             45, arrowPen);
                     }
                 }
@@ -490,8 +490,8 @@ namespace ConcreteDesign
                     // horizontal one sits below zero.
                     DrawDimension(SecondaryTarget / 4f, 0, SecondaryTarget / 4f, 0 - TertiaryValue,
                                                         DragHandle.Vertical);	//top
-                    DrawDimension(-QuaternaryValue / 2f, -PrimaryValue / 4f, QuaternaryValue / 2f,
-                                                        -PrimaryValue / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(-QuaternaryValue / 2f, -ProfileHeight / 4f, QuaternaryValue / 2f,
+                                                        -ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
@@ -517,7 +517,7 @@ namespace ConcreteDesign
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
                         labelPoint.X = (float)(originX + (QuaternaryValue) * scale + 1 * 2 * MarkerWidth);
-                        labelPoint.Y = (float)(originY - (PrimaryValue) * scale + MarkerWidth);
+                        labelPoint.Y = (float)(originY - (ProfileHeight) * scale + MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
                         SizeF size = graphics.MeasureString(text, font);
@@ -546,14 +546,14 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue - QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (PrimaryValue - QuinaryValue * 0.2929) * scale,
+                                                            (ProfileHeight - QuinaryValue * 0.2929) * scale,
                                                             45, arrowPen);
                     }
                 }
                 else if (plotType == SectionShape.Channel)
                 {
-                    DrawDimension(SecondaryTarget / 2f, -PrimaryValue / 2f, SecondaryTarget / 2f, -PrimaryValue / 2f + TertiaryTarget, DragHandle.Vertical);//top
-                    DrawDimension(0, PrimaryValue / 4f, QuaternaryValue, PrimaryValue / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(SecondaryTarget / 2f, -ProfileHeight / 2f, SecondaryTarget / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
 
                     if (Math.Abs(SumValue) > 0)
                     {//e1
@@ -563,7 +563,7 @@ namespace ConcreteDesign
                                     (QuaternaryValue + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-PrimaryValue / 2f + TertiaryTarget + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -593,14 +593,14 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue + SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (-PrimaryValue / 2f + TertiaryTarget + SumValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.2929) *
                                                             scale, 45, arrowPen);
                     }
                     // Here the second cover is shown as a dimension carrying the SecondCover
                     // handle, not as a label and arrow.
-                    DrawDimension(SecondaryTarget - QuaternaryValue - SumValue, PrimaryValue / 2f,
+                    DrawDimension(SecondaryTarget - QuaternaryValue - SumValue, ProfileHeight / 2f,
                                                         SecondaryTarget - QuaternaryValue - SumValue,
-                                                        PrimaryValue / 2f - QuinaryValue, DragHandle.SecondCover);
+                                                        ProfileHeight / 2f - QuinaryValue, DragHandle.SecondCover);
                 }
                 // With baseAngle beyond 0.01, every shape but Circular and Annular gets the
                 // rotated copy. At about zero angle it is still drawn for shapes other than

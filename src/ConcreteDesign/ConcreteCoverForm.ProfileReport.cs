@@ -21,7 +21,7 @@ namespace ConcreteDesign
 
             if (profile.FindProfile(profile.profname))
             {
-                PrimaryValue = profile.prof.h;
+                ProfileHeight = profile.prof.h;
                 SecondaryValue = profile.prof.b;
                 SecondaryTarget = profile.prof.b;
                 TertiaryValue = profile.prof.tf;
@@ -59,7 +59,7 @@ namespace ConcreteDesign
                 }
 
                 Geometry.SectionCalculator.CreateContour(
-                    plotType, PrimaryValue, SecondaryValue,
+                    plotType, ProfileHeight, SecondaryValue,
                     SecondaryTarget, TertiaryValue, TertiaryTarget,
                     QuaternaryValue, QuinaryValue, SumValue,
                     slope, drot, ref profile.Con, ref profile.nCon, ref profile.Part, ref profile.nPart
@@ -107,7 +107,7 @@ namespace ConcreteDesign
             }
             else
             {
-                o.Height = string.Format(ResourceText.GetFormat(173695), PrimaryValue);
+                o.Height = string.Format(ResourceText.GetFormat(173695), ProfileHeight);
                 o.Width = string.Format(ResourceText.GetFormat(173695), SecondaryValue);
                 o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), TertiaryValue);
                 o.WebThickness = string.Format(ResourceText.GetFormat(173695), QuaternaryValue);
@@ -147,7 +147,7 @@ namespace ConcreteDesign
                 css[0].SecondaryIndex = 0;
                 css[0].ScaleX = 1.0;
                 css[0].Options = plotType;
-                css[0].Factor1 = PrimaryValue;
+                css[0].Factor1 = ProfileHeight;
                 css[0].Factor2 = SecondaryValue;
                 css[0].Factor3 = SecondaryTarget;
                 css[0].Factor4 = TertiaryValue;
@@ -325,7 +325,7 @@ namespace ConcreteDesign
                     if (ss.Length == 2 && double.TryParse(ss[0], out bf) && double.TryParse(ss[1], out tf))
                     {
                         // The height of the timber section is tf, which the modules read as m_h.
-                        PrimaryValue = TertiaryValue = TertiaryTarget = tf;
+                        ProfileHeight = TertiaryValue = TertiaryTarget = tf;
                         SecondaryValue = SecondaryTarget = bf;
                     }
                 }

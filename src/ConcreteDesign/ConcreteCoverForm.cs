@@ -22,7 +22,7 @@ namespace ConcreteDesign
         public SectionShape plotType;
         public MaterialType ActiveTab;
         public string SelectedProduct;
-        public double PrimaryValue;
+        public double ProfileHeight;
         public double SecondaryValue;
         public double SecondaryTarget;
         public double TertiaryValue;
@@ -280,7 +280,7 @@ namespace ConcreteDesign
 
             // Starting section values. Each target begins equal to its value (200 and 200, 15 and
             // 15), so nothing differs from its target when the dialog first opens.
-            PrimaryValue = 300;
+            ProfileHeight = 300;
 			SecondaryValue = 200;
 			SecondaryTarget = 200;
 			TertiaryValue = 15;

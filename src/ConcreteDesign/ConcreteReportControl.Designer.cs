@@ -54,7 +54,7 @@ namespace ConcreteDesign
             dialog.LoadMaterial();
             dialog.baseAngle = profile.m_angle;
             dialog.plotType = (SectionShape)profile.m_shape;
-            dialog.PrimaryValue = profile.m_h;
+            dialog.ProfileHeight = profile.m_h;
             dialog.SecondaryValue = profile.m_b1;
             dialog.SecondaryTarget = profile.m_b2;
             dialog.TertiaryValue = profile.m_tf1;
@@ -108,7 +108,7 @@ namespace ConcreteDesign
                 profile.m_shape = (int)dialog.plotType;
                 profile.m_materialtype = (int)dialog.ActiveTab;
                 profile.m_materialname = dialog.SelectedProduct;
-                profile.m_h = dialog.PrimaryValue;
+                profile.m_h = dialog.ProfileHeight;
                 profile.m_b1 = dialog.SecondaryValue;
                 profile.m_b2 = dialog.SecondaryTarget;
                 profile.m_tf1 = dialog.TertiaryValue;

@@ -167,7 +167,7 @@ namespace ConcreteDesign
             profile_properties.ApplyMaterial();
             profile_properties.baseAngle = profile.m_angle;
             profile_properties.plotType = (SectionShape)profile.m_shape;
-            profile_properties.PrimaryValue = profile.m_h;
+            profile_properties.ProfileHeight = profile.m_h;
             profile_properties.SecondaryValue = profile.m_b1; // width;
             profile_properties.SecondaryTarget = profile.m_b2;
             profile_properties.TertiaryValue = profile.m_tf1;
@@ -199,7 +199,7 @@ namespace ConcreteDesign
             profile_properties.plotType = (SectionShape)profile.m_shape;
             profile_properties.ActiveTab = (MaterialType)profile.m_materialtype;
             profile_properties.SelectedProduct = profile.m_materialname;
-            profile_properties.PrimaryValue = profile.m_h;
+            profile_properties.ProfileHeight = profile.m_h;
             profile_properties.SecondaryValue = profile.m_b1; // width;
             profile_properties.SecondaryTarget = profile.m_b2;
             profile_properties.TertiaryValue = profile.m_tf1;
@@ -251,7 +251,7 @@ namespace ConcreteDesign
                 profile.m_shape = (int)profile_properties.plotType;
                 profile.m_materialtype = (int)profile_properties.ActiveTab;
                 profile.m_materialname = profile_properties.SelectedProduct;
-                profile.m_h = profile_properties.PrimaryValue;
+                profile.m_h = profile_properties.ProfileHeight;
                 profile.m_b1 = profile_properties.SecondaryValue; // width;
                 profile.m_b2 = profile_properties.SecondaryTarget;
                 profile.m_tf1 = profile_properties.TertiaryValue;

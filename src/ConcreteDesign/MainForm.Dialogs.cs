@@ -219,7 +219,7 @@ namespace ConcreteDesign
 			this.CurrentProfile.UpdateMaterialList();
 			this.CurrentProfile.baseAngle = profile.m_angle;
 			this.CurrentProfile.plotType = (ProfileShape)profile.m_shape;
-			this.CurrentProfile.PrimaryValue = profile.m_h;
+			this.CurrentProfile.ProfileHeight = profile.m_h;
 			this.CurrentProfile.SecondaryValue = profile.m_b1;
 			this.CurrentProfile.SecondaryTarget = profile.m_b2;
 			this.CurrentProfile.TertiaryValue = profile.m_tf1;
@@ -251,7 +251,7 @@ namespace ConcreteDesign
 				profile.m_shape = (int)this.CurrentProfile.plotType;
 				profile.m_materialtype = (int)this.CurrentProfile.ActiveTab;
 				profile.m_materialname = this.CurrentProfile.SelectedProduct;
-				profile.m_h = this.CurrentProfile.PrimaryValue;
+				profile.m_h = this.CurrentProfile.ProfileHeight;
 				profile.m_b1 = this.CurrentProfile.SecondaryValue;
 				profile.m_b2 = this.CurrentProfile.SecondaryTarget;
 				profile.m_tf1 = this.CurrentProfile.TertiaryValue;

@@ -210,7 +210,7 @@ namespace ConcreteDesign {
 			form.plotType = (SectionShape)profile.m_shape;
 			form.ActiveTab = (MaterialType)profile.m_materialtype;
 			form.SelectedProduct = profile.m_materialname;
-			form.PrimaryValue = profile.m_h;
+			form.ProfileHeight = profile.m_h;
 			form.SecondaryValue = profile.m_b1;
 			form.SecondaryTarget = profile.m_b2;
 			form.TertiaryValue = profile.m_tf1;
@@ -546,7 +546,7 @@ namespace ConcreteDesign {
 			form.UpdateMaterial();
 			form.baseAngle = profile.m_angle;
 			form.plotType = (SectionShape)profile.m_shape;
-			form.PrimaryValue = profile.m_h;
+			form.ProfileHeight = profile.m_h;
 			form.SecondaryValue = profile.m_b1;
 			form.SecondaryTarget = profile.m_b2;
 			form.TertiaryValue = profile.m_tf1;
@@ -584,7 +584,7 @@ namespace ConcreteDesign {
 				prof.m_shape = (int)d.plotType;
 				prof.m_materialtype = (int)d.ActiveTab;
 				prof.m_materialname = d.SelectedProduct;
-				prof.m_h = d.PrimaryValue;  
+				prof.m_h = d.ProfileHeight;  
 				prof.m_b1 = d.SecondaryValue;   
 				prof.m_b2 = d.SecondaryTarget;   
 				prof.m_tf1 = d.TertiaryValue; 

@@ -285,7 +285,7 @@ namespace GalveZo
             _prof.ActiveTab = (MaterialType)m_prof.m_materialtype;             // The type of material
             _prof.SelectedProduct = m_prof.m_materialname;                        // The name of material
 
-            _prof.PrimaryValue = m_prof.m_h;
+            _prof.ProfileHeight = m_prof.m_h;
             _prof.SecondaryValue = m_prof.m_b1;
             _prof.SecondaryTarget = m_prof.m_b2;
             _prof.TertiaryValue = m_prof.m_tf1;

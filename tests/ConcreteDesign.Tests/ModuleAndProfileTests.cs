@@ -270,13 +270,13 @@ namespace ConcreteDesign.Tests
 			ConcreteCoverForm editor = form.CurrentProfile;
 			editor.ActiveTab = MaterialType.GeneralTab;
 			editor.plotType = SectionShape.Standard;
-			editor.PrimaryValue = 200;
+			editor.ProfileHeight = 200;
 			// The height dimension of the drawing is the one under the mouse.
 			typeof(ConcreteCoverForm).GetField("hoveredHandle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(editor, DragHandle.Elevation);
 			var dialog = (InputDialog)typeof(ConcreteCoverForm).GetField("inputDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
 			dialog.Shown += (s, e) => { dialog.Value = 300; dialog.DialogResult = System.Windows.Forms.DialogResult.OK; };
 			editor.EditDimension();
-			Assert.Equal(300.0, editor.PrimaryValue);
+			Assert.Equal(300.0, editor.ProfileHeight);
 			Window.Close(form);
 		}
 
@@ -321,7 +321,7 @@ namespace ConcreteDesign.Tests
 				editor.ActiveTab = MaterialType.GeneralTab;
 				editor.plotType = SectionShape.Standard;
 				editor.displayText = "I 330";
-				editor.PrimaryValue = 330; editor.SecondaryValue = editor.SecondaryTarget = 160;
+				editor.ProfileHeight = 330; editor.SecondaryValue = editor.SecondaryTarget = 160;
 				editor.TertiaryValue = editor.TertiaryTarget = 11.5; editor.QuaternaryValue = 7.5;
 				editor.QuinaryValue = 0; editor.SumValue = 18; editor.offsetY = 0; editor.baseAngle = 0;
 				editor.IsDirty = false;
@@ -341,13 +341,13 @@ namespace ConcreteDesign.Tests
 			ConcreteCoverForm editor = form.CurrentProfile;
 			editor.ActiveTab = MaterialType.Timber;
 			editor.plotType = SectionShape.Custom;
-			editor.PrimaryValue = 250;
+			editor.ProfileHeight = 250;
 			editor.ProfilePathEdit.Text = "100x200";
 			typeof(ConcreteCoverForm).GetMethod("OnProfileNameEntered", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
-			// b = 100, h = 200: the modules read h as m_h (PrimaryValue), the drawing as tf.
+			// b = 100, h = 200: the modules read h as m_h (ProfileHeight), the drawing as tf.
 			Assert.Equal(100.0, editor.SecondaryValue);
 			Assert.Equal(200.0, editor.TertiaryValue);
-			Assert.Equal(200.0, editor.PrimaryValue);
+			Assert.Equal(200.0, editor.ProfileHeight);
 			Window.Close(form);
 		}
 	
