@@ -26,8 +26,8 @@ namespace ConcreteDesign
             form.ActiveTab = (MaterialType)profile.m_materialtype;
             form.SelectedProduct = profile.m_materialname;
             form.ProfileHeight = profile.m_h;
-            form.SecondaryValue = profile.m_b1;
-            form.SecondaryTarget = profile.m_b2;
+            form.Width1 = profile.m_b1;
+            form.Width2 = profile.m_b2;
             form.TertiaryValue = profile.m_tf1;
             form.TertiaryTarget = profile.m_tf2;
             form.QuaternaryValue = profile.m_tw;
@@ -65,8 +65,8 @@ namespace ConcreteDesign
                 profile.m_materialtype = (int)form.ActiveTab;
                 profile.m_materialname = form.SelectedProduct;
                 profile.m_h = form.ProfileHeight;
-                profile.m_b1 = form.SecondaryValue;
-                profile.m_b2 = form.SecondaryTarget;
+                profile.m_b1 = form.Width1;
+                profile.m_b2 = form.Width2;
                 profile.m_tf1 = form.TertiaryValue;
                 profile.m_tf2 = form.TertiaryTarget;
                 profile.m_tw = form.QuaternaryValue;

@@ -36,8 +36,8 @@ namespace ConcreteDesign {
             fr_sectionEditor.ActiveTab = (MaterialType)profile.m_materialtype;
             fr_sectionEditor.SelectedProduct = profile.m_materialname;
             fr_sectionEditor.ProfileHeight = profile.m_h;
-            fr_sectionEditor.SecondaryValue = profile.m_b1;
-            fr_sectionEditor.SecondaryTarget = profile.m_b2;
+            fr_sectionEditor.Width1 = profile.m_b1;
+            fr_sectionEditor.Width2 = profile.m_b2;
             fr_sectionEditor.TertiaryValue = profile.m_tf1;
             fr_sectionEditor.TertiaryTarget = profile.m_tf2;
             fr_sectionEditor.QuaternaryValue = profile.m_tw;
@@ -67,8 +67,8 @@ namespace ConcreteDesign {
                 profile.m_materialtype = (int)fr_sectionEditor.ActiveTab;
                 profile.m_materialname = fr_sectionEditor.SelectedProduct;
                 profile.m_h = fr_sectionEditor.ProfileHeight;
-                profile.m_b1 = fr_sectionEditor.SecondaryValue;
-                profile.m_b2 = fr_sectionEditor.SecondaryTarget;
+                profile.m_b1 = fr_sectionEditor.Width1;
+                profile.m_b2 = fr_sectionEditor.Width2;
                 profile.m_tf1 = fr_sectionEditor.TertiaryValue;
                 profile.m_tf2 = fr_sectionEditor.TertiaryTarget;
                 profile.m_tw = fr_sectionEditor.QuaternaryValue;

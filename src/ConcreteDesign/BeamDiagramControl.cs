@@ -288,8 +288,8 @@ namespace ConcreteDesign
             coverForm.baseAngle = iprof.m_angle;
             coverForm.plotType = (SectionShape)iprof.m_shape;
             coverForm.ProfileHeight = iprof.m_h;
-            coverForm.SecondaryValue = iprof.m_b1;
-            coverForm.SecondaryTarget = iprof.m_b2;
+            coverForm.Width1 = iprof.m_b1;
+            coverForm.Width2 = iprof.m_b2;
             coverForm.TertiaryValue = iprof.m_tf1;
             coverForm.TertiaryTarget = iprof.m_tf2;
             coverForm.QuaternaryValue = iprof.m_tw;

@@ -34,8 +34,8 @@ namespace ConcreteDesign
             {
                 pef.plotType = ProfileShape.Standard;
                 pef.ProfileHeight = 300;
-                pef.SecondaryValue = 200;
-                pef.SecondaryTarget = 200;
+                pef.Width1 = 200;
+                pef.Width2 = 200;
                 pef.TertiaryValue = 15;
                 pef.TertiaryTarget = 15;
                 pef.QuaternaryValue = 10;
@@ -47,7 +47,7 @@ namespace ConcreteDesign
                 pef.plotType = ProfileShape.Custom;
                 // For custom sections this replaces the default name set above.
                 pef.ProfilePathEdit.Text = pef.displayText = ResourceText.GetFormat(319350);
-                pef.SecondaryValue = pef.SecondaryTarget = 75;
+                pef.Width1 = pef.Width2 = 75;
                 pef.TertiaryValue = 175;
             }
 
@@ -83,8 +83,8 @@ namespace ConcreteDesign
                 sprof.m_materialtype = (int)pef.ActiveTab;
                 sprof.m_materialname = pef.SelectedProduct;
                 sprof.m_h = pef.ProfileHeight;
-                sprof.m_b1 = pef.SecondaryValue;
-                sprof.m_b2 = pef.SecondaryTarget;
+                sprof.m_b1 = pef.Width1;
+                sprof.m_b2 = pef.Width2;
                 sprof.m_tf1 = pef.TertiaryValue;
                 sprof.m_tf2 = pef.TertiaryTarget;
                 sprof.m_tw = pef.QuaternaryValue;
@@ -153,8 +153,8 @@ namespace ConcreteDesign
                     pef.baseAngle = kpro.m_angle;
                     pef.plotType = (ProfileShape)kpro.m_shape;
                     pef.ProfileHeight = kpro.m_h;
-                    pef.SecondaryValue = kpro.m_b1;
-                    pef.SecondaryTarget = kpro.m_b2;
+                    pef.Width1 = kpro.m_b1;
+                    pef.Width2 = kpro.m_b2;
                     pef.TertiaryValue = kpro.m_tf1;
                     pef.TertiaryTarget = kpro.m_tf2;
                     pef.QuaternaryValue = kpro.m_tw;
@@ -189,8 +189,8 @@ namespace ConcreteDesign
                         kpro.m_materialtype = (int)pef.ActiveTab;
                         kpro.m_materialname = pef.SelectedProduct;
                         kpro.m_h = pef.ProfileHeight;
-                        kpro.m_b1 = pef.SecondaryValue;
-                        kpro.m_b2 = pef.SecondaryTarget;
+                        kpro.m_b1 = pef.Width1;
+                        kpro.m_b2 = pef.Width2;
                         kpro.m_tf1 = pef.TertiaryValue;
                         kpro.m_tf2 = pef.TertiaryTarget;
                         kpro.m_tw = pef.QuaternaryValue;

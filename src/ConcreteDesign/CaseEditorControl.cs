@@ -357,8 +357,8 @@ namespace ConcreteDesign
 			coverForm.ActiveTab = (MaterialType) profile.m_materialtype;
 			coverForm.SelectedProduct = profile.m_materialname;
 			coverForm.ProfileHeight = profile.m_h;
-			coverForm.SecondaryValue = profile.m_b1;
-			coverForm.SecondaryTarget = profile.m_b2;
+			coverForm.Width1 = profile.m_b1;
+			coverForm.Width2 = profile.m_b2;
 			coverForm.TertiaryValue = profile.m_tf1;
 			coverForm.TertiaryTarget = profile.m_tf2;
 			coverForm.QuaternaryValue = profile.m_tw;

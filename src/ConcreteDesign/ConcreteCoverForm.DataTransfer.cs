@@ -159,9 +159,9 @@ namespace ConcreteDesign
                     ConcreteProfile.m_b_equiv = (int)ReadCheckedValue(weldEdit, StringTable.GetFormat(46089), 0, (double)ConcreteProfile.m_b, false, ErrorLevelPrimary);
                     ConcreteProfile.m_betonkwaliteit_element = (int)weldModeGroup.SelectedIndex;
                     // Height and width have a lower bound of 50. The same value is also pushed
-                    // into ProfileHeight, SecondaryValue and SecondaryTarget.
+                    // into ProfileHeight, Width1 and Width2.
                     ProfileHeight = ConcreteProfile.m_h = (int)ReadCheckedValue(plateLengthEdit, StringTable.GetFormat(60732), 50, maxLimit, false, ErrorLevelPrimary);
-                    SecondaryValue = SecondaryTarget = ConcreteProfile.m_b = (int)ReadCheckedValue(plateNoteEdit, StringTable.GetFormat(46089), 50, maxLimit, false, ErrorLevelPrimary);
+                    Width1 = Width2 = ConcreteProfile.m_b = (int)ReadCheckedValue(plateNoteEdit, StringTable.GetFormat(46089), 50, maxLimit, false, ErrorLevelPrimary);
 
 
                     ConcreteProfile.m_wap = exposureClassEdit.Text.Replace(StringTable.GetFormat(3571), "");

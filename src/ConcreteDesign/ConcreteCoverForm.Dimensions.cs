@@ -351,7 +351,7 @@ namespace ConcreteDesign
                     this.inputDialog.Value = this.ProfileHeight;
                     break;
                 case DragHandle.Width:
-                    this.inputDialog.Value = this.SecondaryValue;
+                    this.inputDialog.Value = this.Width1;
                     break;
                 case DragHandle.Vertical:
                     this.inputDialog.Value = this.TertiaryValue;
@@ -388,7 +388,7 @@ namespace ConcreteDesign
                             break;
                         case DragHandle.Width:
                             // The target is kept equal to the edited value.
-                            this.SecondaryValue = this.SecondaryTarget = this.inputDialog.Value;
+                            this.Width1 = this.Width2 = this.inputDialog.Value;
                             break;
                         case DragHandle.Vertical:
                             this.TertiaryValue = this.TertiaryTarget = this.inputDialog.Value;
@@ -418,7 +418,7 @@ namespace ConcreteDesign
                     {
                         // This rebuilds the custom name from the two values and replaces any
                         // prefixed text set above.
-                        this.ProfilePathEdit.Text = this.displayText = string.Format(Utl.getTxt("nrb"), this.SecondaryValue, this.TertiaryValue);
+                        this.ProfilePathEdit.Text = this.displayText = string.Format(Utl.getTxt("nrb"), this.Width1, this.TertiaryValue);
                         // The modules read the height of the timber section as m_h.
                         this.ProfileHeight = this.TertiaryValue;
                     }

@@ -147,8 +147,8 @@ namespace ConcreteDesign
                 if (plotType == SectionShape.Standard)
                 {
                     // The horizontal dimension is centred on x = 0. Edge and Channel start it at
-                    // 0, and Eccentric starts it at -SecondaryValue / 2.
-                    DrawDimension(SecondaryTarget / 4f, -ProfileHeight / 2f, SecondaryTarget / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top                  
+                    // 0, and Eccentric starts it at -Width1 / 2.
+                    DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top                  
                     DrawDimension(-QuaternaryValue / 2f, ProfileHeight / 4f, QuaternaryValue / 2f, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {
@@ -211,13 +211,13 @@ namespace ConcreteDesign
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
                         labelPoint.X = (float)(originX +
-                                    (SecondaryValue / 2f - QuinaryValue * 0.707) * scale +
+                                    (Width1 / 2f - QuinaryValue * 0.707) * scale +
                                     2 * MarkerWidth);
-                        // Raises the label by SecondaryValue / 4 scaled by offsetY as a
-                        // percentage. Example: SecondaryValue 400 and offsetY 50 give 400 / 4 * 50
+                        // Raises the label by Width1 / 4 scaled by offsetY as a
+                        // percentage. Example: Width1 400 and offsetY 50 give 400 / 4 * 50
                         // / 100 = 50 units.
                         labelPoint.Y = (float)(originY -
-                                    (ProfileHeight / 2f - TertiaryTarget + SecondaryValue / 4d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - TertiaryTarget + Width1 / 4d * offsetY / 100d) *
                                     scale + 2 * 2 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -245,17 +245,17 @@ namespace ConcreteDesign
                         }
                       
                         DrawArrowOutline(originX +
-                                                            (SecondaryValue / 2f - QuinaryValue * 0.2929) * scale,
+                                                            (Width1 / 2f - QuinaryValue * 0.2929) * scale,
                                                             originY -
                                                             (ProfileHeight / 2f - TertiaryTarget +
-                                                                (SecondaryValue / 4d * offsetY / 100d + QuinaryValue * 0.2929)) * scale,
+                                                                (Width1 / 4d * offsetY / 100d + QuinaryValue * 0.2929)) * scale,
                                                             305, arrowPen);
 
                     }
                 }
                 else if (plotType == SectionShape.Edge)
                 {
-                    DrawDimension(SecondaryTarget / 2f, -ProfileHeight / 2f, SecondaryTarget / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
                     DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {//e1
@@ -303,10 +303,10 @@ namespace ConcreteDesign
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
                         labelPoint.X = (float)(originX +
-                                    (SecondaryValue - QuinaryValue * 0.707) * scale +
+                                    (Width1 - QuinaryValue * 0.707) * scale +
                                     1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (ProfileHeight / 2f - TertiaryTarget + SecondaryValue / 2d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - TertiaryTarget + Width1 / 2d * offsetY / 100d) *
                                     scale + 4 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -334,23 +334,23 @@ namespace ConcreteDesign
                         }
                        
                         DrawArrowOutline(originX +
-                                                            (SecondaryValue - QuinaryValue * 0.2929) * scale,
+                                                            (Width1 - QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (ProfileHeight / 2f - TertiaryTarget + SecondaryValue / 2d * offsetY / 100d +
+                                                            (ProfileHeight / 2f - TertiaryTarget + Width1 / 2d * offsetY / 100d +
                                                                 QuinaryValue * 0.2929) * scale,
                                                             305, arrowPen);
                     }
                 }
                 else if (plotType == SectionShape.Eccentric)
                 {
-                    DrawDimension(SecondaryTarget / 4f, -ProfileHeight / 2f, SecondaryTarget / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
-                    DrawDimension(-SecondaryValue / 2f, ProfileHeight / 4f, -SecondaryValue / 2f + QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(-Width1 / 2f, ProfileHeight / 4f, -Width1 / 2f + QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(QuinaryValue) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
                         labelPoint.X = (float)(originX +
-                                    (-SecondaryValue / 2f + QuaternaryValue + QuinaryValue * 0.707) * scale -
+                                    (-Width1 / 2f + QuaternaryValue + QuinaryValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (-ProfileHeight / 2f + TertiaryTarget + QuinaryValue * 0.707) *
@@ -381,7 +381,7 @@ namespace ConcreteDesign
                         }
                       
                         DrawArrowOutline(originX +
-                                                            (-SecondaryValue / 2f + QuaternaryValue + QuinaryValue * 0.2929) * scale,
+                                                            (-Width1 / 2f + QuaternaryValue + QuinaryValue * 0.2929) * scale,
                                                             originY -
                                                             (-ProfileHeight / 2f + TertiaryTarget + QuinaryValue * 0.2929) *
                                                             scale, 45, arrowPen);
@@ -400,7 +400,7 @@ namespace ConcreteDesign
                 }
                 else if (plotType == SectionShape.Corner)
                 {
-                    DrawDimension(SecondaryTarget / 2f, 0, SecondaryTarget / 2f, TertiaryTarget,
+                    DrawDimension(Width2 / 2f, 0, Width2 / 2f, TertiaryTarget,
                                                         DragHandle.Vertical);//top
                     DrawDimension(0, 3 * ProfileHeight / 4f, QuaternaryValue, 3 * ProfileHeight / 4f,
                                                         DragHandle.Horizontal);//bottom
@@ -488,7 +488,7 @@ namespace ConcreteDesign
                 {
                     // The vertical dimension runs downward from 0 to -TertiaryValue, and the
                     // horizontal one sits below zero.
-                    DrawDimension(SecondaryTarget / 4f, 0, SecondaryTarget / 4f, 0 - TertiaryValue,
+                    DrawDimension(Width2 / 4f, 0, Width2 / 4f, 0 - TertiaryValue,
                                                         DragHandle.Vertical);	//top
                     DrawDimension(-QuaternaryValue / 2f, -ProfileHeight / 4f, QuaternaryValue / 2f,
                                                         -ProfileHeight / 4f, DragHandle.Horizontal);//bottom
@@ -552,7 +552,7 @@ namespace ConcreteDesign
                 }
                 else if (plotType == SectionShape.Channel)
                 {
-                    DrawDimension(SecondaryTarget / 2f, -ProfileHeight / 2f, SecondaryTarget / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
                     DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
 
                     if (Math.Abs(SumValue) > 0)
@@ -598,8 +598,8 @@ namespace ConcreteDesign
                     }
                     // Here the second cover is shown as a dimension carrying the SecondCover
                     // handle, not as a label and arrow.
-                    DrawDimension(SecondaryTarget - QuaternaryValue - SumValue, ProfileHeight / 2f,
-                                                        SecondaryTarget - QuaternaryValue - SumValue,
+                    DrawDimension(Width2 - QuaternaryValue - SumValue, ProfileHeight / 2f,
+                                                        Width2 - QuaternaryValue - SumValue,
                                                         ProfileHeight / 2f - QuinaryValue, DragHandle.SecondCover);
                 }
                 // With baseAngle beyond 0.01, every shape but Circular and Annular gets the

@@ -22,8 +22,8 @@ namespace ConcreteDesign
             if (profile.FindProfile(profile.profname))
             {
                 ProfileHeight = profile.prof.h;
-                SecondaryValue = profile.prof.b;
-                SecondaryTarget = profile.prof.b;
+                Width1 = profile.prof.b;
+                Width2 = profile.prof.b;
                 TertiaryValue = profile.prof.tf;
                 TertiaryTarget = profile.prof.tf;
                 QuaternaryValue = profile.prof.tw;
@@ -59,8 +59,8 @@ namespace ConcreteDesign
                 }
 
                 Geometry.SectionCalculator.CreateContour(
-                    plotType, ProfileHeight, SecondaryValue,
-                    SecondaryTarget, TertiaryValue, TertiaryTarget,
+                    plotType, ProfileHeight, Width1,
+                    Width2, TertiaryValue, TertiaryTarget,
                     QuaternaryValue, QuinaryValue, SumValue,
                     slope, drot, ref profile.Con, ref profile.nCon, ref profile.Part, ref profile.nPart
                 );
@@ -93,13 +93,13 @@ namespace ConcreteDesign
 
             o.ProfileName = displayText;
 
-            // Custom sections report TertiaryValue as height and SecondaryValue as width, the
+            // Custom sections report TertiaryValue as height and Width1 as width, the
             // values parsed from "bf x tf" in OnProfileNameEntered. All other dimensions show as
             // zero.
             if (plotType == ProfileShape.Custom)
             {
                 o.Height = string.Format(ResourceText.GetFormat(173695), TertiaryValue);
-                o.Width = string.Format(ResourceText.GetFormat(173695), SecondaryValue);
+                o.Width = string.Format(ResourceText.GetFormat(173695), Width1);
                 o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), 0);
                 o.WebThickness = string.Format(ResourceText.GetFormat(173695), 0);
                 o.RootRadius = string.Format(ResourceText.GetFormat(173695), 0);
@@ -108,7 +108,7 @@ namespace ConcreteDesign
             else
             {
                 o.Height = string.Format(ResourceText.GetFormat(173695), ProfileHeight);
-                o.Width = string.Format(ResourceText.GetFormat(173695), SecondaryValue);
+                o.Width = string.Format(ResourceText.GetFormat(173695), Width1);
                 o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), TertiaryValue);
                 o.WebThickness = string.Format(ResourceText.GetFormat(173695), QuaternaryValue);
                 o.RootRadius = string.Format(ResourceText.GetFormat(173695), QuinaryValue);
@@ -148,8 +148,8 @@ namespace ConcreteDesign
                 css[0].ScaleX = 1.0;
                 css[0].Options = plotType;
                 css[0].Factor1 = ProfileHeight;
-                css[0].Factor2 = SecondaryValue;
-                css[0].Factor3 = SecondaryTarget;
+                css[0].Factor2 = Width1;
+                css[0].Factor3 = Width2;
                 css[0].Factor4 = TertiaryValue;
                 css[0].Factor5 = TertiaryTarget;
                 css[0].Factor6 = QuaternaryValue;
@@ -326,7 +326,7 @@ namespace ConcreteDesign
                     {
                         // The height of the timber section is tf, which the modules read as m_h.
                         ProfileHeight = TertiaryValue = TertiaryTarget = tf;
-                        SecondaryValue = SecondaryTarget = bf;
+                        Width1 = Width2 = bf;
                     }
                 }
 

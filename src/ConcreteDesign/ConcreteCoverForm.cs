@@ -23,8 +23,8 @@ namespace ConcreteDesign
         public MaterialType ActiveTab;
         public string SelectedProduct;
         public double ProfileHeight;
-        public double SecondaryValue;
-        public double SecondaryTarget;
+        public double Width1;
+        public double Width2;
         public double TertiaryValue;
         public double TertiaryTarget;
         public double QuaternaryValue;
@@ -281,8 +281,8 @@ namespace ConcreteDesign
             // Starting section values. Each target begins equal to its value (200 and 200, 15 and
             // 15), so nothing differs from its target when the dialog first opens.
             ProfileHeight = 300;
-			SecondaryValue = 200;
-			SecondaryTarget = 200;
+			Width1 = 200;
+			Width2 = 200;
 			TertiaryValue = 15;
 			TertiaryTarget = 15;
 			QuaternaryValue = 10;

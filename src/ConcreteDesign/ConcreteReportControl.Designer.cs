@@ -55,8 +55,8 @@ namespace ConcreteDesign
             dialog.baseAngle = profile.m_angle;
             dialog.plotType = (SectionShape)profile.m_shape;
             dialog.ProfileHeight = profile.m_h;
-            dialog.SecondaryValue = profile.m_b1;
-            dialog.SecondaryTarget = profile.m_b2;
+            dialog.Width1 = profile.m_b1;
+            dialog.Width2 = profile.m_b2;
             dialog.TertiaryValue = profile.m_tf1;
             dialog.TertiaryTarget = profile.m_tf2;
             dialog.QuaternaryValue = profile.m_tw;
@@ -109,8 +109,8 @@ namespace ConcreteDesign
                 profile.m_materialtype = (int)dialog.ActiveTab;
                 profile.m_materialname = dialog.SelectedProduct;
                 profile.m_h = dialog.ProfileHeight;
-                profile.m_b1 = dialog.SecondaryValue;
-                profile.m_b2 = dialog.SecondaryTarget;
+                profile.m_b1 = dialog.Width1;
+                profile.m_b2 = dialog.Width2;
                 profile.m_tf1 = dialog.TertiaryValue;
                 profile.m_tf2 = dialog.TertiaryTarget;
                 profile.m_tw = dialog.QuaternaryValue;

@@ -168,8 +168,8 @@ namespace ConcreteDesign
             profile_properties.baseAngle = profile.m_angle;
             profile_properties.plotType = (SectionShape)profile.m_shape;
             profile_properties.ProfileHeight = profile.m_h;
-            profile_properties.SecondaryValue = profile.m_b1; // width;
-            profile_properties.SecondaryTarget = profile.m_b2;
+            profile_properties.Width1 = profile.m_b1; // width;
+            profile_properties.Width2 = profile.m_b2;
             profile_properties.TertiaryValue = profile.m_tf1;
             profile_properties.TertiaryTarget = profile.m_tf2;
             profile_properties.QuaternaryValue = profile.m_tw; // web;
@@ -200,8 +200,8 @@ namespace ConcreteDesign
             profile_properties.ActiveTab = (MaterialType)profile.m_materialtype;
             profile_properties.SelectedProduct = profile.m_materialname;
             profile_properties.ProfileHeight = profile.m_h;
-            profile_properties.SecondaryValue = profile.m_b1; // width;
-            profile_properties.SecondaryTarget = profile.m_b2;
+            profile_properties.Width1 = profile.m_b1; // width;
+            profile_properties.Width2 = profile.m_b2;
             profile_properties.TertiaryValue = profile.m_tf1;
             profile_properties.TertiaryTarget = profile.m_tf2;
             profile_properties.QuaternaryValue = profile.m_tw; // web;
@@ -252,8 +252,8 @@ namespace ConcreteDesign
                 profile.m_materialtype = (int)profile_properties.ActiveTab;
                 profile.m_materialname = profile_properties.SelectedProduct;
                 profile.m_h = profile_properties.ProfileHeight;
-                profile.m_b1 = profile_properties.SecondaryValue; // width;
-                profile.m_b2 = profile_properties.SecondaryTarget;
+                profile.m_b1 = profile_properties.Width1; // width;
+                profile.m_b2 = profile_properties.Width2;
                 profile.m_tf1 = profile_properties.TertiaryValue;
                 profile.m_tf2 = profile_properties.TertiaryTarget;
                 profile.m_tw = profile_properties.QuaternaryValue; // web;

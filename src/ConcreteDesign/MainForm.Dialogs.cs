@@ -220,8 +220,8 @@ namespace ConcreteDesign
 			this.CurrentProfile.baseAngle = profile.m_angle;
 			this.CurrentProfile.plotType = (ProfileShape)profile.m_shape;
 			this.CurrentProfile.ProfileHeight = profile.m_h;
-			this.CurrentProfile.SecondaryValue = profile.m_b1;
-			this.CurrentProfile.SecondaryTarget = profile.m_b2;
+			this.CurrentProfile.Width1 = profile.m_b1;
+			this.CurrentProfile.Width2 = profile.m_b2;
 			this.CurrentProfile.TertiaryValue = profile.m_tf1;
 			this.CurrentProfile.TertiaryTarget = profile.m_tf2;
 			this.CurrentProfile.QuaternaryValue = profile.m_tw;
@@ -252,8 +252,8 @@ namespace ConcreteDesign
 				profile.m_materialtype = (int)this.CurrentProfile.ActiveTab;
 				profile.m_materialname = this.CurrentProfile.SelectedProduct;
 				profile.m_h = this.CurrentProfile.ProfileHeight;
-				profile.m_b1 = this.CurrentProfile.SecondaryValue;
-				profile.m_b2 = this.CurrentProfile.SecondaryTarget;
+				profile.m_b1 = this.CurrentProfile.Width1;
+				profile.m_b2 = this.CurrentProfile.Width2;
 				profile.m_tf1 = this.CurrentProfile.TertiaryValue;
 				profile.m_tf2 = this.CurrentProfile.TertiaryTarget;
 				profile.m_tw = this.CurrentProfile.QuaternaryValue;

@@ -211,8 +211,8 @@ namespace ConcreteDesign {
 			form.ActiveTab = (MaterialType)profile.m_materialtype;
 			form.SelectedProduct = profile.m_materialname;
 			form.ProfileHeight = profile.m_h;
-			form.SecondaryValue = profile.m_b1;
-			form.SecondaryTarget = profile.m_b2;
+			form.Width1 = profile.m_b1;
+			form.Width2 = profile.m_b2;
 			form.TertiaryValue = profile.m_tf1;
 			form.TertiaryTarget = profile.m_tf2;
 			form.QuaternaryValue = profile.m_tw;
@@ -547,8 +547,8 @@ namespace ConcreteDesign {
 			form.baseAngle = profile.m_angle;
 			form.plotType = (SectionShape)profile.m_shape;
 			form.ProfileHeight = profile.m_h;
-			form.SecondaryValue = profile.m_b1;
-			form.SecondaryTarget = profile.m_b2;
+			form.Width1 = profile.m_b1;
+			form.Width2 = profile.m_b2;
 			form.TertiaryValue = profile.m_tf1;
 			form.TertiaryTarget = profile.m_tf2;
 			form.QuaternaryValue = profile.m_tw;
@@ -585,8 +585,8 @@ namespace ConcreteDesign {
 				prof.m_materialtype = (int)d.ActiveTab;
 				prof.m_materialname = d.SelectedProduct;
 				prof.m_h = d.ProfileHeight;  
-				prof.m_b1 = d.SecondaryValue;   
-				prof.m_b2 = d.SecondaryTarget;   
+				prof.m_b1 = d.Width1;   
+				prof.m_b2 = d.Width2;   
 				prof.m_tf1 = d.TertiaryValue; 
 				prof.m_tf2 = d.TertiaryTarget; 
 				prof.m_tw = d.QuaternaryValue;   

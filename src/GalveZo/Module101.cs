@@ -286,8 +286,8 @@ namespace GalveZo
             _prof.SelectedProduct = m_prof.m_materialname;                        // The name of material
 
             _prof.ProfileHeight = m_prof.m_h;
-            _prof.SecondaryValue = m_prof.m_b1;
-            _prof.SecondaryTarget = m_prof.m_b2;
+            _prof.Width1 = m_prof.m_b1;
+            _prof.Width2 = m_prof.m_b2;
             _prof.TertiaryValue = m_prof.m_tf1;
             _prof.TertiaryTarget = m_prof.m_tf2;
             _prof.QuaternaryValue = m_prof.m_tw;

@@ -241,7 +241,7 @@ namespace ConcreteDesign.Tests
 			editor.ActiveTab = MaterialType.Timber;
 			editor.plotType = SectionShape.Custom;
 			editor.displayText = "85x250";
-			editor.SecondaryValue = editor.SecondaryTarget = 85;
+			editor.Width1 = editor.Width2 = 85;
 			editor.TertiaryValue = editor.TertiaryTarget = 250;
 			editor.baseAngle = 0;
 			editor.IsDirty = false;
@@ -321,7 +321,7 @@ namespace ConcreteDesign.Tests
 				editor.ActiveTab = MaterialType.GeneralTab;
 				editor.plotType = SectionShape.Standard;
 				editor.displayText = "I 330";
-				editor.ProfileHeight = 330; editor.SecondaryValue = editor.SecondaryTarget = 160;
+				editor.ProfileHeight = 330; editor.Width1 = editor.Width2 = 160;
 				editor.TertiaryValue = editor.TertiaryTarget = 11.5; editor.QuaternaryValue = 7.5;
 				editor.QuinaryValue = 0; editor.SumValue = 18; editor.offsetY = 0; editor.baseAngle = 0;
 				editor.IsDirty = false;
@@ -345,7 +345,7 @@ namespace ConcreteDesign.Tests
 			editor.ProfilePathEdit.Text = "100x200";
 			typeof(ConcreteCoverForm).GetMethod("OnProfileNameEntered", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
 			// b = 100, h = 200: the modules read h as m_h (ProfileHeight), the drawing as tf.
-			Assert.Equal(100.0, editor.SecondaryValue);
+			Assert.Equal(100.0, editor.Width1);
 			Assert.Equal(200.0, editor.TertiaryValue);
 			Assert.Equal(200.0, editor.ProfileHeight);
 			Window.Close(form);
