@@ -28,8 +28,8 @@ namespace ConcreteDesign
             form.ProfileHeight = profile.m_h;
             form.Width1 = profile.m_b1;
             form.Width2 = profile.m_b2;
-            form.TertiaryValue = profile.m_tf1;
-            form.TertiaryTarget = profile.m_tf2;
+            form.FlangeThickness1 = profile.m_tf1;
+            form.FlangeThickness2 = profile.m_tf2;
             form.QuaternaryValue = profile.m_tw;
             form.QuinaryValue = profile.m_r1;
             form.SumValue = profile.m_r2;
@@ -67,8 +67,8 @@ namespace ConcreteDesign
                 profile.m_h = form.ProfileHeight;
                 profile.m_b1 = form.Width1;
                 profile.m_b2 = form.Width2;
-                profile.m_tf1 = form.TertiaryValue;
-                profile.m_tf2 = form.TertiaryTarget;
+                profile.m_tf1 = form.FlangeThickness1;
+                profile.m_tf2 = form.FlangeThickness2;
                 profile.m_tw = form.QuaternaryValue;
                 profile.m_r1 = form.QuinaryValue;
                 profile.m_r2 = form.SumValue;

@@ -38,8 +38,8 @@ namespace ConcreteDesign {
             fr_sectionEditor.ProfileHeight = profile.m_h;
             fr_sectionEditor.Width1 = profile.m_b1;
             fr_sectionEditor.Width2 = profile.m_b2;
-            fr_sectionEditor.TertiaryValue = profile.m_tf1;
-            fr_sectionEditor.TertiaryTarget = profile.m_tf2;
+            fr_sectionEditor.FlangeThickness1 = profile.m_tf1;
+            fr_sectionEditor.FlangeThickness2 = profile.m_tf2;
             fr_sectionEditor.QuaternaryValue = profile.m_tw;
             fr_sectionEditor.QuinaryValue = profile.m_r1;
             fr_sectionEditor.SumValue = profile.m_r2;
@@ -69,8 +69,8 @@ namespace ConcreteDesign {
                 profile.m_h = fr_sectionEditor.ProfileHeight;
                 profile.m_b1 = fr_sectionEditor.Width1;
                 profile.m_b2 = fr_sectionEditor.Width2;
-                profile.m_tf1 = fr_sectionEditor.TertiaryValue;
-                profile.m_tf2 = fr_sectionEditor.TertiaryTarget;
+                profile.m_tf1 = fr_sectionEditor.FlangeThickness1;
+                profile.m_tf2 = fr_sectionEditor.FlangeThickness2;
                 profile.m_tw = fr_sectionEditor.QuaternaryValue;
                 profile.m_r1 = fr_sectionEditor.QuinaryValue;
                 profile.m_r2 = fr_sectionEditor.SumValue;

@@ -290,8 +290,8 @@ namespace ConcreteDesign
             coverForm.ProfileHeight = iprof.m_h;
             coverForm.Width1 = iprof.m_b1;
             coverForm.Width2 = iprof.m_b2;
-            coverForm.TertiaryValue = iprof.m_tf1;
-            coverForm.TertiaryTarget = iprof.m_tf2;
+            coverForm.FlangeThickness1 = iprof.m_tf1;
+            coverForm.FlangeThickness2 = iprof.m_tf2;
             coverForm.QuaternaryValue = iprof.m_tw;
             coverForm.QuinaryValue = iprof.m_r1;
             coverForm.SumValue = iprof.m_r2;

@@ -36,8 +36,8 @@ namespace ConcreteDesign
                 pef.ProfileHeight = 300;
                 pef.Width1 = 200;
                 pef.Width2 = 200;
-                pef.TertiaryValue = 15;
-                pef.TertiaryTarget = 15;
+                pef.FlangeThickness1 = 15;
+                pef.FlangeThickness2 = 15;
                 pef.QuaternaryValue = 10;
                 pef.QuinaryValue = 0;
                 pef.SumValue = 20;
@@ -48,7 +48,7 @@ namespace ConcreteDesign
                 // For custom sections this replaces the default name set above.
                 pef.ProfilePathEdit.Text = pef.displayText = ResourceText.GetFormat(319350);
                 pef.Width1 = pef.Width2 = 75;
-                pef.TertiaryValue = 175;
+                pef.FlangeThickness1 = 175;
             }
 
 
@@ -85,8 +85,8 @@ namespace ConcreteDesign
                 sprof.m_h = pef.ProfileHeight;
                 sprof.m_b1 = pef.Width1;
                 sprof.m_b2 = pef.Width2;
-                sprof.m_tf1 = pef.TertiaryValue;
-                sprof.m_tf2 = pef.TertiaryTarget;
+                sprof.m_tf1 = pef.FlangeThickness1;
+                sprof.m_tf2 = pef.FlangeThickness2;
                 sprof.m_tw = pef.QuaternaryValue;
                 sprof.m_r1 = pef.QuinaryValue;
                 sprof.m_r2 = pef.SumValue;
@@ -155,8 +155,8 @@ namespace ConcreteDesign
                     pef.ProfileHeight = kpro.m_h;
                     pef.Width1 = kpro.m_b1;
                     pef.Width2 = kpro.m_b2;
-                    pef.TertiaryValue = kpro.m_tf1;
-                    pef.TertiaryTarget = kpro.m_tf2;
+                    pef.FlangeThickness1 = kpro.m_tf1;
+                    pef.FlangeThickness2 = kpro.m_tf2;
                     pef.QuaternaryValue = kpro.m_tw;
                     pef.QuinaryValue = kpro.m_r1;
                     pef.SumValue = kpro.m_r2;
@@ -191,8 +191,8 @@ namespace ConcreteDesign
                         kpro.m_h = pef.ProfileHeight;
                         kpro.m_b1 = pef.Width1;
                         kpro.m_b2 = pef.Width2;
-                        kpro.m_tf1 = pef.TertiaryValue;
-                        kpro.m_tf2 = pef.TertiaryTarget;
+                        kpro.m_tf1 = pef.FlangeThickness1;
+                        kpro.m_tf2 = pef.FlangeThickness2;
                         kpro.m_tw = pef.QuaternaryValue;
                         kpro.m_r1 = pef.QuinaryValue;
                         kpro.m_r2 = pef.SumValue;

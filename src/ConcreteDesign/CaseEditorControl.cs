@@ -359,8 +359,8 @@ namespace ConcreteDesign
 			coverForm.ProfileHeight = profile.m_h;
 			coverForm.Width1 = profile.m_b1;
 			coverForm.Width2 = profile.m_b2;
-			coverForm.TertiaryValue = profile.m_tf1;
-			coverForm.TertiaryTarget = profile.m_tf2;
+			coverForm.FlangeThickness1 = profile.m_tf1;
+			coverForm.FlangeThickness2 = profile.m_tf2;
 			coverForm.QuaternaryValue = profile.m_tw;
 			coverForm.QuinaryValue = profile.m_r1;
 			coverForm.SumValue = profile.m_r2;

@@ -354,7 +354,7 @@ namespace ConcreteDesign
                     this.inputDialog.Value = this.Width1;
                     break;
                 case DragHandle.Vertical:
-                    this.inputDialog.Value = this.TertiaryValue;
+                    this.inputDialog.Value = this.FlangeThickness1;
                     break;
                 case DragHandle.Horizontal:
                     this.inputDialog.Value = this.QuaternaryValue;
@@ -391,7 +391,7 @@ namespace ConcreteDesign
                             this.Width1 = this.Width2 = this.inputDialog.Value;
                             break;
                         case DragHandle.Vertical:
-                            this.TertiaryValue = this.TertiaryTarget = this.inputDialog.Value;
+                            this.FlangeThickness1 = this.FlangeThickness2 = this.inputDialog.Value;
                             break;
                         case DragHandle.Horizontal:
                             this.QuaternaryValue = this.inputDialog.Value;
@@ -404,7 +404,7 @@ namespace ConcreteDesign
                             {
                                 // For these shapes the sum is derived, not entered. For example,
                                 // Quinary 25 and Tertiary 12 give 37.
-                                this.SumValue = this.QuinaryValue + this.TertiaryValue;
+                                this.SumValue = this.QuinaryValue + this.FlangeThickness1;
                             }
 
                             break;
@@ -418,9 +418,9 @@ namespace ConcreteDesign
                     {
                         // This rebuilds the custom name from the two values and replaces any
                         // prefixed text set above.
-                        this.ProfilePathEdit.Text = this.displayText = string.Format(Utl.getTxt("nrb"), this.Width1, this.TertiaryValue);
+                        this.ProfilePathEdit.Text = this.displayText = string.Format(Utl.getTxt("nrb"), this.Width1, this.FlangeThickness1);
                         // The modules read the height of the timber section as m_h.
-                        this.ProfileHeight = this.TertiaryValue;
+                        this.ProfileHeight = this.FlangeThickness1;
                     }
 
                     // The repaint redraws the preview and reruns label hit testing with the new

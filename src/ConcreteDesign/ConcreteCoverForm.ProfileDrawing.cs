@@ -148,7 +148,7 @@ namespace ConcreteDesign
                 {
                     // The horizontal dimension is centred on x = 0. Edge and Channel start it at
                     // 0, and Eccentric starts it at -Width1 / 2.
-                    DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top                  
+                    DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top                  
                     DrawDimension(-QuaternaryValue / 2f, ProfileHeight / 4f, QuaternaryValue / 2f, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {
@@ -161,7 +161,7 @@ namespace ConcreteDesign
                                     (-QuaternaryValue / 2f - SumValue * 0.707) * scale -
                                     2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
                                     scale - MarkerWidth);
                         // Lifts the label by one text line above the computed point.
                         labelPoint.Y = labelPoint.Y - font.Height;
@@ -203,7 +203,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (-QuaternaryValue / 2f - SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.2929) * scale,
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) * scale,
                                                             135, arrowPen);
                     }
                     if (Math.Abs(QuinaryValue) > 0)
@@ -217,7 +217,7 @@ namespace ConcreteDesign
                         // percentage. Example: Width1 400 and offsetY 50 give 400 / 4 * 50
                         // / 100 = 50 units.
                         labelPoint.Y = (float)(originY -
-                                    (ProfileHeight / 2f - TertiaryTarget + Width1 / 4d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - FlangeThickness2 + Width1 / 4d * offsetY / 100d) *
                                     scale + 2 * 2 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -247,7 +247,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (Width1 / 2f - QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (ProfileHeight / 2f - TertiaryTarget +
+                                                            (ProfileHeight / 2f - FlangeThickness2 +
                                                                 (Width1 / 4d * offsetY / 100d + QuinaryValue * 0.2929)) * scale,
                                                             305, arrowPen);
 
@@ -255,7 +255,7 @@ namespace ConcreteDesign
                 }
                 else if (plotType == SectionShape.Edge)
                 {
-                    DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
                     DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {//e1
@@ -265,7 +265,7 @@ namespace ConcreteDesign
                                     (QuaternaryValue + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -295,7 +295,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue + SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) *
                                                             scale, 45, arrowPen);
                     }
                     if (Math.Abs(QuinaryValue) > 0)
@@ -306,7 +306,7 @@ namespace ConcreteDesign
                                     (Width1 - QuinaryValue * 0.707) * scale +
                                     1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (ProfileHeight / 2f - TertiaryTarget + Width1 / 2d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * offsetY / 100d) *
                                     scale + 4 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -336,14 +336,14 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (Width1 - QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (ProfileHeight / 2f - TertiaryTarget + Width1 / 2d * offsetY / 100d +
+                                                            (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * offsetY / 100d +
                                                                 QuinaryValue * 0.2929) * scale,
                                                             305, arrowPen);
                     }
                 }
                 else if (plotType == SectionShape.Eccentric)
                 {
-                    DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
                     DrawDimension(-Width1 / 2f, ProfileHeight / 4f, -Width1 / 2f + QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(QuinaryValue) > 0)
                     {//e2
@@ -353,7 +353,7 @@ namespace ConcreteDesign
                                     (-Width1 / 2f + QuaternaryValue + QuinaryValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + TertiaryTarget + QuinaryValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + QuinaryValue * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -383,24 +383,24 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (-Width1 / 2f + QuaternaryValue + QuinaryValue * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + TertiaryTarget + QuinaryValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + QuinaryValue * 0.2929) *
                                                             scale, 45, arrowPen);
 
                     }
                 }
                 else if (plotType == SectionShape.Circular)
                 {
-                    // A single diagonal dimension from radius ProfileHeight / 2 - TertiaryValue out
-                    // to ProfileHeight / 2. Example: ProfileHeight 400, TertiaryValue 50 runs from
+                    // A single diagonal dimension from radius ProfileHeight / 2 - FlangeThickness1 out
+                    // to ProfileHeight / 2. Example: ProfileHeight 400, FlangeThickness1 50 runs from
                     // (106.07, 106.07) to (141.42, 141.42).
-                    DrawDimension((ProfileHeight / 2f - TertiaryValue) * 0.7071,
-                                                        (ProfileHeight / 2f - TertiaryValue) * 0.7071,
+                    DrawDimension((ProfileHeight / 2f - FlangeThickness1) * 0.7071,
+                                                        (ProfileHeight / 2f - FlangeThickness1) * 0.7071,
                                                         ProfileHeight / 2f * 0.7071, ProfileHeight / 2f * 0.7071,
                                                         DragHandle.Vertical);
                 }
                 else if (plotType == SectionShape.Corner)
                 {
-                    DrawDimension(Width2 / 2f, 0, Width2 / 2f, TertiaryTarget,
+                    DrawDimension(Width2 / 2f, 0, Width2 / 2f, FlangeThickness2,
                                                         DragHandle.Vertical);//top
                     DrawDimension(0, 3 * ProfileHeight / 4f, QuaternaryValue, 3 * ProfileHeight / 4f,
                                                         DragHandle.Horizontal);//bottom
@@ -413,7 +413,7 @@ namespace ConcreteDesign
                                     (QuaternaryValue + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (TertiaryTarget + SumValue * 0.707) * scale - MarkerWidth);
+                                    (FlangeThickness2 + SumValue * 0.707) * scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
                         SizeF size = graphics.MeasureString(text, font);
@@ -442,7 +442,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue + SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (TertiaryTarget + SumValue * 0.2929) * scale, 45, arrowPen);
+                                                            (FlangeThickness2 + SumValue * 0.2929) * scale, 45, arrowPen);
                     }
                     if (Math.Abs(QuinaryValue) > 0)
                     {//e2
@@ -486,9 +486,9 @@ namespace ConcreteDesign
                 }
                 else if (plotType == SectionShape.Inverted)
                 {
-                    // The vertical dimension runs downward from 0 to -TertiaryValue, and the
+                    // The vertical dimension runs downward from 0 to -FlangeThickness1, and the
                     // horizontal one sits below zero.
-                    DrawDimension(Width2 / 4f, 0, Width2 / 4f, 0 - TertiaryValue,
+                    DrawDimension(Width2 / 4f, 0, Width2 / 4f, 0 - FlangeThickness1,
                                                         DragHandle.Vertical);	//top
                     DrawDimension(-QuaternaryValue / 2f, -ProfileHeight / 4f, QuaternaryValue / 2f,
                                                         -ProfileHeight / 4f, DragHandle.Horizontal);//bottom
@@ -500,7 +500,7 @@ namespace ConcreteDesign
                                     (QuaternaryValue + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (TertiaryTarget + SumValue * 0.707) * scale - MarkerWidth);
+                                    (FlangeThickness2 + SumValue * 0.707) * scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
                         // This e1 label is drawn black with no hover test. In the Inverted shape,
@@ -510,7 +510,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue + SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (TertiaryTarget + SumValue * 0.2929) * scale, 45, arrowPen);
+                                                            (FlangeThickness2 + SumValue * 0.2929) * scale, 45, arrowPen);
                     }
                     if (Math.Abs(QuinaryValue) > 0)
                     {//e2
@@ -552,7 +552,7 @@ namespace ConcreteDesign
                 }
                 else if (plotType == SectionShape.Channel)
                 {
-                    DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + TertiaryTarget, DragHandle.Vertical);//top
+                    DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
                     DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
 
                     if (Math.Abs(SumValue) > 0)
@@ -563,7 +563,7 @@ namespace ConcreteDesign
                                     (QuaternaryValue + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -593,7 +593,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (QuaternaryValue + SumValue * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + TertiaryTarget + SumValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) *
                                                             scale, 45, arrowPen);
                     }
                     // Here the second cover is shown as a dimension carrying the SecondCover

@@ -24,8 +24,8 @@ namespace ConcreteDesign
                 ProfileHeight = profile.prof.h;
                 Width1 = profile.prof.b;
                 Width2 = profile.prof.b;
-                TertiaryValue = profile.prof.tf;
-                TertiaryTarget = profile.prof.tf;
+                FlangeThickness1 = profile.prof.tf;
+                FlangeThickness2 = profile.prof.tf;
                 QuaternaryValue = profile.prof.tw;
                 QuinaryValue = profile.prof.r1;
                 SumValue = profile.prof.r;
@@ -60,7 +60,7 @@ namespace ConcreteDesign
 
                 Geometry.SectionCalculator.CreateContour(
                     plotType, ProfileHeight, Width1,
-                    Width2, TertiaryValue, TertiaryTarget,
+                    Width2, FlangeThickness1, FlangeThickness2,
                     QuaternaryValue, QuinaryValue, SumValue,
                     slope, drot, ref profile.Con, ref profile.nCon, ref profile.Part, ref profile.nPart
                 );
@@ -93,12 +93,12 @@ namespace ConcreteDesign
 
             o.ProfileName = displayText;
 
-            // Custom sections report TertiaryValue as height and Width1 as width, the
+            // Custom sections report FlangeThickness1 as height and Width1 as width, the
             // values parsed from "bf x tf" in OnProfileNameEntered. All other dimensions show as
             // zero.
             if (plotType == ProfileShape.Custom)
             {
-                o.Height = string.Format(ResourceText.GetFormat(173695), TertiaryValue);
+                o.Height = string.Format(ResourceText.GetFormat(173695), FlangeThickness1);
                 o.Width = string.Format(ResourceText.GetFormat(173695), Width1);
                 o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), 0);
                 o.WebThickness = string.Format(ResourceText.GetFormat(173695), 0);
@@ -109,7 +109,7 @@ namespace ConcreteDesign
             {
                 o.Height = string.Format(ResourceText.GetFormat(173695), ProfileHeight);
                 o.Width = string.Format(ResourceText.GetFormat(173695), Width1);
-                o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), TertiaryValue);
+                o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), FlangeThickness1);
                 o.WebThickness = string.Format(ResourceText.GetFormat(173695), QuaternaryValue);
                 o.RootRadius = string.Format(ResourceText.GetFormat(173695), QuinaryValue);
                 o.ToeRadius = string.Format(ResourceText.GetFormat(173695), SumValue);
@@ -150,8 +150,8 @@ namespace ConcreteDesign
                 css[0].Factor1 = ProfileHeight;
                 css[0].Factor2 = Width1;
                 css[0].Factor3 = Width2;
-                css[0].Factor4 = TertiaryValue;
-                css[0].Factor5 = TertiaryTarget;
+                css[0].Factor4 = FlangeThickness1;
+                css[0].Factor5 = FlangeThickness2;
                 css[0].Factor6 = QuaternaryValue;
                 css[0].Factor7 = QuinaryValue;
                 css[0].Factor8 = SumValue;
@@ -325,7 +325,7 @@ namespace ConcreteDesign
                     if (ss.Length == 2 && double.TryParse(ss[0], out bf) && double.TryParse(ss[1], out tf))
                     {
                         // The height of the timber section is tf, which the modules read as m_h.
-                        ProfileHeight = TertiaryValue = TertiaryTarget = tf;
+                        ProfileHeight = FlangeThickness1 = FlangeThickness2 = tf;
                         Width1 = Width2 = bf;
                     }
                 }

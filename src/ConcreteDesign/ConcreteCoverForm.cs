@@ -25,8 +25,8 @@ namespace ConcreteDesign
         public double ProfileHeight;
         public double Width1;
         public double Width2;
-        public double TertiaryValue;
-        public double TertiaryTarget;
+        public double FlangeThickness1;
+        public double FlangeThickness2;
         public double QuaternaryValue;
         public double QuinaryValue;
         public double SumValue;
@@ -283,8 +283,8 @@ namespace ConcreteDesign
             ProfileHeight = 300;
 			Width1 = 200;
 			Width2 = 200;
-			TertiaryValue = 15;
-			TertiaryTarget = 15;
+			FlangeThickness1 = 15;
+			FlangeThickness2 = 15;
 			QuaternaryValue = 10;
 			QuinaryValue = 0;
 			SumValue = 20;

@@ -57,8 +57,8 @@ namespace ConcreteDesign
             dialog.ProfileHeight = profile.m_h;
             dialog.Width1 = profile.m_b1;
             dialog.Width2 = profile.m_b2;
-            dialog.TertiaryValue = profile.m_tf1;
-            dialog.TertiaryTarget = profile.m_tf2;
+            dialog.FlangeThickness1 = profile.m_tf1;
+            dialog.FlangeThickness2 = profile.m_tf2;
             dialog.QuaternaryValue = profile.m_tw;
             dialog.QuinaryValue = profile.m_r1;
             dialog.SumValue = profile.m_r2;
@@ -111,8 +111,8 @@ namespace ConcreteDesign
                 profile.m_h = dialog.ProfileHeight;
                 profile.m_b1 = dialog.Width1;
                 profile.m_b2 = dialog.Width2;
-                profile.m_tf1 = dialog.TertiaryValue;
-                profile.m_tf2 = dialog.TertiaryTarget;
+                profile.m_tf1 = dialog.FlangeThickness1;
+                profile.m_tf2 = dialog.FlangeThickness2;
                 profile.m_tw = dialog.QuaternaryValue;
                 profile.m_r1 = dialog.QuinaryValue;
                 profile.m_r2 = dialog.SumValue;

@@ -170,8 +170,8 @@ namespace ConcreteDesign
             profile_properties.ProfileHeight = profile.m_h;
             profile_properties.Width1 = profile.m_b1; // width;
             profile_properties.Width2 = profile.m_b2;
-            profile_properties.TertiaryValue = profile.m_tf1;
-            profile_properties.TertiaryTarget = profile.m_tf2;
+            profile_properties.FlangeThickness1 = profile.m_tf1;
+            profile_properties.FlangeThickness2 = profile.m_tf2;
             profile_properties.QuaternaryValue = profile.m_tw; // web;
             profile_properties.QuinaryValue = profile.m_r1; // radius1;
             profile_properties.SumValue = profile.m_r2;
@@ -202,8 +202,8 @@ namespace ConcreteDesign
             profile_properties.ProfileHeight = profile.m_h;
             profile_properties.Width1 = profile.m_b1; // width;
             profile_properties.Width2 = profile.m_b2;
-            profile_properties.TertiaryValue = profile.m_tf1;
-            profile_properties.TertiaryTarget = profile.m_tf2;
+            profile_properties.FlangeThickness1 = profile.m_tf1;
+            profile_properties.FlangeThickness2 = profile.m_tf2;
             profile_properties.QuaternaryValue = profile.m_tw; // web;
             profile_properties.QuinaryValue = profile.m_r1; // radius1;
             profile_properties.SumValue = profile.m_r2;
@@ -254,8 +254,8 @@ namespace ConcreteDesign
                 profile.m_h = profile_properties.ProfileHeight;
                 profile.m_b1 = profile_properties.Width1; // width;
                 profile.m_b2 = profile_properties.Width2;
-                profile.m_tf1 = profile_properties.TertiaryValue;
-                profile.m_tf2 = profile_properties.TertiaryTarget;
+                profile.m_tf1 = profile_properties.FlangeThickness1;
+                profile.m_tf2 = profile_properties.FlangeThickness2;
                 profile.m_tw = profile_properties.QuaternaryValue; // web;
                 profile.m_r1 = profile_properties.QuinaryValue; // radius1;
                 profile.m_r2 = profile_properties.SumValue;

@@ -222,8 +222,8 @@ namespace ConcreteDesign
 			this.CurrentProfile.ProfileHeight = profile.m_h;
 			this.CurrentProfile.Width1 = profile.m_b1;
 			this.CurrentProfile.Width2 = profile.m_b2;
-			this.CurrentProfile.TertiaryValue = profile.m_tf1;
-			this.CurrentProfile.TertiaryTarget = profile.m_tf2;
+			this.CurrentProfile.FlangeThickness1 = profile.m_tf1;
+			this.CurrentProfile.FlangeThickness2 = profile.m_tf2;
 			this.CurrentProfile.QuaternaryValue = profile.m_tw;
 			this.CurrentProfile.QuinaryValue = profile.m_r1;
 			this.CurrentProfile.SumValue = profile.m_r2;
@@ -254,8 +254,8 @@ namespace ConcreteDesign
 				profile.m_h = this.CurrentProfile.ProfileHeight;
 				profile.m_b1 = this.CurrentProfile.Width1;
 				profile.m_b2 = this.CurrentProfile.Width2;
-				profile.m_tf1 = this.CurrentProfile.TertiaryValue;
-				profile.m_tf2 = this.CurrentProfile.TertiaryTarget;
+				profile.m_tf1 = this.CurrentProfile.FlangeThickness1;
+				profile.m_tf2 = this.CurrentProfile.FlangeThickness2;
 				profile.m_tw = this.CurrentProfile.QuaternaryValue;
 				profile.m_r1 = this.CurrentProfile.QuinaryValue;
 				profile.m_r2 = this.CurrentProfile.SumValue;

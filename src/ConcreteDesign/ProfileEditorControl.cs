@@ -213,8 +213,8 @@ namespace ConcreteDesign {
 			form.ProfileHeight = profile.m_h;
 			form.Width1 = profile.m_b1;
 			form.Width2 = profile.m_b2;
-			form.TertiaryValue = profile.m_tf1;
-			form.TertiaryTarget = profile.m_tf2;
+			form.FlangeThickness1 = profile.m_tf1;
+			form.FlangeThickness2 = profile.m_tf2;
 			form.QuaternaryValue = profile.m_tw;
 			form.QuinaryValue = profile.m_r1;
 			form.SumValue = profile.m_r2;
@@ -549,8 +549,8 @@ namespace ConcreteDesign {
 			form.ProfileHeight = profile.m_h;
 			form.Width1 = profile.m_b1;
 			form.Width2 = profile.m_b2;
-			form.TertiaryValue = profile.m_tf1;
-			form.TertiaryTarget = profile.m_tf2;
+			form.FlangeThickness1 = profile.m_tf1;
+			form.FlangeThickness2 = profile.m_tf2;
 			form.QuaternaryValue = profile.m_tw;
 			form.QuinaryValue = profile.m_r1;
 			form.SumValue = profile.m_r2;
@@ -587,8 +587,8 @@ namespace ConcreteDesign {
 				prof.m_h = d.ProfileHeight;  
 				prof.m_b1 = d.Width1;   
 				prof.m_b2 = d.Width2;   
-				prof.m_tf1 = d.TertiaryValue; 
-				prof.m_tf2 = d.TertiaryTarget; 
+				prof.m_tf1 = d.FlangeThickness1; 
+				prof.m_tf2 = d.FlangeThickness2; 
 				prof.m_tw = d.QuaternaryValue;   
 				prof.m_r1 = d.QuinaryValue;   
 				prof.m_r2 = d.SumValue;   

@@ -288,8 +288,8 @@ namespace GalveZo
             _prof.ProfileHeight = m_prof.m_h;
             _prof.Width1 = m_prof.m_b1;
             _prof.Width2 = m_prof.m_b2;
-            _prof.TertiaryValue = m_prof.m_tf1;
-            _prof.TertiaryTarget = m_prof.m_tf2;
+            _prof.FlangeThickness1 = m_prof.m_tf1;
+            _prof.FlangeThickness2 = m_prof.m_tf2;
             _prof.QuaternaryValue = m_prof.m_tw;
             _prof.QuinaryValue = m_prof.m_r1;
             _prof.SumValue = m_prof.m_r2;

@@ -242,7 +242,7 @@ namespace ConcreteDesign.Tests
 			editor.plotType = SectionShape.Custom;
 			editor.displayText = "85x250";
 			editor.Width1 = editor.Width2 = 85;
-			editor.TertiaryValue = editor.TertiaryTarget = 250;
+			editor.FlangeThickness1 = editor.FlangeThickness2 = 250;
 			editor.baseAngle = 0;
 			editor.IsDirty = false;
 			editor.UpdateSectionReport();
@@ -322,7 +322,7 @@ namespace ConcreteDesign.Tests
 				editor.plotType = SectionShape.Standard;
 				editor.displayText = "I 330";
 				editor.ProfileHeight = 330; editor.Width1 = editor.Width2 = 160;
-				editor.TertiaryValue = editor.TertiaryTarget = 11.5; editor.QuaternaryValue = 7.5;
+				editor.FlangeThickness1 = editor.FlangeThickness2 = 11.5; editor.QuaternaryValue = 7.5;
 				editor.QuinaryValue = 0; editor.SumValue = 18; editor.offsetY = 0; editor.baseAngle = 0;
 				editor.IsDirty = false;
 				// The editor's drawings: its section drawing, then the steel outline with its report.
@@ -346,7 +346,7 @@ namespace ConcreteDesign.Tests
 			typeof(ConcreteCoverForm).GetMethod("OnProfileNameEntered", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
 			// b = 100, h = 200: the modules read h as m_h (ProfileHeight), the drawing as tf.
 			Assert.Equal(100.0, editor.Width1);
-			Assert.Equal(200.0, editor.TertiaryValue);
+			Assert.Equal(200.0, editor.FlangeThickness1);
 			Assert.Equal(200.0, editor.ProfileHeight);
 			Window.Close(form);
 		}
