@@ -40,7 +40,7 @@ namespace ConcreteDesign {
             fr_sectionEditor.Width2 = profile.m_b2;
             fr_sectionEditor.FlangeThickness1 = profile.m_tf1;
             fr_sectionEditor.FlangeThickness2 = profile.m_tf2;
-            fr_sectionEditor.QuaternaryValue = profile.m_tw;
+            fr_sectionEditor.WebThickness = profile.m_tw;
             fr_sectionEditor.QuinaryValue = profile.m_r1;
             fr_sectionEditor.SumValue = profile.m_r2;
             fr_sectionEditor.offsetY = profile.m_slope1;
@@ -71,7 +71,7 @@ namespace ConcreteDesign {
                 profile.m_b2 = fr_sectionEditor.Width2;
                 profile.m_tf1 = fr_sectionEditor.FlangeThickness1;
                 profile.m_tf2 = fr_sectionEditor.FlangeThickness2;
-                profile.m_tw = fr_sectionEditor.QuaternaryValue;
+                profile.m_tw = fr_sectionEditor.WebThickness;
                 profile.m_r1 = fr_sectionEditor.QuinaryValue;
                 profile.m_r2 = fr_sectionEditor.SumValue;
                 profile.m_slope1 = fr_sectionEditor.offsetY;

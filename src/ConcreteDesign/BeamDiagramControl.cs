@@ -292,7 +292,7 @@ namespace ConcreteDesign
             coverForm.Width2 = iprof.m_b2;
             coverForm.FlangeThickness1 = iprof.m_tf1;
             coverForm.FlangeThickness2 = iprof.m_tf2;
-            coverForm.QuaternaryValue = iprof.m_tw;
+            coverForm.WebThickness = iprof.m_tw;
             coverForm.QuinaryValue = iprof.m_r1;
             coverForm.SumValue = iprof.m_r2;
             coverForm.offsetY = iprof.m_slope1;

@@ -442,7 +442,7 @@ namespace ConcreteDesign
             form.Width2 = profile.m_b2;
             form.FlangeThickness1 = profile.m_tf1;
             form.FlangeThickness2 = profile.m_tf2;
-            form.QuaternaryValue = profile.m_tw;
+            form.WebThickness = profile.m_tw;
             form.QuinaryValue = profile.m_r1;
             form.SumValue = profile.m_r2;
             form.offsetY = profile.m_slope1;
@@ -480,7 +480,7 @@ namespace ConcreteDesign
                 profile.m_b2 = form.Width2;
                 profile.m_tf1 = form.FlangeThickness1;
                 profile.m_tf2 = form.FlangeThickness2;
-                profile.m_tw = form.QuaternaryValue;
+                profile.m_tw = form.WebThickness;
                 profile.m_r1 = form.QuinaryValue;
                 profile.m_r2 = form.SumValue;
                 profile.m_slope1 = form.offsetY;
@@ -577,7 +577,7 @@ namespace ConcreteDesign
             form.Width2 = profile.m_b2;
             form.FlangeThickness1 = profile.m_tf1;
             form.FlangeThickness2 = profile.m_tf2;
-            form.QuaternaryValue = profile.m_tw;
+            form.WebThickness = profile.m_tw;
             form.QuinaryValue = profile.m_r1;
             form.SumValue = profile.m_r2;
             form.offsetY = profile.m_slope1;
@@ -605,7 +605,7 @@ namespace ConcreteDesign
                 profile.m_b2 = form.Width2;
                 profile.m_tf1 = form.FlangeThickness1;
                 profile.m_tf2 = form.FlangeThickness2;
-                profile.m_tw = form.QuaternaryValue;
+                profile.m_tw = form.WebThickness;
                 profile.m_r1 = form.QuinaryValue;
                 profile.m_r2 = form.SumValue;
                 profile.m_slope1 = form.offsetY;

@@ -38,7 +38,7 @@ namespace ConcreteDesign
                 pef.Width2 = 200;
                 pef.FlangeThickness1 = 15;
                 pef.FlangeThickness2 = 15;
-                pef.QuaternaryValue = 10;
+                pef.WebThickness = 10;
                 pef.QuinaryValue = 0;
                 pef.SumValue = 20;
             }
@@ -87,7 +87,7 @@ namespace ConcreteDesign
                 sprof.m_b2 = pef.Width2;
                 sprof.m_tf1 = pef.FlangeThickness1;
                 sprof.m_tf2 = pef.FlangeThickness2;
-                sprof.m_tw = pef.QuaternaryValue;
+                sprof.m_tw = pef.WebThickness;
                 sprof.m_r1 = pef.QuinaryValue;
                 sprof.m_r2 = pef.SumValue;
                 sprof.m_slope1 = pef.offsetY;
@@ -157,7 +157,7 @@ namespace ConcreteDesign
                     pef.Width2 = kpro.m_b2;
                     pef.FlangeThickness1 = kpro.m_tf1;
                     pef.FlangeThickness2 = kpro.m_tf2;
-                    pef.QuaternaryValue = kpro.m_tw;
+                    pef.WebThickness = kpro.m_tw;
                     pef.QuinaryValue = kpro.m_r1;
                     pef.SumValue = kpro.m_r2;
                     pef.offsetY = kpro.m_slope1;
@@ -193,7 +193,7 @@ namespace ConcreteDesign
                         kpro.m_b2 = pef.Width2;
                         kpro.m_tf1 = pef.FlangeThickness1;
                         kpro.m_tf2 = pef.FlangeThickness2;
-                        kpro.m_tw = pef.QuaternaryValue;
+                        kpro.m_tw = pef.WebThickness;
                         kpro.m_r1 = pef.QuinaryValue;
                         kpro.m_r2 = pef.SumValue;
                         kpro.m_slope1 = pef.offsetY;

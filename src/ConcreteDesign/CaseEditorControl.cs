@@ -361,7 +361,7 @@ namespace ConcreteDesign
 			coverForm.Width2 = profile.m_b2;
 			coverForm.FlangeThickness1 = profile.m_tf1;
 			coverForm.FlangeThickness2 = profile.m_tf2;
-			coverForm.QuaternaryValue = profile.m_tw;
+			coverForm.WebThickness = profile.m_tw;
 			coverForm.QuinaryValue = profile.m_r1;
 			coverForm.SumValue = profile.m_r2;
 			coverForm.offsetY = profile.m_slope1;

@@ -357,7 +357,7 @@ namespace ConcreteDesign
                     this.inputDialog.Value = this.FlangeThickness1;
                     break;
                 case DragHandle.Horizontal:
-                    this.inputDialog.Value = this.QuaternaryValue;
+                    this.inputDialog.Value = this.WebThickness;
                     break;
                 case DragHandle.SecondCover:
                     this.inputDialog.Value = this.QuinaryValue;
@@ -394,7 +394,7 @@ namespace ConcreteDesign
                             this.FlangeThickness1 = this.FlangeThickness2 = this.inputDialog.Value;
                             break;
                         case DragHandle.Horizontal:
-                            this.QuaternaryValue = this.inputDialog.Value;
+                            this.WebThickness = this.inputDialog.Value;
                             break;
                         case DragHandle.SecondCover:
                             this.QuinaryValue = this.inputDialog.Value;

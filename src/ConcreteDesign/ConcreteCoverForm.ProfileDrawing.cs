@@ -149,7 +149,7 @@ namespace ConcreteDesign
                     // The horizontal dimension is centred on x = 0. Edge and Channel start it at
                     // 0, and Eccentric starts it at -Width1 / 2.
                     DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top                  
-                    DrawDimension(-QuaternaryValue / 2f, ProfileHeight / 4f, QuaternaryValue / 2f, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(-WebThickness / 2f, ProfileHeight / 4f, WebThickness / 2f, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {
                         Pen arrowPen = new Pen(Brushes.Black, 0);
@@ -158,7 +158,7 @@ namespace ConcreteDesign
                         // from the edge corner. Example: SumValue 40 moves it 28.28 units along
                         // each axis, while the arrow below moves 40 * 0.2929 = 11.72.
                         labelPoint.X = (float)(originX +
-                                    (-QuaternaryValue / 2f - SumValue * 0.707) * scale -
+                                    (-WebThickness / 2f - SumValue * 0.707) * scale -
                                     2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
@@ -201,7 +201,7 @@ namespace ConcreteDesign
                         // Standard e1 uses 135. The other e1 arrows use 45, and the off-diagonal
                         // e2 arrows use 305.
                         DrawArrowOutline(originX +
-                                                            (-QuaternaryValue / 2f - SumValue * 0.2929) * scale,
+                                                            (-WebThickness / 2f - SumValue * 0.2929) * scale,
                                                             originY -
                                                             (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) * scale,
                                                             135, arrowPen);
@@ -256,13 +256,13 @@ namespace ConcreteDesign
                 else if (plotType == SectionShape.Edge)
                 {
                     DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
-                    DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(0, ProfileHeight / 4f, WebThickness, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), SumValue);
                         labelPoint.X = (float)(originX +
-                                    (QuaternaryValue + SumValue * 0.707) * scale -
+                                    (WebThickness + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
@@ -293,7 +293,7 @@ namespace ConcreteDesign
                         }
                       
                         DrawArrowOutline(originX +
-                                                            (QuaternaryValue + SumValue * 0.2929) * scale,
+                                                            (WebThickness + SumValue * 0.2929) * scale,
                                                             originY -
                                                             (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) *
                                                             scale, 45, arrowPen);
@@ -344,13 +344,13 @@ namespace ConcreteDesign
                 else if (plotType == SectionShape.Eccentric)
                 {
                     DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
-                    DrawDimension(-Width1 / 2f, ProfileHeight / 4f, -Width1 / 2f + QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(-Width1 / 2f, ProfileHeight / 4f, -Width1 / 2f + WebThickness, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(QuinaryValue) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
                         labelPoint.X = (float)(originX +
-                                    (-Width1 / 2f + QuaternaryValue + QuinaryValue * 0.707) * scale -
+                                    (-Width1 / 2f + WebThickness + QuinaryValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (-ProfileHeight / 2f + FlangeThickness2 + QuinaryValue * 0.707) *
@@ -381,7 +381,7 @@ namespace ConcreteDesign
                         }
                       
                         DrawArrowOutline(originX +
-                                                            (-Width1 / 2f + QuaternaryValue + QuinaryValue * 0.2929) * scale,
+                                                            (-Width1 / 2f + WebThickness + QuinaryValue * 0.2929) * scale,
                                                             originY -
                                                             (-ProfileHeight / 2f + FlangeThickness2 + QuinaryValue * 0.2929) *
                                                             scale, 45, arrowPen);
@@ -402,7 +402,7 @@ namespace ConcreteDesign
                 {
                     DrawDimension(Width2 / 2f, 0, Width2 / 2f, FlangeThickness2,
                                                         DragHandle.Vertical);//top
-                    DrawDimension(0, 3 * ProfileHeight / 4f, QuaternaryValue, 3 * ProfileHeight / 4f,
+                    DrawDimension(0, 3 * ProfileHeight / 4f, WebThickness, 3 * ProfileHeight / 4f,
                                                         DragHandle.Horizontal);//bottom
 
                     if (Math.Abs(SumValue) > 0)
@@ -410,7 +410,7 @@ namespace ConcreteDesign
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), SumValue);
                         labelPoint.X = (float)(originX +
-                                    (QuaternaryValue + SumValue * 0.707) * scale -
+                                    (WebThickness + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (FlangeThickness2 + SumValue * 0.707) * scale - MarkerWidth);
@@ -440,7 +440,7 @@ namespace ConcreteDesign
                         }
                         
                         DrawArrowOutline(originX +
-                                                            (QuaternaryValue + SumValue * 0.2929) * scale,
+                                                            (WebThickness + SumValue * 0.2929) * scale,
                                                             originY -
                                                             (FlangeThickness2 + SumValue * 0.2929) * scale, 45, arrowPen);
                     }
@@ -450,7 +450,7 @@ namespace ConcreteDesign
                         text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
                         // Unlike e1, the e2 label here has a fixed pixel offset from the corner,
                         // not a diagonal one.
-                        labelPoint.X = (float)(originX + (QuaternaryValue) * scale + 1 * 2 * MarkerWidth);
+                        labelPoint.X = (float)(originX + (WebThickness) * scale + 1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY - (ProfileHeight) * scale + MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -478,7 +478,7 @@ namespace ConcreteDesign
                         }
                         
                         DrawArrowOutline(originX +
-                                                            (QuaternaryValue - QuinaryValue * 0.2929) * scale,
+                                                            (WebThickness - QuinaryValue * 0.2929) * scale,
                                                             originY -
                                                             (ProfileHeight - QuinaryValue * 0.2929) * scale,
                                                             45, arrowPen);
@@ -490,14 +490,14 @@ namespace ConcreteDesign
                     // horizontal one sits below zero.
                     DrawDimension(Width2 / 4f, 0, Width2 / 4f, 0 - FlangeThickness1,
                                                         DragHandle.Vertical);	//top
-                    DrawDimension(-QuaternaryValue / 2f, -ProfileHeight / 4f, QuaternaryValue / 2f,
+                    DrawDimension(-WebThickness / 2f, -ProfileHeight / 4f, WebThickness / 2f,
                                                         -ProfileHeight / 4f, DragHandle.Horizontal);//bottom
                     if (Math.Abs(SumValue) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), SumValue);
                         labelPoint.X = (float)(originX +
-                                    (QuaternaryValue + SumValue * 0.707) * scale -
+                                    (WebThickness + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (FlangeThickness2 + SumValue * 0.707) * scale - MarkerWidth);
@@ -508,7 +508,7 @@ namespace ConcreteDesign
                         graphics.DrawString(text, font, Brushes.Black, labelPoint, format);
                       
                         DrawArrowOutline(originX +
-                                                            (QuaternaryValue + SumValue * 0.2929) * scale,
+                                                            (WebThickness + SumValue * 0.2929) * scale,
                                                             originY -
                                                             (FlangeThickness2 + SumValue * 0.2929) * scale, 45, arrowPen);
                     }
@@ -516,7 +516,7 @@ namespace ConcreteDesign
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
-                        labelPoint.X = (float)(originX + (QuaternaryValue) * scale + 1 * 2 * MarkerWidth);
+                        labelPoint.X = (float)(originX + (WebThickness) * scale + 1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY - (ProfileHeight) * scale + MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -544,7 +544,7 @@ namespace ConcreteDesign
                         }
                         
                         DrawArrowOutline(originX +
-                                                            (QuaternaryValue - QuinaryValue * 0.2929) * scale,
+                                                            (WebThickness - QuinaryValue * 0.2929) * scale,
                                                             originY -
                                                             (ProfileHeight - QuinaryValue * 0.2929) * scale,
                                                             45, arrowPen);
@@ -553,14 +553,14 @@ namespace ConcreteDesign
                 else if (plotType == SectionShape.Channel)
                 {
                     DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
-                    DrawDimension(0, ProfileHeight / 4f, QuaternaryValue, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
+                    DrawDimension(0, ProfileHeight / 4f, WebThickness, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
 
                     if (Math.Abs(SumValue) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
                         text = string.Format(StringTable.GetFormat(186334), SumValue);
                         labelPoint.X = (float)(originX +
-                                    (QuaternaryValue + SumValue * 0.707) * scale -
+                                    (WebThickness + SumValue * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
@@ -591,15 +591,15 @@ namespace ConcreteDesign
                         }
                        
                         DrawArrowOutline(originX +
-                                                            (QuaternaryValue + SumValue * 0.2929) * scale,
+                                                            (WebThickness + SumValue * 0.2929) * scale,
                                                             originY -
                                                             (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) *
                                                             scale, 45, arrowPen);
                     }
                     // Here the second cover is shown as a dimension carrying the SecondCover
                     // handle, not as a label and arrow.
-                    DrawDimension(Width2 - QuaternaryValue - SumValue, ProfileHeight / 2f,
-                                                        Width2 - QuaternaryValue - SumValue,
+                    DrawDimension(Width2 - WebThickness - SumValue, ProfileHeight / 2f,
+                                                        Width2 - WebThickness - SumValue,
                                                         ProfileHeight / 2f - QuinaryValue, DragHandle.SecondCover);
                 }
                 // With baseAngle beyond 0.01, every shape but Circular and Annular gets the

@@ -26,7 +26,7 @@ namespace ConcreteDesign
                 Width2 = profile.prof.b;
                 FlangeThickness1 = profile.prof.tf;
                 FlangeThickness2 = profile.prof.tf;
-                QuaternaryValue = profile.prof.tw;
+                WebThickness = profile.prof.tw;
                 QuinaryValue = profile.prof.r1;
                 SumValue = profile.prof.r;
                 offsetY = profile.prof.slope;
@@ -61,7 +61,7 @@ namespace ConcreteDesign
                 Geometry.SectionCalculator.CreateContour(
                     plotType, ProfileHeight, Width1,
                     Width2, FlangeThickness1, FlangeThickness2,
-                    QuaternaryValue, QuinaryValue, SumValue,
+                    WebThickness, QuinaryValue, SumValue,
                     slope, drot, ref profile.Con, ref profile.nCon, ref profile.Part, ref profile.nPart
                 );
 
@@ -110,7 +110,7 @@ namespace ConcreteDesign
                 o.Height = string.Format(ResourceText.GetFormat(173695), ProfileHeight);
                 o.Width = string.Format(ResourceText.GetFormat(173695), Width1);
                 o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), FlangeThickness1);
-                o.WebThickness = string.Format(ResourceText.GetFormat(173695), QuaternaryValue);
+                o.WebThickness = string.Format(ResourceText.GetFormat(173695), WebThickness);
                 o.RootRadius = string.Format(ResourceText.GetFormat(173695), QuinaryValue);
                 o.ToeRadius = string.Format(ResourceText.GetFormat(173695), SumValue);
             }
@@ -152,7 +152,7 @@ namespace ConcreteDesign
                 css[0].Factor3 = Width2;
                 css[0].Factor4 = FlangeThickness1;
                 css[0].Factor5 = FlangeThickness2;
-                css[0].Factor6 = QuaternaryValue;
+                css[0].Factor6 = WebThickness;
                 css[0].Factor7 = QuinaryValue;
                 css[0].Factor8 = SumValue;
                 css[0].Factor9 = offsetY;

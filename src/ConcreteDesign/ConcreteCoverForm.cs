@@ -27,7 +27,7 @@ namespace ConcreteDesign
         public double Width2;
         public double FlangeThickness1;
         public double FlangeThickness2;
-        public double QuaternaryValue;
+        public double WebThickness;
         public double QuinaryValue;
         public double SumValue;
         public double offsetY;
@@ -285,7 +285,7 @@ namespace ConcreteDesign
 			Width2 = 200;
 			FlangeThickness1 = 15;
 			FlangeThickness2 = 15;
-			QuaternaryValue = 10;
+			WebThickness = 10;
 			QuinaryValue = 0;
 			SumValue = 20;
 			offsetY = 0;

@@ -59,7 +59,7 @@ namespace ConcreteDesign
             dialog.Width2 = profile.m_b2;
             dialog.FlangeThickness1 = profile.m_tf1;
             dialog.FlangeThickness2 = profile.m_tf2;
-            dialog.QuaternaryValue = profile.m_tw;
+            dialog.WebThickness = profile.m_tw;
             dialog.QuinaryValue = profile.m_r1;
             dialog.SumValue = profile.m_r2;
             dialog.offsetY = profile.m_slope1;
@@ -113,7 +113,7 @@ namespace ConcreteDesign
                 profile.m_b2 = dialog.Width2;
                 profile.m_tf1 = dialog.FlangeThickness1;
                 profile.m_tf2 = dialog.FlangeThickness2;
-                profile.m_tw = dialog.QuaternaryValue;
+                profile.m_tw = dialog.WebThickness;
                 profile.m_r1 = dialog.QuinaryValue;
                 profile.m_r2 = dialog.SumValue;
                 profile.m_slope1 = dialog.offsetY;

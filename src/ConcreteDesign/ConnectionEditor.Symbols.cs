@@ -172,7 +172,7 @@ namespace ConcreteDesign
             profile_properties.Width2 = profile.m_b2;
             profile_properties.FlangeThickness1 = profile.m_tf1;
             profile_properties.FlangeThickness2 = profile.m_tf2;
-            profile_properties.QuaternaryValue = profile.m_tw; // web;
+            profile_properties.WebThickness = profile.m_tw; // web;
             profile_properties.QuinaryValue = profile.m_r1; // radius1;
             profile_properties.SumValue = profile.m_r2;
             profile_properties.offsetY = profile.m_slope1;
@@ -204,7 +204,7 @@ namespace ConcreteDesign
             profile_properties.Width2 = profile.m_b2;
             profile_properties.FlangeThickness1 = profile.m_tf1;
             profile_properties.FlangeThickness2 = profile.m_tf2;
-            profile_properties.QuaternaryValue = profile.m_tw; // web;
+            profile_properties.WebThickness = profile.m_tw; // web;
             profile_properties.QuinaryValue = profile.m_r1; // radius1;
             profile_properties.SumValue = profile.m_r2;
             profile_properties.offsetY = profile.m_slope1;
@@ -256,7 +256,7 @@ namespace ConcreteDesign
                 profile.m_b2 = profile_properties.Width2;
                 profile.m_tf1 = profile_properties.FlangeThickness1;
                 profile.m_tf2 = profile_properties.FlangeThickness2;
-                profile.m_tw = profile_properties.QuaternaryValue; // web;
+                profile.m_tw = profile_properties.WebThickness; // web;
                 profile.m_r1 = profile_properties.QuinaryValue; // radius1;
                 profile.m_r2 = profile_properties.SumValue;
                 profile.m_slope1 = profile_properties.offsetY;

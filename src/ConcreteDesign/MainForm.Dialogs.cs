@@ -224,7 +224,7 @@ namespace ConcreteDesign
 			this.CurrentProfile.Width2 = profile.m_b2;
 			this.CurrentProfile.FlangeThickness1 = profile.m_tf1;
 			this.CurrentProfile.FlangeThickness2 = profile.m_tf2;
-			this.CurrentProfile.QuaternaryValue = profile.m_tw;
+			this.CurrentProfile.WebThickness = profile.m_tw;
 			this.CurrentProfile.QuinaryValue = profile.m_r1;
 			this.CurrentProfile.SumValue = profile.m_r2;
 			this.CurrentProfile.offsetY = profile.m_slope1;
@@ -256,7 +256,7 @@ namespace ConcreteDesign
 				profile.m_b2 = this.CurrentProfile.Width2;
 				profile.m_tf1 = this.CurrentProfile.FlangeThickness1;
 				profile.m_tf2 = this.CurrentProfile.FlangeThickness2;
-				profile.m_tw = this.CurrentProfile.QuaternaryValue;
+				profile.m_tw = this.CurrentProfile.WebThickness;
 				profile.m_r1 = this.CurrentProfile.QuinaryValue;
 				profile.m_r2 = this.CurrentProfile.SumValue;
 				profile.m_slope1 = this.CurrentProfile.offsetY;

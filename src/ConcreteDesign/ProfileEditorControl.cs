@@ -215,7 +215,7 @@ namespace ConcreteDesign {
 			form.Width2 = profile.m_b2;
 			form.FlangeThickness1 = profile.m_tf1;
 			form.FlangeThickness2 = profile.m_tf2;
-			form.QuaternaryValue = profile.m_tw;
+			form.WebThickness = profile.m_tw;
 			form.QuinaryValue = profile.m_r1;
 			form.SumValue = profile.m_r2;
 			form.offsetY = profile.m_slope1;
@@ -551,7 +551,7 @@ namespace ConcreteDesign {
 			form.Width2 = profile.m_b2;
 			form.FlangeThickness1 = profile.m_tf1;
 			form.FlangeThickness2 = profile.m_tf2;
-			form.QuaternaryValue = profile.m_tw;
+			form.WebThickness = profile.m_tw;
 			form.QuinaryValue = profile.m_r1;
 			form.SumValue = profile.m_r2;
 			form.offsetY = profile.m_slope1;
@@ -589,7 +589,7 @@ namespace ConcreteDesign {
 				prof.m_b2 = d.Width2;   
 				prof.m_tf1 = d.FlangeThickness1; 
 				prof.m_tf2 = d.FlangeThickness2; 
-				prof.m_tw = d.QuaternaryValue;   
+				prof.m_tw = d.WebThickness;   
 				prof.m_r1 = d.QuinaryValue;   
 				prof.m_r2 = d.SumValue;   
 				prof.m_slope1 = d.offsetY; 

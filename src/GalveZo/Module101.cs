@@ -290,7 +290,7 @@ namespace GalveZo
             _prof.Width2 = m_prof.m_b2;
             _prof.FlangeThickness1 = m_prof.m_tf1;
             _prof.FlangeThickness2 = m_prof.m_tf2;
-            _prof.QuaternaryValue = m_prof.m_tw;
+            _prof.WebThickness = m_prof.m_tw;
             _prof.QuinaryValue = m_prof.m_r1;
             _prof.SumValue = m_prof.m_r2;
             _prof.offsetY = m_prof.m_slope1;
