@@ -41,8 +41,8 @@ namespace ConcreteDesign {
             fr_sectionEditor.FlangeThickness1 = profile.m_tf1;
             fr_sectionEditor.FlangeThickness2 = profile.m_tf2;
             fr_sectionEditor.WebThickness = profile.m_tw;
-            fr_sectionEditor.QuinaryValue = profile.m_r1;
-            fr_sectionEditor.SumValue = profile.m_r2;
+            fr_sectionEditor.Radius1 = profile.m_r1;
+            fr_sectionEditor.Radius2 = profile.m_r2;
             fr_sectionEditor.offsetY = profile.m_slope1;
             fr_sectionEditor.unit = profile.m_process;
             // The dialog receives Duplicate() results, not the profile's own m_concrete and
@@ -72,8 +72,8 @@ namespace ConcreteDesign {
                 profile.m_tf1 = fr_sectionEditor.FlangeThickness1;
                 profile.m_tf2 = fr_sectionEditor.FlangeThickness2;
                 profile.m_tw = fr_sectionEditor.WebThickness;
-                profile.m_r1 = fr_sectionEditor.QuinaryValue;
-                profile.m_r2 = fr_sectionEditor.SumValue;
+                profile.m_r1 = fr_sectionEditor.Radius1;
+                profile.m_r2 = fr_sectionEditor.Radius2;
                 profile.m_slope1 = fr_sectionEditor.offsetY;
                 profile.m_process = fr_sectionEditor.unit;
                 profile.m_concrete = (IProfileConcrete)fr_sectionEditor.ConcreteProfile.Duplicate();

@@ -293,8 +293,8 @@ namespace ConcreteDesign
             coverForm.FlangeThickness1 = iprof.m_tf1;
             coverForm.FlangeThickness2 = iprof.m_tf2;
             coverForm.WebThickness = iprof.m_tw;
-            coverForm.QuinaryValue = iprof.m_r1;
-            coverForm.SumValue = iprof.m_r2;
+            coverForm.Radius1 = iprof.m_r1;
+            coverForm.Radius2 = iprof.m_r2;
             coverForm.offsetY = iprof.m_slope1;
             coverForm.unit = iprof.m_process;
             // A missing m_concrete or m_timber is copied as null. Like the sketch code, this

@@ -443,8 +443,8 @@ namespace ConcreteDesign
             form.FlangeThickness1 = profile.m_tf1;
             form.FlangeThickness2 = profile.m_tf2;
             form.WebThickness = profile.m_tw;
-            form.QuinaryValue = profile.m_r1;
-            form.SumValue = profile.m_r2;
+            form.Radius1 = profile.m_r1;
+            form.Radius2 = profile.m_r2;
             form.offsetY = profile.m_slope1;
             form.unit = profile.m_process;
             form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
@@ -481,8 +481,8 @@ namespace ConcreteDesign
                 profile.m_tf1 = form.FlangeThickness1;
                 profile.m_tf2 = form.FlangeThickness2;
                 profile.m_tw = form.WebThickness;
-                profile.m_r1 = form.QuinaryValue;
-                profile.m_r2 = form.SumValue;
+                profile.m_r1 = form.Radius1;
+                profile.m_r2 = form.Radius2;
                 profile.m_slope1 = form.offsetY;
                 profile.m_process = form.unit;
 
@@ -578,8 +578,8 @@ namespace ConcreteDesign
             form.FlangeThickness1 = profile.m_tf1;
             form.FlangeThickness2 = profile.m_tf2;
             form.WebThickness = profile.m_tw;
-            form.QuinaryValue = profile.m_r1;
-            form.SumValue = profile.m_r2;
+            form.Radius1 = profile.m_r1;
+            form.Radius2 = profile.m_r2;
             form.offsetY = profile.m_slope1;
             form.unit = profile.m_process;
 
@@ -606,8 +606,8 @@ namespace ConcreteDesign
                 profile.m_tf1 = form.FlangeThickness1;
                 profile.m_tf2 = form.FlangeThickness2;
                 profile.m_tw = form.WebThickness;
-                profile.m_r1 = form.QuinaryValue;
-                profile.m_r2 = form.SumValue;
+                profile.m_r1 = form.Radius1;
+                profile.m_r2 = form.Radius2;
                 profile.m_slope1 = form.offsetY;
                 profile.m_process = form.unit;
 

@@ -39,8 +39,8 @@ namespace ConcreteDesign
                 pef.FlangeThickness1 = 15;
                 pef.FlangeThickness2 = 15;
                 pef.WebThickness = 10;
-                pef.QuinaryValue = 0;
-                pef.SumValue = 20;
+                pef.Radius1 = 0;
+                pef.Radius2 = 20;
             }
             else if (pef.ActiveTab == MaterialType.SectionTab)
             {
@@ -88,8 +88,8 @@ namespace ConcreteDesign
                 sprof.m_tf1 = pef.FlangeThickness1;
                 sprof.m_tf2 = pef.FlangeThickness2;
                 sprof.m_tw = pef.WebThickness;
-                sprof.m_r1 = pef.QuinaryValue;
-                sprof.m_r2 = pef.SumValue;
+                sprof.m_r1 = pef.Radius1;
+                sprof.m_r2 = pef.Radius2;
                 sprof.m_slope1 = pef.offsetY;
                 sprof.m_process = pef.unit;
 
@@ -158,8 +158,8 @@ namespace ConcreteDesign
                     pef.FlangeThickness1 = kpro.m_tf1;
                     pef.FlangeThickness2 = kpro.m_tf2;
                     pef.WebThickness = kpro.m_tw;
-                    pef.QuinaryValue = kpro.m_r1;
-                    pef.SumValue = kpro.m_r2;
+                    pef.Radius1 = kpro.m_r1;
+                    pef.Radius2 = kpro.m_r2;
                     pef.offsetY = kpro.m_slope1;
                     pef.unit = kpro.m_process;
 
@@ -194,8 +194,8 @@ namespace ConcreteDesign
                         kpro.m_tf1 = pef.FlangeThickness1;
                         kpro.m_tf2 = pef.FlangeThickness2;
                         kpro.m_tw = pef.WebThickness;
-                        kpro.m_r1 = pef.QuinaryValue;
-                        kpro.m_r2 = pef.SumValue;
+                        kpro.m_r1 = pef.Radius1;
+                        kpro.m_r2 = pef.Radius2;
                         kpro.m_slope1 = pef.offsetY;
 
                         kpro.m_process = pef.unit;

@@ -362,8 +362,8 @@ namespace ConcreteDesign
 			coverForm.FlangeThickness1 = profile.m_tf1;
 			coverForm.FlangeThickness2 = profile.m_tf2;
 			coverForm.WebThickness = profile.m_tw;
-			coverForm.QuinaryValue = profile.m_r1;
-			coverForm.SumValue = profile.m_r2;
+			coverForm.Radius1 = profile.m_r1;
+			coverForm.Radius2 = profile.m_r2;
 			coverForm.offsetY = profile.m_slope1;
 			coverForm.unit = profile.m_process;
 			// The concrete and timber data are deep-copied, so edits in the section form do not

@@ -360,10 +360,10 @@ namespace ConcreteDesign
                     this.inputDialog.Value = this.WebThickness;
                     break;
                 case DragHandle.SecondCover:
-                    this.inputDialog.Value = this.QuinaryValue;
+                    this.inputDialog.Value = this.Radius1;
                     break;
                 case DragHandle.FirstCover:
-                    this.inputDialog.Value = this.SumValue;
+                    this.inputDialog.Value = this.Radius2;
                     break;
                 default:
                     break;
@@ -397,19 +397,19 @@ namespace ConcreteDesign
                             this.WebThickness = this.inputDialog.Value;
                             break;
                         case DragHandle.SecondCover:
-                            this.QuinaryValue = this.inputDialog.Value;
+                            this.Radius1 = this.inputDialog.Value;
 
                             if (this.plotType == SectionShape.Rectangular
                                 || this.plotType == SectionShape.Circular)
                             {
                                 // For these shapes the sum is derived, not entered. For example,
                                 // Quinary 25 and Tertiary 12 give 37.
-                                this.SumValue = this.QuinaryValue + this.FlangeThickness1;
+                                this.Radius2 = this.Radius1 + this.FlangeThickness1;
                             }
 
                             break;
                         case DragHandle.FirstCover:
-                            this.SumValue = this.inputDialog.Value;
+                            this.Radius2 = this.inputDialog.Value;
                             break;
                     }
 

@@ -150,18 +150,18 @@ namespace ConcreteDesign
                     // 0, and Eccentric starts it at -Width1 / 2.
                     DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top                  
                     DrawDimension(-WebThickness / 2f, ProfileHeight / 4f, WebThickness / 2f, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
-                    if (Math.Abs(SumValue) > 0)
+                    if (Math.Abs(Radius2) > 0)
                     {
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), SumValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius2);
                         // The same factor is applied in x and y, so the label sits on a diagonal
-                        // from the edge corner. Example: SumValue 40 moves it 28.28 units along
+                        // from the edge corner. Example: Radius2 40 moves it 28.28 units along
                         // each axis, while the arrow below moves 40 * 0.2929 = 11.72.
                         labelPoint.X = (float)(originX +
-                                    (-WebThickness / 2f - SumValue * 0.707) * scale -
+                                    (-WebThickness / 2f - Radius2 * 0.707) * scale -
                                     2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + Radius2 * 0.707) *
                                     scale - MarkerWidth);
                         // Lifts the label by one text line above the computed point.
                         labelPoint.Y = labelPoint.Y - font.Height;
@@ -201,17 +201,17 @@ namespace ConcreteDesign
                         // Standard e1 uses 135. The other e1 arrows use 45, and the off-diagonal
                         // e2 arrows use 305.
                         DrawArrowOutline(originX +
-                                                            (-WebThickness / 2f - SumValue * 0.2929) * scale,
+                                                            (-WebThickness / 2f - Radius2 * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) * scale,
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + Radius2 * 0.2929) * scale,
                                                             135, arrowPen);
                     }
-                    if (Math.Abs(QuinaryValue) > 0)
+                    if (Math.Abs(Radius1) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius1);
                         labelPoint.X = (float)(originX +
-                                    (Width1 / 2f - QuinaryValue * 0.707) * scale +
+                                    (Width1 / 2f - Radius1 * 0.707) * scale +
                                     2 * MarkerWidth);
                         // Raises the label by Width1 / 4 scaled by offsetY as a
                         // percentage. Example: Width1 400 and offsetY 50 give 400 / 4 * 50
@@ -245,10 +245,10 @@ namespace ConcreteDesign
                         }
                       
                         DrawArrowOutline(originX +
-                                                            (Width1 / 2f - QuinaryValue * 0.2929) * scale,
+                                                            (Width1 / 2f - Radius1 * 0.2929) * scale,
                                                             originY -
                                                             (ProfileHeight / 2f - FlangeThickness2 +
-                                                                (Width1 / 4d * offsetY / 100d + QuinaryValue * 0.2929)) * scale,
+                                                                (Width1 / 4d * offsetY / 100d + Radius1 * 0.2929)) * scale,
                                                             305, arrowPen);
 
                     }
@@ -257,15 +257,15 @@ namespace ConcreteDesign
                 {
                     DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
                     DrawDimension(0, ProfileHeight / 4f, WebThickness, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
-                    if (Math.Abs(SumValue) > 0)
+                    if (Math.Abs(Radius2) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), SumValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius2);
                         labelPoint.X = (float)(originX +
-                                    (WebThickness + SumValue * 0.707) * scale -
+                                    (WebThickness + Radius2 * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + Radius2 * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -293,17 +293,17 @@ namespace ConcreteDesign
                         }
                       
                         DrawArrowOutline(originX +
-                                                            (WebThickness + SumValue * 0.2929) * scale,
+                                                            (WebThickness + Radius2 * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + Radius2 * 0.2929) *
                                                             scale, 45, arrowPen);
                     }
-                    if (Math.Abs(QuinaryValue) > 0)
+                    if (Math.Abs(Radius1) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius1);
                         labelPoint.X = (float)(originX +
-                                    (Width1 - QuinaryValue * 0.707) * scale +
+                                    (Width1 - Radius1 * 0.707) * scale +
                                     1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
                                     (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * offsetY / 100d) *
@@ -334,10 +334,10 @@ namespace ConcreteDesign
                         }
                        
                         DrawArrowOutline(originX +
-                                                            (Width1 - QuinaryValue * 0.2929) * scale,
+                                                            (Width1 - Radius1 * 0.2929) * scale,
                                                             originY -
                                                             (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * offsetY / 100d +
-                                                                QuinaryValue * 0.2929) * scale,
+                                                                Radius1 * 0.2929) * scale,
                                                             305, arrowPen);
                     }
                 }
@@ -345,15 +345,15 @@ namespace ConcreteDesign
                 {
                     DrawDimension(Width2 / 4f, -ProfileHeight / 2f, Width2 / 4f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
                     DrawDimension(-Width1 / 2f, ProfileHeight / 4f, -Width1 / 2f + WebThickness, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
-                    if (Math.Abs(QuinaryValue) > 0)
+                    if (Math.Abs(Radius1) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius1);
                         labelPoint.X = (float)(originX +
-                                    (-Width1 / 2f + WebThickness + QuinaryValue * 0.707) * scale -
+                                    (-Width1 / 2f + WebThickness + Radius1 * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + FlangeThickness2 + QuinaryValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + Radius1 * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -381,9 +381,9 @@ namespace ConcreteDesign
                         }
                       
                         DrawArrowOutline(originX +
-                                                            (-Width1 / 2f + WebThickness + QuinaryValue * 0.2929) * scale,
+                                                            (-Width1 / 2f + WebThickness + Radius1 * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + FlangeThickness2 + QuinaryValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + Radius1 * 0.2929) *
                                                             scale, 45, arrowPen);
 
                     }
@@ -405,15 +405,15 @@ namespace ConcreteDesign
                     DrawDimension(0, 3 * ProfileHeight / 4f, WebThickness, 3 * ProfileHeight / 4f,
                                                         DragHandle.Horizontal);//bottom
 
-                    if (Math.Abs(SumValue) > 0)
+                    if (Math.Abs(Radius2) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), SumValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius2);
                         labelPoint.X = (float)(originX +
-                                    (WebThickness + SumValue * 0.707) * scale -
+                                    (WebThickness + Radius2 * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (FlangeThickness2 + SumValue * 0.707) * scale - MarkerWidth);
+                                    (FlangeThickness2 + Radius2 * 0.707) * scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
                         SizeF size = graphics.MeasureString(text, font);
@@ -440,14 +440,14 @@ namespace ConcreteDesign
                         }
                         
                         DrawArrowOutline(originX +
-                                                            (WebThickness + SumValue * 0.2929) * scale,
+                                                            (WebThickness + Radius2 * 0.2929) * scale,
                                                             originY -
-                                                            (FlangeThickness2 + SumValue * 0.2929) * scale, 45, arrowPen);
+                                                            (FlangeThickness2 + Radius2 * 0.2929) * scale, 45, arrowPen);
                     }
-                    if (Math.Abs(QuinaryValue) > 0)
+                    if (Math.Abs(Radius1) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius1);
                         // Unlike e1, the e2 label here has a fixed pixel offset from the corner,
                         // not a diagonal one.
                         labelPoint.X = (float)(originX + (WebThickness) * scale + 1 * 2 * MarkerWidth);
@@ -478,9 +478,9 @@ namespace ConcreteDesign
                         }
                         
                         DrawArrowOutline(originX +
-                                                            (WebThickness - QuinaryValue * 0.2929) * scale,
+                                                            (WebThickness - Radius1 * 0.2929) * scale,
                                                             originY -
-                                                            (ProfileHeight - QuinaryValue * 0.2929) * scale,
+                                                            (ProfileHeight - Radius1 * 0.2929) * scale,
                                                             45, arrowPen);
                     }
                 }
@@ -492,15 +492,15 @@ namespace ConcreteDesign
                                                         DragHandle.Vertical);	//top
                     DrawDimension(-WebThickness / 2f, -ProfileHeight / 4f, WebThickness / 2f,
                                                         -ProfileHeight / 4f, DragHandle.Horizontal);//bottom
-                    if (Math.Abs(SumValue) > 0)
+                    if (Math.Abs(Radius2) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), SumValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius2);
                         labelPoint.X = (float)(originX +
-                                    (WebThickness + SumValue * 0.707) * scale -
+                                    (WebThickness + Radius2 * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (FlangeThickness2 + SumValue * 0.707) * scale - MarkerWidth);
+                                    (FlangeThickness2 + Radius2 * 0.707) * scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
                         // This e1 label is drawn black with no hover test. In the Inverted shape,
@@ -508,14 +508,14 @@ namespace ConcreteDesign
                         graphics.DrawString(text, font, Brushes.Black, labelPoint, format);
                       
                         DrawArrowOutline(originX +
-                                                            (WebThickness + SumValue * 0.2929) * scale,
+                                                            (WebThickness + Radius2 * 0.2929) * scale,
                                                             originY -
-                                                            (FlangeThickness2 + SumValue * 0.2929) * scale, 45, arrowPen);
+                                                            (FlangeThickness2 + Radius2 * 0.2929) * scale, 45, arrowPen);
                     }
-                    if (Math.Abs(QuinaryValue) > 0)
+                    if (Math.Abs(Radius1) > 0)
                     {//e2
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), QuinaryValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius1);
                         labelPoint.X = (float)(originX + (WebThickness) * scale + 1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY - (ProfileHeight) * scale + MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
@@ -544,9 +544,9 @@ namespace ConcreteDesign
                         }
                         
                         DrawArrowOutline(originX +
-                                                            (WebThickness - QuinaryValue * 0.2929) * scale,
+                                                            (WebThickness - Radius1 * 0.2929) * scale,
                                                             originY -
-                                                            (ProfileHeight - QuinaryValue * 0.2929) * scale,
+                                                            (ProfileHeight - Radius1 * 0.2929) * scale,
                                                             45, arrowPen);
                     }
                 }
@@ -555,15 +555,15 @@ namespace ConcreteDesign
                     DrawDimension(Width2 / 2f, -ProfileHeight / 2f, Width2 / 2f, -ProfileHeight / 2f + FlangeThickness2, DragHandle.Vertical);//top
                     DrawDimension(0, ProfileHeight / 4f, WebThickness, ProfileHeight / 4f, DragHandle.Horizontal);//bottom
 
-                    if (Math.Abs(SumValue) > 0)
+                    if (Math.Abs(Radius2) > 0)
                     {//e1
                         Pen arrowPen = new Pen(Brushes.Black, 0);
-                        text = string.Format(StringTable.GetFormat(186334), SumValue);
+                        text = string.Format(StringTable.GetFormat(186334), Radius2);
                         labelPoint.X = (float)(originX +
-                                    (WebThickness + SumValue * 0.707) * scale -
+                                    (WebThickness + Radius2 * 0.707) * scale -
                                     MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.707) *
+                                    (-ProfileHeight / 2f + FlangeThickness2 + Radius2 * 0.707) *
                                     scale - MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -591,16 +591,16 @@ namespace ConcreteDesign
                         }
                        
                         DrawArrowOutline(originX +
-                                                            (WebThickness + SumValue * 0.2929) * scale,
+                                                            (WebThickness + Radius2 * 0.2929) * scale,
                                                             originY -
-                                                            (-ProfileHeight / 2f + FlangeThickness2 + SumValue * 0.2929) *
+                                                            (-ProfileHeight / 2f + FlangeThickness2 + Radius2 * 0.2929) *
                                                             scale, 45, arrowPen);
                     }
                     // Here the second cover is shown as a dimension carrying the SecondCover
                     // handle, not as a label and arrow.
-                    DrawDimension(Width2 - WebThickness - SumValue, ProfileHeight / 2f,
-                                                        Width2 - WebThickness - SumValue,
-                                                        ProfileHeight / 2f - QuinaryValue, DragHandle.SecondCover);
+                    DrawDimension(Width2 - WebThickness - Radius2, ProfileHeight / 2f,
+                                                        Width2 - WebThickness - Radius2,
+                                                        ProfileHeight / 2f - Radius1, DragHandle.SecondCover);
                 }
                 // With baseAngle beyond 0.01, every shape but Circular and Annular gets the
                 // rotated copy. At about zero angle it is still drawn for shapes other than

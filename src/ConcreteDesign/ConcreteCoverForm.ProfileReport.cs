@@ -27,8 +27,8 @@ namespace ConcreteDesign
                 FlangeThickness1 = profile.prof.tf;
                 FlangeThickness2 = profile.prof.tf;
                 WebThickness = profile.prof.tw;
-                QuinaryValue = profile.prof.r1;
-                SumValue = profile.prof.r;
+                Radius1 = profile.prof.r1;
+                Radius2 = profile.prof.r;
                 offsetY = profile.prof.slope;
 
                 if (profile.prof.group.code == 1)
@@ -61,7 +61,7 @@ namespace ConcreteDesign
                 Geometry.SectionCalculator.CreateContour(
                     plotType, ProfileHeight, Width1,
                     Width2, FlangeThickness1, FlangeThickness2,
-                    WebThickness, QuinaryValue, SumValue,
+                    WebThickness, Radius1, Radius2,
                     slope, drot, ref profile.Con, ref profile.nCon, ref profile.Part, ref profile.nPart
                 );
 
@@ -111,8 +111,8 @@ namespace ConcreteDesign
                 o.Width = string.Format(ResourceText.GetFormat(173695), Width1);
                 o.FlangeThickness = string.Format(ResourceText.GetFormat(173695), FlangeThickness1);
                 o.WebThickness = string.Format(ResourceText.GetFormat(173695), WebThickness);
-                o.RootRadius = string.Format(ResourceText.GetFormat(173695), QuinaryValue);
-                o.ToeRadius = string.Format(ResourceText.GetFormat(173695), SumValue);
+                o.RootRadius = string.Format(ResourceText.GetFormat(173695), Radius1);
+                o.ToeRadius = string.Format(ResourceText.GetFormat(173695), Radius2);
             }
 
             // This override comes after the contour is built, so it changes only the reported
@@ -153,8 +153,8 @@ namespace ConcreteDesign
                 css[0].Factor4 = FlangeThickness1;
                 css[0].Factor5 = FlangeThickness2;
                 css[0].Factor6 = WebThickness;
-                css[0].Factor7 = QuinaryValue;
-                css[0].Factor8 = SumValue;
+                css[0].Factor7 = Radius1;
+                css[0].Factor8 = Radius2;
                 css[0].Factor9 = offsetY;
                 css[0].Factor10 = 0.0;
 

@@ -28,8 +28,8 @@ namespace ConcreteDesign
         public double FlangeThickness1;
         public double FlangeThickness2;
         public double WebThickness;
-        public double QuinaryValue;
-        public double SumValue;
+        public double Radius1;
+        public double Radius2;
         public double offsetY;
         public BendingAxis unit;
 
@@ -286,8 +286,8 @@ namespace ConcreteDesign
 			FlangeThickness1 = 15;
 			FlangeThickness2 = 15;
 			WebThickness = 10;
-			QuinaryValue = 0;
-			SumValue = 20;
+			Radius1 = 0;
+			Radius2 = 20;
 			offsetY = 0;
 			baseAngle = 0;
 

@@ -60,8 +60,8 @@ namespace ConcreteDesign
             dialog.FlangeThickness1 = profile.m_tf1;
             dialog.FlangeThickness2 = profile.m_tf2;
             dialog.WebThickness = profile.m_tw;
-            dialog.QuinaryValue = profile.m_r1;
-            dialog.SumValue = profile.m_r2;
+            dialog.Radius1 = profile.m_r1;
+            dialog.Radius2 = profile.m_r2;
             dialog.offsetY = profile.m_slope1;
             dialog.unit = profile.m_process;
             dialog.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
@@ -114,8 +114,8 @@ namespace ConcreteDesign
                 profile.m_tf1 = dialog.FlangeThickness1;
                 profile.m_tf2 = dialog.FlangeThickness2;
                 profile.m_tw = dialog.WebThickness;
-                profile.m_r1 = dialog.QuinaryValue;
-                profile.m_r2 = dialog.SumValue;
+                profile.m_r1 = dialog.Radius1;
+                profile.m_r2 = dialog.Radius2;
                 profile.m_slope1 = dialog.offsetY;
                 profile.m_process = dialog.unit;
                 profile.m_concrete = (GalveZo.IProfileConcrete)dialog.ConcreteProfile.DeepCopy();

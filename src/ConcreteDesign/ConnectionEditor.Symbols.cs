@@ -173,8 +173,8 @@ namespace ConcreteDesign
             profile_properties.FlangeThickness1 = profile.m_tf1;
             profile_properties.FlangeThickness2 = profile.m_tf2;
             profile_properties.WebThickness = profile.m_tw; // web;
-            profile_properties.QuinaryValue = profile.m_r1; // radius1;
-            profile_properties.SumValue = profile.m_r2;
+            profile_properties.Radius1 = profile.m_r1; // radius1;
+            profile_properties.Radius2 = profile.m_r2;
             profile_properties.offsetY = profile.m_slope1;
             profile_properties.unit = profile.m_process; // gewicht op basis van lengte of oppervlakte;
             profile_properties.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.Clone();
@@ -205,8 +205,8 @@ namespace ConcreteDesign
             profile_properties.FlangeThickness1 = profile.m_tf1;
             profile_properties.FlangeThickness2 = profile.m_tf2;
             profile_properties.WebThickness = profile.m_tw; // web;
-            profile_properties.QuinaryValue = profile.m_r1; // radius1;
-            profile_properties.SumValue = profile.m_r2;
+            profile_properties.Radius1 = profile.m_r1; // radius1;
+            profile_properties.Radius2 = profile.m_r2;
             profile_properties.offsetY = profile.m_slope1;
             profile_properties.unit = profile.m_process; // gewicht op basis van lengte of oppervlakte;
             profile_properties.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.Clone();
@@ -257,8 +257,8 @@ namespace ConcreteDesign
                 profile.m_tf1 = profile_properties.FlangeThickness1;
                 profile.m_tf2 = profile_properties.FlangeThickness2;
                 profile.m_tw = profile_properties.WebThickness; // web;
-                profile.m_r1 = profile_properties.QuinaryValue; // radius1;
-                profile.m_r2 = profile_properties.SumValue;
+                profile.m_r1 = profile_properties.Radius1; // radius1;
+                profile.m_r2 = profile_properties.Radius2;
                 profile.m_slope1 = profile_properties.offsetY;
                 profile.m_process = profile_properties.unit; // gewicht op basis van lengte of oppervlakte;
                 profile.m_concrete = (GalveZo.IProfileConcrete)profile_properties.ConcreteProfile.Clone();

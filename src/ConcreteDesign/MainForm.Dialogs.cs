@@ -225,8 +225,8 @@ namespace ConcreteDesign
 			this.CurrentProfile.FlangeThickness1 = profile.m_tf1;
 			this.CurrentProfile.FlangeThickness2 = profile.m_tf2;
 			this.CurrentProfile.WebThickness = profile.m_tw;
-			this.CurrentProfile.QuinaryValue = profile.m_r1;
-			this.CurrentProfile.SumValue = profile.m_r2;
+			this.CurrentProfile.Radius1 = profile.m_r1;
+			this.CurrentProfile.Radius2 = profile.m_r2;
 			this.CurrentProfile.offsetY = profile.m_slope1;
 			this.CurrentProfile.unit = profile.m_process;
 			// Concrete and timber data are deep-copied into the dialog, so edits there do not
@@ -257,8 +257,8 @@ namespace ConcreteDesign
 				profile.m_tf1 = this.CurrentProfile.FlangeThickness1;
 				profile.m_tf2 = this.CurrentProfile.FlangeThickness2;
 				profile.m_tw = this.CurrentProfile.WebThickness;
-				profile.m_r1 = this.CurrentProfile.QuinaryValue;
-				profile.m_r2 = this.CurrentProfile.SumValue;
+				profile.m_r1 = this.CurrentProfile.Radius1;
+				profile.m_r2 = this.CurrentProfile.Radius2;
 				profile.m_slope1 = this.CurrentProfile.offsetY;
 				profile.m_process = this.CurrentProfile.unit;
 				profile.m_concrete = (global::GalveZo.IProfileConcrete)this.CurrentProfile.ConcreteProfile.DeepCopy();

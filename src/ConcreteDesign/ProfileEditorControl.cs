@@ -216,8 +216,8 @@ namespace ConcreteDesign {
 			form.FlangeThickness1 = profile.m_tf1;
 			form.FlangeThickness2 = profile.m_tf2;
 			form.WebThickness = profile.m_tw;
-			form.QuinaryValue = profile.m_r1;
-			form.SumValue = profile.m_r2;
+			form.Radius1 = profile.m_r1;
+			form.Radius2 = profile.m_r2;
 			form.offsetY = profile.m_slope1;
 			form.unit = profile.m_process;
 			form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
@@ -552,8 +552,8 @@ namespace ConcreteDesign {
 			form.FlangeThickness1 = profile.m_tf1;
 			form.FlangeThickness2 = profile.m_tf2;
 			form.WebThickness = profile.m_tw;
-			form.QuinaryValue = profile.m_r1;
-			form.SumValue = profile.m_r2;
+			form.Radius1 = profile.m_r1;
+			form.Radius2 = profile.m_r2;
 			form.offsetY = profile.m_slope1;
 			form.unit = profile.m_process;
 			form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
@@ -590,8 +590,8 @@ namespace ConcreteDesign {
 				prof.m_tf1 = d.FlangeThickness1; 
 				prof.m_tf2 = d.FlangeThickness2; 
 				prof.m_tw = d.WebThickness;   
-				prof.m_r1 = d.QuinaryValue;   
-				prof.m_r2 = d.SumValue;   
+				prof.m_r1 = d.Radius1;   
+				prof.m_r2 = d.Radius2;   
 				prof.m_slope1 = d.offsetY; 
 				prof.m_process = d.unit;
 				prof.m_concrete = (GalveZo.IProfileConcrete)d.ConcreteProfile.DeepCopy();

@@ -291,8 +291,8 @@ namespace GalveZo
             _prof.FlangeThickness1 = m_prof.m_tf1;
             _prof.FlangeThickness2 = m_prof.m_tf2;
             _prof.WebThickness = m_prof.m_tw;
-            _prof.QuinaryValue = m_prof.m_r1;
-            _prof.SumValue = m_prof.m_r2;
+            _prof.Radius1 = m_prof.m_r1;
+            _prof.Radius2 = m_prof.m_r2;
             _prof.offsetY = m_prof.m_slope1;
 
             _prof.unit = m_prof.m_process;
