@@ -387,7 +387,7 @@ namespace ConcreteDesign
                             this.ProfileHeight = this.inputDialog.Value;
                             break;
                         case DragHandle.Width:
-                            // The target is kept equal to the edited value.
+                            // Width2 is kept equal to the edited Width1.
                             this.Width1 = this.Width2 = this.inputDialog.Value;
                             break;
                         case DragHandle.Vertical:
@@ -402,8 +402,8 @@ namespace ConcreteDesign
                             if (this.plotType == SectionShape.Rectangular
                                 || this.plotType == SectionShape.Circular)
                             {
-                                // For these shapes the sum is derived, not entered. For example,
-                                // Quinary 25 and Tertiary 12 give 37.
+                                // For these shapes Radius2 is a sum, derived, not entered. For example,
+                                // Radius1 25 and FlangeThickness1 12 give 37.
                                 this.Radius2 = this.Radius1 + this.FlangeThickness1;
                             }
 

@@ -278,8 +278,8 @@ namespace ConcreteDesign
             // profile list.
             profile = new CProf(localizer.Profiles);
 
-            // Starting section values. Each target begins equal to its value (200 and 200, 15 and
-            // 15), so nothing differs from its target when the dialog first opens.
+            // Starting section values. Width2 and FlangeThickness2 begin equal to Width1 and FlangeThickness1 (200 and 200, 15 and
+            // 15), so the two widths and the two flange thicknesses agree when the dialog first opens.
             ProfileHeight = 300;
 			Width1 = 200;
 			Width2 = 200;
