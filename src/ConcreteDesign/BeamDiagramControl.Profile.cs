@@ -43,7 +43,7 @@ namespace ConcreteDesign {
             fr_sectionEditor.WebThickness = profile.m_tw;
             fr_sectionEditor.Radius1 = profile.m_r1;
             fr_sectionEditor.Radius2 = profile.m_r2;
-            fr_sectionEditor.offsetY = profile.m_slope1;
+            fr_sectionEditor.Slope = profile.m_slope1;
             fr_sectionEditor.unit = profile.m_process;
             // The dialog receives Duplicate() results, not the profile's own m_concrete and
             // m_timber references.
@@ -74,7 +74,7 @@ namespace ConcreteDesign {
                 profile.m_tw = fr_sectionEditor.WebThickness;
                 profile.m_r1 = fr_sectionEditor.Radius1;
                 profile.m_r2 = fr_sectionEditor.Radius2;
-                profile.m_slope1 = fr_sectionEditor.offsetY;
+                profile.m_slope1 = fr_sectionEditor.Slope;
                 profile.m_process = fr_sectionEditor.unit;
                 profile.m_concrete = (IProfileConcrete)fr_sectionEditor.ConcreteProfile.Duplicate();
                 profile.m_timber = (IProfileTimber)fr_sectionEditor.TimberProfile.Duplicate();

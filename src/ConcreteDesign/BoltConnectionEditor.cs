@@ -445,7 +445,7 @@ namespace ConcreteDesign
             form.WebThickness = profile.m_tw;
             form.Radius1 = profile.m_r1;
             form.Radius2 = profile.m_r2;
-            form.offsetY = profile.m_slope1;
+            form.Slope = profile.m_slope1;
             form.unit = profile.m_process;
             form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
             form.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
@@ -483,7 +483,7 @@ namespace ConcreteDesign
                 profile.m_tw = form.WebThickness;
                 profile.m_r1 = form.Radius1;
                 profile.m_r2 = form.Radius2;
-                profile.m_slope1 = form.offsetY;
+                profile.m_slope1 = form.Slope;
                 profile.m_process = form.unit;
 
                 profile.m_concrete = (GalveZo.IProfileConcrete)form.ConcreteProfile.DeepCopy();
@@ -580,7 +580,7 @@ namespace ConcreteDesign
             form.WebThickness = profile.m_tw;
             form.Radius1 = profile.m_r1;
             form.Radius2 = profile.m_r2;
-            form.offsetY = profile.m_slope1;
+            form.Slope = profile.m_slope1;
             form.unit = profile.m_process;
 
             form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
@@ -608,7 +608,7 @@ namespace ConcreteDesign
                 profile.m_tw = form.WebThickness;
                 profile.m_r1 = form.Radius1;
                 profile.m_r2 = form.Radius2;
-                profile.m_slope1 = form.offsetY;
+                profile.m_slope1 = form.Slope;
                 profile.m_process = form.unit;
 
                 profile.m_concrete = (GalveZo.IProfileConcrete)form.ConcreteProfile.DeepCopy();

@@ -90,7 +90,7 @@ namespace ConcreteDesign
                 sprof.m_tw = pef.WebThickness;
                 sprof.m_r1 = pef.Radius1;
                 sprof.m_r2 = pef.Radius2;
-                sprof.m_slope1 = pef.offsetY;
+                sprof.m_slope1 = pef.Slope;
                 sprof.m_process = pef.unit;
 
                 // Clones, so later edits in the shared form do not change the stored profile.
@@ -160,7 +160,7 @@ namespace ConcreteDesign
                     pef.WebThickness = kpro.m_tw;
                     pef.Radius1 = kpro.m_r1;
                     pef.Radius2 = kpro.m_r2;
-                    pef.offsetY = kpro.m_slope1;
+                    pef.Slope = kpro.m_slope1;
                     pef.unit = kpro.m_process;
 
                     pef.ConcreteProfile = (GalveZo.IProfileConcrete)(kpro.m_concrete.Clone());
@@ -196,7 +196,7 @@ namespace ConcreteDesign
                         kpro.m_tw = pef.WebThickness;
                         kpro.m_r1 = pef.Radius1;
                         kpro.m_r2 = pef.Radius2;
-                        kpro.m_slope1 = pef.offsetY;
+                        kpro.m_slope1 = pef.Slope;
 
                         kpro.m_process = pef.unit;
                         // Clones again, so the stored profile and the shared form share no

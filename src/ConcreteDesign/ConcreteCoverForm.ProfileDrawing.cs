@@ -213,11 +213,11 @@ namespace ConcreteDesign
                         labelPoint.X = (float)(originX +
                                     (Width1 / 2f - Radius1 * 0.707) * scale +
                                     2 * MarkerWidth);
-                        // Raises the label by Width1 / 4 scaled by offsetY as a
-                        // percentage. Example: Width1 400 and offsetY 50 give 400 / 4 * 50
+                        // Raises the label by Width1 / 4 scaled by Slope as a
+                        // percentage. Example: Width1 400 and Slope 50 give 400 / 4 * 50
                         // / 100 = 50 units.
                         labelPoint.Y = (float)(originY -
-                                    (ProfileHeight / 2f - FlangeThickness2 + Width1 / 4d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - FlangeThickness2 + Width1 / 4d * Slope / 100d) *
                                     scale + 2 * 2 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -248,7 +248,7 @@ namespace ConcreteDesign
                                                             (Width1 / 2f - Radius1 * 0.2929) * scale,
                                                             originY -
                                                             (ProfileHeight / 2f - FlangeThickness2 +
-                                                                (Width1 / 4d * offsetY / 100d + Radius1 * 0.2929)) * scale,
+                                                                (Width1 / 4d * Slope / 100d + Radius1 * 0.2929)) * scale,
                                                             305, arrowPen);
 
                     }
@@ -306,7 +306,7 @@ namespace ConcreteDesign
                                     (Width1 - Radius1 * 0.707) * scale +
                                     1 * 2 * MarkerWidth);
                         labelPoint.Y = (float)(originY -
-                                    (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * offsetY / 100d) *
+                                    (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * Slope / 100d) *
                                     scale + 4 * MarkerWidth);
                         labelPoint.Y = labelPoint.Y - font.Height;
                         format.Alignment = StringAlignment.Near;
@@ -336,7 +336,7 @@ namespace ConcreteDesign
                         DrawArrowOutline(originX +
                                                             (Width1 - Radius1 * 0.2929) * scale,
                                                             originY -
-                                                            (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * offsetY / 100d +
+                                                            (ProfileHeight / 2f - FlangeThickness2 + Width1 / 2d * Slope / 100d +
                                                                 Radius1 * 0.2929) * scale,
                                                             305, arrowPen);
                     }

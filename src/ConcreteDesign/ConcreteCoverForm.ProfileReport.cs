@@ -29,7 +29,7 @@ namespace ConcreteDesign
                 WebThickness = profile.prof.tw;
                 Radius1 = profile.prof.r1;
                 Radius2 = profile.prof.r;
-                offsetY = profile.prof.slope;
+                Slope = profile.prof.slope;
 
                 if (profile.prof.group.code == 1)
                 {
@@ -45,7 +45,7 @@ namespace ConcreteDesign
             }
             else
             {
-                double slope = offsetY;
+                double slope = Slope;
 
                 double drot = 0.0;
 
@@ -120,22 +120,22 @@ namespace ConcreteDesign
             if (profile.profname.Contains(ResourceText.GetFormat(60647))
                 || profile.profname.Contains(ResourceText.GetFormat(60654)))
             {
-                offsetY = 14.0;
+                Slope = 14.0;
             }
             else if (profile.profname.Contains(ResourceText.GetFormat(60667)))
             {
                 // The chosen value depends on whether the profile height is above 300.
                 if (profile.prof.h > 300.0)
                 {
-                    offsetY = 5.0;
+                    Slope = 5.0;
                 }
                 else
                 {
-                    offsetY = 8.0;
+                    Slope = 8.0;
                 }
             }
 
-            o.Slope = string.Format(ResourceText.GetFormat(173716), offsetY);
+            o.Slope = string.Format(ResourceText.GetFormat(173716), Slope);
 
             if (profile.nCon > 0)
             {
@@ -155,7 +155,7 @@ namespace ConcreteDesign
                 css[0].Factor6 = WebThickness;
                 css[0].Factor7 = Radius1;
                 css[0].Factor8 = Radius2;
-                css[0].Factor9 = offsetY;
+                css[0].Factor9 = Slope;
                 css[0].Factor10 = 0.0;
 
                 if (css[0].Options == ProfileShape.Round

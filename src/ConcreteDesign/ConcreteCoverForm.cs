@@ -30,7 +30,7 @@ namespace ConcreteDesign
         public double WebThickness;
         public double Radius1;
         public double Radius2;
-        public double offsetY;
+        public double Slope;
         public BendingAxis unit;
 
         public double Density;
@@ -288,7 +288,7 @@ namespace ConcreteDesign
 			WebThickness = 10;
 			Radius1 = 0;
 			Radius2 = 20;
-			offsetY = 0;
+			Slope = 0;
 			baseAngle = 0;
 
 			plotType = SectionShape.Standard;

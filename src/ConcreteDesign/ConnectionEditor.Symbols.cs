@@ -175,7 +175,7 @@ namespace ConcreteDesign
             profile_properties.WebThickness = profile.m_tw; // web;
             profile_properties.Radius1 = profile.m_r1; // radius1;
             profile_properties.Radius2 = profile.m_r2;
-            profile_properties.offsetY = profile.m_slope1;
+            profile_properties.Slope = profile.m_slope1;
             profile_properties.unit = profile.m_process; // gewicht op basis van lengte of oppervlakte;
             profile_properties.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.Clone();
             profile_properties.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.Clone();
@@ -207,7 +207,7 @@ namespace ConcreteDesign
             profile_properties.WebThickness = profile.m_tw; // web;
             profile_properties.Radius1 = profile.m_r1; // radius1;
             profile_properties.Radius2 = profile.m_r2;
-            profile_properties.offsetY = profile.m_slope1;
+            profile_properties.Slope = profile.m_slope1;
             profile_properties.unit = profile.m_process; // gewicht op basis van lengte of oppervlakte;
             profile_properties.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.Clone();
             profile_properties.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.Clone();
@@ -259,7 +259,7 @@ namespace ConcreteDesign
                 profile.m_tw = profile_properties.WebThickness; // web;
                 profile.m_r1 = profile_properties.Radius1; // radius1;
                 profile.m_r2 = profile_properties.Radius2;
-                profile.m_slope1 = profile_properties.offsetY;
+                profile.m_slope1 = profile_properties.Slope;
                 profile.m_process = profile_properties.unit; // gewicht op basis van lengte of oppervlakte;
                 profile.m_concrete = (GalveZo.IProfileConcrete)profile_properties.ConcreteProfile.Clone();
                 profile.m_timber = (GalveZo.IProfileTimber)profile_properties.TimberProfile.Clone();

@@ -266,7 +266,7 @@ namespace ConcreteDesign
             form.WebThickness = profile.m_tw;
             form.Radius1 = profile.m_r1;
             form.Radius2 = profile.m_r2;
-            form.offsetY = profile.m_slope1;
+            form.Slope = profile.m_slope1;
             form.unit = profile.m_process;
             // These are deep copies, so form edits do not reach the profile's own objects. They
             // are also not copied back below.
@@ -298,7 +298,7 @@ namespace ConcreteDesign
             profile.m_tw = form.WebThickness;
             profile.m_r1 = form.Radius1;
             profile.m_r2 = form.Radius2;
-            profile.m_slope1 = form.offsetY;
+            profile.m_slope1 = form.Slope;
             profile.m_process = form.unit;
         }
         public string GetLabel(LoadType2 loadType)

@@ -218,7 +218,7 @@ namespace ConcreteDesign {
 			form.WebThickness = profile.m_tw;
 			form.Radius1 = profile.m_r1;
 			form.Radius2 = profile.m_r2;
-			form.offsetY = profile.m_slope1;
+			form.Slope = profile.m_slope1;
 			form.unit = profile.m_process;
 			form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
 			form.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
@@ -554,7 +554,7 @@ namespace ConcreteDesign {
 			form.WebThickness = profile.m_tw;
 			form.Radius1 = profile.m_r1;
 			form.Radius2 = profile.m_r2;
-			form.offsetY = profile.m_slope1;
+			form.Slope = profile.m_slope1;
 			form.unit = profile.m_process;
 			form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
 			form.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
@@ -592,7 +592,7 @@ namespace ConcreteDesign {
 				prof.m_tw = d.WebThickness;   
 				prof.m_r1 = d.Radius1;   
 				prof.m_r2 = d.Radius2;   
-				prof.m_slope1 = d.offsetY; 
+				prof.m_slope1 = d.Slope; 
 				prof.m_process = d.unit;
 				prof.m_concrete = (GalveZo.IProfileConcrete)d.ConcreteProfile.DeepCopy();
 				prof.m_timber = (GalveZo.IProfileTimber)d.TimberProfile.DeepCopy();

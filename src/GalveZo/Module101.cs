@@ -293,7 +293,7 @@ namespace GalveZo
             _prof.WebThickness = m_prof.m_tw;
             _prof.Radius1 = m_prof.m_r1;
             _prof.Radius2 = m_prof.m_r2;
-            _prof.offsetY = m_prof.m_slope1;
+            _prof.Slope = m_prof.m_slope1;
 
             _prof.unit = m_prof.m_process;
 

@@ -323,7 +323,7 @@ namespace ConcreteDesign.Tests
 				editor.displayText = "I 330";
 				editor.ProfileHeight = 330; editor.Width1 = editor.Width2 = 160;
 				editor.FlangeThickness1 = editor.FlangeThickness2 = 11.5; editor.WebThickness = 7.5;
-				editor.Radius1 = 0; editor.Radius2 = 18; editor.offsetY = 0; editor.baseAngle = 0;
+				editor.Radius1 = 0; editor.Radius2 = 18; editor.Slope = 0; editor.baseAngle = 0;
 				editor.IsDirty = false;
 				// The editor's drawings: its section drawing, then the steel outline with its report.
 				editor.DrawSection(g, 400, 400, DrawMode.Active, true, true);
