@@ -34,7 +34,7 @@ namespace ConcreteDesign
             form.Radius1 = profile.m_r1;
             form.Radius2 = profile.m_r2;
             form.Slope = profile.m_slope1;
-            form.unit = profile.m_process;
+            form.Axis = profile.m_process;
             // Cloned so that edits in the dialog never touch the profile's own concrete and timber
             // data; on Cancel the profile keeps its original objects.
             form.ConcreteProfile = (IProfileConcrete)profile.m_concrete.Clone();
@@ -73,7 +73,7 @@ namespace ConcreteDesign
                 profile.m_r1 = form.Radius1;
                 profile.m_r2 = form.Radius2;
                 profile.m_slope1 = form.Slope;
-                profile.m_process = form.unit;
+                profile.m_process = form.Axis;
                 // Cloned again because the dialog instance is shared through the main form, so the
                 // profile must not keep references to the form's objects.
                 profile.m_concrete = (IProfileConcrete)form.ConcreteProfile.Clone();

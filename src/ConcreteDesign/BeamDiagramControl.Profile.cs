@@ -44,7 +44,7 @@ namespace ConcreteDesign {
             fr_sectionEditor.Radius1 = profile.m_r1;
             fr_sectionEditor.Radius2 = profile.m_r2;
             fr_sectionEditor.Slope = profile.m_slope1;
-            fr_sectionEditor.unit = profile.m_process;
+            fr_sectionEditor.Axis = profile.m_process;
             // The dialog receives Duplicate() results, not the profile's own m_concrete and
             // m_timber references.
             fr_sectionEditor.ConcreteProfile = (IProfileConcrete)profile.m_concrete.Duplicate();
@@ -75,7 +75,7 @@ namespace ConcreteDesign {
                 profile.m_r1 = fr_sectionEditor.Radius1;
                 profile.m_r2 = fr_sectionEditor.Radius2;
                 profile.m_slope1 = fr_sectionEditor.Slope;
-                profile.m_process = fr_sectionEditor.unit;
+                profile.m_process = fr_sectionEditor.Axis;
                 profile.m_concrete = (IProfileConcrete)fr_sectionEditor.ConcreteProfile.Duplicate();
                 profile.m_timber = (IProfileTimber)fr_sectionEditor.TimberProfile.Duplicate();
                 // Raised only after every field is written, so handlers see the complete edited

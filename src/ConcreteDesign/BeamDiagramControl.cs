@@ -296,7 +296,7 @@ namespace ConcreteDesign
             coverForm.Radius1 = iprof.m_r1;
             coverForm.Radius2 = iprof.m_r2;
             coverForm.Slope = iprof.m_slope1;
-            coverForm.unit = iprof.m_process;
+            coverForm.Axis = iprof.m_process;
             // A missing m_concrete or m_timber is copied as null. Like the sketch code, this
             // tolerates a missing m_concrete.
             coverForm.ConcreteProfile = (GalveZo.IProfileConcrete)iprof.m_concrete?.DeepCopy();

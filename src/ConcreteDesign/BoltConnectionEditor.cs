@@ -446,7 +446,7 @@ namespace ConcreteDesign
             form.Radius1 = profile.m_r1;
             form.Radius2 = profile.m_r2;
             form.Slope = profile.m_slope1;
-            form.unit = profile.m_process;
+            form.Axis = profile.m_process;
             form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
             form.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
         }
@@ -484,7 +484,7 @@ namespace ConcreteDesign
                 profile.m_r1 = form.Radius1;
                 profile.m_r2 = form.Radius2;
                 profile.m_slope1 = form.Slope;
-                profile.m_process = form.unit;
+                profile.m_process = form.Axis;
 
                 profile.m_concrete = (GalveZo.IProfileConcrete)form.ConcreteProfile.DeepCopy();
                 profile.m_timber = (GalveZo.IProfileTimber)form.TimberProfile.DeepCopy();
@@ -581,7 +581,7 @@ namespace ConcreteDesign
             form.Radius1 = profile.m_r1;
             form.Radius2 = profile.m_r2;
             form.Slope = profile.m_slope1;
-            form.unit = profile.m_process;
+            form.Axis = profile.m_process;
 
             form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
             form.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
@@ -609,7 +609,7 @@ namespace ConcreteDesign
                 profile.m_r1 = form.Radius1;
                 profile.m_r2 = form.Radius2;
                 profile.m_slope1 = form.Slope;
-                profile.m_process = form.unit;
+                profile.m_process = form.Axis;
 
                 profile.m_concrete = (GalveZo.IProfileConcrete)form.ConcreteProfile.DeepCopy();
                 profile.m_timber = (GalveZo.IProfileTimber)form.TimberProfile.DeepCopy();

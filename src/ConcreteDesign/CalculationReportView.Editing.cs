@@ -91,7 +91,7 @@ namespace ConcreteDesign
                 sprof.m_r1 = pef.Radius1;
                 sprof.m_r2 = pef.Radius2;
                 sprof.m_slope1 = pef.Slope;
-                sprof.m_process = pef.unit;
+                sprof.m_process = pef.Axis;
 
                 // Clones, so later edits in the shared form do not change the stored profile.
                 sprof.m_concrete = (GalveZo.IProfileConcrete)pef.ConcreteProfile.Clone();
@@ -161,7 +161,7 @@ namespace ConcreteDesign
                     pef.Radius1 = kpro.m_r1;
                     pef.Radius2 = kpro.m_r2;
                     pef.Slope = kpro.m_slope1;
-                    pef.unit = kpro.m_process;
+                    pef.Axis = kpro.m_process;
 
                     pef.ConcreteProfile = (GalveZo.IProfileConcrete)(kpro.m_concrete.Clone());
                     pef.TimberProfile = (GalveZo.IProfileTimber)(kpro.m_timber.Clone());
@@ -198,7 +198,7 @@ namespace ConcreteDesign
                         kpro.m_r2 = pef.Radius2;
                         kpro.m_slope1 = pef.Slope;
 
-                        kpro.m_process = pef.unit;
+                        kpro.m_process = pef.Axis;
                         // Clones again, so the stored profile and the shared form share no
                         // objects.
                         kpro.m_concrete = (GalveZo.IProfileConcrete)pef.ConcreteProfile.Clone();

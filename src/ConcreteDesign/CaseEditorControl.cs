@@ -365,7 +365,7 @@ namespace ConcreteDesign
 			coverForm.Radius1 = profile.m_r1;
 			coverForm.Radius2 = profile.m_r2;
 			coverForm.Slope = profile.m_slope1;
-			coverForm.unit = profile.m_process;
+			coverForm.Axis = profile.m_process;
 			// The concrete and timber data are deep-copied, so edits in the section form do not
 			// change this profile's objects.
 			coverForm.ConcreteProfile = (IProfileConcrete)profile.m_concrete.DeepCopy();

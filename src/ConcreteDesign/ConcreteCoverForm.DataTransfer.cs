@@ -193,7 +193,7 @@ namespace ConcreteDesign
                 else if (ActiveTab == MaterialType.Wood)
                 {
                     SelectedProduct = gradeCombo.Text;
-                    unit = (BendingAxis)finalCombo.SelectedIndex;
+                    Axis = (BendingAxis)finalCombo.SelectedIndex;
                 }
                 else if (ActiveTab == MaterialType.Glulam)
                 {
@@ -226,7 +226,7 @@ namespace ConcreteDesign
                             SelectedProduct = gradeCombo.Properties.Items[0].ToString();
                         }
                         gradeCombo.Text = SelectedProduct;
-                        finalCombo.SelectedIndex = (int)unit;
+                        finalCombo.SelectedIndex = (int)Axis;
                     }
                     else if (ActiveTab == MaterialType.Concrete || ActiveTab == MaterialType.Glulam)
                     {

@@ -33,11 +33,11 @@ namespace ConcreteDesign
 
                 if (profile.prof.group.code == 1)
                 {
-                    unit = BendingAxis.XAxis;
+                    Axis = BendingAxis.XAxis;
                 }
                 else
                 {
-                    unit = BendingAxis.YAxis;
+                    Axis = BendingAxis.YAxis;
                 }
 
                 plotType = profile.prof.group.shape;
@@ -306,10 +306,10 @@ namespace ConcreteDesign
                 ((Control)this.materialCombo).Enabled = false;
 
                 ((Control)this.shapeCombo).Enabled = ((Control)this.finalCombo).Enabled = false;
-                unit = profile.prof.group.code == 1 ? BendingAxis.XAxis : BendingAxis.YAxis;
+                Axis = profile.prof.group.code == 1 ? BendingAxis.XAxis : BendingAxis.YAxis;
                 // The enum value is used as the combo index, so BendingAxis order must match the
                 // finalCombo items.
-                this.finalCombo.SelectedIndex = (int)unit;
+                this.finalCombo.SelectedIndex = (int)Axis;
             }
             else
             {

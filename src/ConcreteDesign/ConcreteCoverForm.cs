@@ -31,7 +31,7 @@ namespace ConcreteDesign
         public double Radius1;
         public double Radius2;
         public double Slope;
-        public BendingAxis unit;
+        public BendingAxis Axis;
 
         public double Density;
         public double ElasticModulus;

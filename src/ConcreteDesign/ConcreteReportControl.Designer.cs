@@ -63,7 +63,7 @@ namespace ConcreteDesign
             dialog.Radius1 = profile.m_r1;
             dialog.Radius2 = profile.m_r2;
             dialog.Slope = profile.m_slope1;
-            dialog.unit = profile.m_process;
+            dialog.Axis = profile.m_process;
             dialog.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
             dialog.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
         }
@@ -117,7 +117,7 @@ namespace ConcreteDesign
                 profile.m_r1 = dialog.Radius1;
                 profile.m_r2 = dialog.Radius2;
                 profile.m_slope1 = dialog.Slope;
-                profile.m_process = dialog.unit;
+                profile.m_process = dialog.Axis;
                 profile.m_concrete = (GalveZo.IProfileConcrete)dialog.ConcreteProfile.DeepCopy();
                 profile.m_timber = (GalveZo.IProfileTimber)dialog.TimberProfile.DeepCopy();
                 AppConstants.MainForm.RecalculateAll();

@@ -176,7 +176,7 @@ namespace ConcreteDesign
             profile_properties.Radius1 = profile.m_r1; // radius1;
             profile_properties.Radius2 = profile.m_r2;
             profile_properties.Slope = profile.m_slope1;
-            profile_properties.unit = profile.m_process; // gewicht op basis van lengte of oppervlakte;
+            profile_properties.Axis = profile.m_process; // gewicht op basis van lengte of oppervlakte;
             profile_properties.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.Clone();
             profile_properties.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.Clone();
         }
@@ -208,7 +208,7 @@ namespace ConcreteDesign
             profile_properties.Radius1 = profile.m_r1; // radius1;
             profile_properties.Radius2 = profile.m_r2;
             profile_properties.Slope = profile.m_slope1;
-            profile_properties.unit = profile.m_process; // gewicht op basis van lengte of oppervlakte;
+            profile_properties.Axis = profile.m_process; // gewicht op basis van lengte of oppervlakte;
             profile_properties.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.Clone();
             profile_properties.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.Clone();
             // Each shape code from 1 to 17 appears exactly once, in this fixed order, and the list
@@ -260,7 +260,7 @@ namespace ConcreteDesign
                 profile.m_r1 = profile_properties.Radius1; // radius1;
                 profile.m_r2 = profile_properties.Radius2;
                 profile.m_slope1 = profile_properties.Slope;
-                profile.m_process = profile_properties.unit; // gewicht op basis van lengte of oppervlakte;
+                profile.m_process = profile_properties.Axis; // gewicht op basis van lengte of oppervlakte;
                 profile.m_concrete = (GalveZo.IProfileConcrete)profile_properties.ConcreteProfile.Clone();
                 profile.m_timber = (GalveZo.IProfileTimber)profile_properties.TimberProfile.Clone();
                 AppConstants.Services.RefreshAll();

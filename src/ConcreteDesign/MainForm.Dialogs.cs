@@ -228,7 +228,7 @@ namespace ConcreteDesign
 			this.CurrentProfile.Radius1 = profile.m_r1;
 			this.CurrentProfile.Radius2 = profile.m_r2;
 			this.CurrentProfile.Slope = profile.m_slope1;
-			this.CurrentProfile.unit = profile.m_process;
+			this.CurrentProfile.Axis = profile.m_process;
 			// Concrete and timber data are deep-copied into the dialog, so edits there do not
 			// reach the profile unless the user confirms with OK.
 			this.CurrentProfile.ConcreteProfile = (global::GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
@@ -260,7 +260,7 @@ namespace ConcreteDesign
 				profile.m_r1 = this.CurrentProfile.Radius1;
 				profile.m_r2 = this.CurrentProfile.Radius2;
 				profile.m_slope1 = this.CurrentProfile.Slope;
-				profile.m_process = this.CurrentProfile.unit;
+				profile.m_process = this.CurrentProfile.Axis;
 				profile.m_concrete = (global::GalveZo.IProfileConcrete)this.CurrentProfile.ConcreteProfile.DeepCopy();
 				profile.m_timber = (global::GalveZo.IProfileTimber)this.CurrentProfile.TimberProfile.DeepCopy();
 				this.SetPanelActive(false);

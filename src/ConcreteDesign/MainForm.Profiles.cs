@@ -267,7 +267,7 @@ namespace ConcreteDesign
             form.Radius1 = profile.m_r1;
             form.Radius2 = profile.m_r2;
             form.Slope = profile.m_slope1;
-            form.unit = profile.m_process;
+            form.Axis = profile.m_process;
             // These are deep copies, so form edits do not reach the profile's own objects. They
             // are also not copied back below.
             form.ConcreteProfile = (IProfileConcrete)profile.m_concrete.DeepCopy();
@@ -299,7 +299,7 @@ namespace ConcreteDesign
             profile.m_r1 = form.Radius1;
             profile.m_r2 = form.Radius2;
             profile.m_slope1 = form.Slope;
-            profile.m_process = form.unit;
+            profile.m_process = form.Axis;
         }
         public string GetLabel(LoadType2 loadType)
         {

@@ -219,7 +219,7 @@ namespace ConcreteDesign {
 			form.Radius1 = profile.m_r1;
 			form.Radius2 = profile.m_r2;
 			form.Slope = profile.m_slope1;
-			form.unit = profile.m_process;
+			form.Axis = profile.m_process;
 			form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
 			form.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
 			// Filling the form is not treated as a user edit, so IsDirty is reset before the
@@ -555,7 +555,7 @@ namespace ConcreteDesign {
 			form.Radius1 = profile.m_r1;
 			form.Radius2 = profile.m_r2;
 			form.Slope = profile.m_slope1;
-			form.unit = profile.m_process;
+			form.Axis = profile.m_process;
 			form.ConcreteProfile = (GalveZo.IProfileConcrete)profile.m_concrete.DeepCopy();
 			form.TimberProfile = (GalveZo.IProfileTimber)profile.m_timber.DeepCopy();
 		}
@@ -593,7 +593,7 @@ namespace ConcreteDesign {
 				prof.m_r1 = d.Radius1;   
 				prof.m_r2 = d.Radius2;   
 				prof.m_slope1 = d.Slope; 
-				prof.m_process = d.unit;
+				prof.m_process = d.Axis;
 				prof.m_concrete = (GalveZo.IProfileConcrete)d.ConcreteProfile.DeepCopy();
 				prof.m_timber = (GalveZo.IProfileTimber)d.TimberProfile.DeepCopy();
 				profileEdit.Text = d.ProfilePathEdit.Text; ;

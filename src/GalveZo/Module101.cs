@@ -295,7 +295,7 @@ namespace GalveZo
             _prof.Radius2 = m_prof.m_r2;
             _prof.Slope = m_prof.m_slope1;
 
-            _prof.unit = m_prof.m_process;
+            _prof.Axis = m_prof.m_process;
 
             // Copies are handed over so edits in the form do not change m_prof's own concrete and
             // timber data.

@@ -75,7 +75,7 @@ namespace ConcreteDesign
 
 namespace ConcreteDesign
 {
-	/// <summary>Axis a profile bends about (IProfile.m_process, ConcreteCoverForm.unit).</summary>
+	/// <summary>Axis a profile bends about (IProfile.m_process, ConcreteCoverForm.Axis).</summary>
 	public enum BendingAxis { XAxis = 0, YAxis = 1, Y = XAxis, Z = YAxis }
 
 	/// <summary>
