@@ -18,7 +18,7 @@ namespace ConcreteDesign
             form.ScaledLoad = profile.G;
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
-            form.BendingMoment = profile.m_I;
+            form.Inertia = profile.m_I;
             form.TopFiberRatio = profile.m_Wy_el1;
             form.BottomFiberRatio = profile.m_Wy_el2;
             form.baseAngle = profile.m_angle;
@@ -55,7 +55,7 @@ namespace ConcreteDesign
                 // becomes 14; density, load and the dimensions are copied unrounded.
                 profile.A = System.Math.Round(form.SectionArea, 0);
                 profile.E = System.Math.Round(form.ElasticModulus, 0);
-                profile.m_I = System.Math.Round(form.BendingMoment, 0);
+                profile.m_I = System.Math.Round(form.Inertia, 0);
                 profile.m_Wy_el1 = System.Math.Round(form.TopFiberRatio, 0);
                 profile.m_Wy_el2 = System.Math.Round(form.BottomFiberRatio, 0);
                 profile.m_G = form.ScaledLoad;

@@ -28,7 +28,7 @@ namespace ConcreteDesign {
             fr_sectionEditor.ScaledLoad = profile.G;
             fr_sectionEditor.Density = profile.m_gew;
             fr_sectionEditor.ElasticModulus = profile.E;
-            fr_sectionEditor.BendingMoment = profile.m_I;
+            fr_sectionEditor.Inertia = profile.m_I;
             fr_sectionEditor.TopFiberRatio = profile.m_Wy_el1;
             fr_sectionEditor.BottomFiberRatio = profile.m_Wy_el2;
             fr_sectionEditor.baseAngle = profile.m_angle;
@@ -57,7 +57,7 @@ namespace ConcreteDesign {
                 // unrounded.
                 profile.A = Math.Round(fr_sectionEditor.SectionArea);
                 profile.E = Math.Round(fr_sectionEditor.ElasticModulus);
-                profile.m_I = Math.Round(fr_sectionEditor.BendingMoment);
+                profile.m_I = Math.Round(fr_sectionEditor.Inertia);
                 profile.m_Wy_el1 = Math.Round(fr_sectionEditor.TopFiberRatio);
                 profile.m_Wy_el2 = Math.Round(fr_sectionEditor.BottomFiberRatio);
                 profile.m_G = fr_sectionEditor.ScaledLoad;

@@ -267,7 +267,7 @@ namespace ConcreteDesign
             ConcreteCoverForm coverForm = AppConstants.MainForm.CurrentProfile;
             coverForm.ElasticModulus = iprof.m_E;
             coverForm.SectionArea = iprof.A;
-            coverForm.BendingMoment = iprof.m_I;
+            coverForm.Inertia = iprof.m_I;
             coverForm.TopFiberRatio = iprof.m_Wy_el1;
             coverForm.BottomFiberRatio = iprof.m_Wy_el2;
             coverForm.Density = iprof.m_gew;

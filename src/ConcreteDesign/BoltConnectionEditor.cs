@@ -427,7 +427,7 @@ namespace ConcreteDesign
             IProfile profile = Module.m_prof;
             form.ElasticModulus = profile.m_E;
             form.SectionArea = profile.A;
-            form.BendingMoment = profile.m_I;
+            form.Inertia = profile.m_I;
             form.TopFiberRatio = profile.m_Wy_el1;
             form.BottomFiberRatio = profile.m_Wy_el2;
             form.Density = profile.m_gew;
@@ -466,7 +466,7 @@ namespace ConcreteDesign
                 profile.Description = form.ProfilePathEdit.Text;
                 profile.A = Math.Round(form.SectionArea, 0);
                 profile.E = Math.Round(form.ElasticModulus, 0);
-                profile.m_I = Math.Round(form.BendingMoment, 0);
+                profile.m_I = Math.Round(form.Inertia, 0);
                 profile.m_Wy_el1 = Math.Round(form.TopFiberRatio, 0);
                 profile.m_Wy_el2 = Math.Round(form.BottomFiberRatio, 0);
                 profile.m_G = form.ScaledLoad;
@@ -565,7 +565,7 @@ namespace ConcreteDesign
             form.ScaledLoad = profile.G;
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
-            form.BendingMoment = profile.m_I;
+            form.Inertia = profile.m_I;
             form.TopFiberRatio = profile.m_Wy_el1;
             form.BottomFiberRatio = profile.m_Wy_el2;
             form.baseAngle = profile.m_angle;
@@ -591,7 +591,7 @@ namespace ConcreteDesign
                 profile.Description = form.ProfilePathEdit.Text;
                 profile.A = Math.Round(form.SectionArea, 0);
                 profile.E = Math.Round(form.ElasticModulus, 0);
-                profile.m_I = Math.Round(form.BendingMoment, 0);
+                profile.m_I = Math.Round(form.Inertia, 0);
                 profile.m_Wy_el1 = Math.Round(form.TopFiberRatio, 0);
                 profile.m_Wy_el2 = Math.Round(form.BottomFiberRatio, 0);
                 profile.m_G = form.ScaledLoad;

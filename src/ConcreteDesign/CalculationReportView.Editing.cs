@@ -73,7 +73,7 @@ namespace ConcreteDesign
                 sprof.m_nr = maxProfNr + 1;
                 sprof.A = Math.Round(pef.SectionArea, 0);
                 sprof.E = Math.Round(pef.ElasticModulus, 0);
-                sprof.m_I = Math.Round(pef.BendingMoment, 0);
+                sprof.m_I = Math.Round(pef.Inertia, 0);
                 sprof.m_Wy_el1 = Math.Round(pef.TopFiberRatio, 0);
                 sprof.m_Wy_el2 = Math.Round(pef.BottomFiberRatio, 0);
                 sprof.m_G = pef.ScaledLoad;
@@ -139,7 +139,7 @@ namespace ConcreteDesign
                     IProfile kpro = Document.Centerprof[si].iprof;
                     pef.ElasticModulus = kpro.m_E;
                     pef.SectionArea = kpro.A;
-                    pef.BendingMoment = kpro.m_I;
+                    pef.Inertia = kpro.m_I;
                     pef.TopFiberRatio = kpro.m_Wy_el1;
                     pef.BottomFiberRatio = kpro.m_Wy_el2;
                     pef.Density = kpro.m_gew;
@@ -179,7 +179,7 @@ namespace ConcreteDesign
                         kpro.Description = pef.ProfilePathEdit.Text;
                         kpro.A = Math.Round(pef.SectionArea, 0);
                         kpro.E = Math.Round(pef.ElasticModulus, 0);
-                        kpro.m_I = Math.Round(pef.BendingMoment, 0);
+                        kpro.m_I = Math.Round(pef.Inertia, 0);
                         kpro.m_Wy_el1 = Math.Round(pef.TopFiberRatio, 0);
                         kpro.m_Wy_el2 = Math.Round(pef.BottomFiberRatio, 0);
                         kpro.m_G = pef.ScaledLoad;

@@ -349,7 +349,7 @@ namespace ConcreteDesign
 			coverForm.ScaledLoad = profile.G;
 			coverForm.Density = profile.m_gew;
 			coverForm.ElasticModulus = profile.E;
-			coverForm.BendingMoment = profile.m_I;
+			coverForm.Inertia = profile.m_I;
 			coverForm.TopFiberRatio = profile.m_Wy_el1;
 			coverForm.BottomFiberRatio = profile.m_Wy_el2;
 			coverForm.baseAngle = profile.m_angle;

@@ -311,7 +311,7 @@ namespace ConcreteDesign
 			// b * b ^ 3 * ( 1 / 3 - 0.21 * ( b / h ) * ( 1 - b ^ 4 / ( 12 * h ^ 4 ) ) )
 			InertiaMoment = Iy;
 
-			BendingMoment = TopLoads.BaseInertia;
+			Inertia = TopLoads.BaseInertia;
 
 			AxialForce = TopLoads.BaseOffset;
 

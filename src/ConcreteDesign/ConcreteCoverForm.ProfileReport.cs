@@ -220,7 +220,7 @@ namespace ConcreteDesign
                 }
 
                 SectionArea = results.Area;
-                BendingMoment = results.InertiaX;
+                Inertia = results.InertiaX;
                 AxialForce = results.InertiaY;
 
                 // Each ratio divides by one fibre distance. A zero distance gives infinity or NaN

@@ -40,7 +40,7 @@ namespace ConcreteDesign
         public Double SectionArea;
         public Double ScaledLoad;
         public Double InertiaMoment;
-        public Double BendingMoment;
+        public Double Inertia;
         public Double AxialForce;
         public Double TopFiberRatio;
         public Double BottomFiberRatio;

@@ -44,7 +44,7 @@ namespace ConcreteDesign
             GalveZo.IProfile profile = this.CurrentModule.m_prof;
             dialog.ElasticModulus = profile.m_E;
             dialog.SectionArea = profile.A;
-            dialog.BendingMoment = profile.m_I;
+            dialog.Inertia = profile.m_I;
             dialog.TopFiberRatio = profile.m_Wy_el1;
             dialog.BottomFiberRatio = profile.m_Wy_el2;
             dialog.Density = profile.m_gew;
@@ -99,7 +99,7 @@ namespace ConcreteDesign
                 profile.Description = dialog.displayText;
                 profile.A = System.Math.Round(dialog.SectionArea, 0);
                 profile.E = System.Math.Round(dialog.ElasticModulus, 0);
-                profile.m_I = System.Math.Round(dialog.BendingMoment, 0);
+                profile.m_I = System.Math.Round(dialog.Inertia, 0);
                 profile.m_Wy_el1 = System.Math.Round(dialog.TopFiberRatio, 0);
                 profile.m_Wy_el2 = System.Math.Round(dialog.BottomFiberRatio, 0);
                 profile.m_G = dialog.ScaledLoad;

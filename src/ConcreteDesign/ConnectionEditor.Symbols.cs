@@ -155,7 +155,7 @@ namespace ConcreteDesign
             // shown here.
             profile_properties.ElasticModulus = profile.m_E;
             profile_properties.SectionArea = profile.A;
-            profile_properties.BendingMoment = profile.m_I;
+            profile_properties.Inertia = profile.m_I;
             profile_properties.TopFiberRatio = profile.m_Wy_el1;
             profile_properties.BottomFiberRatio = profile.m_Wy_el2;
             profile_properties.Density = profile.m_gew;
@@ -192,7 +192,7 @@ namespace ConcreteDesign
             profile_properties.ScaledLoad = profile.G;
             profile_properties.Density = profile.m_gew;
             profile_properties.ElasticModulus = profile.E;
-            profile_properties.BendingMoment = profile.m_I;
+            profile_properties.Inertia = profile.m_I;
             profile_properties.TopFiberRatio = profile.m_Wy_el1;
             profile_properties.BottomFiberRatio = profile.m_Wy_el2;
             profile_properties.baseAngle = profile.m_angle;
@@ -242,7 +242,7 @@ namespace ConcreteDesign
                 // Omdat profile eigenschappen zijn afgerond naar 0 decimalen wordt deze waarde hier eerst ook afgerond naar op kan worden gemaakt zodat vergelijkingen gedaan kunnen worden
                 profile.A = Math.Round(profile_properties.SectionArea, 0);
                 profile.E = Math.Round(profile_properties.ElasticModulus, 0);
-                profile.m_I = Math.Round(profile_properties.BendingMoment, 0);
+                profile.m_I = Math.Round(profile_properties.Inertia, 0);
                 profile.m_Wy_el1 = Math.Round(profile_properties.TopFiberRatio, 0);
                 profile.m_Wy_el2 = Math.Round(profile_properties.BottomFiberRatio, 0);
                 profile.m_G = profile_properties.ScaledLoad;

@@ -208,7 +208,7 @@ namespace ConcreteDesign
 			this.CurrentProfile.ProfilePathEdit.Text = profile.Description;
 			this.CurrentProfile.ElasticModulus = profile.m_E;
 			this.CurrentProfile.SectionArea = profile.A;
-			this.CurrentProfile.BendingMoment = profile.m_I;
+			this.CurrentProfile.Inertia = profile.m_I;
 			this.CurrentProfile.TopFiberRatio = profile.m_Wy_el1;
 			this.CurrentProfile.BottomFiberRatio = profile.m_Wy_el2;
 			this.CurrentProfile.Density = profile.m_gew;
@@ -242,7 +242,7 @@ namespace ConcreteDesign
 				// Density are stored unrounded.
 				profile.A = Math.Round(this.CurrentProfile.SectionArea, 0);
 				profile.E = Math.Round(this.CurrentProfile.ElasticModulus, 0);
-				profile.m_I = Math.Round(this.CurrentProfile.BendingMoment, 0);
+				profile.m_I = Math.Round(this.CurrentProfile.Inertia, 0);
 				profile.m_Wy_el1 = Math.Round(this.CurrentProfile.TopFiberRatio, 0);
 				profile.m_Wy_el2 = Math.Round(this.CurrentProfile.BottomFiberRatio, 0);
 				profile.m_G = this.CurrentProfile.ScaledLoad;

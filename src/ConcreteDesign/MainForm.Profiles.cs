@@ -251,7 +251,7 @@ namespace ConcreteDesign
             form.ScaledLoad = profile.G;
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
-            form.BendingMoment = profile.m_I;
+            form.Inertia = profile.m_I;
             form.TopFiberRatio = profile.m_Wy_el1;
             form.BottomFiberRatio = profile.m_Wy_el2;
             form.baseAngle = profile.m_angle;
@@ -283,7 +283,7 @@ namespace ConcreteDesign
             profile.G = form.ScaledLoad;
             profile.m_gew = form.Density;
             profile.E = form.ElasticModulus;
-            profile.m_I = form.BendingMoment;
+            profile.m_I = form.Inertia;
             profile.m_Wy_el1 = form.TopFiberRatio;
             profile.m_Wy_el2 = form.BottomFiberRatio;
             profile.m_angle = form.baseAngle;

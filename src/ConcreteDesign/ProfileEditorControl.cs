@@ -203,7 +203,7 @@ namespace ConcreteDesign {
 			form.ScaledLoad = profile.G;
 			form.Density = profile.m_gew;
 			form.ElasticModulus = profile.E;
-			form.BendingMoment = profile.m_I;
+			form.Inertia = profile.m_I;
 			form.TopFiberRatio = profile.m_Wy_el1;
 			form.BottomFiberRatio = profile.m_Wy_el2;
 			form.baseAngle = profile.m_angle;
@@ -534,7 +534,7 @@ namespace ConcreteDesign {
 			GalveZo.IProfile profile = CurrentModule.m_prof;
 			form.ElasticModulus = profile.m_E;
 			form.SectionArea = profile.A;
-			form.BendingMoment = profile.m_I;
+			form.Inertia = profile.m_I;
 			form.TopFiberRatio = profile.m_Wy_el1;
 			form.BottomFiberRatio = profile.m_Wy_el2;
 			form.Density = profile.m_gew;
@@ -575,7 +575,7 @@ namespace ConcreteDesign {
                 // rounding by default, so 2.5 becomes 2.
                 prof.A =  Math.Round(d.SectionArea,0);
                 prof.E = Math.Round(d.ElasticModulus, 0);
-                prof.m_I = Math.Round(d.BendingMoment, 0);
+                prof.m_I = Math.Round(d.Inertia, 0);
                 prof.m_Wy_el1 = Math.Round(d.TopFiberRatio, 0);
                 prof.m_Wy_el2 = Math.Round(d.BottomFiberRatio, 0);
 				prof.m_G = d.ScaledLoad;   

@@ -276,7 +276,7 @@ namespace GalveZo
             _prof.ScaledLoad = m_prof.G;
             _prof.Density = m_prof.m_gew;
             _prof.ElasticModulus = m_prof.E;
-            _prof.BendingMoment = m_prof.m_I;
+            _prof.Inertia = m_prof.m_I;
             _prof.TopFiberRatio = m_prof.m_Wy_el1;
             _prof.BottomFiberRatio = m_prof.m_Wy_el2;
             _prof.baseAngle = m_prof.m_angle;                                      // angle of beam element

@@ -258,7 +258,7 @@ namespace ConcreteDesign.Tests
 			Assert.Equal(250.0, maxY - minY, 6);
 			// A = 85·250 = 21250 mm²; I = 85·250³/12 = 110677083.3 mm⁴; W = 85·250²/6 = 885416.7 mm³
 			Assert.Equal(21250.0, editor.SectionArea, 3);
-			Assert.Equal(110677083.3, editor.BendingMoment, 0);
+			Assert.Equal(110677083.3, editor.Inertia, 0);
 			Assert.Equal(885416.7, editor.TopFiberRatio, 0);
 			Window.Close(form);
 		}
@@ -330,7 +330,7 @@ namespace ConcreteDesign.Tests
 				editor.DrawProfileOutline(g, 400, 400, DrawMode.Active, true);
 			}
 			Assert.InRange(editor.SectionArea, 6260.7 * 0.998, 6260.7 * 1.002);
-			Assert.InRange(editor.BendingMoment, 117.67e6 * 0.998, 117.67e6 * 1.002);
+			Assert.InRange(editor.Inertia, 117.67e6 * 0.998, 117.67e6 * 1.002);
 			Window.Close(form);
 		}
 
