@@ -19,8 +19,8 @@ namespace ConcreteDesign
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
             form.Inertia = profile.m_I;
-            form.TopFiberRatio = profile.m_Wy_el1;
-            form.BottomFiberRatio = profile.m_Wy_el2;
+            form.TopSectionModulus = profile.m_Wy_el1;
+            form.BottomSectionModulus = profile.m_Wy_el2;
             form.baseAngle = profile.m_angle;
             form.plotType = (SectionShape)profile.m_shape;
             form.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -56,8 +56,8 @@ namespace ConcreteDesign
                 profile.A = System.Math.Round(form.SectionArea, 0);
                 profile.E = System.Math.Round(form.ElasticModulus, 0);
                 profile.m_I = System.Math.Round(form.Inertia, 0);
-                profile.m_Wy_el1 = System.Math.Round(form.TopFiberRatio, 0);
-                profile.m_Wy_el2 = System.Math.Round(form.BottomFiberRatio, 0);
+                profile.m_Wy_el1 = System.Math.Round(form.TopSectionModulus, 0);
+                profile.m_Wy_el2 = System.Math.Round(form.BottomSectionModulus, 0);
                 profile.m_G = form.ScaledLoad;
                 profile.m_gew = form.Density;
                 profile.m_angle = System.Math.Round(form.baseAngle, 0);

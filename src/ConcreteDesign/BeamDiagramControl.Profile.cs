@@ -29,8 +29,8 @@ namespace ConcreteDesign {
             fr_sectionEditor.Density = profile.m_gew;
             fr_sectionEditor.ElasticModulus = profile.E;
             fr_sectionEditor.Inertia = profile.m_I;
-            fr_sectionEditor.TopFiberRatio = profile.m_Wy_el1;
-            fr_sectionEditor.BottomFiberRatio = profile.m_Wy_el2;
+            fr_sectionEditor.TopSectionModulus = profile.m_Wy_el1;
+            fr_sectionEditor.BottomSectionModulus = profile.m_Wy_el2;
             fr_sectionEditor.baseAngle = profile.m_angle;
             fr_sectionEditor.plotType = (SectionShape)profile.m_shape;
             fr_sectionEditor.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -58,8 +58,8 @@ namespace ConcreteDesign {
                 profile.A = Math.Round(fr_sectionEditor.SectionArea);
                 profile.E = Math.Round(fr_sectionEditor.ElasticModulus);
                 profile.m_I = Math.Round(fr_sectionEditor.Inertia);
-                profile.m_Wy_el1 = Math.Round(fr_sectionEditor.TopFiberRatio);
-                profile.m_Wy_el2 = Math.Round(fr_sectionEditor.BottomFiberRatio);
+                profile.m_Wy_el1 = Math.Round(fr_sectionEditor.TopSectionModulus);
+                profile.m_Wy_el2 = Math.Round(fr_sectionEditor.BottomSectionModulus);
                 profile.m_G = fr_sectionEditor.ScaledLoad;
                 profile.m_gew = fr_sectionEditor.Density;
                 profile.m_angle = Math.Round(fr_sectionEditor.baseAngle);

@@ -268,8 +268,8 @@ namespace ConcreteDesign
             coverForm.ElasticModulus = iprof.m_E;
             coverForm.SectionArea = iprof.A;
             coverForm.Inertia = iprof.m_I;
-            coverForm.TopFiberRatio = iprof.m_Wy_el1;
-            coverForm.BottomFiberRatio = iprof.m_Wy_el2;
+            coverForm.TopSectionModulus = iprof.m_Wy_el1;
+            coverForm.BottomSectionModulus = iprof.m_Wy_el2;
             coverForm.Density = iprof.m_gew;
             coverForm.ScaledLoad = iprof.m_G;
             coverForm.ActiveTab = (MaterialType)iprof.m_materialtype;

@@ -428,8 +428,8 @@ namespace ConcreteDesign
             form.ElasticModulus = profile.m_E;
             form.SectionArea = profile.A;
             form.Inertia = profile.m_I;
-            form.TopFiberRatio = profile.m_Wy_el1;
-            form.BottomFiberRatio = profile.m_Wy_el2;
+            form.TopSectionModulus = profile.m_Wy_el1;
+            form.BottomSectionModulus = profile.m_Wy_el2;
             form.Density = profile.m_gew;
             form.ScaledLoad = profile.m_G;
             form.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -467,8 +467,8 @@ namespace ConcreteDesign
                 profile.A = Math.Round(form.SectionArea, 0);
                 profile.E = Math.Round(form.ElasticModulus, 0);
                 profile.m_I = Math.Round(form.Inertia, 0);
-                profile.m_Wy_el1 = Math.Round(form.TopFiberRatio, 0);
-                profile.m_Wy_el2 = Math.Round(form.BottomFiberRatio, 0);
+                profile.m_Wy_el1 = Math.Round(form.TopSectionModulus, 0);
+                profile.m_Wy_el2 = Math.Round(form.BottomSectionModulus, 0);
                 profile.m_G = form.ScaledLoad;
                 profile.m_gew = form.Density;
                 profile.m_angle = Math.Round(form.baseAngle, 0);
@@ -566,8 +566,8 @@ namespace ConcreteDesign
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
             form.Inertia = profile.m_I;
-            form.TopFiberRatio = profile.m_Wy_el1;
-            form.BottomFiberRatio = profile.m_Wy_el2;
+            form.TopSectionModulus = profile.m_Wy_el1;
+            form.BottomSectionModulus = profile.m_Wy_el2;
             form.baseAngle = profile.m_angle;
             form.plotType = (SectionShape)profile.m_shape;
             form.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -592,8 +592,8 @@ namespace ConcreteDesign
                 profile.A = Math.Round(form.SectionArea, 0);
                 profile.E = Math.Round(form.ElasticModulus, 0);
                 profile.m_I = Math.Round(form.Inertia, 0);
-                profile.m_Wy_el1 = Math.Round(form.TopFiberRatio, 0);
-                profile.m_Wy_el2 = Math.Round(form.BottomFiberRatio, 0);
+                profile.m_Wy_el1 = Math.Round(form.TopSectionModulus, 0);
+                profile.m_Wy_el2 = Math.Round(form.BottomSectionModulus, 0);
                 profile.m_G = form.ScaledLoad;
                 profile.m_gew = form.Density;
                 profile.m_angle = Math.Round(form.baseAngle, 0);

@@ -74,8 +74,8 @@ namespace ConcreteDesign
                 sprof.A = Math.Round(pef.SectionArea, 0);
                 sprof.E = Math.Round(pef.ElasticModulus, 0);
                 sprof.m_I = Math.Round(pef.Inertia, 0);
-                sprof.m_Wy_el1 = Math.Round(pef.TopFiberRatio, 0);
-                sprof.m_Wy_el2 = Math.Round(pef.BottomFiberRatio, 0);
+                sprof.m_Wy_el1 = Math.Round(pef.TopSectionModulus, 0);
+                sprof.m_Wy_el2 = Math.Round(pef.BottomSectionModulus, 0);
                 sprof.m_G = pef.ScaledLoad;
                 sprof.m_gew = pef.Density;
                 sprof.m_angle = Math.Round(pef.baseAngle, 0);
@@ -140,8 +140,8 @@ namespace ConcreteDesign
                     pef.ElasticModulus = kpro.m_E;
                     pef.SectionArea = kpro.A;
                     pef.Inertia = kpro.m_I;
-                    pef.TopFiberRatio = kpro.m_Wy_el1;
-                    pef.BottomFiberRatio = kpro.m_Wy_el2;
+                    pef.TopSectionModulus = kpro.m_Wy_el1;
+                    pef.BottomSectionModulus = kpro.m_Wy_el2;
                     pef.Density = kpro.m_gew;
                     pef.ScaledLoad = kpro.m_G;
                     pef.ActiveTab = (MaterialType)kpro.m_materialtype;
@@ -180,8 +180,8 @@ namespace ConcreteDesign
                         kpro.A = Math.Round(pef.SectionArea, 0);
                         kpro.E = Math.Round(pef.ElasticModulus, 0);
                         kpro.m_I = Math.Round(pef.Inertia, 0);
-                        kpro.m_Wy_el1 = Math.Round(pef.TopFiberRatio, 0);
-                        kpro.m_Wy_el2 = Math.Round(pef.BottomFiberRatio, 0);
+                        kpro.m_Wy_el1 = Math.Round(pef.TopSectionModulus, 0);
+                        kpro.m_Wy_el2 = Math.Round(pef.BottomSectionModulus, 0);
                         kpro.m_G = pef.ScaledLoad;
                         kpro.m_gew = pef.Density;
                         kpro.m_angle = Math.Round(pef.baseAngle, 0);

@@ -350,8 +350,8 @@ namespace ConcreteDesign
 			coverForm.Density = profile.m_gew;
 			coverForm.ElasticModulus = profile.E;
 			coverForm.Inertia = profile.m_I;
-			coverForm.TopFiberRatio = profile.m_Wy_el1;
-			coverForm.BottomFiberRatio = profile.m_Wy_el2;
+			coverForm.TopSectionModulus = profile.m_Wy_el1;
+			coverForm.BottomSectionModulus = profile.m_Wy_el2;
 			coverForm.baseAngle = profile.m_angle;
 			coverForm.plotType = (ProfileShape) profile.m_shape;
 			coverForm.ActiveTab = (MaterialType) profile.m_materialtype;

@@ -332,8 +332,8 @@ namespace ConcreteDesign
 
 			// Inertia divided by the distance from the centroid to each outer edge. Abs keeps both
 			// ratios positive, and a zero distance gives infinity.
-			TopFiberRatio = Math.Abs(TopLoads.BaseInertia / (TopLoads.EndX - TopLoads.CentroidX2));
-			BottomFiberRatio = Math.Abs(TopLoads.BaseInertia / (TopLoads.CentroidX2 - TopLoads.LowerBound));
+			TopSectionModulus = Math.Abs(TopLoads.BaseInertia / (TopLoads.EndX - TopLoads.CentroidX2));
+			BottomSectionModulus = Math.Abs(TopLoads.BaseInertia / (TopLoads.CentroidX2 - TopLoads.LowerBound));
 
 			// With area in mm², the division by 1,000,000 gives m². For example, 180,000 mm² with
 			// a density of 25 gives 4.5.

@@ -225,8 +225,8 @@ namespace ConcreteDesign
 
                 // Each ratio divides by one fibre distance. A zero distance gives infinity or NaN
                 // in double arithmetic.
-                TopFiberRatio = results.InertiaX / (results.MaxY - results.CentroidY);
-                BottomFiberRatio = results.InertiaX / (results.CentroidY - results.MinY);
+                TopSectionModulus = results.InertiaX / (results.MaxY - results.CentroidY);
+                BottomSectionModulus = results.InertiaX / (results.CentroidY - results.MinY);
                 cover = results.InertiaY / (results.MaxX - results.CentroidX);
                 bearingPressure = results.InertiaY / (results.CentroidX - results.MinX);
 

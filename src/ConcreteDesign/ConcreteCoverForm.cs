@@ -42,8 +42,8 @@ namespace ConcreteDesign
         public Double InertiaMoment;
         public Double Inertia;
         public Double AxialForce;
-        public Double TopFiberRatio;
-        public Double BottomFiberRatio;
+        public Double TopSectionModulus;
+        public Double BottomSectionModulus;
         public Double cover;
         public Double bearingPressure;
 

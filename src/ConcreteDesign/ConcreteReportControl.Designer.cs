@@ -45,8 +45,8 @@ namespace ConcreteDesign
             dialog.ElasticModulus = profile.m_E;
             dialog.SectionArea = profile.A;
             dialog.Inertia = profile.m_I;
-            dialog.TopFiberRatio = profile.m_Wy_el1;
-            dialog.BottomFiberRatio = profile.m_Wy_el2;
+            dialog.TopSectionModulus = profile.m_Wy_el1;
+            dialog.BottomSectionModulus = profile.m_Wy_el2;
             dialog.Density = profile.m_gew;
             dialog.ScaledLoad = profile.m_G;
             dialog.ActiveTab = MaterialType.Concrete;
@@ -100,8 +100,8 @@ namespace ConcreteDesign
                 profile.A = System.Math.Round(dialog.SectionArea, 0);
                 profile.E = System.Math.Round(dialog.ElasticModulus, 0);
                 profile.m_I = System.Math.Round(dialog.Inertia, 0);
-                profile.m_Wy_el1 = System.Math.Round(dialog.TopFiberRatio, 0);
-                profile.m_Wy_el2 = System.Math.Round(dialog.BottomFiberRatio, 0);
+                profile.m_Wy_el1 = System.Math.Round(dialog.TopSectionModulus, 0);
+                profile.m_Wy_el2 = System.Math.Round(dialog.BottomSectionModulus, 0);
                 profile.m_G = dialog.ScaledLoad;
                 profile.m_gew = dialog.Density;
                 profile.m_angle = System.Math.Round(dialog.baseAngle, 0);

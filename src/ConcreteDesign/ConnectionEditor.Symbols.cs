@@ -156,8 +156,8 @@ namespace ConcreteDesign
             profile_properties.ElasticModulus = profile.m_E;
             profile_properties.SectionArea = profile.A;
             profile_properties.Inertia = profile.m_I;
-            profile_properties.TopFiberRatio = profile.m_Wy_el1;
-            profile_properties.BottomFiberRatio = profile.m_Wy_el2;
+            profile_properties.TopSectionModulus = profile.m_Wy_el1;
+            profile_properties.BottomSectionModulus = profile.m_Wy_el2;
             profile_properties.Density = profile.m_gew;
             profile_properties.ScaledLoad = profile.m_G;
             profile_properties.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -193,8 +193,8 @@ namespace ConcreteDesign
             profile_properties.Density = profile.m_gew;
             profile_properties.ElasticModulus = profile.E;
             profile_properties.Inertia = profile.m_I;
-            profile_properties.TopFiberRatio = profile.m_Wy_el1;
-            profile_properties.BottomFiberRatio = profile.m_Wy_el2;
+            profile_properties.TopSectionModulus = profile.m_Wy_el1;
+            profile_properties.BottomSectionModulus = profile.m_Wy_el2;
             profile_properties.baseAngle = profile.m_angle;
             profile_properties.plotType = (SectionShape)profile.m_shape;
             profile_properties.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -243,8 +243,8 @@ namespace ConcreteDesign
                 profile.A = Math.Round(profile_properties.SectionArea, 0);
                 profile.E = Math.Round(profile_properties.ElasticModulus, 0);
                 profile.m_I = Math.Round(profile_properties.Inertia, 0);
-                profile.m_Wy_el1 = Math.Round(profile_properties.TopFiberRatio, 0);
-                profile.m_Wy_el2 = Math.Round(profile_properties.BottomFiberRatio, 0);
+                profile.m_Wy_el1 = Math.Round(profile_properties.TopSectionModulus, 0);
+                profile.m_Wy_el2 = Math.Round(profile_properties.BottomSectionModulus, 0);
                 profile.m_G = profile_properties.ScaledLoad;
                 profile.m_gew = profile_properties.Density;
                 profile.m_angle = Math.Round(profile_properties.baseAngle, 0);

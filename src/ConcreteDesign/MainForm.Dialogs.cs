@@ -209,8 +209,8 @@ namespace ConcreteDesign
 			this.CurrentProfile.ElasticModulus = profile.m_E;
 			this.CurrentProfile.SectionArea = profile.A;
 			this.CurrentProfile.Inertia = profile.m_I;
-			this.CurrentProfile.TopFiberRatio = profile.m_Wy_el1;
-			this.CurrentProfile.BottomFiberRatio = profile.m_Wy_el2;
+			this.CurrentProfile.TopSectionModulus = profile.m_Wy_el1;
+			this.CurrentProfile.BottomSectionModulus = profile.m_Wy_el2;
 			this.CurrentProfile.Density = profile.m_gew;
 			this.CurrentProfile.ScaledLoad = profile.m_G;
 			this.CurrentProfile.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -243,8 +243,8 @@ namespace ConcreteDesign
 				profile.A = Math.Round(this.CurrentProfile.SectionArea, 0);
 				profile.E = Math.Round(this.CurrentProfile.ElasticModulus, 0);
 				profile.m_I = Math.Round(this.CurrentProfile.Inertia, 0);
-				profile.m_Wy_el1 = Math.Round(this.CurrentProfile.TopFiberRatio, 0);
-				profile.m_Wy_el2 = Math.Round(this.CurrentProfile.BottomFiberRatio, 0);
+				profile.m_Wy_el1 = Math.Round(this.CurrentProfile.TopSectionModulus, 0);
+				profile.m_Wy_el2 = Math.Round(this.CurrentProfile.BottomSectionModulus, 0);
 				profile.m_G = this.CurrentProfile.ScaledLoad;
 				profile.m_gew = this.CurrentProfile.Density;
 				profile.m_angle = Math.Round(this.CurrentProfile.baseAngle, 0);

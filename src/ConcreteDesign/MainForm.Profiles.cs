@@ -252,8 +252,8 @@ namespace ConcreteDesign
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
             form.Inertia = profile.m_I;
-            form.TopFiberRatio = profile.m_Wy_el1;
-            form.BottomFiberRatio = profile.m_Wy_el2;
+            form.TopSectionModulus = profile.m_Wy_el1;
+            form.BottomSectionModulus = profile.m_Wy_el2;
             form.baseAngle = profile.m_angle;
             form.plotType = (SectionShape)profile.m_shape;
             form.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -284,8 +284,8 @@ namespace ConcreteDesign
             profile.m_gew = form.Density;
             profile.E = form.ElasticModulus;
             profile.m_I = form.Inertia;
-            profile.m_Wy_el1 = form.TopFiberRatio;
-            profile.m_Wy_el2 = form.BottomFiberRatio;
+            profile.m_Wy_el1 = form.TopSectionModulus;
+            profile.m_Wy_el2 = form.BottomSectionModulus;
             profile.m_angle = form.baseAngle;
             profile.m_shape = (int)form.plotType;
             profile.m_materialtype = (int)form.ActiveTab;

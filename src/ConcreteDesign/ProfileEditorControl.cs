@@ -204,8 +204,8 @@ namespace ConcreteDesign {
 			form.Density = profile.m_gew;
 			form.ElasticModulus = profile.E;
 			form.Inertia = profile.m_I;
-			form.TopFiberRatio = profile.m_Wy_el1;
-			form.BottomFiberRatio = profile.m_Wy_el2;
+			form.TopSectionModulus = profile.m_Wy_el1;
+			form.BottomSectionModulus = profile.m_Wy_el2;
 			form.baseAngle = profile.m_angle;
 			form.plotType = (SectionShape)profile.m_shape;
 			form.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -535,8 +535,8 @@ namespace ConcreteDesign {
 			form.ElasticModulus = profile.m_E;
 			form.SectionArea = profile.A;
 			form.Inertia = profile.m_I;
-			form.TopFiberRatio = profile.m_Wy_el1;
-			form.BottomFiberRatio = profile.m_Wy_el2;
+			form.TopSectionModulus = profile.m_Wy_el1;
+			form.BottomSectionModulus = profile.m_Wy_el2;
 			form.Density = profile.m_gew;
 			form.ScaledLoad = profile.m_G;
 			form.ActiveTab = (MaterialType)profile.m_materialtype;
@@ -576,8 +576,8 @@ namespace ConcreteDesign {
                 prof.A =  Math.Round(d.SectionArea,0);
                 prof.E = Math.Round(d.ElasticModulus, 0);
                 prof.m_I = Math.Round(d.Inertia, 0);
-                prof.m_Wy_el1 = Math.Round(d.TopFiberRatio, 0);
-                prof.m_Wy_el2 = Math.Round(d.BottomFiberRatio, 0);
+                prof.m_Wy_el1 = Math.Round(d.TopSectionModulus, 0);
+                prof.m_Wy_el2 = Math.Round(d.BottomSectionModulus, 0);
 				prof.m_G = d.ScaledLoad;   
 				prof.m_gew = d.Density; 
                 prof.m_angle = Math.Round(d.baseAngle, 0);

@@ -277,8 +277,8 @@ namespace GalveZo
             _prof.Density = m_prof.m_gew;
             _prof.ElasticModulus = m_prof.E;
             _prof.Inertia = m_prof.m_I;
-            _prof.TopFiberRatio = m_prof.m_Wy_el1;
-            _prof.BottomFiberRatio = m_prof.m_Wy_el2;
+            _prof.TopSectionModulus = m_prof.m_Wy_el1;
+            _prof.BottomSectionModulus = m_prof.m_Wy_el2;
             _prof.baseAngle = m_prof.m_angle;                                      // angle of beam element
 
             _prof.plotType = (SectionShape)m_prof.m_shape;               // shape

@@ -259,7 +259,7 @@ namespace ConcreteDesign.Tests
 			// A = 85·250 = 21250 mm²; I = 85·250³/12 = 110677083.3 mm⁴; W = 85·250²/6 = 885416.7 mm³
 			Assert.Equal(21250.0, editor.SectionArea, 3);
 			Assert.Equal(110677083.3, editor.Inertia, 0);
-			Assert.Equal(885416.7, editor.TopFiberRatio, 0);
+			Assert.Equal(885416.7, editor.TopSectionModulus, 0);
 			Window.Close(form);
 		}
 
