@@ -15,7 +15,7 @@ namespace ConcreteDesign
             form.Text = AppConstants.MainForm.translator.GetString(577);
             form.displayText = profile.m_desc;
             form.SectionArea = profile.A;
-            form.ScaledLoad = profile.G;
+            form.Weight = profile.G;
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
             form.Inertia = profile.m_I;
@@ -58,7 +58,7 @@ namespace ConcreteDesign
                 profile.m_I = System.Math.Round(form.Inertia, 0);
                 profile.m_Wy_el1 = System.Math.Round(form.TopSectionModulus, 0);
                 profile.m_Wy_el2 = System.Math.Round(form.BottomSectionModulus, 0);
-                profile.m_G = form.ScaledLoad;
+                profile.m_G = form.Weight;
                 profile.m_gew = form.Density;
                 profile.m_angle = System.Math.Round(form.baseAngle, 0);
                 profile.m_shape = (int)form.plotType;

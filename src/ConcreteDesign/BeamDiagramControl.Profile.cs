@@ -25,7 +25,7 @@ namespace ConcreteDesign {
             fr_sectionEditor.Text = AppConstants.MainForm.translator.get(577);
             fr_sectionEditor.displayText = profile.m_desc;
             fr_sectionEditor.SectionArea = profile.A;
-            fr_sectionEditor.ScaledLoad = profile.G;
+            fr_sectionEditor.Weight = profile.G;
             fr_sectionEditor.Density = profile.m_gew;
             fr_sectionEditor.ElasticModulus = profile.E;
             fr_sectionEditor.Inertia = profile.m_I;
@@ -53,14 +53,14 @@ namespace ConcreteDesign {
             if (fr_sectionEditor.ShowDialog() == DialogResult.OK) {
                 profile.Description = fr_sectionEditor.ProfilePathEdit.Text;
                 // Math.Round rounds to a whole number with midpoint-to-even, so 2.5 becomes 2 and
-                // 3.5 becomes 4. Density, ScaledLoad and the dimension fields below are stored
+                // 3.5 becomes 4. Density, Weight and the dimension fields below are stored
                 // unrounded.
                 profile.A = Math.Round(fr_sectionEditor.SectionArea);
                 profile.E = Math.Round(fr_sectionEditor.ElasticModulus);
                 profile.m_I = Math.Round(fr_sectionEditor.Inertia);
                 profile.m_Wy_el1 = Math.Round(fr_sectionEditor.TopSectionModulus);
                 profile.m_Wy_el2 = Math.Round(fr_sectionEditor.BottomSectionModulus);
-                profile.m_G = fr_sectionEditor.ScaledLoad;
+                profile.m_G = fr_sectionEditor.Weight;
                 profile.m_gew = fr_sectionEditor.Density;
                 profile.m_angle = Math.Round(fr_sectionEditor.baseAngle);
                 profile.m_shape = (int)fr_sectionEditor.plotType;

@@ -271,7 +271,7 @@ namespace ConcreteDesign
             coverForm.TopSectionModulus = iprof.m_Wy_el1;
             coverForm.BottomSectionModulus = iprof.m_Wy_el2;
             coverForm.Density = iprof.m_gew;
-            coverForm.ScaledLoad = iprof.m_G;
+            coverForm.Weight = iprof.m_G;
             coverForm.ActiveTab = (MaterialType)iprof.m_materialtype;
             coverForm.SelectedProduct = iprof.m_materialname;
             // Clearing first leaves exactly these six items selected.

@@ -431,7 +431,7 @@ namespace ConcreteDesign
             form.TopSectionModulus = profile.m_Wy_el1;
             form.BottomSectionModulus = profile.m_Wy_el2;
             form.Density = profile.m_gew;
-            form.ScaledLoad = profile.m_G;
+            form.Weight = profile.m_G;
             form.ActiveTab = (MaterialType)profile.m_materialtype;
             form.SelectedProduct = profile.m_materialname;
             form.RefreshMaterial();
@@ -469,7 +469,7 @@ namespace ConcreteDesign
                 profile.m_I = Math.Round(form.Inertia, 0);
                 profile.m_Wy_el1 = Math.Round(form.TopSectionModulus, 0);
                 profile.m_Wy_el2 = Math.Round(form.BottomSectionModulus, 0);
-                profile.m_G = form.ScaledLoad;
+                profile.m_G = form.Weight;
                 profile.m_gew = form.Density;
                 profile.m_angle = Math.Round(form.baseAngle, 0);
                 profile.m_shape = (int)form.plotType;
@@ -562,7 +562,7 @@ namespace ConcreteDesign
 
             form.displayText = profile.m_desc;
             form.SectionArea = profile.A;
-            form.ScaledLoad = profile.G;
+            form.Weight = profile.G;
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
             form.Inertia = profile.m_I;
@@ -594,7 +594,7 @@ namespace ConcreteDesign
                 profile.m_I = Math.Round(form.Inertia, 0);
                 profile.m_Wy_el1 = Math.Round(form.TopSectionModulus, 0);
                 profile.m_Wy_el2 = Math.Round(form.BottomSectionModulus, 0);
-                profile.m_G = form.ScaledLoad;
+                profile.m_G = form.Weight;
                 profile.m_gew = form.Density;
                 profile.m_angle = Math.Round(form.baseAngle, 0);
                 profile.m_shape = (int)form.plotType;

@@ -76,7 +76,7 @@ namespace ConcreteDesign
                 sprof.m_I = Math.Round(pef.Inertia, 0);
                 sprof.m_Wy_el1 = Math.Round(pef.TopSectionModulus, 0);
                 sprof.m_Wy_el2 = Math.Round(pef.BottomSectionModulus, 0);
-                sprof.m_G = pef.ScaledLoad;
+                sprof.m_G = pef.Weight;
                 sprof.m_gew = pef.Density;
                 sprof.m_angle = Math.Round(pef.baseAngle, 0);
                 sprof.m_shape = (int)pef.plotType;
@@ -143,7 +143,7 @@ namespace ConcreteDesign
                     pef.TopSectionModulus = kpro.m_Wy_el1;
                     pef.BottomSectionModulus = kpro.m_Wy_el2;
                     pef.Density = kpro.m_gew;
-                    pef.ScaledLoad = kpro.m_G;
+                    pef.Weight = kpro.m_G;
                     pef.ActiveTab = (MaterialType)kpro.m_materialtype;
                     pef.SelectedProduct = kpro.m_materialname;
                     // Called after ActiveTab and SelectedProduct are set, as the material list
@@ -182,7 +182,7 @@ namespace ConcreteDesign
                         kpro.m_I = Math.Round(pef.Inertia, 0);
                         kpro.m_Wy_el1 = Math.Round(pef.TopSectionModulus, 0);
                         kpro.m_Wy_el2 = Math.Round(pef.BottomSectionModulus, 0);
-                        kpro.m_G = pef.ScaledLoad;
+                        kpro.m_G = pef.Weight;
                         kpro.m_gew = pef.Density;
                         kpro.m_angle = Math.Round(pef.baseAngle, 0);
                         kpro.m_shape = (int)pef.plotType;

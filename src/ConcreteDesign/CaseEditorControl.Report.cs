@@ -303,7 +303,7 @@ namespace ConcreteDesign
                     editor.Line_with_2_txtAlg(x3, StringTable.GetFormat(317883));
                     editor.Line_with_2_txtAlg(x4, StringTable.GetFormat(60674));
                     editor.Line_with_2_txtAlg(x5, StringTable.GetFormat(62318));
-                    s = string.Format(StringTable.GetFormat(317779), curve.ScaledLoad);
+                    s = string.Format(StringTable.GetFormat(317779), curve.Weight);
                     editor.Set_Start_Row_RightPerc(width4, StringAlignment.Far);
                     editor.Line_with_2_txtAlg(s, false, "");
                     editor.Line_with_2_txtAlg(x6, StringTable.GetFormat(317894));

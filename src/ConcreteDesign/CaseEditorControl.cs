@@ -346,7 +346,7 @@ namespace ConcreteDesign
 
 			coverForm.displayText = profile.m_desc;						
 			coverForm.SectionArea = profile.A;
-			coverForm.ScaledLoad = profile.G;
+			coverForm.Weight = profile.G;
 			coverForm.Density = profile.m_gew;
 			coverForm.ElasticModulus = profile.E;
 			coverForm.Inertia = profile.m_I;

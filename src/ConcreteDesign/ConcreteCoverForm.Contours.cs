@@ -337,7 +337,7 @@ namespace ConcreteDesign
 
 			// With area in mm², the division by 1,000,000 gives m². For example, 180,000 mm² with
 			// a density of 25 gives 4.5.
-			ScaledLoad = TopLoads.BaseArea * Density / 1000000;
+			Weight = TopLoads.BaseArea * Density / 1000000;
 		}
 
 		public void DrawProfile(System.Drawing.Graphics graphics, double offsetX, double offsetY, DrawMode mode, bool showDimensions)

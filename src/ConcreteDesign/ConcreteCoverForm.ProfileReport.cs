@@ -230,7 +230,7 @@ namespace ConcreteDesign
                 cover = results.InertiaY / (results.MaxX - results.CentroidX);
                 bearingPressure = results.InertiaY / (results.CentroidX - results.MinX);
 
-                ScaledLoad = results.Area * Density / 1000000;
+                Weight = results.Area * Density / 1000000;
             }
 
             helper.Values = o;

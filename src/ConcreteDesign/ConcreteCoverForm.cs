@@ -38,7 +38,7 @@ namespace ConcreteDesign
         public bool OverrideEnabled;
 
         public Double SectionArea;
-        public Double ScaledLoad;
+        public Double Weight;
         public Double InertiaMoment;
         public Double Inertia;
         public Double AxialForce;

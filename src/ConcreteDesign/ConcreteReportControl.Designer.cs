@@ -48,7 +48,7 @@ namespace ConcreteDesign
             dialog.TopSectionModulus = profile.m_Wy_el1;
             dialog.BottomSectionModulus = profile.m_Wy_el2;
             dialog.Density = profile.m_gew;
-            dialog.ScaledLoad = profile.m_G;
+            dialog.Weight = profile.m_G;
             dialog.ActiveTab = MaterialType.Concrete;
             dialog.SelectedProduct = profile.m_materialname;
             dialog.LoadMaterial();
@@ -102,7 +102,7 @@ namespace ConcreteDesign
                 profile.m_I = System.Math.Round(dialog.Inertia, 0);
                 profile.m_Wy_el1 = System.Math.Round(dialog.TopSectionModulus, 0);
                 profile.m_Wy_el2 = System.Math.Round(dialog.BottomSectionModulus, 0);
-                profile.m_G = dialog.ScaledLoad;
+                profile.m_G = dialog.Weight;
                 profile.m_gew = dialog.Density;
                 profile.m_angle = System.Math.Round(dialog.baseAngle, 0);
                 profile.m_shape = (int)dialog.plotType;

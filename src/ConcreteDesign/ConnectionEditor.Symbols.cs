@@ -159,7 +159,7 @@ namespace ConcreteDesign
             profile_properties.TopSectionModulus = profile.m_Wy_el1;
             profile_properties.BottomSectionModulus = profile.m_Wy_el2;
             profile_properties.Density = profile.m_gew;
-            profile_properties.ScaledLoad = profile.m_G;
+            profile_properties.Weight = profile.m_G;
             profile_properties.ActiveTab = (MaterialType)profile.m_materialtype;
             profile_properties.SelectedProduct = profile.m_materialname;
             // Called only after the material tab and product are set, and before the angle, shape
@@ -189,7 +189,7 @@ namespace ConcreteDesign
             profile_properties.Text = AppConstants.Services.Strings.GetString(577);
             profile_properties.displayText = profile.m_desc;
             profile_properties.SectionArea = profile.A;
-            profile_properties.ScaledLoad = profile.G;
+            profile_properties.Weight = profile.G;
             profile_properties.Density = profile.m_gew;
             profile_properties.ElasticModulus = profile.E;
             profile_properties.Inertia = profile.m_I;
@@ -245,7 +245,7 @@ namespace ConcreteDesign
                 profile.m_I = Math.Round(profile_properties.Inertia, 0);
                 profile.m_Wy_el1 = Math.Round(profile_properties.TopSectionModulus, 0);
                 profile.m_Wy_el2 = Math.Round(profile_properties.BottomSectionModulus, 0);
-                profile.m_G = profile_properties.ScaledLoad;
+                profile.m_G = profile_properties.Weight;
                 profile.m_gew = profile_properties.Density;
                 profile.m_angle = Math.Round(profile_properties.baseAngle, 0);
                 profile.m_shape = (int)profile_properties.plotType;

@@ -212,7 +212,7 @@ namespace ConcreteDesign
 			this.CurrentProfile.TopSectionModulus = profile.m_Wy_el1;
 			this.CurrentProfile.BottomSectionModulus = profile.m_Wy_el2;
 			this.CurrentProfile.Density = profile.m_gew;
-			this.CurrentProfile.ScaledLoad = profile.m_G;
+			this.CurrentProfile.Weight = profile.m_G;
 			this.CurrentProfile.ActiveTab = (MaterialType)profile.m_materialtype;
 			this.CurrentProfile.SelectedProduct = profile.m_materialname;
 			// Runs after ActiveTab and SelectedProduct are assigned; keep it after both.
@@ -238,14 +238,14 @@ namespace ConcreteDesign
 			{
 				profile.Description = this.CurrentProfile.ProfilePathEdit.Text;
 				// Section values are rounded to whole numbers on save, for example 1234.56 becomes
-				// 1235. Math.Round rounds halves to even, so 1234.5 becomes 1234. ScaledLoad and
+				// 1235. Math.Round rounds halves to even, so 1234.5 becomes 1234. Weight and
 				// Density are stored unrounded.
 				profile.A = Math.Round(this.CurrentProfile.SectionArea, 0);
 				profile.E = Math.Round(this.CurrentProfile.ElasticModulus, 0);
 				profile.m_I = Math.Round(this.CurrentProfile.Inertia, 0);
 				profile.m_Wy_el1 = Math.Round(this.CurrentProfile.TopSectionModulus, 0);
 				profile.m_Wy_el2 = Math.Round(this.CurrentProfile.BottomSectionModulus, 0);
-				profile.m_G = this.CurrentProfile.ScaledLoad;
+				profile.m_G = this.CurrentProfile.Weight;
 				profile.m_gew = this.CurrentProfile.Density;
 				profile.m_angle = Math.Round(this.CurrentProfile.baseAngle, 0);
 				profile.m_shape = (int)this.CurrentProfile.plotType;

@@ -248,7 +248,7 @@ namespace ConcreteDesign
             ConcreteCoverForm form = AppConstants.MainForm.CurrentProfile;
             form.displayText = profile.m_desc;
             form.SectionArea = profile.A;
-            form.ScaledLoad = profile.G;
+            form.Weight = profile.G;
             form.Density = profile.m_gew;
             form.ElasticModulus = profile.E;
             form.Inertia = profile.m_I;
@@ -280,7 +280,7 @@ namespace ConcreteDesign
             // The profile takes whatever the report derived. Description, concrete and timber are
             // not read back.
             profile.A = form.SectionArea;
-            profile.G = form.ScaledLoad;
+            profile.G = form.Weight;
             profile.m_gew = form.Density;
             profile.E = form.ElasticModulus;
             profile.m_I = form.Inertia;

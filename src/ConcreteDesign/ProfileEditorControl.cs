@@ -187,7 +187,7 @@ namespace ConcreteDesign {
 				return;
 			}
 			CurrentModule = calculation.module;
-			// WriteReport reads form.results and form.ScaledLoad, so the profile form has to be
+			// WriteReport reads form.results and form.Weight, so the profile form has to be
 			// filled and its section report updated before the report is written.
 			PrepareProfileForm();
 			CurrentModule.Calculate();
@@ -200,7 +200,7 @@ namespace ConcreteDesign {
 			ConcreteCoverForm form = AppConstants.MainForm.CurrentProfile;
 			form.displayText = profile.m_desc;
 			form.SectionArea = profile.A;
-			form.ScaledLoad = profile.G;
+			form.Weight = profile.G;
 			form.Density = profile.m_gew;
 			form.ElasticModulus = profile.E;
 			form.Inertia = profile.m_I;
@@ -305,7 +305,7 @@ namespace ConcreteDesign {
 				writer.LineFeed(1f);
 				writer.Write(LabelColumn, text.GetText(117) + StringTable.GetFormat(173688) + text.GetText(118));
 				WriteQuantity(writer, LeftColumn, StringTable.GetFormat(3441), lengthFormat, section.Area, StringTable.GetFormat(317883));
-				WriteQuantity(writer, RightColumn, StringTable.GetFormat(60674), lengthFormat, form.ScaledLoad, StringTable.GetFormat(317894));
+				WriteQuantity(writer, RightColumn, StringTable.GetFormat(60674), lengthFormat, form.Weight, StringTable.GetFormat(317894));
 				writer.LineFeed(1f);
 				writer.EnsureSpace(5);
 				writer.Write(LabelColumn, text.GetText(156));
@@ -538,7 +538,7 @@ namespace ConcreteDesign {
 			form.TopSectionModulus = profile.m_Wy_el1;
 			form.BottomSectionModulus = profile.m_Wy_el2;
 			form.Density = profile.m_gew;
-			form.ScaledLoad = profile.m_G;
+			form.Weight = profile.m_G;
 			form.ActiveTab = (MaterialType)profile.m_materialtype;
 			form.SelectedProduct = profile.m_materialname;
 			// UpdateMaterial runs after the material tab and product are set and before the shape
@@ -578,7 +578,7 @@ namespace ConcreteDesign {
                 prof.m_I = Math.Round(d.Inertia, 0);
                 prof.m_Wy_el1 = Math.Round(d.TopSectionModulus, 0);
                 prof.m_Wy_el2 = Math.Round(d.BottomSectionModulus, 0);
-				prof.m_G = d.ScaledLoad;   
+				prof.m_G = d.Weight;   
 				prof.m_gew = d.Density; 
                 prof.m_angle = Math.Round(d.baseAngle, 0);
 				prof.m_shape = (int)d.plotType;

@@ -273,7 +273,7 @@ namespace GalveZo
 
             _prof.displayText = m_prof.m_desc;
             _prof.SectionArea = m_prof.A;
-            _prof.ScaledLoad = m_prof.G;
+            _prof.Weight = m_prof.G;
             _prof.Density = m_prof.m_gew;
             _prof.ElasticModulus = m_prof.E;
             _prof.Inertia = m_prof.m_I;
