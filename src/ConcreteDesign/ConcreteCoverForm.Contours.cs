@@ -309,7 +309,7 @@ namespace ConcreteDesign
 			double Iy = hmax * Math.Pow(hmin, 3) * ((1.00 / 3.00) - 0.21 * (hmin / hmax) * (1 - (Math.Pow(hmin, 4) / (12 * Math.Pow(hmax, 4)))));
 
 			// b * b ^ 3 * ( 1 / 3 - 0.21 * ( b / h ) * ( 1 - b ^ 4 / ( 12 * h ^ 4 ) ) )
-			InertiaMoment = Iy;
+			TorsionalConstant = Iy;
 
 			Inertia = TopLoads.BaseInertia;
 

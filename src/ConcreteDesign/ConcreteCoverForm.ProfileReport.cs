@@ -167,12 +167,12 @@ namespace ConcreteDesign
 
                 int ck = results.Calculate(css, 1, 3);
 
-                InertiaMoment = 0.0;
+                TorsionalConstant = 0.0;
                 // The torsional constant is summed over every config in the array, which here
                 // holds one.
                 for (int ci = 0; ci < css.Length; ci++)
                 {
-                    InertiaMoment += CalculateTorsionalConstant(css[ci]);
+                    TorsionalConstant += CalculateTorsionalConstant(css[ci]);
                 }
 
                 o.Modulus = string.Format(ResourceText.GetFormat(173735), ElasticModulus);
@@ -182,7 +182,7 @@ namespace ConcreteDesign
                 o.Weight = string.Format(ResourceText.GetFormat(173785), results.Area * Density / 1000000);
                 o.CentroidX = string.Format(ResourceText.GetFormat(173810), results.CentroidX);
                 o.CentroidY = string.Format(ResourceText.GetFormat(173810), results.CentroidY);
-                o.TorsionalConstant = string.Format(ResourceText.GetFormat(173835), InertiaMoment);
+                o.TorsionalConstant = string.Format(ResourceText.GetFormat(173835), TorsionalConstant);
                 o.InertiaX = string.Format(ResourceText.GetFormat(173835), results.InertiaX);
                 o.InertiaY = string.Format(ResourceText.GetFormat(173835), results.InertiaY);
                 o.ProductOfInertia = string.Format(ResourceText.GetFormat(173835), results.ProductOfInertia);

@@ -39,7 +39,7 @@ namespace ConcreteDesign
 
         public Double SectionArea;
         public Double Weight;
-        public Double InertiaMoment;
+        public Double TorsionalConstant;
         public Double Inertia;
         public Double AxialForce;
         public Double TopSectionModulus;
