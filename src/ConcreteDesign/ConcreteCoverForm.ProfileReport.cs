@@ -227,8 +227,8 @@ namespace ConcreteDesign
                 // in double arithmetic.
                 TopSectionModulus = results.InertiaX / (results.MaxY - results.CentroidY);
                 BottomSectionModulus = results.InertiaX / (results.CentroidY - results.MinY);
-                cover = results.InertiaY / (results.MaxX - results.CentroidX);
-                bearingPressure = results.InertiaY / (results.CentroidX - results.MinX);
+                RightSectionModulus = results.InertiaY / (results.MaxX - results.CentroidX);
+                LeftSectionModulus = results.InertiaY / (results.CentroidX - results.MinX);
 
                 Weight = results.Area * Density / 1000000;
             }

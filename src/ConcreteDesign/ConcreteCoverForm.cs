@@ -44,8 +44,8 @@ namespace ConcreteDesign
         public Double AxialForce;
         public Double TopSectionModulus;
         public Double BottomSectionModulus;
-        public Double cover;
-        public Double bearingPressure;
+        public Double RightSectionModulus;
+        public Double LeftSectionModulus;
 
         public ContourOffsetter results;        
         private Graphics graphics;
