@@ -185,7 +185,7 @@ namespace ConcreteDesign
                 }
                 else if (ActiveTab == MaterialType.SectionTab)
                 {
-                    TimberProfile.m_sterkteklasse = SteelCatalog.GetStrengthClassFromText(optionThreeCombo.Text);
+                    TimberProfile.m_sterkteklasse = TimberModel.GetStrengthClassFromText(optionThreeCombo.Text);
                     TimberProfile.m_klimaatklasse = (En1995Model.ClimateClass)languageCombo.SelectedIndex;
                     TimberProfile.m_materiaal_type = (En1995Model.MaterialType)notesCombo.SelectedIndex;
                     SelectedProduct = optionThreeCombo.Text;
@@ -324,7 +324,7 @@ namespace ConcreteDesign
                 this.notesCombo.SelectedIndex = (int)TimberProfile.m_materiaal_type;
                 if (ActiveTab == MaterialType.SectionTab)
                 {
-                    this.optionThreeCombo.Text = SteelCatalog.GetStrengthClassText(TimberProfile.m_sterkteklasse);
+                    this.optionThreeCombo.Text = TimberModel.GetStrengthClassText(TimberProfile.m_sterkteklasse);
                 }
                 else if (ActiveTab == MaterialType.Wood)
                 {

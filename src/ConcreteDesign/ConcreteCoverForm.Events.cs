@@ -337,7 +337,7 @@ namespace ConcreteDesign
         {
             ActiveTab = MaterialType.SectionTab;
 
-            En1995Model.StrengthClassInfo sterkteKlasse = this.SteelCatalog.FindStrengthClass(optionThreeCombo.Text);
+            En1995Model.StrengthClassInfo sterkteKlasse = this.TimberModel.FindStrengthClass(optionThreeCombo.Text);
 
             // An unknown class name leaves the previous density and modulus, which are still shown
             // again below.

@@ -108,16 +108,16 @@ namespace ConcreteDesign
 
             // Ten timber material names, with indexes 0 to 9 following the order listed.
             notesCombo.Properties.Items.Clear();
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.SolidTimber));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.GlulamTimber));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.Lvl));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.Plywood));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.Osb));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.Particleboard));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.HardFibreboard));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.MediumFibreboard));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.Mdf));
-            notesCombo.Properties.Items.Add(SteelCatalog.GetDisplayName(TimberCalculator.MaterialType.SoftFibreboard));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.SolidTimber));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.GlulamTimber));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.Lvl));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.Plywood));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.Osb));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.Particleboard));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.HardFibreboard));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.MediumFibreboard));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.Mdf));
+            notesCombo.Properties.Items.Add(TimberModel.GetDisplayName(TimberCalculator.MaterialType.SoftFibreboard));
 
             // The first tab caption is joined from three texts.
             detailTabs.TabPages[0].Text = Geometry.Strings.GetText(100) + ResourceText.GetFormat(173688) + Geometry.Strings.GetText(204);

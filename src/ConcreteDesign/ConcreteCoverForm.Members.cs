@@ -182,10 +182,10 @@ namespace ConcreteDesign
 			yieldCombo.Properties.Items.Clear();
 			yieldCombo.Properties.Items.AddRange(rebar);
 			optionThreeCombo.Properties.Items.Clear();
-			if (SteelCatalog != null)
+			if (TimberModel != null)
 			{
 				foreach (En1995Model.StrengthClass strength in Enum.GetValues(typeof(En1995Model.StrengthClass)))
-					optionThreeCombo.Properties.Items.Add(SteelCatalog.GetStrengthClassText(strength));
+					optionThreeCombo.Properties.Items.Add(TimberModel.GetStrengthClassText(strength));
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace ConcreteDesign
 
         private DragHandle hoveredHandle;
 
-		public En1995Model SteelCatalog;
+		public En1995Model TimberModel;
 		private Boolean isReadOnly;
         public string projectPath;
 		public string annexCode;
@@ -298,9 +298,9 @@ namespace ConcreteDesign
             // The annex is read once, here. Only this constructor builds the design model, so this
             // form keeps the annex that was current when it was created.
             AnnexCode annex = mainForm.Project.m_AnnexCode;
-            // Chained assignment: the main form's DesignModel and SteelCatalog point to the same
+            // Chained assignment: the main form's DesignModel and TimberModel point to the same
             // En1995Model instance. The main form keeps this model after the dialog closes.
-            mainForm.DesignModel = SteelCatalog = new En1995Model(Application.StartupPath, annex, AppConstants.MainForm.translator, AppConstants.MainForm.Profiles);
+            mainForm.DesignModel = TimberModel = new En1995Model(Application.StartupPath, annex, AppConstants.MainForm.translator, AppConstants.MainForm.Profiles);
 		}
         /// <summary>
         /// Opens the editor for the active tab. Each editor is created on first use and cached on
