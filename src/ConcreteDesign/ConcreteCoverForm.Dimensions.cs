@@ -378,7 +378,7 @@ namespace ConcreteDesign
                     this.IsDirty = false;
                     if (this.profile.IsModified(this.profile.profname))
                     {
-                        this.ProfilePathEdit.Text = this.displayText = localizer.translator.GetText(430) + this.displayText;
+                        this.ProfilePathEdit.Text = this.displayText = mainWindow.translator.GetText(430) + this.displayText;
                     }
 
                     switch (this.hoveredHandle)

@@ -89,7 +89,7 @@ namespace ConcreteDesign
 
             results = new Analyzer();
 
-            o = new ReportValues(localizer);
+            o = new ReportValues(mainWindow);
 
             o.ProfileName = displayText;
 

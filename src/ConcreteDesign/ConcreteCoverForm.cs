@@ -14,7 +14,7 @@ namespace ConcreteDesign
 {
 	public partial class ConcreteCoverForm : DevExpress.XtraEditors.XtraForm
 	{
-		private MainForm localizer;
+		private MainForm mainWindow;
         public CProf profile;
 
         public double baseAngle;
@@ -272,11 +272,11 @@ namespace ConcreteDesign
 	  		// first.
 	  		InitializeComponent();
 			
-			localizer = mainForm;
+			mainWindow = mainForm;
 
-            // Needs localizer already assigned, since the profile is built from the main form's
+            // Needs mainWindow already assigned, since the profile is built from the main form's
             // profile list.
-            profile = new CProf(localizer.Profiles);
+            profile = new CProf(mainWindow.Profiles);
 
             // Starting section values. Width2 and FlangeThickness2 begin equal to Width1 and FlangeThickness1 (200 and 200, 15 and
             // 15), so the two widths and the two flange thicknesses agree when the dialog first opens.
@@ -311,34 +311,34 @@ namespace ConcreteDesign
 		{
 			if(ActiveTab == MaterialType.GeneralTab)
 			{
-				if(localizer.GeneralEditor == null)
+				if(mainWindow.GeneralEditor == null)
 				{
-					localizer.GeneralEditor = new ItemEditorForm(localizer,ActiveTab);
+					mainWindow.GeneralEditor = new ItemEditorForm(mainWindow,ActiveTab);
 				}
 				// The current path text is passed in so the editor opens on the name already
 				// entered.
-				localizer.GeneralEditor.SelectedName = ProfilePathEdit.Text;
-				if(localizer.GeneralEditor.ShowDialog() == DialogResult.OK)
+				mainWindow.GeneralEditor.SelectedName = ProfilePathEdit.Text;
+				if(mainWindow.GeneralEditor.ShowDialog() == DialogResult.OK)
 				{ 
 					// An OK with an empty name is ignored: the path text stays as it was and
 					// OnProfileNameEntered is not raised.
-					if(localizer.GeneralEditor.SelectedName.Length > 0)
+					if(mainWindow.GeneralEditor.SelectedName.Length > 0)
 					{
-						ProfilePathEdit.Text = localizer.GeneralEditor.SelectedName;
+						ProfilePathEdit.Text = mainWindow.GeneralEditor.SelectedName;
 						OnProfileNameEntered(sender,e);
 					}
 				}
 			}
             else if (ActiveTab == MaterialType.SectionTab)
 			{
-				if(localizer.SectionEditor == null)
+				if(mainWindow.SectionEditor == null)
 				{
-					localizer.SectionEditor = new ItemEditorForm(localizer,ActiveTab);
+					mainWindow.SectionEditor = new ItemEditorForm(mainWindow,ActiveTab);
 				}
-				localizer.SectionEditor.SelectedName = ProfilePathEdit.Text;
+				mainWindow.SectionEditor.SelectedName = ProfilePathEdit.Text;
 				// The name is read only after OK, because && short-circuits; a cancelled editor
 				// never changes the form.
-				if(localizer.SectionEditor.ShowDialog() == DialogResult.OK && localizer.SectionEditor.SelectedName.Length > 0)
+				if(mainWindow.SectionEditor.ShowDialog() == DialogResult.OK && mainWindow.SectionEditor.SelectedName.Length > 0)
 				{
 					// Only a pick from the section editor switches the shape to Custom, and
 					// plotType must be set before SelectShapeIndex reads it. The new name is
@@ -346,7 +346,7 @@ namespace ConcreteDesign
 					// the shape and the name.
 					plotType = SectionShape.Custom;
 					SelectShapeIndex();
-					ProfilePathEdit.Text = localizer.SectionEditor.SelectedName;
+					ProfilePathEdit.Text = mainWindow.SectionEditor.SelectedName;
 					OnProfileNameEntered(sender,e);
 				}
 			}
@@ -358,13 +358,13 @@ namespace ConcreteDesign
 		/// </summary>
 		public void ClearSelectedItems()
 		{
-			if(localizer.GeneralEditor != null)
+			if(mainWindow.GeneralEditor != null)
 			{
-				if(localizer.GeneralEditor.SelectedItems != null)
+				if(mainWindow.GeneralEditor.SelectedItems != null)
 				{
-					localizer.GeneralEditor.SelectedItems = null;
+					mainWindow.GeneralEditor.SelectedItems = null;
 					// RefreshSelection runs only when a selection was actually cleared.
-					localizer.GeneralEditor.RefreshSelection();
+					mainWindow.GeneralEditor.RefreshSelection();
 				}
 			}
 		}
@@ -376,13 +376,13 @@ namespace ConcreteDesign
 		/// </summary>
 		public void SetSelectedItems(System.Collections.Generic.List<Int32> selectedItems)
 		{
-			if(localizer.GeneralEditor == null)
+			if(mainWindow.GeneralEditor == null)
 			{
-				localizer.GeneralEditor = new ItemEditorForm(localizer, MaterialType.GeneralTab);
+				mainWindow.GeneralEditor = new ItemEditorForm(mainWindow, MaterialType.GeneralTab);
 			}
 			// The caller's list reference is stored as given, not copied.
-			localizer.GeneralEditor.SelectedItems = selectedItems;
-			localizer.GeneralEditor.RefreshSelection();
+			mainWindow.GeneralEditor.SelectedItems = selectedItems;
+			mainWindow.GeneralEditor.RefreshSelection();
 		}
 
 
