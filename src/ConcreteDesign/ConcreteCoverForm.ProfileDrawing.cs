@@ -787,10 +787,10 @@ namespace ConcreteDesign
                         format = new StringFormat();
                         format.Alignment = StringAlignment.Center;
                         text = AppConstants.Services.Strings.GetText(317);
-                        // Centred on the midpoints of margin and zoomLevel in x, and of gridStep
-                        // and dragOffset in y, taken as section units.
-                        labelPoint.X = (float)(originX + (margin + zoomLevel) / 2d * scale);
-                        labelPoint.Y = (float)(originY - (gridStep + dragOffset) / 2d * scale);
+                        // Centred on the midpoints of extentMaxX and extentMinX in x, and of extentMaxY
+                        // and extentMinY in y, taken as section units.
+                        labelPoint.X = (float)(originX + (extentMaxX + extentMinX) / 2d * scale);
+                        labelPoint.Y = (float)(originY - (extentMaxY + extentMinY) / 2d * scale);
                         graphics.DrawString(text, font, watermarkBrush, labelPoint, format);
                     }
                 }

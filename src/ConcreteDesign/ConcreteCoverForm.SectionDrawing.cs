@@ -26,10 +26,10 @@ namespace ConcreteDesign
             // The four bound fields start at opposite sentinels so the loop below can take Min and
             // Max, and scale starts huge so the first fit in Math.Min always wins. If TopLoads has
             // no contour points the sentinels remain and the extents come out negative.
-            zoomLevel = 999999;
-            margin = -999999;
-            dragOffset = 999999;
-            gridStep = -999999;
+            extentMinX = 999999;
+            extentMaxX = -999999;
+            extentMinY = 999999;
+            extentMaxY = -999999;
             currentDrawMode = drawMode;
             scale = 9E10;
 
@@ -54,25 +54,25 @@ namespace ConcreteDesign
             {
                 for (int k = 0; k < TopLoads.Contours[i].PointCount; k++)
                 {
-                    zoomLevel = Math.Min(zoomLevel, TopLoads.Contours[i].Points[k].X);
-                    margin = Math.Max(margin, TopLoads.Contours[i].Points[k].X);
-                    dragOffset = Math.Min(dragOffset, TopLoads.Contours[i].Points[k].Y);
-                    gridStep = Math.Max(gridStep, TopLoads.Contours[i].Points[k].Y);
+                    extentMinX = Math.Min(extentMinX, TopLoads.Contours[i].Points[k].X);
+                    extentMaxX = Math.Max(extentMaxX, TopLoads.Contours[i].Points[k].X);
+                    extentMinY = Math.Min(extentMinY, TopLoads.Contours[i].Points[k].Y);
+                    extentMaxY = Math.Max(extentMaxY, TopLoads.Contours[i].Points[k].Y);
                 }
             }
 
             double dbreedte, dhoogte, dhektgem, dxmax, dymax, dxmin, d_yhuid, d_ywap;
 
-            dbreedte = (margin - zoomLevel);
-            dhoogte = (gridStep - dragOffset);
+            dbreedte = (extentMaxX - extentMinX);
+            dhoogte = (extentMaxY - extentMinY);
             // The mean of width and height sets all the offsets below, so the margins scale with
             // the section. Example: 300 by 500 gives 400, which puts dxmax 60 left of the contour,
             // dxmin 60 right of it and dymax 120 left of it.
             dhektgem = (dbreedte + dhoogte) / 2;
 
-            dxmax = zoomLevel - 0.15*dhektgem;
-            dxmin = margin + 0.15*dhektgem;
-            dymax = zoomLevel - 0.3*dhektgem;
+            dxmax = extentMinX - 0.15*dhektgem;
+            dxmin = extentMaxX + 0.15*dhektgem;
+            dymax = extentMinX - 0.3*dhektgem;
             d_yhuid = 0;
             d_ywap = 0;
 
@@ -81,8 +81,8 @@ namespace ConcreteDesign
             // dxhart is measured from y = 0, while dyhart and dxkoord sit 10% and 20% of the mean
             // extent below the lowest contour point.
             dxhart = 0.1 * dhektgem;
-            dyhart = dragOffset - 0.1 *dhektgem;
-            dxkoord = dragOffset - 0.2 *dhektgem;
+            dyhart = extentMinY - 0.1 *dhektgem;
+            dxkoord = extentMinY - 0.2 *dhektgem;
 
             double dsxkoord, dsykoord,dstotaly;
 
@@ -98,27 +98,27 @@ namespace ConcreteDesign
             if (ConcreteProfile.m_bDruklaag)
             {
                 dsykoord = 70;
-                d_yhuid = margin + 0.3 * dbreedte;
-                d_ywap = margin + 0.35 * dbreedte;
+                d_yhuid = extentMaxX + 0.3 * dbreedte;
+                d_ywap = extentMaxX + 0.35 * dbreedte;
 
             }
             else
             {
                 dsykoord = 50;
-                d_ywap = margin + 0.3 * dbreedte;
+                d_ywap = extentMaxX + 0.3 * dbreedte;
             }
 
             // From here the four bound fields no longer hold the contour box but the whole drawing
             // with its dimension lines and labels. The left edge is at dymax, the right edge 35%
             // of the width past the contour, the bottom at dxkoord, and the top at dxhart,
             // measured from y = 0 rather than from the highest contour point.
-            zoomLevel = dymax;
-            margin += 0.35 * dbreedte;
-            dragOffset = dxkoord;
-            gridStep = dxhart;
+            extentMinX = dymax;
+            extentMaxX += 0.35 * dbreedte;
+            extentMinY = dxkoord;
+            extentMaxY = dxhart;
 
             // Als beide dezelfde grootte hebben dan niks doen
-            if (Math.Abs(margin - zoomLevel) < 0.01 && Math.Abs(gridStep - dragOffset) < 0.01)
+            if (Math.Abs(extentMaxX - extentMinX) < 0.01 && Math.Abs(extentMaxY - extentMinY) < 0.01)
             {
                 // Returns before sectionDrawer is created, so nothing is drawn.
                 return;
@@ -127,14 +127,14 @@ namespace ConcreteDesign
             // The scale is the smaller of the two fits, so the drawing fits both ways. An axis
             // with almost no extent is skipped and the other axis decides. Example: dX 400 minus
             // margins 30 and 70 leaves 300 px for 600 mm, giving 0.5 px/mm.
-            if (Math.Abs( margin - zoomLevel) > 0.01)
+            if (Math.Abs( extentMaxX - extentMinX) > 0.01)
             {
-                scale = Math.Min((dX - dsxkoord - dsykoord) / (margin - zoomLevel), scale);
+                scale = Math.Min((dX - dsxkoord - dsykoord) / (extentMaxX - extentMinX), scale);
             }
 
-            if ( Math.Abs(gridStep - dragOffset) > 0.01)
+            if ( Math.Abs(extentMaxY - extentMinY) > 0.01)
             {
-                scale = Math.Min((dY - dstotaly - dkmrand) / (gridStep - dragOffset), scale);
+                scale = Math.Min((dY - dstotaly - dkmrand) / (extentMaxY - extentMinY), scale);
             }
 
             // This happens when dX or dY is smaller than its margins, and nothing is drawn then.
@@ -144,11 +144,11 @@ namespace ConcreteDesign
             }
 
             // Maps the left extent onto the left margin and splits the leftover width evenly,
-            // which centres the drawing. The y origin adds gridStep because screen y grows
+            // which centres the drawing. The y origin adds extentMaxY because screen y grows
             // downward. Example: 270 px free in y and an extent of 450 mm at 0.5 px/mm leave 45
             // px, so 22.5 px go above.
-            this.originX = dsxkoord-zoomLevel*scale + (dX-dsxkoord-dsykoord-(margin-zoomLevel)*scale) /2.0;
-            this.originY = dstotaly + gridStep *scale + (dY-dstotaly-dkmrand-(gridStep-dragOffset)*scale) /2.0;
+            this.originX = dsxkoord-extentMinX*scale + (dX-dsxkoord-dsykoord-(extentMaxX-extentMinX)*scale) /2.0;
+            this.originY = dstotaly + extentMaxY *scale + (dY-dstotaly-dkmrand-(extentMaxY-extentMinY)*scale) /2.0;
 
             sectionDrawer = new ChartPainter(g);
             this.graphics = g;
@@ -846,9 +846,9 @@ namespace ConcreteDesign
                 // Uses the same mapping as the origin: x adds the scaled midpoint and y subtracts
                 // it.
                 startPoint.X = (float)(originX
-                    + ((margin + zoomLevel) / 2.0f) * scale);
+                    + ((extentMaxX + extentMinX) / 2.0f) * scale);
                 startPoint.Y = (float)(originY
-                    - ((gridStep + dragOffset) / 2.0f) * scale);
+                    - ((extentMaxY + extentMinY) / 2.0f) * scale);
 
                 g.DrawString(strDrm, font, sBrush, startPoint, stringFormat);
             }

@@ -54,10 +54,10 @@ namespace ConcreteDesign
         private double scale;
         private double originX;
         private double originY;
-        private double margin;
-        private double gridStep;
-        private double zoomLevel;
-        private double dragOffset;
+        private double extentMaxX;
+        private double extentMaxY;
+        private double extentMinX;
+        private double extentMinY;
 
         public int mouseX;
         public int mouseY;
