@@ -167,13 +167,13 @@ namespace ConcreteDesign
       List<Evaluator> evaluators = new List<Evaluator>();
       if (option == OptionKind.X) // X
       {
-        evaluators.Add(new Evaluator(AngleUnit.Start2, Greek.Alpha));
-        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Greek.Beta));
+        evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Alpha));
+        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.Beta));
       }
       if (option == OptionKind.Y) // Y
       {
-        evaluators.Add(new Evaluator(AngleUnit.Start2, Greek.Vega));
-        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Greek.Theta));
+        evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Vega));
+        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.Theta));
       }
       for (int i = 0; i < evaluators.Count; i++)
       {

@@ -165,10 +165,10 @@ namespace ConcreteDesign
             if (kind == AngleUnit.Unbounded)
                 kind = AngleUnit.Start;
 
-            if (evaluator.Component == Greek.Top) position = EndX;
-            else if (evaluator.Component == Greek.Bottom) position = LowerBound;
-            else if (evaluator.Component == Greek.OuterTop) position = MaxBoundB;
-            else if (evaluator.Component == Greek.OuterBottom) position = MinBoundB;
+            if (evaluator.Component == Fibre.Top) position = EndX;
+            else if (evaluator.Component == Fibre.Bottom) position = LowerBound;
+            else if (evaluator.Component == Fibre.OuterTop) position = MaxBoundB;
+            else if (evaluator.Component == Fibre.OuterBottom) position = MinBoundB;
 
             // For a fibre at a segment's top, the partner bound is the section bottom, and the
             // reverse for a fibre at the bottom. If several segments match, the last one wins.

@@ -15,7 +15,7 @@ namespace ConcreteDesign
     /// Fibre of a section where a limit strain is placed: the top or bottom face, or the top or
     /// bottom bar level. The Greek names are the spellings the solver parts use.
     /// </summary>
-    public enum Greek
+    public enum Fibre
     {
         Top, Bottom, OuterTop, OuterBottom,
         Alpha = Top, Beta = OuterBottom, Delta = Top, Vega = Bottom, Theta = OuterTop, Gamma = OuterBottom,
@@ -221,18 +221,18 @@ namespace ConcreteDesign
     {
         public AngleUnit Kind;
         public AngleUnit Unit;
-        public Greek Component;
+        public Fibre Component;
         public double Value = double.NaN;
 
-        public Evaluator(AngleUnit kind, Greek component)
+        public Evaluator(AngleUnit kind, Fibre component)
         {
             Kind = Unit = kind;
             Component = component;
         }
         /// <summary>A given strain at a fibre: a face (Start) or a bar level (Uniform).</summary>
-        public Evaluator(Greek component, double value)
+        public Evaluator(Fibre component, double value)
         {
-            Kind = Unit = (component == Greek.OuterTop || component == Greek.OuterBottom) ? AngleUnit.Uniform : AngleUnit.Start;
+            Kind = Unit = (component == Fibre.OuterTop || component == Fibre.OuterBottom) ? AngleUnit.Uniform : AngleUnit.Start;
             Component = component;
             Value = value;
         }
