@@ -161,14 +161,14 @@ namespace ConcreteDesign
         {
             double position = 0;
             AngleUnit kind = evaluator.Kind;
-            // An Unbounded kind is handled as Start. Other Component values leave position at 0.
+            // An Unbounded kind is handled as Start. Other Fibre values leave position at 0.
             if (kind == AngleUnit.Unbounded)
                 kind = AngleUnit.Start;
 
-            if (evaluator.Component == Fibre.Top) position = EndX;
-            else if (evaluator.Component == Fibre.Bottom) position = LowerBound;
-            else if (evaluator.Component == Fibre.OuterTop) position = MaxBoundB;
-            else if (evaluator.Component == Fibre.OuterBottom) position = MinBoundB;
+            if (evaluator.Fibre == Fibre.Top) position = EndX;
+            else if (evaluator.Fibre == Fibre.Bottom) position = LowerBound;
+            else if (evaluator.Fibre == Fibre.OuterTop) position = MaxBoundB;
+            else if (evaluator.Fibre == Fibre.OuterBottom) position = MinBoundB;
 
             // For a fibre at a segment's top, the partner bound is the section bottom, and the
             // reverse for a fibre at the bottom. If several segments match, the last one wins.

@@ -221,25 +221,25 @@ namespace ConcreteDesign
     {
         public AngleUnit Kind;
         public AngleUnit Unit;
-        public Fibre Component;
+        public Fibre Fibre;
         public double Value = double.NaN;
 
-        public Evaluator(AngleUnit kind, Fibre component)
+        public Evaluator(AngleUnit kind, Fibre fibre)
         {
             Kind = Unit = kind;
-            Component = component;
+            Fibre = fibre;
         }
         /// <summary>A given strain at a fibre: a face (Start) or a bar level (Uniform).</summary>
-        public Evaluator(Fibre component, double value)
+        public Evaluator(Fibre fibre, double value)
         {
-            Kind = Unit = (component == Fibre.OuterTop || component == Fibre.OuterBottom) ? AngleUnit.Uniform : AngleUnit.Start;
-            Component = component;
+            Kind = Unit = (fibre == Fibre.OuterTop || fibre == Fibre.OuterBottom) ? AngleUnit.Uniform : AngleUnit.Start;
+            Fibre = fibre;
             Value = value;
         }
 
-        public bool Equals(Evaluator other) => other != null && other.Kind == Kind && other.Component == Component;
+        public bool Equals(Evaluator other) => other != null && other.Kind == Kind && other.Fibre == Fibre;
         public override bool Equals(object obj) => Equals(obj as Evaluator);
-        public override int GetHashCode() => ((int)Kind * 31) ^ (int)Component;
+        public override int GetHashCode() => ((int)Kind * 31) ^ (int)Fibre;
     }
 
     /// <summary>One force of a section state: a bar or the compression/tension part of a concrete segment.</summary>
