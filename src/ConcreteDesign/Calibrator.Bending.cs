@@ -141,10 +141,10 @@ namespace ConcreteDesign
             this.ActiveCurve = new Curve(style);
             this.Curves.Add(this.ActiveCurve);
             List<Evaluator> list = new List<Evaluator>();
-            list.Add(new Evaluator(AngleUnit.Start2, Fibre.Delta));
-            list.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.Gamma));
-            list.Add(new Evaluator(AngleUnit.Start2, Fibre.Vega));
-            list.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.Theta));
+            list.Add(new Evaluator(AngleUnit.Start2, Fibre.Top));
+            list.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.OuterBottom));
+            list.Add(new Evaluator(AngleUnit.Start2, Fibre.Bottom));
+            list.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.OuterTop));
             double num = 45.0;
             double dignorewidth = 10.0;
             double num2 = -5.0;
@@ -184,14 +184,14 @@ namespace ConcreteDesign
                     {
                         if (contract.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Fibre.Delta);
+                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Fibre.Top);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
                             }
                             if (contract.Legs[j].Unit == AngleUnit.Bounded)
                             {
-                                list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Delta));
+                                list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Top));
                             }
                         }
                     }
@@ -202,14 +202,14 @@ namespace ConcreteDesign
                     {
                         if (contract.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Fibre.Vega);
+                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Fibre.Bottom);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
                             }
                             if (contract.Legs[j].Unit == AngleUnit.Bounded)
                             {
-                                list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Vega));
+                                list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Bottom));
                             }
                         }
                     }
@@ -224,7 +224,7 @@ namespace ConcreteDesign
                     {
                         if (contract2.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Fibre.Theta);
+                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Fibre.OuterTop);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
@@ -238,7 +238,7 @@ namespace ConcreteDesign
                     {
                         if (contract2.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Fibre.Gamma);
+                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Fibre.OuterBottom);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
@@ -278,7 +278,7 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             List<Evaluator> list = new List<Evaluator>();
             // Call uses Delta; every other kind uses Gamma.
-            Evaluator evaluator = new Evaluator((optionKind != Calibrator.OptionKind.Call) ? Fibre.Theta : Fibre.Gamma, value);
+            Evaluator evaluator = new Evaluator((optionKind != Calibrator.OptionKind.Call) ? Fibre.OuterTop : Fibre.OuterBottom, value);
             evaluator.Unit = AngleUnit.Single;
             list.Add(evaluator);
             double num2 = 45.0;

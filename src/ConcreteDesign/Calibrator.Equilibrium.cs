@@ -167,13 +167,13 @@ namespace ConcreteDesign
       List<Evaluator> evaluators = new List<Evaluator>();
       if (option == OptionKind.X) // X
       {
-        evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Alpha));
-        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.Beta));
+        evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Top));
+        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.OuterBottom));
       }
       if (option == OptionKind.Y) // Y
       {
-        evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Vega));
-        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.Theta));
+        evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Bottom));
+        evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.OuterTop));
       }
       for (int i = 0; i < evaluators.Count; i++)
       {

@@ -215,7 +215,7 @@ namespace ConcreteDesign
 			for (int iteration = 0; iteration < MaxIterations; iteration++)
 			{
 				double x = current;
-				Evaluator evaluator = new Evaluator(Fibre.Delta, x);
+				Evaluator evaluator = new Evaluator(Fibre.Top, x);
 				state = SolveEquilibrium(evaluator, startAngle, endAngle);
 				if (state == null)
 				{

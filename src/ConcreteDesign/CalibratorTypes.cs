@@ -13,12 +13,11 @@ namespace ConcreteDesign
 
     /// <summary>
     /// Fibre of a section where a limit strain is placed: the top or bottom face, or the top or
-    /// bottom bar level. The Greek names are the spellings the solver parts use.
+    /// bottom bar level.
     /// </summary>
     public enum Fibre
     {
         Top, Bottom, OuterTop, OuterBottom,
-        Alpha = Top, Beta = OuterBottom, Delta = Top, Vega = Bottom, Theta = OuterTop, Gamma = OuterBottom,
     }
 
     /// <summary>
