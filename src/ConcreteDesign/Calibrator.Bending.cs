@@ -6,7 +6,7 @@ namespace ConcreteDesign
 {
     public partial class Calibrator
     {
-        public double[] CalculateMomentCapacities(OptionKind optionKind)
+        public double[] CalculateMomentCapacities(BendingDirection direction)
         {
             // Slot 0 holds the Call result and slot 1 the Put result; a kind that is neither
             // leaves both at zero.
@@ -20,22 +20,22 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             try
             {
-                if (optionKind == Calibrator.OptionKind.Call)
+                if (direction == Calibrator.BendingDirection.Call)
                 {
-                    array[0] = this.ComputeCapacity(Calibrator.OptionKind.Call);
+                    array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Call);
                 }
                 else
                 {
-                    if (optionKind == Calibrator.OptionKind.Put)
+                    if (direction == Calibrator.BendingDirection.Put)
                     {
-                        array[1] = this.ComputeCapacity(Calibrator.OptionKind.Put);
+                        array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Put);
                     }
                     else
                     {
-                        if (optionKind == Calibrator.OptionKind.Both)
+                        if (direction == Calibrator.BendingDirection.Both)
                         {
-                            array[0] = this.ComputeCapacity(Calibrator.OptionKind.Call);
-                            array[1] = this.ComputeCapacity(Calibrator.OptionKind.Put);
+                            array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Call);
+                            array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Put);
                         }
                     }
                 }
@@ -51,7 +51,7 @@ namespace ConcreteDesign
         /// if there is none. Returns the first point with a matching unit whose sign fits the kind
         /// (positive for Call, negative for Put), or -1. A zero value never matches.
         /// </summary>
-        private int FindCurvePointIndex(ExerciseStyle style, AngleUnit unit, OptionKind optionKind)
+        private int FindCurvePointIndex(ExerciseStyle style, AngleUnit unit, BendingDirection direction)
         {
             bool flag = false;
             for (int i = 0; i < this.Curves.Count; i++)
@@ -69,7 +69,7 @@ namespace ConcreteDesign
                 {
                     if (this.ActiveCurve.Points[i].Unit == unit)
                     {
-                        if ((this.ActiveCurve.Points[i].Value > 0.0 && optionKind == Calibrator.OptionKind.Call) || (this.ActiveCurve.Points[i].Value < 0.0 && optionKind == Calibrator.OptionKind.Put))
+                        if ((this.ActiveCurve.Points[i].Value > 0.0 && direction == Calibrator.BendingDirection.Call) || (this.ActiveCurve.Points[i].Value < 0.0 && direction == Calibrator.BendingDirection.Put))
                         {
                             return i;
                         }
@@ -87,7 +87,7 @@ namespace ConcreteDesign
             }
             double num = 0.0;
             // A zero load counts as Put, so only negative bounded points can match it.
-            OptionKind kind = (load <= 0.0) ? Calibrator.OptionKind.Put : Calibrator.OptionKind.Call;
+            BendingDirection kind = (load <= 0.0) ? Calibrator.BendingDirection.Put : Calibrator.BendingDirection.Call;
             double num2 = 0.0;
             double num3 = 0.0;
             int num4 = this.FindCurvePointIndex(style, AngleUnit.Bounded, kind);
@@ -268,7 +268,7 @@ namespace ConcreteDesign
             this.ActiveCurve.Points.Sort(Calibrator.Comparers.CachedComparison ?? (Calibrator.Comparers.CachedComparison = new Comparison<ChartData>(Calibrator.Comparers.Instance.ComparePoints)));
         }
 
-        public double FindMomentAtBarStrain(OptionKind optionKind, double value, ExerciseStyle style)
+        public double FindMomentAtBarStrain(BendingDirection direction, double value, ExerciseStyle style)
         {
             double num = 0.0;
             this.ApplyStyle(style);
@@ -278,7 +278,7 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             List<Evaluator> list = new List<Evaluator>();
             // Call uses Delta; every other kind uses Gamma.
-            Evaluator evaluator = new Evaluator((optionKind != Calibrator.OptionKind.Call) ? Fibre.OuterTop : Fibre.OuterBottom, value);
+            Evaluator evaluator = new Evaluator((direction != Calibrator.BendingDirection.Call) ? Fibre.OuterTop : Fibre.OuterBottom, value);
             evaluator.Unit = AngleUnit.Single;
             list.Add(evaluator);
             double num2 = 45.0;
@@ -321,11 +321,11 @@ namespace ConcreteDesign
             this.Forces = table;
         }
 
-        public double ComputeCrackControlSteelArea(OptionKind optionKind, double first, double second, SectionCalculator.Category2 category)
+        public double ComputeCrackControlSteelArea(BendingDirection direction, double first, double second, SectionCalculator.Category2 category)
         {
             // Context must be set through SetSectionCalculator first. The kind is passed as +1 for
             // Call and -1 otherwise.
-            return this.Context.ComputeCrackWidth(this, 0.0, (optionKind != Calibrator.OptionKind.Call) ? -1 : 1, first, second, category);
+            return this.Context.ComputeCrackWidth(this, 0.0, (direction != Calibrator.BendingDirection.Call) ? -1 : 1, first, second, category);
         }
     }
 }

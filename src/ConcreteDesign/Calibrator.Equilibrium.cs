@@ -158,19 +158,19 @@ namespace ConcreteDesign
     #endregion
 
     #region M
-    private double ComputeCapacity(OptionKind option)
+    private double ComputeCapacity(BendingDirection direction)
     {
       double capacity = 0.0;
       double depth = 0.0;
       double stress = 0.0;
 
       List<Evaluator> evaluators = new List<Evaluator>();
-      if (option == OptionKind.X) // X
+      if (direction == BendingDirection.X) // X
       {
         evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Top));
         evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.OuterBottom));
       }
-      if (option == OptionKind.Y) // Y
+      if (direction == BendingDirection.Y) // Y
       {
         evaluators.Add(new Evaluator(AngleUnit.Start2, Fibre.Bottom));
         evaluators.Add(new Evaluator(AngleUnit.UpperLimit, Fibre.OuterTop));
@@ -197,13 +197,13 @@ namespace ConcreteDesign
             capacity = momentX * this.WidthFactor + momentY * this.DepthFactor;
             depth = result.Depth;
             stress = result.Stress;
-            this.AddResult(new MetricValue((option == OptionKind.X) ? MetricKind.StressX : MetricKind.StressY, stress));
-            this.AddResult(new MetricValue((option == OptionKind.X) ? MetricKind.DepthX : MetricKind.DepthY, depth));
+            this.AddResult(new MetricValue((direction == BendingDirection.X) ? MetricKind.StressX : MetricKind.StressY, stress));
+            this.AddResult(new MetricValue((direction == BendingDirection.X) ? MetricKind.DepthX : MetricKind.DepthY, depth));
             break;
           }
         }
-        // The second evaluator is tried only when the first gave no significant capacity. An
-        // option other than X or Y gives no evaluators and a capacity of 0.
+        // The second evaluator is tried only when the first gave no significant capacity. A
+        // direction other than X or Y gives no evaluators and a capacity of 0.
         if (GeometryUtil.IsSignificant(capacity))
         {
           break;
@@ -216,8 +216,8 @@ namespace ConcreteDesign
           // The check uses the section at the highest level and the reinforcement at the lowest
           // for X, and the reverse for Y. SelectPointMaterial would return null without samples,
           // hence the count guard.
-          SectionCalculator.SectionData section = (SectionCalculator.SectionData) SelectMaterial((option == OptionKind.X) ? ExtremeKind.Maximum : ExtremeKind.Minimum);
-          SectionCalculator.Reinforcement reinforcement = (SectionCalculator.Reinforcement) SelectPointMaterial((option == OptionKind.X) ? ExtremeKind.Minimum : ExtremeKind.Maximum);
+          SectionCalculator.SectionData section = (SectionCalculator.SectionData) SelectMaterial((direction == BendingDirection.X) ? ExtremeKind.Maximum : ExtremeKind.Minimum);
+          SectionCalculator.Reinforcement reinforcement = (SectionCalculator.Reinforcement) SelectPointMaterial((direction == BendingDirection.X) ? ExtremeKind.Minimum : ExtremeKind.Maximum);
           double factor = 1.0;
           double limit = this.Context.CalculateStressFactor(section, reinforcement, factor, depth);
           EN1992Library.EN1992_CalcCheck check = new EN1992Library.EN1992_CalcCheck(this.Context.RecordChecks);
@@ -227,7 +227,7 @@ namespace ConcreteDesign
           string message = string.Format(ResourceText.GetFormat(61464), stress, (stress < limit) ? ResourceText.GetFormat(20528) : ResourceText.GetFormat(20531), limit);
           check.SetResult(message, (stress < limit) ? ChartErrorKind.Passed : ChartErrorKind.Failed);
           this.Context.Checks.Add(check);
-          this.AddResult(new MetricValue((option == OptionKind.X) ? MetricKind.LimitX : MetricKind.LimitY, limit));
+          this.AddResult(new MetricValue((direction == BendingDirection.X) ? MetricKind.LimitX : MetricKind.LimitY, limit));
         }
       }
       return capacity;
@@ -238,9 +238,9 @@ namespace ConcreteDesign
     public double ComputeMargin(double moment, double depth)
     {
       // Zero or negative moments take the Y choice. Materials are picked as in the capacity check.
-      OptionKind option = (moment > 0.0) ? OptionKind.X : OptionKind.Y;
-      SectionCalculator.SectionData section = (SectionCalculator.SectionData) SelectMaterial((option == OptionKind.X) ? ExtremeKind.Maximum : ExtremeKind.Minimum);
-      SectionCalculator.Reinforcement reinforcement = (SectionCalculator.Reinforcement)( SelectPointMaterial((option == OptionKind.X) ? ExtremeKind.Minimum : ExtremeKind.Maximum));
+      BendingDirection direction = (moment > 0.0) ? BendingDirection.X : BendingDirection.Y;
+      SectionCalculator.SectionData section = (SectionCalculator.SectionData) SelectMaterial((direction == BendingDirection.X) ? ExtremeKind.Maximum : ExtremeKind.Minimum);
+      SectionCalculator.Reinforcement reinforcement = (SectionCalculator.Reinforcement)( SelectPointMaterial((direction == BendingDirection.X) ? ExtremeKind.Minimum : ExtremeKind.Maximum));
       double factor = 1.0;
       return this.Context.CalculateStressFactor(section, reinforcement, factor, depth);
     }

@@ -9,13 +9,13 @@ namespace ConcreteDesign
 		/// size and largest bar gap, and limits the spacing. It records four face-specific results
 		/// and returns the critical value for the looked-up depth.
 		/// </summary>
-		public double ComputeBoundary(Calibrator.OptionKind kind, double primarySpan, double secondarySpan, SectionCalculator.Category2 category)
+		public double ComputeBoundary(Calibrator.BendingDirection kind, double primarySpan, double secondarySpan, SectionCalculator.Category2 category)
 		{
 			int groupId = 1;
 			double extremeLevel;
 			double clearDistance = 0.0;
 			double offset, segmentLevel;
-			if (kind == OptionKind.Bottom)
+			if (kind == BendingDirection.Bottom)
 			{
 				// Sentinels so the first sample or segment always replaces them. Levels beyond
 				// plus or minus 999999 would never be picked.
@@ -38,13 +38,13 @@ namespace ConcreteDesign
 			double spacing, ratio, coverFactor, depth, stressFactor, span, tensileStrength, width;
 			for (int iteration = 0; iteration < Samples.Count; iteration++)
 			{
-				if (Samples[iteration].ReferenceLevel < extremeLevel && kind == OptionKind.Bottom)
+				if (Samples[iteration].ReferenceLevel < extremeLevel && kind == BendingDirection.Bottom)
 				{
 					extremeLevel = Samples[iteration].ReferenceLevel;
 					groupId = Samples[iteration].GroupId;
 					clearDistance = EndX - extremeLevel;
 				}
-				else if (Samples[iteration].ReferenceLevel > extremeLevel && kind == OptionKind.Top)
+				else if (Samples[iteration].ReferenceLevel > extremeLevel && kind == BendingDirection.Top)
 				{
 					extremeLevel = Samples[iteration].ReferenceLevel;
 					groupId = Samples[iteration].GroupId;
@@ -102,14 +102,14 @@ namespace ConcreteDesign
 			section = (SectionCalculator.SectionData)Segments[0].Item;
 			for (int iteration = 0; iteration < Segments.Count; iteration++)
 			{
-				if (Segments[iteration].MinLevel < segmentLevel && kind == OptionKind.Bottom)
+				if (Segments[iteration].MinLevel < segmentLevel && kind == BendingDirection.Bottom)
 				{
 					segmentLevel = Segments[iteration].MinLevel;
 					section = (SectionCalculator.SectionData)Segments[iteration].Item;
 				}
 				else
 				{
-					if (Segments[iteration].MaxLevel > segmentLevel && kind == OptionKind.Top)
+					if (Segments[iteration].MaxLevel > segmentLevel && kind == BendingDirection.Top)
 					{
 						segmentLevel = Segments[iteration].MaxLevel;
 						section = (SectionCalculator.SectionData)Segments[iteration].Item;
@@ -137,7 +137,7 @@ namespace ConcreteDesign
 			width = Context.Geometry.Width;
 			double height = Context.Geometry.Height;
 
-			if (kind == OptionKind.Bottom)
+			if (kind == BendingDirection.Bottom)
 			{
 				AddResult(new MetricValue(MetricKind.BottomMeanSize, meanSize));
 				AddResult(new MetricValue(MetricKind.BottomWidth, width));
@@ -339,13 +339,13 @@ namespace ConcreteDesign
 			return 0.0;
 		}
 
-		public double Evaluate(Calibrator.OptionKind kind, double load, double factor)
+		public double Evaluate(Calibrator.BendingDirection kind, double load, double factor)
 		{
 			double limit = GetDefaultLimit(kind);
 			return Evaluate(kind, load, factor, limit);
 		}
 
-		public double Evaluate(OptionKind kind, double load, double factor, double limit)
+		public double Evaluate(BendingDirection kind, double load, double factor, double limit)
 		{
 			// get the member
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
@@ -362,7 +362,7 @@ namespace ConcreteDesign
 			double barSpacing = GetBarSpacing();
 			return Context.CalculateCrackWidth(section, load, effectiveDepth, limit, factor, barSpacing);
 		}
-		public double ComputeMaxShearResistance(OptionKind kind, double load, double length)
+		public double ComputeMaxShearResistance(BendingDirection kind, double load, double length)
 		{
 			// get the member
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
@@ -377,7 +377,7 @@ namespace ConcreteDesign
 			double depth = GetDepth(kind);
 			return Context.CalculateShearResistance(section, load, depth, length);
 		}
-		public double ComputeRequiredShearArea(OptionKind kind, double force, double length, double factor)
+		public double ComputeRequiredShearArea(BendingDirection kind, double force, double length, double factor)
 		{
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
 			{
@@ -429,7 +429,7 @@ namespace ConcreteDesign
 
 		}
 
-		public double ComputeMaxTorsionResistance(OptionKind kind, double spanX, double spanY, double length)
+		public double ComputeMaxTorsionResistance(BendingDirection kind, double spanX, double spanY, double length)
 		{
 			SectionCalculator.SectionData section = FindLowestPoint();
 			double depth = GetDepth(kind);
@@ -457,7 +457,7 @@ namespace ConcreteDesign
 			return (SectionCalculator.Reinforcement)Samples[0].Item;
 		}
 
-		public double ComputeStirrupShearResistance(OptionKind kind, double load, double length, double minimum, double maximum, bool inclusive, double force, double factor)
+		public double ComputeStirrupShearResistance(BendingDirection kind, double load, double length, double minimum, double maximum, bool inclusive, double force, double factor)
 		{
 			double maxShearResistance;
 			// The out value is discarded, and only the returned value reaches the caller.

@@ -12,7 +12,7 @@ namespace ConcreteDesign
     public partial class Calibrator
     {
         /// <summary>Direction of bending: X/Call/Bottom/Positive sagging (slot 0), Y/Put/Top/Negative hogging (slot 1).</summary>
-        public enum OptionKind
+        public enum BendingDirection
         {
             X, Y, Both, EffectiveDepth, None, Curvature_Starts_at_this_Axial_Force,
             Call = X, Bottom = X, Positive = X, Standard = X,
@@ -258,7 +258,7 @@ namespace ConcreteDesign
             minEdgeC = maxEdgeC = steelLimit;
         }
 
-        private double GetDefaultLimit(OptionKind kind) => 0d;
+        private double GetDefaultLimit(BendingDirection kind) => 0d;
 
         /// <summary>Extents of the rotated section (drawing).</summary>
         private void ComputeLimits()
@@ -280,17 +280,17 @@ namespace ConcreteDesign
 
         #region section quantities used by SectionCalculator and the shear wrappers
         /// <summary>Effective depth d of the bars in tension for a bending direction.</summary>
-        public double GetEffectiveDepth(OptionKind kind)
+        public double GetEffectiveDepth(BendingDirection kind)
         {
             PrepareSegments();
             PrepareSamples();
-            return kind == OptionKind.Y ? MaxBoundB - LowerBound : EndX - MinBoundB;
+            return kind == BendingDirection.Y ? MaxBoundB - LowerBound : EndX - MinBoundB;
         }
-        public double GetDimension(OptionKind kind) => GetEffectiveDepth(kind == OptionKind.EffectiveDepth ? OptionKind.X : kind);
-        public double GetLimit(OptionKind kind) => GetEffectiveDepth(kind);
+        public double GetDimension(BendingDirection kind) => GetEffectiveDepth(kind == BendingDirection.EffectiveDepth ? BendingDirection.X : kind);
+        public double GetLimit(BendingDirection kind) => GetEffectiveDepth(kind);
         /// <summary>Lever arm z = 0.9 d (6.2.3(1)).</summary>
-        public double GetDepth(OptionKind kind) => 0.9 * GetEffectiveDepth(kind);
-        public double GetEffectiveHeight(OptionKind kind) => GetDepth(kind);
+        public double GetDepth(BendingDirection kind) => 0.9 * GetEffectiveDepth(kind);
+        public double GetEffectiveHeight(BendingDirection kind) => GetDepth(kind);
         /// <summary>Concrete area Ac.</summary>
         public double GetBarSpacing()
         {
@@ -312,12 +312,12 @@ namespace ConcreteDesign
             return moment;
         }
         /// <summary>The total of the result values of a direction (area of the bar group in tension).</summary>
-        public MetricValue GetResult(OptionKind kind)
+        public MetricValue GetResult(BendingDirection kind)
         {
             double total = 0d;
             foreach (Sample sample in Samples)
-                if ((kind == OptionKind.Y && sample.Y > CentroidX2) || (kind != OptionKind.Y && sample.Y <= CentroidX2)) total += sample.Area;
-            return new MetricValue(kind == OptionKind.Y ? MetricKind.LimitY : MetricKind.LimitX, total);
+                if ((kind == BendingDirection.Y && sample.Y > CentroidX2) || (kind != BendingDirection.Y && sample.Y <= CentroidX2)) total += sample.Area;
+            return new MetricValue(kind == BendingDirection.Y ? MetricKind.LimitY : MetricKind.LimitX, total);
         }
         #endregion
     }

@@ -55,7 +55,7 @@ namespace ConcreteDesign
         /// Returns 0 when demand is below the minimum, when the limit is not positive, or when
         /// thickness exceeds 75% of the limit. Requires Samples[0].Data to be a Reinforcement.
         /// </summary>
-        public double ComputeStirrupShearResistance(OptionKind kind, double span, double force, double demand, double thickness, bool checkMinimum, double coefficient1, double coefficient2, out double stress)
+        public double ComputeStirrupShearResistance(BendingDirection kind, double span, double force, double demand, double thickness, bool checkMinimum, double coefficient1, double coefficient2, out double stress)
         {
             stress = 0;
 
@@ -103,7 +103,7 @@ namespace ConcreteDesign
         {
             // The sign of target selects Call or Put and which entry of the moment capacities is
             // compared.
-            OptionKind kind = (target > 0) ? OptionKind.Call : OptionKind.Put;
+            BendingDirection kind = (target > 0) ? BendingDirection.Call : BendingDirection.Put;
 
             var index = (target > 0) ? 0 : 1;
             SelectCurve(ExerciseStyle.Standard);
@@ -276,7 +276,7 @@ namespace ConcreteDesign
 
         public bool TrySolveRequiredBarArea(double load, double target, int group, double lowerBound, double upperBound, double targetValue, out double capacity, out double total)
         {
-            OptionKind kind = (target > 0) ? OptionKind.Call : OptionKind.Put;
+            BendingDirection kind = (target > 0) ? BendingDirection.Call : BendingDirection.Put;
 
             capacity = 0;
             total = 0;

@@ -148,7 +148,7 @@ namespace ConcreteDesign
                 // setting.
                 SetRecording(false);
 
-                double[] cdocc = section.CalculateMomentCapacities(Calibrator.OptionKind.Standard);
+                double[] cdocc = section.CalculateMomentCapacities(Calibrator.BendingDirection.Standard);
                 SetRecording(saveCalc);
 
                 double bM = ((Reinforcement)section.SelectPointMaterial(Calibrator.ExtremeKind.Main)).Strain;

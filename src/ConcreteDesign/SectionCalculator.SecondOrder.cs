@@ -179,7 +179,7 @@ namespace ConcreteDesign
 			}
 
 
-			double effectiveDepth = section.GetDimension(Calibrator.OptionKind.EffectiveDepth);
+			double effectiveDepth = section.GetDimension(Calibrator.BendingDirection.EffectiveDepth);
 			// Bar gyration is used only with more than four bars. Otherwise the depth is taken as
 			// EndX minus MinBoundB.
 			if (useBarGyration && section.Samples.Count > 4)

@@ -414,7 +414,7 @@ namespace GalveZo
             // so later checks run with it enabled.
             PrimaryEc2Check.set_kappa_axial(false);
 
-			double[] mnd = sect.CalculateMomentCapacities(Calibrator.OptionKind.Curvature_Starts_at_this_Axial_Force);
+			double[] mnd = sect.CalculateMomentCapacities(Calibrator.BendingDirection.Curvature_Starts_at_this_Axial_Force);
 
 			PrimaryEc2Check.set_kappa_axial(true);
         }
