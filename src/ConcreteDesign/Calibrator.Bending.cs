@@ -8,7 +8,7 @@ namespace ConcreteDesign
     {
         public double[] CalculateMomentCapacities(BendingDirection direction)
         {
-            // Slot 0 holds the Call result and slot 1 the Put result; a kind that is neither
+            // Slot 0 holds the Positive result and slot 1 the Negative result; a kind that is neither
             // leaves both at zero.
             double[] array = new double[2];
             // The setup order is fixed: apply the style, reset the curves, prepare the segments,
@@ -20,22 +20,22 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             try
             {
-                if (direction == Calibrator.BendingDirection.Call)
+                if (direction == Calibrator.BendingDirection.Positive)
                 {
-                    array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Call);
+                    array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Positive);
                 }
                 else
                 {
-                    if (direction == Calibrator.BendingDirection.Put)
+                    if (direction == Calibrator.BendingDirection.Negative)
                     {
-                        array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Put);
+                        array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Negative);
                     }
                     else
                     {
                         if (direction == Calibrator.BendingDirection.Both)
                         {
-                            array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Call);
-                            array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Put);
+                            array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Positive);
+                            array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Negative);
                         }
                     }
                 }
@@ -49,7 +49,7 @@ namespace ConcreteDesign
         /// <summary>
         /// Side effect: ActiveCurve becomes the first curve of the given style, and stays unchanged
         /// if there is none. Returns the first point with a matching unit whose sign fits the kind
-        /// (positive for Call, negative for Put), or -1. A zero value never matches.
+        /// (positive for Positive, negative for Negative), or -1. A zero value never matches.
         /// </summary>
         private int FindCurvePointIndex(ExerciseStyle style, AngleUnit unit, BendingDirection direction)
         {
@@ -69,7 +69,7 @@ namespace ConcreteDesign
                 {
                     if (this.ActiveCurve.Points[i].Unit == unit)
                     {
-                        if ((this.ActiveCurve.Points[i].Value > 0.0 && direction == Calibrator.BendingDirection.Call) || (this.ActiveCurve.Points[i].Value < 0.0 && direction == Calibrator.BendingDirection.Put))
+                        if ((this.ActiveCurve.Points[i].Value > 0.0 && direction == Calibrator.BendingDirection.Positive) || (this.ActiveCurve.Points[i].Value < 0.0 && direction == Calibrator.BendingDirection.Negative))
                         {
                             return i;
                         }
@@ -86,8 +86,8 @@ namespace ConcreteDesign
                 return 0.0;
             }
             double num = 0.0;
-            // A zero load counts as Put, so only negative bounded points can match it.
-            BendingDirection kind = (load <= 0.0) ? Calibrator.BendingDirection.Put : Calibrator.BendingDirection.Call;
+            // A zero load counts as Negative, so only negative bounded points can match it.
+            BendingDirection kind = (load <= 0.0) ? Calibrator.BendingDirection.Negative : Calibrator.BendingDirection.Positive;
             double num2 = 0.0;
             double num3 = 0.0;
             int num4 = this.FindCurvePointIndex(style, AngleUnit.Bounded, kind);
@@ -278,7 +278,7 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             List<Evaluator> list = new List<Evaluator>();
             // Call uses Delta; every other kind uses Gamma.
-            Evaluator evaluator = new Evaluator((direction != Calibrator.BendingDirection.Call) ? Fibre.OuterTop : Fibre.OuterBottom, value);
+            Evaluator evaluator = new Evaluator((direction != Calibrator.BendingDirection.Positive) ? Fibre.OuterTop : Fibre.OuterBottom, value);
             evaluator.Unit = AngleUnit.Single;
             list.Add(evaluator);
             double num2 = 45.0;
@@ -324,8 +324,8 @@ namespace ConcreteDesign
         public double ComputeCrackControlSteelArea(BendingDirection direction, double first, double second, SectionCalculator.Category2 category)
         {
             // Context must be set through SetSectionCalculator first. The kind is passed as +1 for
-            // Call and -1 otherwise.
-            return this.Context.ComputeCrackWidth(this, 0.0, (direction != Calibrator.BendingDirection.Call) ? -1 : 1, first, second, category);
+            // Positive and -1 otherwise.
+            return this.Context.ComputeCrackWidth(this, 0.0, (direction != Calibrator.BendingDirection.Positive) ? -1 : 1, first, second, category);
         }
     }
 }

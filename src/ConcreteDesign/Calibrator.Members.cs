@@ -11,12 +11,12 @@ namespace ConcreteDesign
     /// </summary>
     public partial class Calibrator
     {
-        /// <summary>Direction of bending: X/Call/Bottom/Positive sagging (slot 0), Y/Put/Top/Negative hogging (slot 1).</summary>
+        /// <summary>Direction of bending: X/Bottom/Positive sagging (slot 0), Y/Top/Negative hogging (slot 1).</summary>
         public enum BendingDirection
         {
             X, Y, Both, EffectiveDepth, None, Curvature_Starts_at_this_Axial_Force,
-            Call = X, Bottom = X, Positive = X, Standard = X,
-            Put = Y, Top = Y, Negative = Y,
+            Bottom = X, Positive = X, Standard = X,
+            Top = Y, Negative = Y,
         }
 
         /// <summary>Which material SelectMaterial picks: at the lowest (Minimum) or highest (Maximum) level.</summary>

@@ -101,9 +101,9 @@ namespace ConcreteDesign
 
         public double SolveRequiredBarArea(double load, double target, int group, double lowerBound, double upperBound)
         {
-            // The sign of target selects Call or Put and which entry of the moment capacities is
+            // The sign of target selects Positive or Negative and which entry of the moment capacities is
             // compared.
-            BendingDirection kind = (target > 0) ? BendingDirection.Call : BendingDirection.Put;
+            BendingDirection kind = (target > 0) ? BendingDirection.Positive : BendingDirection.Negative;
 
             var index = (target > 0) ? 0 : 1;
             SelectCurve(ExerciseStyle.Standard);
@@ -276,7 +276,7 @@ namespace ConcreteDesign
 
         public bool TrySolveRequiredBarArea(double load, double target, int group, double lowerBound, double upperBound, double targetValue, out double capacity, out double total)
         {
-            BendingDirection kind = (target > 0) ? BendingDirection.Call : BendingDirection.Put;
+            BendingDirection kind = (target > 0) ? BendingDirection.Positive : BendingDirection.Negative;
 
             capacity = 0;
             total = 0;
