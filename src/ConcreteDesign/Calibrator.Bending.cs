@@ -277,7 +277,7 @@ namespace ConcreteDesign
             this.ActiveCurve = new Curve(style);
             this.Curves.Add(this.ActiveCurve);
             List<Evaluator> list = new List<Evaluator>();
-            // Call uses Delta; every other kind uses Gamma.
+            // Positive uses OuterBottom (the bottom bar level); every other direction uses OuterTop.
             Evaluator evaluator = new Evaluator((direction != Calibrator.BendingDirection.Positive) ? Fibre.OuterTop : Fibre.OuterBottom, value);
             evaluator.Unit = AngleUnit.Single;
             list.Add(evaluator);
