@@ -13,10 +13,10 @@ namespace ConcreteDesign
             double[] array = new double[2];
             // The setup order is fixed: apply the style, reset the curves, prepare the segments,
             // then add a fresh curve that ComputeCapacity works on as ActiveCurve.
-            this.ApplyStyle(ExerciseStyle.European);
+            this.ApplyStyle(CurveStyle.European);
             this.ResetCurves(false);
             this.PrepareSegments();
-            this.ActiveCurve = new Curve(ExerciseStyle.European);
+            this.ActiveCurve = new Curve(CurveStyle.European);
             this.Curves.Add(this.ActiveCurve);
             try
             {
@@ -51,7 +51,7 @@ namespace ConcreteDesign
         /// if there is none. Returns the first point with a matching unit whose sign fits the kind
         /// (positive for Positive, negative for Negative), or -1. A zero value never matches.
         /// </summary>
-        private int FindCurvePointIndex(ExerciseStyle style, AngleUnit unit, BendingDirection direction)
+        private int FindCurvePointIndex(CurveStyle style, AngleUnit unit, BendingDirection direction)
         {
             bool flag = false;
             for (int i = 0; i < this.Curves.Count; i++)
@@ -79,9 +79,9 @@ namespace ConcreteDesign
             return -1;
         }
 
-        public double CalculateInterpolatedCurvature(double load, ExerciseStyle style)
+        public double CalculateInterpolatedCurvature(double load, CurveStyle style)
         {
-            if (style != ExerciseStyle.European && style != ExerciseStyle.American)
+            if (style != CurveStyle.European && style != CurveStyle.American)
             {
                 return 0.0;
             }
@@ -111,13 +111,13 @@ namespace ConcreteDesign
                 num5 = num6 / scale2;
             }
             double num7 = 0.0;
-            if (style == ExerciseStyle.European)
+            if (style == CurveStyle.European)
             {
                 num7 = 1.0;
             }
             else
             {
-                if (style == ExerciseStyle.American)
+                if (style == CurveStyle.American)
                 {
                     num7 = 0.5;
                 }
@@ -133,7 +133,7 @@ namespace ConcreteDesign
             return num * num5 + (1.0 - num) * num3;
         }
 
-        public void BuildMomentCurvatureLine(ExerciseStyle style)
+        public void BuildMomentCurvatureLine(CurveStyle style)
         {
             this.ApplyStyle(style);
             this.ResetCurves(false);
@@ -268,7 +268,7 @@ namespace ConcreteDesign
             this.ActiveCurve.Points.Sort(Calibrator.Comparers.CachedComparison ?? (Calibrator.Comparers.CachedComparison = new Comparison<ChartData>(Calibrator.Comparers.Instance.ComparePoints)));
         }
 
-        public double FindMomentAtBarStrain(BendingDirection direction, double value, ExerciseStyle style)
+        public double FindMomentAtBarStrain(BendingDirection direction, double value, CurveStyle style)
         {
             double num = 0.0;
             this.ApplyStyle(style);

@@ -58,7 +58,7 @@ namespace ConcreteDesign
 			contract = null;
 			// Old results and messages are cleared before the AddResult calls below, so only this
 			// face's values remain.
-			ResetResults(ExerciseStyle.Standard);
+			ResetResults(CurveStyle.Standard);
 			ClearMessages();
 			sizeSum = 0.0;
 			sizeSquareSum = 0.0;
@@ -131,7 +131,7 @@ namespace ConcreteDesign
 			}
 			depth = 0.0;
 			bool depthFound = DepthLookup.TryGetDepth(contract, spacing, out depth);
-			double criticalValue = FindMomentAtBarStrain(kind, depth, ExerciseStyle.Standard);
+			double criticalValue = FindMomentAtBarStrain(kind, depth, CurveStyle.Standard);
 
 			bool sectionAccepted = Context.CheckSection(tensileStrength, stressFactor, offset, span, clearDistance, spacing, coverFactor, meanSize, maxGap);
 			width = Context.Geometry.Width;
@@ -163,7 +163,7 @@ namespace ConcreteDesign
 			Curve curve = null;
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
 			{
-				if (Curves[iteration].Style == ExerciseStyle.Standard)
+				if (Curves[iteration].Style == CurveStyle.Standard)
 				{
 					curve = Curves[iteration];
 					break;
@@ -171,7 +171,7 @@ namespace ConcreteDesign
 			}
 			if (curve == null)
 			{
-				BuildMomentCurvatureLine(ExerciseStyle.Standard);
+				BuildMomentCurvatureLine(CurveStyle.Standard);
 				// Relies on BuildMomentCurvatureLine appending the new curve at the end.
 				curve = Curves[Curves.Count - 1];
 			}
@@ -351,7 +351,7 @@ namespace ConcreteDesign
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
 			{
 				// If no alternate curve exists, ActiveCurve keeps its previous value.
-				if (Curves[iteration].Style == ExerciseStyle.Alternate)
+				if (Curves[iteration].Style == CurveStyle.Alternate)
 				{
 					ActiveCurve = Curves[iteration];
 					break;
@@ -367,7 +367,7 @@ namespace ConcreteDesign
 			// get the member
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
 			{
-				if (Curves[iteration].Style == ExerciseStyle.Alternate)
+				if (Curves[iteration].Style == CurveStyle.Alternate)
 				{
 					ActiveCurve = Curves[iteration];
 					break;
@@ -381,7 +381,7 @@ namespace ConcreteDesign
 		{
 			for (int iteration = 0; iteration < Curves.Count; iteration++)
 			{
-				if (Curves[iteration].Style == ExerciseStyle.Alternate)
+				if (Curves[iteration].Style == CurveStyle.Alternate)
 				{
 					ActiveCurve = Curves[iteration];
 					break;

@@ -115,7 +115,7 @@ namespace ConcreteDesign
             MaxIterations = 100;
             tolerance = 1.0;
             offset = 1.0;
-            exerciseStyle = ExerciseStyle.European;
+            curveStyle = CurveStyle.European;
             MarginLeft = MarginRight = MarginTop = MarginBottom = 40;
             ExtraMargin = 0;
         }
@@ -170,18 +170,18 @@ namespace ConcreteDesign
 
         #region set-up of a solve
         /// <summary>Selects the material laws of a curve kind: ULS design laws or SLS laws.</summary>
-        private void ApplyStyle(ExerciseStyle style)
+        private void ApplyStyle(CurveStyle style)
         {
-            exerciseStyle = style;
-            PartKind kind = (style == ExerciseStyle.Standard || style == ExerciseStyle.American) ? PartKind.Bending : PartKind.Compression;
+            curveStyle = style;
+            PartKind kind = (style == CurveStyle.Standard || style == CurveStyle.American) ? PartKind.Bending : PartKind.Compression;
             foreach (Segment segment in Segments) if (segment.Material != null) segment.Material.Active = kind;
             foreach (Sample sample in Samples) if (sample.Material != null) sample.Material.Active = PartKind.Compression;
         }
-        public void SelectStyle(ExerciseStyle style) => SelectCurve(style);
-        public void set_result_SelectedOutput(ExerciseStyle style) => SelectCurve(style);
+        public void SelectStyle(CurveStyle style) => SelectCurve(style);
+        public void set_result_SelectedOutput(CurveStyle style) => SelectCurve(style);
 
         /// <summary>Makes the first curve of a style the active one (kept if there is none).</summary>
-        private void SelectCurve(ExerciseStyle style)
+        private void SelectCurve(CurveStyle style)
         {
             ApplyStyle(style);
             foreach (Curve curve in Curves)
@@ -197,7 +197,7 @@ namespace ConcreteDesign
         /// <summary>Builds the M-kappa line of the selected style again.</summary>
         public void Recalculate()
         {
-            BuildMomentCurvatureLine(exerciseStyle);
+            BuildMomentCurvatureLine(curveStyle);
         }
         public void prepare_result() => Recalculate();
 
@@ -205,14 +205,14 @@ namespace ConcreteDesign
         private void ResetCurves(bool all)
         {
             if (all) Curves.Clear();
-            else Curves.RemoveAll(c => c.Style == exerciseStyle);
+            else Curves.RemoveAll(c => c.Style == curveStyle);
         }
 
         private void AddResult(MetricValue value)
         {
             Results.Add(value);
         }
-        private void ResetResults(ExerciseStyle style)
+        private void ResetResults(CurveStyle style)
         {
             Results.Clear();
         }
@@ -227,7 +227,7 @@ namespace ConcreteDesign
             SetAngle(angle);
             Transform();
             ComputeProperties();
-            ApplyStyle(exerciseStyle);
+            ApplyStyle(curveStyle);
             foreach (Segment segment in Segments) segment.Prepare();
             checkPoints.Clear();
         }

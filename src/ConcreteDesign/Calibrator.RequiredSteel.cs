@@ -11,7 +11,7 @@ namespace ConcreteDesign
 
         public List<Sample> Samples;
 
-        private ExerciseStyle exerciseStyle;
+        private CurveStyle curveStyle;
 
         private double offset;
 
@@ -63,7 +63,7 @@ namespace ConcreteDesign
             // previous value.
             foreach (var curve in Curves)
             {
-                if (curve.Style == ExerciseStyle.Standard)
+                if (curve.Style == CurveStyle.Standard)
                 {
                     ActiveCurve = curve;
                     break;
@@ -106,7 +106,7 @@ namespace ConcreteDesign
             BendingDirection kind = (target > 0) ? BendingDirection.Positive : BendingDirection.Negative;
 
             var index = (target > 0) ? 0 : 1;
-            SelectCurve(ExerciseStyle.Standard);
+            SelectCurve(CurveStyle.Standard);
 
             SetLoad(load);
 
@@ -281,7 +281,7 @@ namespace ConcreteDesign
             capacity = 0;
             total = 0;
             var index = (target > 0) ? 0 : 1;
-            SelectCurve(ExerciseStyle.Standard);
+            SelectCurve(CurveStyle.Standard);
 
             SetLoad(load);
 

@@ -25,7 +25,7 @@ namespace ConcreteDesign
     /// beta = 0.5), Standard (SLS), Alternate (shear/torsion). The other spellings are callers'.
     /// Saved and indexed as int.
     /// </summary>
-    public enum ExerciseStyle { European, American, Standard, Alternate, None, Ultimate = European, Serviceability = Standard, Unused = Alternate }
+    public enum CurveStyle { European, American, Standard, Alternate, None, Ultimate = European, Serviceability = Standard, Unused = Alternate }
 
     /// <summary>Whether a limit of a material law gives an extra point of the M-kappa line.</summary>
     public enum LegKind { None, Limit }
@@ -361,12 +361,12 @@ namespace ConcreteDesign
     /// <summary>A line of section states of one kind (style).</summary>
     public class Curve
     {
-        public ExerciseStyle Style;
+        public CurveStyle Style;
         public List<ChartData> Points = new List<ChartData>();
         public List<ChartData> Data => Points;
         public List<ChartData> Sections => Points;
 
-        public Curve(ExerciseStyle style)
+        public Curve(CurveStyle style)
         {
             Style = style;
         }

@@ -273,7 +273,7 @@ namespace ConcreteDesign
 				for (int c = 0; c < calc.Curves.Count; c++)
 				{
 					calc.ActiveCurve = calc.Curves[c];
-					if (calc.ActiveCurve.Style == ExerciseStyle.Ultimate)
+					if (calc.ActiveCurve.Style == CurveStyle.Ultimate)
 					{
 						calc.SelectStyle(calc.Curves[c].Style);
 						calc.Recalculate();
@@ -291,7 +291,7 @@ namespace ConcreteDesign
 			#region Mkappa
 			if (CurrentModule.m_bMNkappa)
 			{
-				calc.BuildMomentCurvatureLine(ExerciseStyle.Ultimate);
+				calc.BuildMomentCurvatureLine(CurveStyle.Ultimate);
 				// These are class fields, so they are reset on every call. Otherwise values from
 				// an earlier section could be printed.
 				savedValueTwo = 0;
@@ -762,7 +762,7 @@ namespace ConcreteDesign
 				for (int c = 0; c < calc.Curves.Count; c++)
 				{
 					calc.ActiveCurve = calc.Curves[c];
-					if (calc.ActiveCurve.Style == ExerciseStyle.Serviceability)
+					if (calc.ActiveCurve.Style == CurveStyle.Serviceability)
 					{
 						calc.SelectStyle(calc.Curves[c].Style);
 						calc.Recalculate();

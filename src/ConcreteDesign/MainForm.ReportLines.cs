@@ -231,7 +231,7 @@ namespace ConcreteDesign
 						{
 							calc.ActiveCurve = calc.Curves[t];
 							// Curves with style Unused or None produce no output.
-							if (calc.ActiveCurve.Style == ExerciseStyle.Unused || calc.ActiveCurve.Style == ExerciseStyle.None)
+							if (calc.ActiveCurve.Style == CurveStyle.Unused || calc.ActiveCurve.Style == CurveStyle.None)
 								continue;
 							calc.set_result_SelectedOutput(calc.Curves[t].Style);
 							calc.prepare_result();
