@@ -13,10 +13,10 @@ namespace ConcreteDesign
             double[] array = new double[2];
             // The setup order is fixed: apply the style, reset the curves, prepare the segments,
             // then add a fresh curve that ComputeCapacity works on as ActiveCurve.
-            this.ApplyStyle(CurveStyle.European);
+            this.ApplyStyle(CurveStyle.Ultimate);
             this.ResetCurves(false);
             this.PrepareSegments();
-            this.ActiveCurve = new Curve(CurveStyle.European);
+            this.ActiveCurve = new Curve(CurveStyle.Ultimate);
             this.Curves.Add(this.ActiveCurve);
             try
             {
@@ -81,7 +81,7 @@ namespace ConcreteDesign
 
         public double CalculateInterpolatedCurvature(double load, CurveStyle style)
         {
-            if (style != CurveStyle.European && style != CurveStyle.American)
+            if (style != CurveStyle.Ultimate && style != CurveStyle.American)
             {
                 return 0.0;
             }
@@ -111,7 +111,7 @@ namespace ConcreteDesign
                 num5 = num6 / scale2;
             }
             double num7 = 0.0;
-            if (style == CurveStyle.European)
+            if (style == CurveStyle.Ultimate)
             {
                 num7 = 1.0;
             }
@@ -122,12 +122,12 @@ namespace ConcreteDesign
                     num7 = 0.5;
                 }
             }
-            // Weight w = 1 - k*(num2/load)^2, where k is 1 for European and 0.5 for American. With
-            // num2 = 50 and load = 100, European gives w = 0.75, so the result is 0.75*unbounded +
+            // Weight w = 1 - k*(num2/load)^2, where k is 1 for Ultimate and 0.5 for American. With
+            // num2 = 50 and load = 100, Ultimate gives w = 0.75, so the result is 0.75*unbounded +
             // 0.25*bounded. American gives 0.875. If no bounded point was found, num2 is 0 and w
             // is 1.
             num = 1.0 - num7 * Math.Pow(num2 / load, 2.0);
-            // The clamp keeps the weight in [0, 1]. For European, once |load| <= |num2| the result
+            // The clamp keeps the weight in [0, 1]. For Ultimate, once |load| <= |num2| the result
             // is the bounded ratio alone.
             num = Math.Max(num, 0.0);
             return num * num5 + (1.0 - num) * num3;

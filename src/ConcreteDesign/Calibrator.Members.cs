@@ -115,7 +115,7 @@ namespace ConcreteDesign
             MaxIterations = 100;
             tolerance = 1.0;
             offset = 1.0;
-            curveStyle = CurveStyle.European;
+            curveStyle = CurveStyle.Ultimate;
             MarginLeft = MarginRight = MarginTop = MarginBottom = 40;
             ExtraMargin = 0;
         }
