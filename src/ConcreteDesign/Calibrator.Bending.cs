@@ -81,7 +81,7 @@ namespace ConcreteDesign
 
         public double CalculateInterpolatedCurvature(double load, CurveStyle style)
         {
-            if (style != CurveStyle.Ultimate && style != CurveStyle.American)
+            if (style != CurveStyle.Ultimate && style != CurveStyle.LongTerm)
             {
                 return 0.0;
             }
@@ -117,14 +117,14 @@ namespace ConcreteDesign
             }
             else
             {
-                if (style == CurveStyle.American)
+                if (style == CurveStyle.LongTerm)
                 {
                     num7 = 0.5;
                 }
             }
-            // Weight w = 1 - k*(num2/load)^2, where k is 1 for Ultimate and 0.5 for American. With
+            // Weight w = 1 - k*(num2/load)^2, where k is 1 for Ultimate and 0.5 for LongTerm. With
             // num2 = 50 and load = 100, Ultimate gives w = 0.75, so the result is 0.75*unbounded +
-            // 0.25*bounded. American gives 0.875. If no bounded point was found, num2 is 0 and w
+            // 0.25*bounded. LongTerm gives 0.875. If no bounded point was found, num2 is 0 and w
             // is 1.
             num = 1.0 - num7 * Math.Pow(num2 / load, 2.0);
             // The clamp keeps the weight in [0, 1]. For Ultimate, once |load| <= |num2| the result

@@ -173,7 +173,7 @@ namespace ConcreteDesign
         private void ApplyStyle(CurveStyle style)
         {
             curveStyle = style;
-            PartKind kind = (style == CurveStyle.Standard || style == CurveStyle.American) ? PartKind.Bending : PartKind.Compression;
+            PartKind kind = (style == CurveStyle.Standard || style == CurveStyle.LongTerm) ? PartKind.Bending : PartKind.Compression;
             foreach (Segment segment in Segments) if (segment.Material != null) segment.Material.Active = kind;
             foreach (Sample sample in Samples) if (sample.Material != null) sample.Material.Active = PartKind.Compression;
         }

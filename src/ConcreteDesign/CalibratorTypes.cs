@@ -21,11 +21,11 @@ namespace ConcreteDesign
     }
 
     /// <summary>
-    /// Kind of section curve: Ultimate (ULS, short term, beta = 1 in 7.19), American (long term,
+    /// Kind of section curve: Ultimate (ULS, short term, beta = 1 in 7.19), LongTerm (long term,
     /// beta = 0.5), Standard (SLS), Alternate (shear/torsion). The other spellings are callers'.
     /// Saved and indexed as int.
     /// </summary>
-    public enum CurveStyle { Ultimate, American, Standard, Alternate, None, Serviceability = Standard, Unused = Alternate }
+    public enum CurveStyle { Ultimate, LongTerm, Standard, Alternate, None, Serviceability = Standard, Unused = Alternate }
 
     /// <summary>Whether a limit of a material law gives an extra point of the M-kappa line.</summary>
     public enum LegKind { None, Limit }
