@@ -318,7 +318,7 @@ namespace ConcreteDesign
 
         public void SetFireTable(CoefficientTable table)
         {
-            this.Forces = table;
+            this.FireTable = table;
         }
 
         public double ComputeCrackControlSteelArea(BendingDirection direction, double first, double second, SectionCalculator.Category2 category)

@@ -423,25 +423,25 @@ namespace ConcreteDesign
         {
           horizontal = this.Samples[i].LeftDistance;
           vertical = this.Samples[i].TopDistance;
-          capacity = System.Math.Max(this.Forces.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
+          capacity = System.Math.Max(this.FireTable.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
         }
         if (right && top)
         {
           horizontal = this.Samples[i].RightDistance;
           vertical = this.Samples[i].TopDistance;
-          capacity = System.Math.Max(this.Forces.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
+          capacity = System.Math.Max(this.FireTable.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
         }
         if (left && bottom)
         {
           horizontal = this.Samples[i].LeftDistance;
           vertical = this.Samples[i].BottomDistance;
-          capacity = System.Math.Max(this.Forces.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
+          capacity = System.Math.Max(this.FireTable.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
         }
         if (right && bottom)
         {
           horizontal = this.Samples[i].RightDistance;
           vertical = this.Samples[i].BottomDistance;
-          capacity = System.Math.Max(this.Forces.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
+          capacity = System.Math.Max(this.FireTable.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
         }
         this.Samples[i].Capacity = capacity;
       }
@@ -460,10 +460,10 @@ namespace ConcreteDesign
       double minimum = 0.0;
       horizontal = distance;
       vertical = 1000.0;
-      double capacity = System.Math.Max(this.Forces.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), minimum);
+      double capacity = System.Math.Max(this.FireTable.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), minimum);
       horizontal = 1000.0;
       vertical = distance;
-      return System.Math.Max(this.Forces.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
+      return System.Math.Max(this.FireTable.CalculateCapacity(lowerLimit, upperLimit, angle, horizontal, vertical), capacity);
     }
     #endregion
   }

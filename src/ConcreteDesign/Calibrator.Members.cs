@@ -92,7 +92,7 @@ namespace ConcreteDesign
         private bool clipAboveLimit;
         public bool UsesIteration;
         public bool ShowChecks;
-        public CoefficientTable Forces;
+        public CoefficientTable FireTable;
         private double MinX, MaxX, MinY, MaxY, OriginX, OriginY;
         private RenderMode Layout;
         private bool useMoment = true;
