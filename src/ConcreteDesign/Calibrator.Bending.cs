@@ -177,7 +177,7 @@ namespace ConcreteDesign
             int count = list.Count;
             for (int i = 0; i < this.Segments.Count; i++)
             {
-                Contract contract = this.Segments[i].Contract;
+                StressStrainMaterial contract = this.Segments[i].Contract;
                 if (Geometry.AreEqual(this.EndX, this.Segments[i].UpperLevel))
                 {
                     for (int j = 0; j < contract.Legs.Count; j++)
@@ -217,7 +217,7 @@ namespace ConcreteDesign
             }
             for (int i = 0; i < this.Samples.Count; i++)
             {
-                Contract contract2 = this.Samples[i].Contract;
+                StressStrainMaterial contract2 = this.Samples[i].Contract;
                 if (Geometry.AreEqual(this.MaxBoundB, this.Samples[i].Level))
                 {
                     for (int j = 0; j < contract2.Legs.Count; j++)

@@ -30,7 +30,7 @@ namespace ConcreteDesign
 				offset = EndX - CentroidX2;
 			}
 			double strainLimit, bondLimit;
-			Contract contract = null;
+			StressStrainMaterial contract = null;
 			double sizeSum, sizeSquareSum, meanSize;
 			SectionCalculator.Reinforcement reinforcement = null;
 			double maxGap;

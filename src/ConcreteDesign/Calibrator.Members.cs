@@ -61,9 +61,9 @@ namespace ConcreteDesign
                 }
             }
 
-            void Initialize(UtlLibrary.Material material, Contract contract, AngleUnit unit, double offset, double referenceLevel, double targetLevel, double trialStrain, double limitLevel, double limitStrain)
+            void Initialize(UtlLibrary.Material material, StressStrainMaterial contract, AngleUnit unit, double offset, double referenceLevel, double targetLevel, double trialStrain, double limitLevel, double limitStrain)
             {
-                Material = contract ?? material as Contract;
+                Material = contract ?? material as StressStrainMaterial;
                 Contract = contract;
                 Unit = Kind = unit;
                 Name = material == null ? "" : material.desc;

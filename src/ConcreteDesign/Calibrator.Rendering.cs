@@ -251,7 +251,7 @@ namespace ConcreteDesign
 		{
 			public UtlLibrary.Material Material;
 
-			public Contract Contract;
+			public StressStrainMaterial Contract;
 
 			public AngleUnit Unit;
 
@@ -269,12 +269,12 @@ namespace ConcreteDesign
 
 			public double Factor;
 
-			public CheckPoint(UtlLibrary.Material material, Contract contract, AngleUnit unit, double referenceLevel, double area, double positionX, double positionY, double factor)
+			public CheckPoint(UtlLibrary.Material material, StressStrainMaterial contract, AngleUnit unit, double referenceLevel, double area, double positionX, double positionY, double factor)
 			{
 				// This overload uses an offset of 0.
 				this.Initialize(material, contract, unit, 0.0, referenceLevel, area, positionX, positionY, factor);
 			}
-			public CheckPoint(UtlLibrary.Material material, Contract contract, AngleUnit unit, double offset, double referenceLevel, double area, double positionX, double positionY, double factor)
+			public CheckPoint(UtlLibrary.Material material, StressStrainMaterial contract, AngleUnit unit, double offset, double referenceLevel, double area, double positionX, double positionY, double factor)
 			{
 				this.Initialize(material, contract, unit, offset, referenceLevel, area, positionX, positionY, factor);
 			}

@@ -102,7 +102,7 @@ namespace ConcreteDesign
                             continue;
 
                         // Prestressed bars use the tendon material.
-                        Contract material = sample.Prestress > 0d ? sample.TendonMaterial : sample.Material;
+                        StressStrainMaterial material = sample.Prestress > 0d ? sample.TendonMaterial : sample.Material;
                         // The initial strain is added only for the stress lookup and the range
                         // checks. sampleStrain goes back to plane strain for tracing.
                         double sampleStrain = slope * sample.ReferenceLevel + intercept;
@@ -209,7 +209,7 @@ namespace ConcreteDesign
                 for (int i = 0; i < Segments.Count; i++)
                 {
                     Segment segment = Segments[i];
-                    Contract material = segment.Material;
+                    StressStrainMaterial material = segment.Material;
                     double startStrain = slope * segment.StartLevel + intercept;
                     double endStrain = slope * segment.EndLevel + intercept;
                     segment.Integrate(segment.StartLevel, segment.EndLevel, startStrain, endStrain);

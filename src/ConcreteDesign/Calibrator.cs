@@ -178,7 +178,7 @@ namespace ConcreteDesign
                 for (int i = 0; i < Segments.Count; i++)
                 {
                     UtlLibrary.Material material = Segments[i].Material;
-                    Contract contract = Segments[i].Contract;
+                    StressStrainMaterial contract = Segments[i].Contract;
                     double maxY = Segments[i].MaxY;
                     double minY = Segments[i].MinY;
 
@@ -208,7 +208,7 @@ namespace ConcreteDesign
                     if (GeometryUtil.NearlyEqual(position, Samples[i].Y))
                     {
                         UtlLibrary.Material material = Samples[i].Material;
-                        Contract contract = Samples[i].Contract;
+                        StressStrainMaterial contract = Samples[i].Contract;
 
                         double boundA = 0, edgeA = 0, boundB = 0, edgeB = 0;
                         // A sample below mid-depth is paired with the top bounds, and one above
@@ -262,7 +262,7 @@ namespace ConcreteDesign
             for (int iElem = 0; iElem < Segments.Count; iElem++)
             {
                 UtlLibrary.Material material = Segments[iElem].Material;
-                Contract contract = Segments[iElem].Contract;
+                StressStrainMaterial contract = Segments[iElem].Contract;
                 double maxY = Segments[iElem].MaxY;
                 double minY = Segments[iElem].MinY;
                 for (int j = 0; j < contract.Items.Count; j++)
@@ -302,7 +302,7 @@ namespace ConcreteDesign
             if (sel != -1)
             {
                 UtlLibrary.Material material = Segments[sel].Material;
-                Contract contract = Segments[sel].Contract;
+                StressStrainMaterial contract = Segments[sel].Contract;
                 double ct = EndX - LowerBound;
                 // cs is the section mid-depth. For example, EndX = 300 and LowerBound = -100 give
                 // ct = 400 and cs = 100.

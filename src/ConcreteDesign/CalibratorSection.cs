@@ -11,7 +11,7 @@ namespace ConcreteDesign
     public class Segment
     {
         public string Name = "";
-        public Contract Material;
+        public StressStrainMaterial Material;
         public ContourPoint[] OuterPoints, InnerPoints, RotatedOuter, RotatedInner;
         public int OuterCount, InnerCount;
         public double MinY, MaxY;
@@ -26,7 +26,7 @@ namespace ConcreteDesign
         }
         public Segment(UtlLibrary.Material material, int count, ContourPoint[] points, int innerCount, ContourPoint[] innerPoints)
         {
-            Material = material as Contract;
+            Material = material as StressStrainMaterial;
             Name = material == null ? "" : material.desc;
             OuterCount = count;
             OuterPoints = Copy(points, count);
@@ -49,7 +49,7 @@ namespace ConcreteDesign
         }
 
         // The same material and extents under the names the solver parts use.
-        public Contract Contract => Material;
+        public StressStrainMaterial Contract => Material;
         public UtlLibrary.Material Item => Material;
         public UtlLibrary.Material Data => Material;
         public UtlLibrary.Material Tag => Material;
@@ -174,7 +174,7 @@ namespace ConcreteDesign
     public class Sample
     {
         public string Name = "";
-        public Contract Material, TendonMaterial;
+        public StressStrainMaterial Material, TendonMaterial;
         public double BaseX, BaseY, X, Y;
         public double Weight, InitialWeight, Diameter;
         public int Group;
@@ -184,7 +184,7 @@ namespace ConcreteDesign
 
         public Sample(UtlLibrary.Material material, double x, double y, double diameter, int group)
         {
-            Material = material as Contract;
+            Material = material as StressStrainMaterial;
             Name = material == null ? "" : material.desc;
             BaseX = X = x;
             BaseY = Y = y;
@@ -207,7 +207,7 @@ namespace ConcreteDesign
         public double Position => X;
         public double X2 => X;
         public double Y2 => Y;
-        public Contract Contract => Material;
+        public StressStrainMaterial Contract => Material;
         public UtlLibrary.Material Item => Material;
         public UtlLibrary.Material Data => Material;
         public UtlLibrary.Material Tag => Material;

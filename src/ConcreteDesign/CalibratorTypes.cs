@@ -92,7 +92,7 @@ namespace ConcreteDesign
     /// A material with a stress-strain law (compression negative): the concrete and steel of
     /// SectionCalculator derive from it. The law in use is the part of kind Active.
     /// </summary>
-    public class Contract : UtlLibrary.Material
+    public class StressStrainMaterial : UtlLibrary.Material
     {
         public PartKind Active = PartKind.Compression;
         private List<ContractLeg> legs;
@@ -169,7 +169,7 @@ namespace ConcreteDesign
         public static bool TryGetStress(UtlLibrary.Material material, double strain, out double stress)
         {
             stress = 0d;
-            Contract contract = material as Contract;
+            StressStrainMaterial contract = material as StressStrainMaterial;
             if (contract == null || contract.Law == null) return false;
             return contract.Law.TryGetStress(strain, out stress);
         }
@@ -178,7 +178,7 @@ namespace ConcreteDesign
         public static bool TryGetLimit(UtlLibrary.Material material, AngleUnit unit, out double strain)
         {
             strain = 0d;
-            Contract contract = material as Contract;
+            StressStrainMaterial contract = material as StressStrainMaterial;
             if (contract == null || contract.Law == null) return false;
             strain = contract.GetLimit(unit);
             return true;
@@ -192,7 +192,7 @@ namespace ConcreteDesign
         public static bool TryGetDepth(UtlLibrary.Material material, double stress, out double strain)
         {
             strain = 0d;
-            Contract contract = material as Contract;
+            StressStrainMaterial contract = material as StressStrainMaterial;
             if (contract == null || contract.Law == null) return false;
             foreach (SectionLine line in contract.Law.Lines)
             {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ConcreteDesign {
 	public partial class SectionCalculator {
-		public partial class Reinforcement : Contract {
+		public partial class Reinforcement : StressStrainMaterial {
 			#region private member
 			SectionCalculator owner;
 			#endregion

@@ -19,7 +19,7 @@ namespace ConcreteDesign
 {
     public partial class SectionCalculator
     {
-        public partial class Reinforcement : Contract
+        public partial class Reinforcement : StressStrainMaterial
         {
             /// <summary>
             /// Builds a five-segment stress–strain curve and appends it to Checks. Each call adds

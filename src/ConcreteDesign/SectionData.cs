@@ -6,7 +6,7 @@ namespace ConcreteDesign
 {
 	public partial class SectionCalculator
 	{
-		public partial class SectionData : Contract
+		public partial class SectionData : StressStrainMaterial
 		{
 			#region private method
 			/// <summary>
