@@ -177,19 +177,19 @@ namespace ConcreteDesign
             int count = list.Count;
             for (int i = 0; i < this.Segments.Count; i++)
             {
-                StressStrainMaterial contract = this.Segments[i].Contract;
+                StressStrainMaterial stressStrainMaterial = this.Segments[i].StressStrainMaterial;
                 if (Geometry.AreEqual(this.EndX, this.Segments[i].UpperLevel))
                 {
-                    for (int j = 0; j < contract.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
                     {
-                        if (contract.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Fibre.Top);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.Top);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
                             }
-                            if (contract.Legs[j].Unit == AngleUnit.Bounded)
+                            if (stressStrainMaterial.Legs[j].Unit == AngleUnit.Bounded)
                             {
                                 list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Top));
                             }
@@ -198,16 +198,16 @@ namespace ConcreteDesign
                 }
                 if (Geometry.AreEqual(this.LowerBound, this.Segments[i].LowerLevel))
                 {
-                    for (int j = 0; j < contract.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
                     {
-                        if (contract.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract.Legs[j].Unit, Fibre.Bottom);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.Bottom);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
                             }
-                            if (contract.Legs[j].Unit == AngleUnit.Bounded)
+                            if (stressStrainMaterial.Legs[j].Unit == AngleUnit.Bounded)
                             {
                                 list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Bottom));
                             }
@@ -217,14 +217,14 @@ namespace ConcreteDesign
             }
             for (int i = 0; i < this.Samples.Count; i++)
             {
-                StressStrainMaterial contract2 = this.Samples[i].Contract;
+                StressStrainMaterial stressStrainMaterial = this.Samples[i].StressStrainMaterial;
                 if (Geometry.AreEqual(this.MaxBoundB, this.Samples[i].Level))
                 {
-                    for (int j = 0; j < contract2.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
                     {
-                        if (contract2.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Fibre.OuterTop);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.OuterTop);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
@@ -234,11 +234,11 @@ namespace ConcreteDesign
                 }
                 if (Geometry.AreEqual(this.MinBoundB, this.Samples[i].Level))
                 {
-                    for (int j = 0; j < contract2.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
                     {
-                        if (contract2.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(contract2.Legs[j].Unit, Fibre.OuterBottom);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.OuterBottom);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);

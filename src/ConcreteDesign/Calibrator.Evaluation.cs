@@ -30,7 +30,7 @@ namespace ConcreteDesign
 				offset = EndX - CentroidX2;
 			}
 			double strainLimit, bondLimit;
-			StressStrainMaterial contract = null;
+			StressStrainMaterial stressStrainMaterial = null;
 			double sizeSum, sizeSquareSum, meanSize;
 			SectionCalculator.Reinforcement reinforcement = null;
 			double maxGap;
@@ -55,7 +55,7 @@ namespace ConcreteDesign
 			// with a positive primary gives infinity, which is also capped to 2.
 			ratio = Math.Min(primarySpan / secondarySpan, 2.0);
 			coverFactor = Context.GetCoverFactor(category) * ratio;
-			contract = null;
+			stressStrainMaterial = null;
 			// Old results and messages are cleared before the AddResult calls below, so only this
 			// face's values remain.
 			ResetResults(CurveStyle.Standard);
@@ -68,9 +68,9 @@ namespace ConcreteDesign
 				if (groupId == Samples[iteration].GroupId)
 				{
 					// When several samples share the group, the last one's reinforcement and
-					// contract are kept.
+					// stressStrainMaterial are kept.
 					reinforcement = (SectionCalculator.Reinforcement)Samples[iteration].Item;
-					contract = Samples[iteration].Contract;
+					stressStrainMaterial = Samples[iteration].StressStrainMaterial;
 					sizeSum += Samples[iteration].Size;
 					sizeSquareSum += Math.Pow(Samples[iteration].Size, 2);
 				}
@@ -130,7 +130,7 @@ namespace ConcreteDesign
 				spacing = Math.Min(spacing, reinforcement.Depth);
 			}
 			depth = 0.0;
-			bool depthFound = DepthLookup.TryGetDepth(contract, spacing, out depth);
+			bool depthFound = DepthLookup.TryGetDepth(stressStrainMaterial, spacing, out depth);
 			double criticalValue = FindMomentAtBarStrain(kind, depth, CurveStyle.Standard);
 
 			bool sectionAccepted = Context.CheckSection(tensileStrength, stressFactor, offset, span, clearDistance, spacing, coverFactor, meanSize, maxGap);

@@ -56,15 +56,15 @@ namespace ConcreteDesign
                 {
                     if (!double.IsNaN(Value)) return Value + Offset;
                     double limit;
-                    DepthLookup.TryGetLimit(Contract, Kind, out limit);
+                    DepthLookup.TryGetLimit(StressStrainMaterial, Kind, out limit);
                     return limit + Offset;
                 }
             }
 
-            void Initialize(UtlLibrary.Material material, StressStrainMaterial contract, AngleUnit unit, double offset, double referenceLevel, double targetLevel, double trialStrain, double limitLevel, double limitStrain)
+            void Initialize(UtlLibrary.Material material, StressStrainMaterial stressStrainMaterial, AngleUnit unit, double offset, double referenceLevel, double targetLevel, double trialStrain, double limitLevel, double limitStrain)
             {
-                Material = contract ?? material as StressStrainMaterial;
-                Contract = contract;
+                Material = stressStrainMaterial ?? material as StressStrainMaterial;
+                StressStrainMaterial = stressStrainMaterial;
                 Unit = Kind = unit;
                 Name = material == null ? "" : material.desc;
                 Offset = offset;

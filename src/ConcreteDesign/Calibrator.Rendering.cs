@@ -251,7 +251,7 @@ namespace ConcreteDesign
 		{
 			public UtlLibrary.Material Material;
 
-			public StressStrainMaterial Contract;
+			public StressStrainMaterial StressStrainMaterial;
 
 			public AngleUnit Unit;
 
@@ -269,14 +269,14 @@ namespace ConcreteDesign
 
 			public double Factor;
 
-			public CheckPoint(UtlLibrary.Material material, StressStrainMaterial contract, AngleUnit unit, double referenceLevel, double area, double positionX, double positionY, double factor)
+			public CheckPoint(UtlLibrary.Material material, StressStrainMaterial stressStrainMaterial, AngleUnit unit, double referenceLevel, double area, double positionX, double positionY, double factor)
 			{
 				// This overload uses an offset of 0.
-				this.Initialize(material, contract, unit, 0.0, referenceLevel, area, positionX, positionY, factor);
+				this.Initialize(material, stressStrainMaterial, unit, 0.0, referenceLevel, area, positionX, positionY, factor);
 			}
-			public CheckPoint(UtlLibrary.Material material, StressStrainMaterial contract, AngleUnit unit, double offset, double referenceLevel, double area, double positionX, double positionY, double factor)
+			public CheckPoint(UtlLibrary.Material material, StressStrainMaterial stressStrainMaterial, AngleUnit unit, double offset, double referenceLevel, double area, double positionX, double positionY, double factor)
 			{
-				this.Initialize(material, contract, unit, offset, referenceLevel, area, positionX, positionY, factor);
+				this.Initialize(material, stressStrainMaterial, unit, offset, referenceLevel, area, positionX, positionY, factor);
 			}
 		}
 	}

@@ -178,21 +178,21 @@ namespace ConcreteDesign
                 for (int i = 0; i < Segments.Count; i++)
                 {
                     UtlLibrary.Material material = Segments[i].Material;
-                    StressStrainMaterial contract = Segments[i].Contract;
+                    StressStrainMaterial stressStrainMaterial = Segments[i].StressStrainMaterial;
                     double maxY = Segments[i].MaxY;
                     double minY = Segments[i].MinY;
 
                     if (GeometryUtil.NearlyEqual(position, maxY))
                     {
-                        if (isHollow) result = new CheckPoint(material, contract, evaluator.Kind, position,
+                        if (isHollow) result = new CheckPoint(material, stressStrainMaterial, evaluator.Kind, position,
                                 LowerBound, minEdgeA, MinBoundB, minEdgeC);
-                        else result = new CheckPoint(material, contract, evaluator.Kind, position, LowerBound, minEdgeA, LowerBound, minEdgeC);
+                        else result = new CheckPoint(material, stressStrainMaterial, evaluator.Kind, position, LowerBound, minEdgeA, LowerBound, minEdgeC);
                     }
                     else if (GeometryUtil.NearlyEqual(position, minY))
                     {
-                        if (isHollow) result = new CheckPoint(material, contract, evaluator.Kind, position,
+                        if (isHollow) result = new CheckPoint(material, stressStrainMaterial, evaluator.Kind, position,
                                 EndX, maxEdgeA, MaxBoundB, maxEdgeC);
-                        else result = new CheckPoint(material, contract, evaluator.Kind, position, EndX, maxEdgeA, EndX, maxEdgeC);
+                        else result = new CheckPoint(material, stressStrainMaterial, evaluator.Kind, position, EndX, maxEdgeA, EndX, maxEdgeC);
                     }
                 }
                 if (kind == AngleUnit.Start && result != null) result.Value = evaluator.Value;
@@ -208,7 +208,7 @@ namespace ConcreteDesign
                     if (GeometryUtil.NearlyEqual(position, Samples[i].Y))
                     {
                         UtlLibrary.Material material = Samples[i].Material;
-                        StressStrainMaterial contract = Samples[i].Contract;
+                        StressStrainMaterial stressStrainMaterial = Samples[i].StressStrainMaterial;
 
                         double boundA = 0, edgeA = 0, boundB = 0, edgeB = 0;
                         // A sample below mid-depth is paired with the top bounds, and one above
@@ -241,7 +241,7 @@ namespace ConcreteDesign
                                 boundB = MinBoundB; edgeB = minEdgeC;
                             }
                         }
-                        CheckPoint checkPoint = new CheckPoint(material, contract, kind, position,
+                        CheckPoint checkPoint = new CheckPoint(material, stressStrainMaterial, kind, position,
                             boundA, edgeA, boundB, edgeB);
                         // Uniform takes both ends from the evaluator. Mirrored copies the start
                         // value to the end.
@@ -262,24 +262,24 @@ namespace ConcreteDesign
             for (int iElem = 0; iElem < Segments.Count; iElem++)
             {
                 UtlLibrary.Material material = Segments[iElem].Material;
-                StressStrainMaterial contract = Segments[iElem].Contract;
+                StressStrainMaterial stressStrainMaterial = Segments[iElem].StressStrainMaterial;
                 double maxY = Segments[iElem].MaxY;
                 double minY = Segments[iElem].MinY;
-                for (int j = 0; j < contract.Items.Count; j++)
+                for (int j = 0; j < stressStrainMaterial.Items.Count; j++)
                 {
                     // Each Boundary item adds two points per segment: the segment top paired with
                     // the section bottom, and the segment bottom paired with the section top.
-                    if (contract.Items[j].Category == ItemKind2.Boundary)
+                    if (stressStrainMaterial.Items[j].Category == ItemKind2.Boundary)
                     {
                         if (isHollow)
                         {
-                            checkPoints.Add(new CheckPoint(material, contract, contract.Items[j].Kind, maxY, LowerBound, minEdgeA, MinBoundB, minEdgeC));
-                            checkPoints.Add(new CheckPoint(material, contract, contract.Items[j].Kind, minY, EndX, maxEdgeA, MaxBoundB, maxEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, maxY, LowerBound, minEdgeA, MinBoundB, minEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, minY, EndX, maxEdgeA, MaxBoundB, maxEdgeC));
                         }
                         else
                         {
-                            checkPoints.Add(new CheckPoint(material, contract, contract.Items[j].Kind, maxY, LowerBound, minEdgeA, LowerBound, minEdgeC));
-                            checkPoints.Add(new CheckPoint(material, contract, contract.Items[j].Kind, minY, EndX, maxEdgeA, EndX, maxEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, maxY, LowerBound, minEdgeA, LowerBound, minEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, minY, EndX, maxEdgeA, EndX, maxEdgeC));
                         }
                     }
                 }
@@ -302,23 +302,23 @@ namespace ConcreteDesign
             if (sel != -1)
             {
                 UtlLibrary.Material material = Segments[sel].Material;
-                StressStrainMaterial contract = Segments[sel].Contract;
+                StressStrainMaterial stressStrainMaterial = Segments[sel].StressStrainMaterial;
                 double ct = EndX - LowerBound;
                 // cs is the section mid-depth. For example, EndX = 300 and LowerBound = -100 give
                 // ct = 400 and cs = 100.
                 double cs = EndX - ct / 2.0;
 
                 double cfactor;
-                bool found = DepthLookup.TryGetFactor(contract, AngleUnit.Finish, out cfactor);
+                bool found = DepthLookup.TryGetFactor(stressStrainMaterial, AngleUnit.Finish, out cfactor);
                 if (isHollow)
                 {
-                    checkPoints.Add(new CheckPoint(material, contract, AngleUnit.Finish, cs, EndX, cfactor, MaxBoundB, maxEdgeC));
-                    checkPoints.Add(new CheckPoint(material, contract, AngleUnit.Finish, cs, LowerBound, cfactor, MinBoundB, minEdgeC));
+                    checkPoints.Add(new CheckPoint(material, stressStrainMaterial, AngleUnit.Finish, cs, EndX, cfactor, MaxBoundB, maxEdgeC));
+                    checkPoints.Add(new CheckPoint(material, stressStrainMaterial, AngleUnit.Finish, cs, LowerBound, cfactor, MinBoundB, minEdgeC));
                 }
                 else
                 {
-                    checkPoints.Add(new CheckPoint(material, contract, AngleUnit.Finish, cs, EndX, cfactor, EndX, maxEdgeC));
-                    checkPoints.Add(new CheckPoint(material, contract, AngleUnit.Finish, cs, LowerBound, cfactor, LowerBound, minEdgeC));
+                    checkPoints.Add(new CheckPoint(material, stressStrainMaterial, AngleUnit.Finish, cs, EndX, cfactor, EndX, maxEdgeC));
+                    checkPoints.Add(new CheckPoint(material, stressStrainMaterial, AngleUnit.Finish, cs, LowerBound, cfactor, LowerBound, minEdgeC));
                 }
             }
         }

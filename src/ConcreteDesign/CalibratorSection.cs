@@ -49,7 +49,7 @@ namespace ConcreteDesign
         }
 
         // The same material and extents under the names the solver parts use.
-        public StressStrainMaterial Contract => Material;
+        public StressStrainMaterial StressStrainMaterial => Material;
         public UtlLibrary.Material Item => Material;
         public UtlLibrary.Material Data => Material;
         public UtlLibrary.Material Tag => Material;
@@ -207,7 +207,7 @@ namespace ConcreteDesign
         public double Position => X;
         public double X2 => X;
         public double Y2 => Y;
-        public StressStrainMaterial Contract => Material;
+        public StressStrainMaterial StressStrainMaterial => Material;
         public UtlLibrary.Material Item => Material;
         public UtlLibrary.Material Data => Material;
         public UtlLibrary.Material Tag => Material;

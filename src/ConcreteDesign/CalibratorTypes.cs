@@ -169,18 +169,18 @@ namespace ConcreteDesign
         public static bool TryGetStress(UtlLibrary.Material material, double strain, out double stress)
         {
             stress = 0d;
-            StressStrainMaterial contract = material as StressStrainMaterial;
-            if (contract == null || contract.Law == null) return false;
-            return contract.Law.TryGetStress(strain, out stress);
+            StressStrainMaterial stressStrainMaterial = material as StressStrainMaterial;
+            if (stressStrainMaterial == null || stressStrainMaterial.Law == null) return false;
+            return stressStrainMaterial.Law.TryGetStress(strain, out stress);
         }
 
         /// <summary>Strain of a kind of limit of the material.</summary>
         public static bool TryGetLimit(UtlLibrary.Material material, AngleUnit unit, out double strain)
         {
             strain = 0d;
-            StressStrainMaterial contract = material as StressStrainMaterial;
-            if (contract == null || contract.Law == null) return false;
-            strain = contract.GetLimit(unit);
+            StressStrainMaterial stressStrainMaterial = material as StressStrainMaterial;
+            if (stressStrainMaterial == null || stressStrainMaterial.Law == null) return false;
+            strain = stressStrainMaterial.GetLimit(unit);
             return true;
         }
         public static bool TryGetFactor(UtlLibrary.Material material, AngleUnit unit, out double strain) => TryGetLimit(material, unit, out strain);
@@ -192,9 +192,9 @@ namespace ConcreteDesign
         public static bool TryGetDepth(UtlLibrary.Material material, double stress, out double strain)
         {
             strain = 0d;
-            StressStrainMaterial contract = material as StressStrainMaterial;
-            if (contract == null || contract.Law == null) return false;
-            foreach (SectionLine line in contract.Law.Lines)
+            StressStrainMaterial stressStrainMaterial = material as StressStrainMaterial;
+            if (stressStrainMaterial == null || stressStrainMaterial.Law == null) return false;
+            foreach (SectionLine line in stressStrainMaterial.Law.Lines)
             {
                 if (line.To <= 0d) continue;
                 double from = Math.Max(line.From, 0d);
