@@ -180,16 +180,16 @@ namespace ConcreteDesign
                 StressStrainMaterial stressStrainMaterial = this.Segments[i].StressStrainMaterial;
                 if (Geometry.AreEqual(this.EndX, this.Segments[i].UpperLevel))
                 {
-                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.Top);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.Top);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
                             }
-                            if (stressStrainMaterial.Legs[j].Unit == AngleUnit.Bounded)
+                            if (stressStrainMaterial.CurvePointLimits[j].Unit == AngleUnit.Bounded)
                             {
                                 list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Top));
                             }
@@ -198,16 +198,16 @@ namespace ConcreteDesign
                 }
                 if (Geometry.AreEqual(this.LowerBound, this.Segments[i].LowerLevel))
                 {
-                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.Bottom);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.Bottom);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
                             }
-                            if (stressStrainMaterial.Legs[j].Unit == AngleUnit.Bounded)
+                            if (stressStrainMaterial.CurvePointLimits[j].Unit == AngleUnit.Bounded)
                             {
                                 list.Add(new Evaluator(AngleUnit.Unbounded, Fibre.Bottom));
                             }
@@ -220,11 +220,11 @@ namespace ConcreteDesign
                 StressStrainMaterial stressStrainMaterial = this.Samples[i].StressStrainMaterial;
                 if (Geometry.AreEqual(this.MaxBoundB, this.Samples[i].Level))
                 {
-                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.OuterTop);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.OuterTop);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);
@@ -234,11 +234,11 @@ namespace ConcreteDesign
                 }
                 if (Geometry.AreEqual(this.MinBoundB, this.Samples[i].Level))
                 {
-                    for (int j = 0; j < stressStrainMaterial.Legs.Count; j++)
+                    for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.Legs[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
                         {
-                            Evaluator evaluator = new Evaluator(stressStrainMaterial.Legs[j].Unit, Fibre.OuterBottom);
+                            Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.OuterBottom);
                             if (!list.Contains(evaluator))
                             {
                                 list.Add(evaluator);

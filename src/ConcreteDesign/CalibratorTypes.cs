@@ -54,11 +54,11 @@ namespace ConcreteDesign
     }
 
     /// <summary>A limit of a material law that gives an extra point of the M-kappa line.</summary>
-    public class ContractLeg
+    public class CurvePointLimit
     {
         public LegKind Kind;
         public AngleUnit Unit;
-        public ContractLeg(LegKind kind, AngleUnit unit)
+        public CurvePointLimit(LegKind kind, AngleUnit unit)
         {
             Kind = kind;
             Unit = unit;
@@ -95,14 +95,14 @@ namespace ConcreteDesign
     public class StressStrainMaterial : UtlLibrary.Material
     {
         public PartKind Active = PartKind.Compression;
-        private List<ContractLeg> legs;
+        private List<CurvePointLimit> curvePointLimits;
         private List<ContractItem> items;
 
         /// <summary>Limits of the law that give extra points of the M-kappa line.</summary>
-        public List<ContractLeg> Legs => legs ?? (legs = CreateLegs());
+        public List<CurvePointLimit> CurvePointLimits => curvePointLimits ?? (curvePointLimits = CreateCurvePointLimits());
         /// <summary>Limits of the law checked at the section boundary.</summary>
         public List<ContractItem> Items => items ?? (items = CreateItems());
-        protected virtual List<ContractLeg> CreateLegs() => new List<ContractLeg>();
+        protected virtual List<CurvePointLimit> CreateCurvePointLimits() => new List<CurvePointLimit>();
         protected virtual List<ContractItem> CreateItems() => new List<ContractItem>();
 
         /// <summary>The laws the material holds.</summary>
