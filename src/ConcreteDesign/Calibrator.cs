@@ -265,21 +265,21 @@ namespace ConcreteDesign
                 StressStrainMaterial stressStrainMaterial = Segments[iElem].StressStrainMaterial;
                 double maxY = Segments[iElem].MaxY;
                 double minY = Segments[iElem].MinY;
-                for (int j = 0; j < stressStrainMaterial.Items.Count; j++)
+                for (int j = 0; j < stressStrainMaterial.BoundaryLimits.Count; j++)
                 {
                     // Each Boundary item adds two points per segment: the segment top paired with
                     // the section bottom, and the segment bottom paired with the section top.
-                    if (stressStrainMaterial.Items[j].Category == ItemKind2.Boundary)
+                    if (stressStrainMaterial.BoundaryLimits[j].Category == ItemKind2.Boundary)
                     {
                         if (isHollow)
                         {
-                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, maxY, LowerBound, minEdgeA, MinBoundB, minEdgeC));
-                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, minY, EndX, maxEdgeA, MaxBoundB, maxEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.BoundaryLimits[j].Kind, maxY, LowerBound, minEdgeA, MinBoundB, minEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.BoundaryLimits[j].Kind, minY, EndX, maxEdgeA, MaxBoundB, maxEdgeC));
                         }
                         else
                         {
-                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, maxY, LowerBound, minEdgeA, LowerBound, minEdgeC));
-                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.Items[j].Kind, minY, EndX, maxEdgeA, EndX, maxEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.BoundaryLimits[j].Kind, maxY, LowerBound, minEdgeA, LowerBound, minEdgeC));
+                            checkPoints.Add(new CheckPoint(material, stressStrainMaterial, stressStrainMaterial.BoundaryLimits[j].Kind, minY, EndX, maxEdgeA, EndX, maxEdgeC));
                         }
                     }
                 }

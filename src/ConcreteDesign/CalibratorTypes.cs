@@ -66,11 +66,11 @@ namespace ConcreteDesign
     }
 
     /// <summary>A limit of a material law checked at the section boundary.</summary>
-    public class ContractItem
+    public class BoundaryLimit
     {
         public ItemKind2 Category;
         public AngleUnit Kind;
-        public ContractItem(ItemKind2 category, AngleUnit kind)
+        public BoundaryLimit(ItemKind2 category, AngleUnit kind)
         {
             Category = category;
             Kind = kind;
@@ -96,14 +96,14 @@ namespace ConcreteDesign
     {
         public PartKind Active = PartKind.Compression;
         private List<CurvePointLimit> curvePointLimits;
-        private List<ContractItem> items;
+        private List<BoundaryLimit> boundaryLimits;
 
         /// <summary>Limits of the law that give extra points of the M-kappa line.</summary>
         public List<CurvePointLimit> CurvePointLimits => curvePointLimits ?? (curvePointLimits = CreateCurvePointLimits());
         /// <summary>Limits of the law checked at the section boundary.</summary>
-        public List<ContractItem> Items => items ?? (items = CreateItems());
+        public List<BoundaryLimit> BoundaryLimits => boundaryLimits ?? (boundaryLimits = CreateBoundaryLimits());
         protected virtual List<CurvePointLimit> CreateCurvePointLimits() => new List<CurvePointLimit>();
-        protected virtual List<ContractItem> CreateItems() => new List<ContractItem>();
+        protected virtual List<BoundaryLimit> CreateBoundaryLimits() => new List<BoundaryLimit>();
 
         /// <summary>The laws the material holds.</summary>
         protected virtual List<SectionPart> Laws => null;
