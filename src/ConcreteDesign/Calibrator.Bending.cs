@@ -182,7 +182,7 @@ namespace ConcreteDesign
                 {
                     for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != CurvePointLimitKind.None)
                         {
                             Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.Top);
                             if (!list.Contains(evaluator))
@@ -200,7 +200,7 @@ namespace ConcreteDesign
                 {
                     for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != CurvePointLimitKind.None)
                         {
                             Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.Bottom);
                             if (!list.Contains(evaluator))
@@ -222,7 +222,7 @@ namespace ConcreteDesign
                 {
                     for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != CurvePointLimitKind.None)
                         {
                             Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.OuterTop);
                             if (!list.Contains(evaluator))
@@ -236,7 +236,7 @@ namespace ConcreteDesign
                 {
                     for (int j = 0; j < stressStrainMaterial.CurvePointLimits.Count; j++)
                     {
-                        if (stressStrainMaterial.CurvePointLimits[j].Kind != LegKind.None)
+                        if (stressStrainMaterial.CurvePointLimits[j].Kind != CurvePointLimitKind.None)
                         {
                             Evaluator evaluator = new Evaluator(stressStrainMaterial.CurvePointLimits[j].Unit, Fibre.OuterBottom);
                             if (!list.Contains(evaluator))

@@ -28,7 +28,7 @@ namespace ConcreteDesign
     public enum CurveStyle { Ultimate, LongTerm, Standard, Alternate, None, Serviceability = Standard, Unused = Alternate }
 
     /// <summary>Whether a limit of a material law gives an extra point of the M-kappa line.</summary>
-    public enum LegKind { None, Limit }
+    public enum CurvePointLimitKind { None, Limit }
 
     /// <summary>Whether a limit of a material law is checked at the section boundary.</summary>
     public enum ItemKind2 { None, Boundary }
@@ -56,9 +56,9 @@ namespace ConcreteDesign
     /// <summary>A limit of a material law that gives an extra point of the M-kappa line.</summary>
     public class CurvePointLimit
     {
-        public LegKind Kind;
+        public CurvePointLimitKind Kind;
         public AngleUnit Unit;
-        public CurvePointLimit(LegKind kind, AngleUnit unit)
+        public CurvePointLimit(CurvePointLimitKind kind, AngleUnit unit)
         {
             Kind = kind;
             Unit = unit;

@@ -39,7 +39,7 @@ namespace ConcreteDesign
             }
 
             /// <summary>The start of the compression plateau gives a point of the M-kappa line.</summary>
-            protected override List<CurvePointLimit> CreateCurvePointLimits() => new List<CurvePointLimit> { new CurvePointLimit(LegKind.Limit, AngleUnit.Finish) };
+            protected override List<CurvePointLimit> CreateCurvePointLimits() => new List<CurvePointLimit> { new CurvePointLimit(CurvePointLimitKind.Limit, AngleUnit.Finish) };
             /// <summary>The ultimate compressive strain is checked at the section faces.</summary>
             protected override List<BoundaryLimit> CreateBoundaryLimits() => new List<BoundaryLimit> { new BoundaryLimit(ItemKind2.Boundary, AngleUnit.Start2) };
 
@@ -172,7 +172,7 @@ namespace ConcreteDesign
             }
 
             /// <summary>The yield strain gives a point of the M-kappa line.</summary>
-            protected override List<CurvePointLimit> CreateCurvePointLimits() => new List<CurvePointLimit> { new CurvePointLimit(LegKind.Limit, AngleUnit.Linear) };
+            protected override List<CurvePointLimit> CreateCurvePointLimits() => new List<CurvePointLimit> { new CurvePointLimit(CurvePointLimitKind.Limit, AngleUnit.Linear) };
 
             /// <summary>fyd under the name callers use.</summary>
             public double DesignYieldStrength => Strain;
