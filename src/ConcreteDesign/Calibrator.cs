@@ -269,7 +269,7 @@ namespace ConcreteDesign
                 {
                     // Each Boundary item adds two points per segment: the segment top paired with
                     // the section bottom, and the segment bottom paired with the section top.
-                    if (stressStrainMaterial.BoundaryLimits[j].Category == ItemKind2.Boundary)
+                    if (stressStrainMaterial.BoundaryLimits[j].Category == BoundaryLimitKind.Boundary)
                     {
                         if (isHollow)
                         {

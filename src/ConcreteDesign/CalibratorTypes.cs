@@ -31,7 +31,7 @@ namespace ConcreteDesign
     public enum CurvePointLimitKind { None, Limit }
 
     /// <summary>Whether a limit of a material law is checked at the section boundary.</summary>
-    public enum ItemKind2 { None, Boundary }
+    public enum BoundaryLimitKind { None, Boundary }
 
     /// <summary>Result values of the section solver (MetricValue kinds).</summary>
     public enum MetricKind
@@ -68,9 +68,9 @@ namespace ConcreteDesign
     /// <summary>A limit of a material law checked at the section boundary.</summary>
     public class BoundaryLimit
     {
-        public ItemKind2 Category;
+        public BoundaryLimitKind Category;
         public AngleUnit Kind;
-        public BoundaryLimit(ItemKind2 category, AngleUnit kind)
+        public BoundaryLimit(BoundaryLimitKind category, AngleUnit kind)
         {
             Category = category;
             Kind = kind;

@@ -41,7 +41,7 @@ namespace ConcreteDesign
             /// <summary>The start of the compression plateau gives a point of the M-kappa line.</summary>
             protected override List<CurvePointLimit> CreateCurvePointLimits() => new List<CurvePointLimit> { new CurvePointLimit(CurvePointLimitKind.Limit, AngleUnit.Finish) };
             /// <summary>The ultimate compressive strain is checked at the section faces.</summary>
-            protected override List<BoundaryLimit> CreateBoundaryLimits() => new List<BoundaryLimit> { new BoundaryLimit(ItemKind2.Boundary, AngleUnit.Start2) };
+            protected override List<BoundaryLimit> CreateBoundaryLimits() => new List<BoundaryLimit> { new BoundaryLimit(BoundaryLimitKind.Boundary, AngleUnit.Start2) };
 
             /// <summary>alpha_cc and alpha_ct: 1.0 (3.1.6 recommended values).</summary>
             private void UpdateMaterial()
