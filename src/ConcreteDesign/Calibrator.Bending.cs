@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace ConcreteDesign
 {
-    public partial class Calibrator
+    public partial class SectionSolver
     {
         public double[] CalculateMomentCapacities(BendingDirection direction)
         {
@@ -20,22 +20,22 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             try
             {
-                if (direction == Calibrator.BendingDirection.Positive)
+                if (direction == SectionSolver.BendingDirection.Positive)
                 {
-                    array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Positive);
+                    array[0] = this.ComputeCapacity(SectionSolver.BendingDirection.Positive);
                 }
                 else
                 {
-                    if (direction == Calibrator.BendingDirection.Negative)
+                    if (direction == SectionSolver.BendingDirection.Negative)
                     {
-                        array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Negative);
+                        array[1] = this.ComputeCapacity(SectionSolver.BendingDirection.Negative);
                     }
                     else
                     {
-                        if (direction == Calibrator.BendingDirection.Both)
+                        if (direction == SectionSolver.BendingDirection.Both)
                         {
-                            array[0] = this.ComputeCapacity(Calibrator.BendingDirection.Positive);
-                            array[1] = this.ComputeCapacity(Calibrator.BendingDirection.Negative);
+                            array[0] = this.ComputeCapacity(SectionSolver.BendingDirection.Positive);
+                            array[1] = this.ComputeCapacity(SectionSolver.BendingDirection.Negative);
                         }
                     }
                 }
@@ -69,7 +69,7 @@ namespace ConcreteDesign
                 {
                     if (this.ActiveCurve.Points[i].Unit == unit)
                     {
-                        if ((this.ActiveCurve.Points[i].Value > 0.0 && direction == Calibrator.BendingDirection.Positive) || (this.ActiveCurve.Points[i].Value < 0.0 && direction == Calibrator.BendingDirection.Negative))
+                        if ((this.ActiveCurve.Points[i].Value > 0.0 && direction == SectionSolver.BendingDirection.Positive) || (this.ActiveCurve.Points[i].Value < 0.0 && direction == SectionSolver.BendingDirection.Negative))
                         {
                             return i;
                         }
@@ -87,7 +87,7 @@ namespace ConcreteDesign
             }
             double num = 0.0;
             // A zero load counts as Negative, so only negative bounded points can match it.
-            BendingDirection kind = (load <= 0.0) ? Calibrator.BendingDirection.Negative : Calibrator.BendingDirection.Positive;
+            BendingDirection kind = (load <= 0.0) ? SectionSolver.BendingDirection.Negative : SectionSolver.BendingDirection.Positive;
             double num2 = 0.0;
             double num3 = 0.0;
             int num4 = this.FindCurvePointIndex(style, AngleUnit.Bounded, kind);
@@ -265,7 +265,7 @@ namespace ConcreteDesign
             // point.
             this.ActiveCurve.Points.Add(new ChartData());
             // The comparison delegate is created once and cached for later sorts.
-            this.ActiveCurve.Points.Sort(Calibrator.Comparers.CachedComparison ?? (Calibrator.Comparers.CachedComparison = new Comparison<ChartData>(Calibrator.Comparers.Instance.ComparePoints)));
+            this.ActiveCurve.Points.Sort(SectionSolver.Comparers.CachedComparison ?? (SectionSolver.Comparers.CachedComparison = new Comparison<ChartData>(SectionSolver.Comparers.Instance.ComparePoints)));
         }
 
         public double FindMomentAtBarStrain(BendingDirection direction, double value, CurveStyle style)
@@ -278,7 +278,7 @@ namespace ConcreteDesign
             this.Curves.Add(this.ActiveCurve);
             List<Evaluator> list = new List<Evaluator>();
             // Positive uses OuterBottom (the bottom bar level); every other direction uses OuterTop.
-            Evaluator evaluator = new Evaluator((direction != Calibrator.BendingDirection.Positive) ? Fibre.OuterTop : Fibre.OuterBottom, value);
+            Evaluator evaluator = new Evaluator((direction != SectionSolver.BendingDirection.Positive) ? Fibre.OuterTop : Fibre.OuterBottom, value);
             evaluator.Unit = AngleUnit.Single;
             list.Add(evaluator);
             double num2 = 45.0;
@@ -325,7 +325,7 @@ namespace ConcreteDesign
         {
             // Context must be set through SetSectionCalculator first. The kind is passed as +1 for
             // Positive and -1 otherwise.
-            return this.Context.ComputeCrackWidth(this, 0.0, (direction != Calibrator.BendingDirection.Positive) ? -1 : 1, first, second, category);
+            return this.Context.ComputeCrackWidth(this, 0.0, (direction != SectionSolver.BendingDirection.Positive) ? -1 : 1, first, second, category);
         }
     }
 }

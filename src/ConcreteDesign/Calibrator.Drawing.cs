@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 
 
 namespace ConcreteDesign {
-public partial class Calibrator
+public partial class SectionSolver
 {
 	public void DrawProfile(
 		Graphics graphics, double offsetX, 

@@ -6,7 +6,7 @@ using UtlLibrary;
 namespace ConcreteDesign
 {
 
-  public partial class Calibrator
+  public partial class SectionSolver
   {
     #region M
     /// <summary>

@@ -2,14 +2,14 @@ using System;
 
 namespace ConcreteDesign
 {
-	public partial class Calibrator
+	public partial class SectionSolver
 	{
 		/// <summary>
 		/// Picks the outermost bar group on the chosen face, derives its size-weighted mean bar
 		/// size and largest bar gap, and limits the spacing. It records four face-specific results
 		/// and returns the critical value for the looked-up depth.
 		/// </summary>
-		public double ComputeBoundary(Calibrator.BendingDirection kind, double primarySpan, double secondarySpan, SectionCalculator.Category2 category)
+		public double ComputeBoundary(SectionSolver.BendingDirection kind, double primarySpan, double secondarySpan, SectionCalculator.Category2 category)
 		{
 			int groupId = 1;
 			double extremeLevel;
@@ -339,7 +339,7 @@ namespace ConcreteDesign
 			return 0.0;
 		}
 
-		public double Evaluate(Calibrator.BendingDirection kind, double load, double factor)
+		public double Evaluate(SectionSolver.BendingDirection kind, double load, double factor)
 		{
 			double limit = GetDefaultLimit(kind);
 			return Evaluate(kind, load, factor, limit);

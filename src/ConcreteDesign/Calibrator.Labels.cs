@@ -9,7 +9,7 @@ using UtlLibrary;
 using System.Drawing.Drawing2D;
 
 namespace ConcreteDesign {
-    public partial class Calibrator {
+    public partial class SectionSolver {
         private string fileNamePrefix;
         private double appliedAxialForce;
         public double CentroidX2;
@@ -348,7 +348,7 @@ namespace ConcreteDesign {
                 Region clip = new Region(new Rectangle(0, 0, (int) width, (int) height));
                 metafileGraphics.Clip = clip;
                 metafileGraphics.CompositingQuality = CompositingQuality.HighQuality;
-                DrawProfile(metafileGraphics, 1, 1, width, height, data, Calibrator.RenderMode.Metafile);
+                DrawProfile(metafileGraphics, 1, 1, width, height, data, SectionSolver.RenderMode.Metafile);
             }
             metafileGraphics.Dispose();
             metafile.Dispose();

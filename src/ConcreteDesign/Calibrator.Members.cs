@@ -9,7 +9,7 @@ namespace ConcreteDesign
     /// segments and bars), the set-up of a solve (fibre levels, limit strains), result lists,
     /// and the nested kinds.
     /// </summary>
-    public partial class Calibrator
+    public partial class SectionSolver
     {
         /// <summary>Direction of bending: X/Bottom/Positive sagging (slot 0), Y/Top/Negative hogging (slot 1).</summary>
         public enum BendingDirection
@@ -106,7 +106,7 @@ namespace ConcreteDesign
         public List<ReinforcementBar> Bars = new List<ReinforcementBar>();
         #endregion
 
-        public Calibrator()
+        public SectionSolver()
         {
             Segments = new List<Segment>();
             Samples = new List<Sample>();

@@ -6,7 +6,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 namespace ConcreteDesign
 {
-	public partial class Calibrator
+	public partial class SectionSolver
 	{
 		public void ExportMetafile(float previewWidth, float previewHeight, Curve curve, double pointX, double pointY)
 		{
@@ -34,7 +34,7 @@ namespace ConcreteDesign
 			Region region = new Region(new Rectangle(0, 0, (int)previewWidth, (int)previewHeight));
 			graphics2.Clip = region;
 			graphics2.CompositingQuality = CompositingQuality.HighQuality;
-			this.RenderChart(graphics2, (double)1f, (double)1f, (double)previewWidth, (double)previewHeight, curve, pointX, pointY, Calibrator.RenderMode.Export);
+			this.RenderChart(graphics2, (double)1f, (double)1f, (double)previewWidth, (double)previewHeight, curve, pointX, pointY, SectionSolver.RenderMode.Export);
 			graphics2.Dispose();
 			metafile.Dispose();
 		}
@@ -71,7 +71,7 @@ namespace ConcreteDesign
 			this.Canvas.DrawText(x + num3, y + (double)num6, Canvas.CanvasColors.Millimeter, text, 1.0);
 			this.AddSpan(left, right, num4, num5, true);
 		}
-		public void RenderChart(Graphics graphics, double x, double y, double width, double height, Curve curve, double pointX, double pointY, Calibrator.RenderMode mode)
+		public void RenderChart(Graphics graphics, double x, double y, double width, double height, Curve curve, double pointX, double pointY, SectionSolver.RenderMode mode)
 		{
 			Pen pen = new Pen(Brushes.Black);
 			pen.Width = 1f;
@@ -127,7 +127,7 @@ namespace ConcreteDesign
 			this.Canvas = new Canvas(graphics);
 			this.graphics = graphics;
 			// Only the screen gets the gradient; an export keeps no background fill.
-			if (this.Layout == Calibrator.RenderMode.Screen)
+			if (this.Layout == SectionSolver.RenderMode.Screen)
 			{
 				this.Canvas.SetGradient(Color.LightBlue, Color.WhiteSmoke, -90f);
 				this.Canvas.FillCentered(width / 2.0 - 1.0, height / 2.0 - 1.0, width, height, Canvas.CanvasColors.Model);

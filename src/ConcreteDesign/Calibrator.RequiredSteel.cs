@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ConcreteDesign
 {
-    public partial class Calibrator
+    public partial class SectionSolver
     {
         #region Members
 

@@ -2,7 +2,7 @@ using System;
 
 namespace ConcreteDesign
 {
-    public partial class Calibrator
+    public partial class SectionSolver
     {
         private ChartData Solve(CheckPoint point)
         {

@@ -4,7 +4,7 @@ using UtlLibrary;
 
 namespace ConcreteDesign
 {
-    public partial class Calibrator
+    public partial class SectionSolver
     {
         public void SetAngle(double angle)
         {

@@ -220,7 +220,7 @@ namespace ConcreteDesign
 		/// spread evenly, bars at a spacing are centred, an area per metre becomes one bar of that
 		/// area in the middle.
 		/// </summary>
-		public void BuildLayers(Calibrator section, List<BarGroupEntry> groups)
+		public void BuildLayers(SectionSolver section, List<BarGroupEntry> groups)
 		{
 			Material steel = new Material().Create(Material.MaterialType.Welded, ConcreteProfile.m_betonstaalsoort, AppConstants.Services.ProjectSettings.m_AnnexCode);
 			section.Bars.Clear();

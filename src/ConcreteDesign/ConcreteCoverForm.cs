@@ -262,8 +262,8 @@ namespace ConcreteDesign
         /// TopLoads, BottomLoads and Material are built inline, before the constructor body runs,
         /// so they exist even while InitializeComponent is executing.
         /// </summary>
-        public Calibrator TopLoads = new Calibrator();
-        public Calibrator BottomLoads = new Calibrator();
+        public SectionSolver TopLoads = new SectionSolver();
+        public SectionSolver BottomLoads = new SectionSolver();
         public Material Material = new Material();
 
         public ConcreteCoverForm(MainForm mainForm)

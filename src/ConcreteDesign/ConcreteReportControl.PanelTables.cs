@@ -20,7 +20,7 @@ namespace ConcreteDesign
 		/// plus an angle note when any record is inclined. Nothing is printed when Design.Material
 		/// is null.
 		/// </summary>
-		private void DrawTraverseTable(   Calibrator Struct, ChartData Design, float StX, float StY )
+		private void DrawTraverseTable(   SectionSolver Struct, ChartData Design, float StX, float StY )
 		{
 			if ( Design.Material == null ){
 				return;

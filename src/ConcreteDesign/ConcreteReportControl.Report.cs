@@ -210,11 +210,11 @@ namespace ConcreteDesign
 
 			double fUC_ULS_VM = 0;
 
-			Calibrator calc = coverForm.TopLoads;
+			SectionSolver calc = coverForm.TopLoads;
 			Boolean bQuickSelect = AppConstants.MainForm.OptionCheckItem.Checked;
 
 			calc.SetAxialForce(NEd);
-			double[] capacities = calc.CalculateMomentCapacities(MEd >= 0 ? Calibrator.BendingDirection.Positive : Calibrator.BendingDirection.Negative);
+			double[] capacities = calc.CalculateMomentCapacities(MEd >= 0 ? SectionSolver.BendingDirection.Positive : SectionSolver.BendingDirection.Negative);
 			// Moments of 10 or less (after scaling) skip the bending check altogether. The same
 			// threshold applies to Mk below, and shear and torsion use 1.
 			if (Math.Abs(MEd) > 10)
@@ -609,17 +609,17 @@ namespace ConcreteDesign
 
 				Double wap_area = Math.Min(wap_areaonder, wap_areaboven);
 
-				Calibrator.BendingDirection kind = Calibrator.BendingDirection.None;
+				SectionSolver.BendingDirection kind = SectionSolver.BendingDirection.None;
 				// The tension side follows the sign of MEd. Zero or positive uses the bottom bars,
 				// negative uses the top bars.
 				if (MEd >= 0)
 				{
-					kind = Calibrator.BendingDirection.Positive;
+					kind = SectionSolver.BendingDirection.Positive;
 					wap_area = wap_areaonder;
 				}
 				else
 				{
-					kind = Calibrator.BendingDirection.Negative;
+					kind = SectionSolver.BendingDirection.Negative;
 					wap_area = wap_areaboven;
 				}
 
@@ -724,11 +724,11 @@ namespace ConcreteDesign
 				{
 					// Positive Mk uses the bottom cover and exposure, negative Mk uses the top
 					// ones.
-					MRk = calc.ComputeBoundary(Calibrator.BendingDirection.Positive, concrete.m_c_onder, concrete.m_c_onder_min, concrete.m_milieuklasse_onder);
+					MRk = calc.ComputeBoundary(SectionSolver.BendingDirection.Positive, concrete.m_c_onder, concrete.m_c_onder_min, concrete.m_milieuklasse_onder);
 				}
 				else
 				{
-					MRk = calc.ComputeBoundary(Calibrator.BendingDirection.Negative, concrete.m_c_boven, concrete.m_c_boven_min, concrete.m_milieuklasse_boven);
+					MRk = calc.ComputeBoundary(SectionSolver.BendingDirection.Negative, concrete.m_c_boven, concrete.m_c_boven_min, concrete.m_milieuklasse_boven);
 				}
 
 				string summary = string.Format(StringTable.GetFormat(371125), Mk / 1e6);

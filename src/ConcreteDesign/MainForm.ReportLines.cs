@@ -221,7 +221,7 @@ namespace ConcreteDesign
 					// null, so the nth matching entry always takes the nth calibrator.
 					if (s.Contains(StringTable.GetFormat(201921)) && Builder.Graph != Builder.PrintingSystem.Graph)
 					{
-						Calibrator calc = calibrators[calc_count];
+						SectionSolver calc = calibrators[calc_count];
 						calc_count++;
 						// A null calibrator skips the rest of this entry, including the page-break
 						// check at the end of the loop.

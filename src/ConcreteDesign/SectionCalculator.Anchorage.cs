@@ -381,7 +381,7 @@ namespace ConcreteDesign
         /// <summary>
         /// Hàm này để tính di dời mô men bản
         /// </summary>
-        public void ComputeCrackedSectionStress(Calibrator calibrator, double inertiaZ, double area, out double height, out double width)
+        public void ComputeCrackedSectionStress(SectionSolver calibrator, double inertiaZ, double area, out double height, out double width)
         {
             string text;
             EN1992Library.EN1992_CalcCheck t = new EN1992Library.EN1992_CalcCheck(RecordChecks);
@@ -410,7 +410,7 @@ namespace ConcreteDesign
                     strength =
                         ((SectionData)
                             calibrator.SelectMaterial(
-                                Calibrator.ExtremeKind.Bottom))
+                                SectionSolver.ExtremeKind.Bottom))
                         .MeanTensileStrength;
                 }
                 else
@@ -422,7 +422,7 @@ namespace ConcreteDesign
                     strength =
                         ((SectionData)
                             calibrator.SelectMaterial(
-                                Calibrator.ExtremeKind.Top))
+                                SectionSolver.ExtremeKind.Top))
                         .MeanTensileStrength;
                 }
 

@@ -7,7 +7,7 @@ namespace ConcreteDesign
 {
     public partial class SectionCalculator
     {
-        public double CheckSection(Calibrator section,
+        public double CheckSection(SectionSolver section,
             Material material, ActionCategory category,
             Rating rating, double width, string wallName, string baseName,
             double designMoment, double designShear, double loadWidth)
@@ -79,7 +79,7 @@ namespace ConcreteDesign
 
             #endregion
 
-            section.SelectMaterial(Calibrator.ExtremeKind.Main);
+            section.SelectMaterial(SectionSolver.ExtremeKind.Main);
             SectionData vrp = (SectionData)material;
             double V_k_min = 0.6 * vrp.CubeStrength;
             bool saveFinished = false;
@@ -148,10 +148,10 @@ namespace ConcreteDesign
                 // setting.
                 SetRecording(false);
 
-                double[] cdocc = section.CalculateMomentCapacities(Calibrator.BendingDirection.Standard);
+                double[] cdocc = section.CalculateMomentCapacities(SectionSolver.BendingDirection.Standard);
                 SetRecording(saveCalc);
 
-                double bM = ((Reinforcement)section.SelectPointMaterial(Calibrator.ExtremeKind.Main)).Strain;
+                double bM = ((Reinforcement)section.SelectPointMaterial(SectionSolver.ExtremeKind.Main)).Strain;
                 double E = section.BaseArea;
                 double c4 = section.GetSectionModulus();
 

@@ -17,7 +17,7 @@ namespace ConcreteDesign
 		/// negative uses samples above it. With moment exactly zero no sample matches, weightSum
 		/// stays 0 and centroidY becomes NaN. Returns 0 when there are no samples.
 		/// </summary>
-		public double ComputeCrackWidth(Calibrator section,
+		public double ComputeCrackWidth(SectionSolver section,
 															double length,
 															double moment, //что за момент надо рассчитать - положительный или отрицательный
 															double ratioNumerator, 

@@ -121,17 +121,17 @@ namespace ConcreteDesign
 
 
 
-		public double CheckColumnBuckling(Calibrator section, double slenderness, double axialForce, double creepRatio, bool useBarGyration)
+		public double CheckColumnBuckling(SectionSolver section, double slenderness, double axialForce, double creepRatio, bool useBarGyration)
 		{
 			EN1992_CalcCheck check = new EN1992_CalcCheck(RecordChecks);
 			check.AddLine(Messages.GetText(1020104));
 			string text = "";
-			SectionData concrete = (SectionData)section.SelectMaterial(Calibrator.ExtremeKind.Default);
+			SectionData concrete = (SectionData)section.SelectMaterial(SectionSolver.ExtremeKind.Default);
 			double designStrength = concrete.ConcreteStress;
 			double characteristicStrength = concrete.StrengthMpa;
 
 
-			Reinforcement steel = (Reinforcement)section.SelectPointMaterial(Calibrator.ExtremeKind.Default);
+			Reinforcement steel = (Reinforcement)section.SelectPointMaterial(SectionSolver.ExtremeKind.Default);
 			double yieldStrength = 434.0;
 			if (steel != null)
 			{
@@ -179,7 +179,7 @@ namespace ConcreteDesign
 			}
 
 
-			double effectiveDepth = section.GetDimension(Calibrator.BendingDirection.EffectiveDepth);
+			double effectiveDepth = section.GetDimension(SectionSolver.BendingDirection.EffectiveDepth);
 			// Bar gyration is used only with more than four bars. Otherwise the depth is taken as
 			// EndX minus MinBoundB.
 			if (useBarGyration && section.Samples.Count > 4)

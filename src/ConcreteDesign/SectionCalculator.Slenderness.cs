@@ -136,7 +136,7 @@ namespace ConcreteDesign
             return PStress;
         }
 
-        public void CheckShearCapacity(Calibrator section, double d, double PxUx, double a, double Nx, ElementKind culomnPos, double CouplePunchingResistance, out double PunchingStress)
+        public void CheckShearCapacity(SectionSolver section, double d, double PxUx, double a, double Nx, ElementKind culomnPos, double CouplePunchingResistance, out double PunchingStress)
         {
             EN1992_CalcCheck calc_validation = new EN1992_CalcCheck(RecordChecks);
 
@@ -149,9 +149,9 @@ namespace ConcreteDesign
             sLine = string.Format(StringTable.GetFormat(143137), d, ownW);
             calc_validation.Addlines(sLine);
 
-            double Cyclefyd = ((SectionData)section.SelectMaterial(Calibrator.ExtremeKind.Compression)).ConcreteStress;
+            double Cyclefyd = ((SectionData)section.SelectMaterial(SectionSolver.ExtremeKind.Compression)).ConcreteStress;
 
-            Reinforcement cShearDesign = (Reinforcement)section.SelectPointMaterial(Calibrator.ExtremeKind.Compression);
+            Reinforcement cShearDesign = (Reinforcement)section.SelectPointMaterial(SectionSolver.ExtremeKind.Compression);
             double cd = 0;
             // With no compression point material cd stays 0, so u = 0 and sqrt_u = 1.
             if (cShearDesign != null) cd = cShearDesign.Strain;
@@ -253,7 +253,7 @@ namespace ConcreteDesign
             }
         }
 
-        public void CheckCrackControl(Calibrator section, Severity ColumnType, double td, double ka, double kb, out double c_factor, ref double a)
+        public void CheckCrackControl(SectionSolver section, Severity ColumnType, double td, double ka, double kb, out double c_factor, ref double a)
         {
             EN1992_CalcCheck calc_validation = new EN1992_CalcCheck(RecordChecks);
 

@@ -45,7 +45,7 @@ namespace ConcreteDesign
             this.SetAnnex(annex);
         } 
 
-        public void ComputeMinimumSteel(ConcreteDesign.Calibrator section, double inertiaZ, out double minSteel, out double maxSteel)
+        public void ComputeMinimumSteel(ConcreteDesign.SectionSolver section, double inertiaZ, out double minSteel, out double maxSteel)
         {
             EN1992_CalcCheck check;
             check = new EN1992_CalcCheck(this.RecordChecks);
@@ -54,7 +54,7 @@ namespace ConcreteDesign
             minSteel = (maxSteel = 0d);
             string value = "";
             double area = section.BaseArea;
-            var reinforcement = (ConcreteDesign.SectionCalculator.Reinforcement)section.SelectPointMaterial(ConcreteDesign.Calibrator.ExtremeKind.Tension);
+            var reinforcement = (ConcreteDesign.SectionCalculator.Reinforcement)section.SelectPointMaterial(ConcreteDesign.SectionSolver.ExtremeKind.Tension);
             if (reinforcement == null)
             {
                 return;

@@ -42,7 +42,7 @@ ConcreteProfile.m_h4=(int)inputDialog.Value;break;case DragHandle.CompressionLay
 ConcreteProfile.m_hDruklaag=(int)inputDialog.Value;break;}}switch(hoveredHandle){case DragHandle.Width1:
 ConcreteProfile.m_b1=(int)inputDialog.Value;break;case DragHandle.Width2:ConcreteProfile.m_b2=(int)inputDialog.Value;break;case DragHandle.Width3:
 ConcreteProfile.m_b3=(int)inputDialog.Value;break;case DragHandle.Width4:ConcreteProfile.m_b4=(int)inputDialog.Value;break;}
-}AppConstants.MainForm.Modified=true;IsDirty=false;coverPicture.Invalidate();}}public void BuildLayers(Calibrator section){List<ReinforcementBar> bars;
+}AppConstants.MainForm.Modified=true;IsDirty=false;coverPicture.Invalidate();}}public void BuildLayers(SectionSolver section){List<ReinforcementBar> bars;
 // Levels are measured downward from the top face at 0. For a beam with c_boven 25 and a stirrup of
 // 8, topLevel is -33.
 double height=ConcreteProfile.m_h;double stirrupDiameter=ConcreteProfile.m_bgldiam;List<BarGroupEntry> entries=new List<BarGroupEntry>();double topLevel=0;double bottomLevel=0;if(section.Mode==CoverMode.Slab){if(ConcreteProfile.m_laag_hoofdwapening_boven==1){topLevel=-ConcreteProfile.m_c_boven;}else{topLevel=-ConcreteProfile.m_c_boven-ConcreteProfile.m_diameter_verdeelwapening_boven;

@@ -122,14 +122,14 @@ namespace GalveZo
 
         private int ipar = 0;
 
-        public Calibrator Sect = new Calibrator();
-        public Calibrator Sect90 = new Calibrator();
+        public SectionSolver Sect = new SectionSolver();
+        public SectionSolver Sect90 = new SectionSolver();
 
 
-        public Calibrator Sect_fire = new Calibrator();
-        public Calibrator Sect_fire90 = new Calibrator();
+        public SectionSolver Sect_fire = new SectionSolver();
+        public SectionSolver Sect_fire90 = new SectionSolver();
 
-        public Calibrator Sect_joint = new Calibrator();
+        public SectionSolver Sect_joint = new SectionSolver();
 
         public UtlLibrary.Material mat_conc = new UtlLibrary.Material();
         public UtlLibrary.Material mat_joint = new UtlLibrary.Material();

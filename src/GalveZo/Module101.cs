@@ -60,7 +60,7 @@ namespace GalveZo
         //
         //	The section used in check
         //
-        public Calibrator Sect = new Calibrator();
+        public SectionSolver Sect = new SectionSolver();
 
         //    
         //	Symbols used when outputting superscripts
@@ -318,7 +318,7 @@ namespace GalveZo
             //
             //	Get pointer to profiles concrete section's data
             //
-            Calibrator sect = _prof.TopLoads;
+            SectionSolver sect = _prof.TopLoads;
 
             //
             //	Create pointer to list used by proc. to store info abt. longitudinal reinf.
@@ -414,7 +414,7 @@ namespace GalveZo
             // so later checks run with it enabled.
             PrimaryEc2Check.set_kappa_axial(false);
 
-			double[] mnd = sect.CalculateMomentCapacities(Calibrator.BendingDirection.Curvature_Starts_at_this_Axial_Force);
+			double[] mnd = sect.CalculateMomentCapacities(SectionSolver.BendingDirection.Curvature_Starts_at_this_Axial_Force);
 
 			PrimaryEc2Check.set_kappa_axial(true);
         }

@@ -94,7 +94,7 @@ namespace GalveZo
         {
             UpdateReinforcementLists();
             ComputeSection(marginWidth, marginHeight);
-            Sect = new Calibrator();
+            Sect = new SectionSolver();
             Sect.AddLayer(new Segment(mat_conc, n_Contour1, Contour1));
             bool round = m_doorsnedevorm == ColumnShape.Circular;
             bool wall = m_doorsnedevorm == ColumnShape.wand;
@@ -147,8 +147,8 @@ namespace GalveZo
             }
         }
 
-        /// <summary>Bounds of a section: its outlines and bars are put in place (Calibrator.Transform).</summary>
-        public void Bepaalgrenzen(Calibrator section)
+        /// <summary>Bounds of a section: its outlines and bars are put in place (SectionSolver.Transform).</summary>
+        public void Bepaalgrenzen(SectionSolver section)
         {
             section.Transform();
         }
