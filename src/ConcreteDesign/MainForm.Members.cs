@@ -51,7 +51,7 @@ namespace ConcreteDesign
 		private List<ProgramEntry> programNodes = new List<ProgramEntry>();
 		private CopyBuffer copyBuffer;
 		private List<SegmentModel> kl_models = new List<SegmentModel>();
-		private List<SectionSolver> calibrators = new List<SectionSolver>();
+		private List<SectionSolver> sectionSolvers = new List<SectionSolver>();
 		private SystemStatus systemStatus;
 		private TreeListNode rootNode;
 		private TreeListNode lastFocusedNode;

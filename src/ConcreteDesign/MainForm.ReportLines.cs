@@ -217,13 +217,13 @@ namespace ConcreteDesign
 					}
 
 					// Diagrams are emitted only when Builder.Graph differs from
-					// PrintingSystem.Graph. calc_count moves forward even when the calibrator is
-					// null, so the nth matching entry always takes the nth calibrator.
+					// PrintingSystem.Graph. calc_count moves forward even when the section solver is
+					// null, so the nth matching entry always takes the nth section solver.
 					if (s.Contains(StringTable.GetFormat(201921)) && Builder.Graph != Builder.PrintingSystem.Graph)
 					{
-						SectionSolver calc = calibrators[calc_count];
+						SectionSolver calc = sectionSolvers[calc_count];
 						calc_count++;
-						// A null calibrator skips the rest of this entry, including the page-break
+						// A null section solver skips the rest of this entry, including the page-break
 						// check at the end of the loop.
 						if (calc == null)
 							continue;

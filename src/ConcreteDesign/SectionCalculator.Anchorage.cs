@@ -381,7 +381,7 @@ namespace ConcreteDesign
         /// <summary>
         /// Hàm này để tính di dời mô men bản
         /// </summary>
-        public void ComputeCrackedSectionStress(SectionSolver calibrator, double inertiaZ, double area, out double height, out double width)
+        public void ComputeCrackedSectionStress(SectionSolver solver, double inertiaZ, double area, out double height, out double width)
         {
             string text;
             EN1992Library.EN1992_CalcCheck t = new EN1992Library.EN1992_CalcCheck(RecordChecks);
@@ -393,8 +393,8 @@ namespace ConcreteDesign
             // is added to Checks.
             if ((int) Duration == 0)
             {
-                double baseInertia = calibrator.BaseInertia;
-                double baseArea = calibrator.BaseArea;
+                double baseInertia = solver.BaseInertia;
+                double baseArea = solver.BaseArea;
 
 
                 double modulus, strength;
@@ -405,11 +405,11 @@ namespace ConcreteDesign
                 {
                     modulus = (double) baseInertia /
                                                          Abs(
-                                                             calibrator.CentroidX2 -
-                                                             calibrator.LowerBound);
+                                                             solver.CentroidX2 -
+                                                             solver.LowerBound);
                     strength =
                         ((SectionData)
-                            calibrator.SelectMaterial(
+                            solver.SelectMaterial(
                                 SectionSolver.ExtremeKind.Bottom))
                         .MeanTensileStrength;
                 }
@@ -417,11 +417,11 @@ namespace ConcreteDesign
                 {
                     modulus = (double) baseInertia /
                                                          Abs(
-                                                             calibrator.CentroidX2 -
-                                                             calibrator.EndX);
+                                                             solver.CentroidX2 -
+                                                             solver.EndX);
                     strength =
                         ((SectionData)
-                            calibrator.SelectMaterial(
+                            solver.SelectMaterial(
                                 SectionSolver.ExtremeKind.Top))
                         .MeanTensileStrength;
                 }

@@ -5,7 +5,7 @@ namespace ConcreteDesign
 	/// <summary>
 	/// A vertex of a section contour. The code names the two coordinates in two ways: (Y, Z) for
 	/// contours built by SectionCatalog (Y across, Z up) and (X, Y) for contours built by CProfdata
-	/// and the calibrator (X across, Y up). X, X2, x, xvert and h always give the horizontal value,
+	/// and the section solver (X across, Y up). X, X2, x, xvert and h always give the horizontal value,
 	/// Z, Y2, y, yvert, k and w the vertical one; Y follows the naming the point was written in.
 	/// </summary>
 	[Serializable]
