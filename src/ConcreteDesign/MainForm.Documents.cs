@@ -415,15 +415,9 @@ namespace ConcreteDesign
                 // Open file for reading. 
                 using (System.IO.Stream openFileStream = System.IO.File.Open(CurrentFilePath, System.IO.FileMode.Open))
                 {
-                    BinaryFormatter deserializer = new BinaryFormatter();
+                    BinaryFormatter deserializer = new BinaryFormatter { Binder = new ProjectFileBinder() };
 
-                    try
-                    {
-                        CalculationData = (SData)deserializer.Deserialize(openFileStream);
-                    }
-                    catch
-                    {
-                    }
+                    CalculationData = (SData)deserializer.Deserialize(openFileStream);
                     openFileStream.Close();
                 }
 

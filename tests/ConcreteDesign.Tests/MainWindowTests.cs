@@ -441,6 +441,24 @@ namespace ConcreteDesign.Tests
 
         /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
         /// <summary>Adds a 105 to a new project, saves it, then types the bar diameter 25 in the 105's panel.</summary>
+        // Opening a file that names a type no project holds: the type was built, and the failed read was swallowed,
+        // so the window went on with the project it had under the other file's name, and Save wrote it over that file.
+        [Fact]
+        public void AFileNamingATypeNoProjectHoldsIsRefusedAndTheOpenProjectKeepsItsPath()
+        {
+            MainForm form = Window.Start();
+            TypeADiameterInASavedProject(form, out string path);
+            string foreign = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xbf");
+            using (Stream stream = File.Create(foreign))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new Uri("http://localhost/"));
+            bool opened = true;
+            List<string> shown = Window.AnswerMessages(() => opened = (bool)Window.Call(form, "LoadDocument", foreign));
+            Assert.False(opened);
+            Assert.Contains(shown, text => text.Contains("System.Uri"));
+            Assert.Equal(path, typeof(MainForm).GetProperty("CurrentFilePath", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+            Window.Close(form);
+        }
+
         private static SpinEdit TypeADiameterInASavedProject(MainForm form, out string path)
         {
             ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
