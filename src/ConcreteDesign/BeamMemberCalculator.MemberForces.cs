@@ -788,6 +788,8 @@ namespace ConcreteDesign
 
                     } //'If Case 5
                 } //'If Case 4
+                startForceX = startShear;
+                endForceX = endShear;
             }
 
             //'Rotation of x,y through angle of beam

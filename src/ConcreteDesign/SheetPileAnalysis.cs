@@ -574,8 +574,8 @@ tipLoad, shaftLoad };
                 mobilisation[1] = matrixMath.Dot(rightCoefficients, PolynomialTerms(settlement));
                 if (mobilisation[1] > 1.0) { mobilisation[1] = 1.0; }
             }
-            // Multiplies by the per-grid-unit scales, not the total loads.
-            reaction = mobilisation[0] * loadScale[0] + mobilisation[1] * loadScale[1];
+            // The total tip and shaft loads, as the curve of RunAnalysis takes them.
+            reaction = mobilisation[0] * loadScale[2] + mobilisation[1] * loadScale[3];
             return reaction;
         }
     }

@@ -47,6 +47,20 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // A member fixed at one end and free at the other (type -4 fixed at the end, 4 at the start) under a point
+        // load of 6 at 4 from the start of a span of 10: the fixed end takes the whole load and a moment of 6 * 6
+        // (6 * 4 at the start for type 4); the shear was kept in locals and both reactions came back as zero.
+        [Fact]
+        public void ACantileverMemberTakesThePointLoadAtItsFixedEnd()
+        {
+            var frame = new BeamMemberCalculator("one", "member", Path.GetTempPath(), Path.GetTempPath());
+            double startForceX = 0, startForceY = 0, endForceX = 0, endForceY = 0, startMoment = 0, endMoment = 0;
+            frame.ComputeMemberForces(-4, 1, 6, 4, 0, 0, 10, 1, 0, 1, 1, 0, 0, ref startForceX, ref startForceY, ref endForceX, ref endForceY, ref startMoment, ref endMoment);
+            Assert.Equal(new[] { 0, 6, 0, -36.0 }, new[] { startForceX, endForceX, startMoment, endMoment });
+            frame.ComputeMemberForces(4, 1, 6, 4, 0, 0, 10, 1, 0, 1, 1, 0, 0, ref startForceX, ref startForceY, ref endForceX, ref endForceY, ref startMoment, ref endMoment);
+            Assert.Equal(new[] { 6, 0, 24, 0.0 }, new[] { startForceX, endForceX, startMoment, endMoment });
+        }
+
         [Fact]
         public void ABeamThatCanSlideSidewaysIsAMechanismAndGivesNoResults()
         {
@@ -134,6 +148,10 @@ namespace ConcreteDesign.Tests
             using (Graphics graphics = Graphics.FromImage(bitmap))
                 analysis.RunAnalysis(graphics, record, new PipeSection { Diameter = 90, Stages = 1 }, new List<double> { 1, 1, 1, 1 });
             Assert.Equal(62.960, toe.zett1, 2);
+            // The soil reaction at a point of the curve is that point's tip and shaft load.
+            var curve = (double[,])Field(analysis, "curve");
+            analysis.GetSoilReaction(curve[19, 0], out double reaction);
+            Assert.Equal(curve[19, 1] + curve[19, 2], reaction, 6);
             Window.Close(form);
         }
 
