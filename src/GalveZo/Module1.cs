@@ -1246,10 +1246,10 @@ namespace GalveZo
                         wapdiam_bijlegBO = ParseBarDiameters(AdditionalBarsTopBottom);
                         for (int rnr = 0; rnr < wapdiam_bijlegBO.Count; rnr++)
                         {
-                            wapdiam_bijlegBO[rnr].BarDiameter /= 2;
+                            wapdiam_bijlegBO[rnr].BarCount /= 2;
                         }
                         // In the surrounding layout, the top/bottom text is parsed again and each
-                        // entry's BarDiameter is halved. The left/right list is then the very same
+                        // entry's BarCount is halved. The left/right list is then the very same
                         // list object, not a copy. Both sides share these halved entries, and
                         // editing or clearing one list changes the other.
                         wapdiam_bijlegLR = wapdiam_bijlegBO;

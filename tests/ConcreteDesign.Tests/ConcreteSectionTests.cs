@@ -104,6 +104,22 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // Extra bars laid all round, "8Ø16": half the count on the top and bottom faces, half on the left and
+        // right, so two bars of 16 mm on each face. The diameter was halved instead: sixteen bars of 8 mm.
+        [Fact]
+        public void ExtraBarsLaidAllRoundShareTheirCountOverTheFourFaces()
+        {
+            MainForm form = Window.Start();
+            Module104 m = ConcretePanels.Add<Berekening_Module104>(form, CalcKind.Module104).module;
+            m.m_wapening = ReinforcementLayoutType.Surrounding;
+            m.m_bijlegwap_BO = "8\u00D816";
+            m.Totaalprofiel(0, 0);
+            List<Sample> extra = m.Sect.SectSegment.Where(bar => bar.Group > 0).ToList();
+            Assert.Equal(8, extra.Count);
+            Assert.All(extra, bar => Assert.Equal(16, bar.Diameter));
+            Window.Close(form);
+        }
+
         /// <summary>The short column above, typed into the 104 panel as a user does.</summary>
         private static Berekening_Module104 ShortColumn(MainForm form, out AnnexEditorView panel)
         {
