@@ -108,7 +108,7 @@ namespace ConcreteDesign {
         public double[] Multiply(double[,] left, double[] right) {
             RowCount = CountRows(left);
             double[] resultValue = new double[RowCount];
-            for (int i = 0; i < RowCount; i++) {
+            for (int i = 0; i < resultValue.Length; i++) {
                 resultValue[i] =
                     Dot(
                         Slice(left, i, -1), right);
@@ -207,7 +207,7 @@ namespace ConcreteDesign {
             // where the chord through both ends crosses zero.
             double root = 0;
             double value;
-            double width = lowerBound;
+            double width = upperBound - lowerBound;
             double[] line = new double[2];
             double[] lowerPoint = new double[2];
             double[] upperPoint = new double[2];
@@ -227,14 +227,16 @@ namespace ConcreteDesign {
                 // A positive ratio means the new value has the same sign as the lower end's value,
                 // so it replaces the lower end. Otherwise it replaces the upper end.
                 if (value / lowerPoint[1] > 0) {
+                    distance = System.Math.Abs(lowerPoint[0] - root);
                     lowerPoint[0] = root;
                     lowerPoint[1] = value;
                 } else {
+                    distance = System.Math.Abs(upperPoint[0] - root);
                     upperPoint[0] = root;
                     upperPoint[1] = value;
                 }
-                // The loop ends once the two ends are no farther apart than `tolerance`.
-                distance = System.Math.Abs(lowerPoint[0] - upperPoint[0]);
+                // The loop ends once the replaced end moves no more than `tolerance`. For a convex
+                // or concave function one end stays put, so the bracket itself need not shrink.
                 width = distance;
             }
 
