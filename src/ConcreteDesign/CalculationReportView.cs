@@ -629,7 +629,7 @@ namespace ConcreteDesign
                         writer.PrintTitle(col_label, translator.Translate(1457));
                         writer.PrintTitle(col_symbol, ResourceText.GetFormat(318258));
                         writer.PrintTitle(col_equals, ResourceText.GetFormat(62318));
-                        text = string.Format(ResourceText.GetFormat(317779), section.ShearAreaY * 1000d);
+                        text = string.Format(ResourceText.GetFormat(317779), section.ShearAreaY);
                         writer.SetTab(value_width, StringAlignment.Far);
                         writer.PrintTitle(text, false, "");
                         writer.PrintTitle(col_unit, ResourceText.GetFormat(318273));

@@ -335,7 +335,7 @@ namespace GalveZo
             double My_Ed_Z = 0.0;
 
             // The moment at the zero-shear point is computed only for a noticeable distributed
-            // load. That also keeps LoadZ in the division below away from zero. With the numbers
+            // load. That also keeps qz_Ed in the division below away from zero. With the numbers
             // above, dx is 1600 and My_Ed_Z equals the midspan value.
             if (Math.Abs(qz_Ed) > 0.001)
             {
