@@ -23,10 +23,10 @@ namespace ConcreteDesign
         {
             if (type.IsArray)
                 return IsProjectType(type.GetElementType());
-            if (type.IsGenericType && !Array.TrueForAll(type.GetGenericArguments(), IsProjectType))
-                return false;
-            return type.Assembly == typeof(ProjectFileBinder).Assembly || type.IsPrimitive || type.IsEnum || type == typeof(string)
-                || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+            bool own = type.Assembly == typeof(ProjectFileBinder).Assembly;
+            if (type.IsGenericType)
+                return (own || type.GetGenericTypeDefinition() == typeof(List<>)) && Array.TrueForAll(type.GetGenericArguments(), IsProjectType);
+            return own || type.IsPrimitive || type.IsEnum || type == typeof(string);
         }
     }
 }

@@ -439,8 +439,6 @@ namespace ConcreteDesign.Tests
             selection.optionFiveCheck.Checked = contents;
         };
 
-        /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
-        /// <summary>Adds a 105 to a new project, saves it, then types the bar diameter 25 in the 105's panel.</summary>
         // Opening a file that names a type no project holds: the type was built, and the failed read was swallowed,
         // so the window went on with the project it had under the other file's name, and Save wrote it over that file.
         [Fact]
@@ -459,6 +457,8 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        /// <summary>Starts the window with the licensed edition set before it is shown (the program itself keeps Draft: nothing in it sets Mode2).</summary>
+        /// <summary>Adds a 105 to a new project, saves it, then types the bar diameter 25 in the 105's panel.</summary>
         private static SpinEdit TypeADiameterInASavedProject(MainForm form, out string path)
         {
             ConcretePanels.Add<Berekening_Module105>(form, CalcKind.Module105);
