@@ -237,14 +237,20 @@ namespace ConcreteDesign
         public static System.Windows.Forms.Cursor CreateCursor(System.Drawing.Bitmap bitmap, int hotX, int hotY)
         {
             IconInfo tmp = new IconInfo();
-            GetIconInfo(bitmap.GetHicon(), ref tmp);
+            IntPtr icon = bitmap.GetHicon();
+            GetIconInfo(icon, ref tmp);
             tmp.xHotspot = hotX;
             tmp.yHotspot = hotY;
             // fIcon = false makes Windows treat the result as a cursor, which is the only case
             // where the hotspot is honored.
             tmp.fIcon = false;
 
-            return new System.Windows.Forms.Cursor(CreateIconIndirect(ref tmp));
+            System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(CreateIconIndirect(ref tmp));
+            // CreateIconIndirect copies the bitmaps, so the icon and the bitmaps GetIconInfo made are released.
+            DeleteObject(tmp.hbmMask);
+            DeleteObject(tmp.hbmColor);
+            DestroyIcon(icon);
+            return cursor;
         }
 
         private void SetEditTool(EditTool value)
@@ -261,6 +267,7 @@ namespace ConcreteDesign
                 Graphics g = Graphics.FromImage(bmp);
                 Icon ic = Icon.FromHandle(((Bitmap)imageCollection1.Images[i]).GetHicon());
                 g.DrawIcon(ic, 0, 0);
+                DestroyIcon(ic.Handle);
                 // The hotspot sits at (10, 10) of the 32x32 image.
                 canvas.Cursor = CreateCursor(bmp, 10, 10);
                 bmp.Dispose();

@@ -82,6 +82,12 @@ namespace ConcreteDesign
         [DllImport("user32.dll")]
         private static extern IntPtr CreateIconIndirect(ref IconInfo icon);
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         #region MainForm panel contract
         /// <summary>True stores the editors into the module and recalculates; false fills the editors from the module.</summary>
         public void SetEditMode(bool store)

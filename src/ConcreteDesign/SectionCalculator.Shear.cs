@@ -36,6 +36,9 @@ namespace ConcreteDesign
 				case AnnexCode.Category2:
 				case AnnexCode.Category3:
 				case AnnexCode.Category4:
+				case AnnexCode.Category6:
+				case AnnexCode.Category7:
+				case AnnexCode.Category8:
 					C_k1 = 0.18 / GammaConcrete;
 					CRk_c = 0.15;
 					break;
@@ -86,6 +89,9 @@ namespace ConcreteDesign
 				case AnnexCode.Category2:
 				case AnnexCode.Category3:
 				case AnnexCode.Category4:
+				case AnnexCode.Category6:
+				case AnnexCode.Category7:
+				case AnnexCode.Category8:
 					vMin = 0.035 * Math.Pow(K1, 1.5) * Math.Sqrt(fck);
 					s = string.Format("  0.035*{0:F3}^1.5*sqrt({1})={2:F3}",
 						K1, fck, vMin);

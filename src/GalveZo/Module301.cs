@@ -320,7 +320,7 @@ namespace GalveZo
 
             double A_m = temp.CheckCrossSection(DesignAxialForce * 1000, 0, DesignShearForce * 1000, DesignMomentY * 1000000, DesignMomentZ * 1000000, 0);
             double A_uk = temp.CheckBuckling(DesignAxialForce * 1000, DesignMomentY * 1000000, DesignMomentZ * 1000000, m_Lcry, LateralBucklingLengthZ, 0);
-            double L_e = 4000.0;
+            double L_e = m_Lcry;
             double A_uc = temp.CheckLateralTorsionalBuckling(DesignAxialForce * 1000, DesignMomentY * 1000000, L_e, LateralBucklingLengthZ, ConcreteDesign.En1995Model.SupportType.SimplySupported, ConcreteDesign.En1995Model.LoadPosition.Centroid);
 
             bool showStabilityResults = ConcreteDesign.AppConstants.MainForm.OptionCheckItem.Checked;

@@ -12,10 +12,15 @@ namespace ConcreteDesign.Tests
 {
     public class ConcreteSectionTests
     {
-        /// <summary>Section 300 x 500, C30/37, B500B, bottom bars as a plain area; loads typed into the 101 panel.</summary>
-        private static Berekening_Module101 Section(MainForm form, string axialForce, string moment, out ConcreteReportControl panel)
+        /// <summary>Section 300 x 500, C30/37, B500B, bottom bars as a plain area; loads typed into the 101 panel, in a
+        /// new project whose annex is picked on the project page (its list position) before the calculation is added.</summary>
+        private static Berekening_Module101 Section(MainForm form, string axialForce, string moment, out ConcreteReportControl panel, int annex = 0)
         {
-            var bm = ConcretePanels.Add<Berekening_Module101>(form, CalcKind.Module101);
+            Window.Call(form, "OnNewDocumentClick", null, null);
+            ConcretePanels.Field<ComboBoxEdit>(ConcretePanels.Panel<ProjectInfoControl>(form, "generalView"), "cbAnnex").SelectedIndex = annex;
+            form.ProjectTree.SetFocusedNode(form.ProjectTree.Nodes[0].FirstNode);
+            Window.Call(form, "SelectModule", CalcKind.Module101);
+            var bm = (Berekening_Module101)form.ProjectTree.FocusedNode.Tag;
             panel = ConcretePanels.Panel<ConcreteReportControl>(form, "chartView");
             IProfileConcrete con = bm.module.m_prof.m_concrete;
             con.m_betonkwaliteit = "C30/37";
@@ -73,6 +78,22 @@ namespace ConcreteDesign.Tests
             Assert.Equal(5.41, ConcretePanels.Field<double>(panel, "savedValueTwo") * 1e6, 2);
             Assert.Contains(StringTable.GetFormat(370423), Texts(form.Builder.PrintingSystem));
             Assert.Contains(StringTable.GetFormat(370423), SteelScreenTests.ReportTexts(form, () => panel.Print(bm)));
+            Window.Close(form);
+        }
+
+        // Shear of the section above, V = 50 kN, with the annex in the third place of the project page's list (the
+        // recommended values of EN 1992-1-1 6.2.2). The bars typed as a plain area are no bar group, so rho = 0 and
+        // VRd,c is its lower bound (6.2b): k = 1 + sqrt(200 / 448) = 1.668, vmin = 0.035 k^1.5 sqrt(30) = 0.413 N/mm²,
+        // VRd,c = 0.413 x 300 x 448 = 55.5 kN. That annex had no coefficients in the VRd,c switches: VRd,c was 0.
+        [Fact]
+        public void TheShearResistanceWithoutShearBarsIsTheRecommendedLowerBoundUnderTheThirdAnnex()
+        {
+            MainForm form = Window.Start();
+            var bm = Section(form, "0", "0", out ConcreteReportControl panel, 2);
+            Assert.Equal(AnnexCode.Category6, form.Project.m_AnnexCode);
+            ConcretePanels.Field<TextEdit>(panel, "vEdit").Text = "50";
+            List<string> report = SteelScreenTests.ReportTexts(form, () => panel.Print(bm));
+            Assert.Contains(report, line => line.Contains("For(NA.7N)") && line.EndsWith("= 55.511kN"));
             Window.Close(form);
         }
 

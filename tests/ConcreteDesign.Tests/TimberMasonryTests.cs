@@ -74,6 +74,23 @@ namespace ConcreteDesign.Tests
             Window.Close(form);
         }
 
+        // 301, the same beam, 5 kNm, buckling length y typed as 8000 and no lateral length z (0): the lateral torsional
+        // buckling check takes the member's buckling length, l_ef = 0.9 x 8000 = 7200 (6.3.3, Table 6.1), E0,05 = 7400:
+        // sigma_m,crit = 0.78 x 75² / (200 x 7200) x 7400 = 22.55; lambda_rel,m = sqrt(24 / 22.55) = 1.032;
+        // k_crit = 1.56 - 0.75 x 1.032 = 0.786: 10.0 / (0.786 x 14.77) = 0.861. A fixed 4000 was taken instead (0.677).
+        [Fact]
+        public void TimberBeamWithoutALateralLengthBucklesOverItsBucklingLength()
+        {
+            var panel = Open<CaseEditorControl>(CalcKind.Standard, out MainForm form, out Berekening calc);
+            Module301 module = ((Berekening_Module301)calc).module;
+            C24Beam(module.m_prof);
+            Type(panel, "TextLcry", "8000");
+            Type(panel, "TextLcrz", "0");
+            Type(panel, "TextMyEd", "5");
+            Assert.Equal(0.861, Uc(module.Res, "6.3.3"), 3);
+            Window.Close(form);
+        }
+
         // 301, the same beam entered in the profile dialog as "75x200" (custom shape: b in m_b1, h in m_tf1, no m_h):
         // the same checks, 5 kNm: 0.677, 10 kN: 0.606.
         [Fact]
